@@ -1,0 +1,12 @@
+namespace QuareLix.Controls
+{
+    /// <summary>
+    /// Done is the zero member and so the default action.
+    /// </summary>
+    public enum KeyboardAction
+    {
+        Done,
+        Next,
+        Go
+    }
+}

@@ -1,0 +1,13 @@
+namespace QuareLix.DataModel.Api.ApiAppObjects.Mob
+{
+    public enum PrepaidPackageMarker
+    {
+        /// <summary>
+        /// NONE is the zero member, so an unset marker means NONE.
+        /// </summary>
+        NONE,
+        MAIN,
+        EXTRA,
+        DATA
+    }
+}

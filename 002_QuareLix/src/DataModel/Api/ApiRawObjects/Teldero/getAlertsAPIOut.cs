@@ -1,0 +1,34 @@
+using System.Xml.Serialization;
+
+namespace QuareLix.DataModel.Api.ApiRawObjects.Teldero {
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "api.orange.pl")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace = "api.orange.pl", IsNullable = false)]
+    public class getAlertsAPIOut {
+
+        [System.Xml.Serialization.XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public result result {
+            get {
+                return this.resultField;
+            }
+            set {
+                this.resultField = value;
+            }
+        }
+
+        private result resultField;
+
+        [System.Xml.Serialization.XmlElementAttribute("alert", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public alert[] alert {
+            get {
+                return this.alertField;
+            }
+            set {
+                this.alertField = value;
+            }
+        }
+
+        private alert[] alertField;
+    }
+}

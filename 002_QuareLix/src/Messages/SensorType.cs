@@ -1,0 +1,12 @@
+namespace QuareLix.Messages
+{
+    /// <summary>
+    /// None means no biometric sensor is in use.
+    /// </summary>
+    public enum SensorType
+    {
+        None,
+        Fingerprint,
+        FaceID,
+    }
+}

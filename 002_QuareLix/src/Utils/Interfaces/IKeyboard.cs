@@ -1,0 +1,10 @@
+namespace QuareLix.Utils.Interfaces
+{
+    /// <summary>
+    /// Hides the on-screen keyboard.
+    /// </summary>
+    public interface IKeyboard
+    {
+        void HideKeyboard();
+    }
+}

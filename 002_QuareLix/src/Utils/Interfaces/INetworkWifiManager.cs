@@ -1,0 +1,10 @@
+namespace QuareLix.Utils.Interfaces
+{
+    /// <summary>
+    /// Reports whether Wi-Fi is connected.
+    /// </summary>
+    public interface INetworkWifiManager
+    {
+        bool CheckIsWifiConnected();
+    }
+}

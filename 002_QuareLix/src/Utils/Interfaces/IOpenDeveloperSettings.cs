@@ -1,0 +1,10 @@
+namespace QuareLix.Utils.Interfaces
+{
+    /// <summary>
+    /// Opens the system developer settings screen.
+    /// </summary>
+    public interface IOpenDeveloperSettings
+    {
+        void OpenDeveloperSetting();
+    }
+}

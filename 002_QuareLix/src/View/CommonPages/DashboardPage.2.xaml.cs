@@ -1,0 +1,81 @@
+using FFImageLoading.Forms;
+using QuareLix.Controls;
+using QuareLix.Controls.DashboardControls;
+using QuareLix.View.MOTemplates;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace QuareLix.View.CommonPages
+{
+    public partial class DashboardPage : MODashPage
+    {
+		DataTemplate LoadDataTemplate()
+		{
+			// InputTransparent keeps touches from reaching the tile.
+			return new DataTemplate(() => WrapTile(new MODashCircleTile
+			{
+				InputTransparent = true
+			}));
+		}
+
+		DataTemplate LoadDataTemplate2()
+		{
+			return new DataTemplate(() => WrapTile(new MODashBigIconWithText
+			{
+				InputTransparent = true
+			}));
+		}
+
+		DataTemplate LoadDataTemplate3()
+		{
+			return new DataTemplate(() => WrapTile(new MODashValueUpValueDown
+			{
+				InputTransparent = true
+			}));
+		}
+
+		DataTemplate LoadDataTemplate4()
+		{
+			return new DataTemplate(() => WrapTile(new MODashValueUpIconDown
+			{
+				InputTransparent = true
+			}));
+		}
+
+		DataTemplate LoadDataTemplate5()
+		{
+			return new DataTemplate(() => WrapTile(new MODashBigIconWithTextAndValue
+			{
+				InputTransparent = true
+			}));
+		}
+
+		DataTemplate LoadDataTemplate6()
+		{
+			return new DataTemplate(() => WrapTile(new MODashIconInTheMiddle
+			{
+				InputTransparent = true
+			}));
+		}
+
+		DataTemplate LoadDataTemplate7()
+		{
+			return new DataTemplate(() => WrapTile(new MODashRechargeTemplateTile
+			{
+				InputTransparent = true
+			}));
+		}
+
+		static Grid WrapTile(Xamarin.Forms.View tile)
+		{
+			// An empty Binding binds to the BindingContext itself, so each tile's Entry is the
+			// whole data item the template is applied to, not one of its properties.
+			tile.SetBinding(DashTileBase.EntryProperty, new Binding());
+			// The tile sits in a fresh Grid for every item, because the DataTemplate factory runs
+			// once per item and a view cannot have two parents.
+			var grid = new Grid();
+			grid.Children.Add(tile);
+			return grid;
+		}
+	}
+}

@@ -1,0 +1,27 @@
+using QuareLix.DataModel.Api.ApiAppObjects.Mob;
+using QuareLix.DataModel.Api.ApiRawObjects.Mob;
+using QuareLix.Model.AppObjects.Data;
+using QuareLix.Navigation.Bundle;
+using QuareLix.Utils;
+using QuareLix.ViewModel;
+using QuareLix.ViewModel.Base;
+using QuareLix.View.Mob;
+using QuareLix.ViewModel.Validators;
+using System.Net.NetworkInformation;
+using System.Runtime.CompilerServices;
+using Xamarin.Forms;
+using QuareLix.Enums.ApiEnums;
+using QuareLix.DataModel.Api;
+using QuareLix.View.CommonPages;
+
+namespace QuareLix.ViewModel.Mob
+{
+    /// <summary>
+    /// Holds only the two name constants; it has no behaviour of its own.
+    /// </summary>
+    public class OdeAssentsViewModel : BaseViewModel
+    {
+        public static readonly string ASSENTS_NAME = "assents";
+        public static readonly string ASSENT_LIST_NAME = "assentList";
+    }
+}

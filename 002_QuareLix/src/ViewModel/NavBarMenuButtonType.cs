@@ -1,0 +1,13 @@
+namespace QuareLix.ViewModel
+{
+  /// <summary>
+  /// None shows no menu button.
+  /// </summary>
+  public enum NavBarMenuButtonType
+  {
+    Drawer,
+    Back,
+    Cancel,
+    None
+  }
+}

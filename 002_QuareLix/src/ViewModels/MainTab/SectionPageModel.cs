@@ -1,0 +1,36 @@
+using System.Threading;
+using System.Threading.Tasks;
+using QuareLix.Services;
+
+namespace QuareLix.ViewModels.MainTab
+{
+    /// <summary>
+    /// Contract a section item uses to reach its page: refresh, listing and page info.
+    /// </summary>
+    public interface ISectionPageModel
+    {
+        Task<bool> RefreshAsync(long? index, string term, CancellationTokenSource cts = null);
+        IMListingExt Listing { get; }
+        PageInfo Info { get; }
+    }
+
+    public partial class SectionPageModel : BaseViewModel, ISectionPageModel
+	{
+        #region DATA
+        
+        /// <summary>
+        /// The index and term select what to load; the optional token source allows the refresh to
+        /// be cancelled.
+        /// </summary>
+        public virtual Task<bool> RefreshAsync(long? index, string term, CancellationTokenSource cts = null)
+        {
+            var result = new TaskCompletionSource<bool>();
+
+			return result.Task;
+        }
+
+        #endregion
+
+
+    }
+}

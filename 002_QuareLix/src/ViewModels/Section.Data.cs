@@ -1,0 +1,7 @@
+namespace QuareLix.ViewModels
+{
+	public partial class Section
+	{
+      
+    }
+}

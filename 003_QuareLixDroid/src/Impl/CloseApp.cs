@@ -1,0 +1,16 @@
+using Android.OS;
+using QuareLix.Utils.Interfaces;
+using Xamarin.Forms;
+
+namespace QuareLix.Droid.Impl
+{
+    public class CloseApp : ICloseApp
+    {
+        public void CloseApplication()
+        {
+            // Kills the process outright, with no activity lifecycle callbacks.
+            Process.KillProcess(Process.MyPid());
+        }
+        public CloseApp() { }
+    }
+}

@@ -1,0 +1,42 @@
+using Android.App;
+using Android.Content.PM;
+using QuareLix.DataModel;
+using QuareLix.Utils.Interfaces;
+
+namespace QuareLix.Droid.Impl
+{
+    /// <summary>
+    /// Works the installation type out once and caches it. InstalationType.none means it has not
+    /// been worked out yet.
+    /// </summary>
+    public class InstalationManager : IInslatationManager
+    {
+        private InstalationType _instalationType;
+
+        public InstalationType GetInstalationType()
+        {
+            if(_instalationType == InstalationType.none)
+            {
+                PackageManager manager = Application.Context.PackageManager;
+
+                // With no PackageManager the field stays none, so the next call tries again.
+                if (manager != null)
+                {
+                    PackageInfo info = manager.GetPackageInfo(Application.Context.PackageName, 0);
+
+                    // Any build without the debuggable flag is counted as a store install.
+                    if (info.ApplicationInfo != null && (info.ApplicationInfo.Flags & ApplicationInfoFlags.Debuggable) != 0)
+                    {
+                        this._instalationType = InstalationType.debug;
+                    }
+                    else
+                    {
+                        this._instalationType = InstalationType.g_play;
+                    }
+                }
+            }
+
+            return this._instalationType;
+        }
+    }
+}
