@@ -1,0 +1,27 @@
+// Stand-in for Mono.Android's Android.Net.Uri, parsed with .NET's own URI rules.
+using System;
+
+namespace Android.Net
+{
+    public abstract partial class Uri : Java.Lang.Object
+    {
+        readonly string _text;
+
+        Uri(string text) { _text = text; }
+
+        sealed class StringUri : Uri { public StringUri(string text) : base(text) { } }
+
+        System.Uri Parsed => System.Uri.TryCreate(_text, UriKind.Absolute, out var u) ? u : null;
+
+        public string Scheme { get { var i = _text.IndexOf(':'); return i > 0 ? _text.Substring(0, i) : null; } }
+        public string Host => Parsed?.Host;
+        public string Path => Parsed != null ? System.Uri.UnescapeDataString(Parsed.AbsolutePath) : _text;
+
+        public static Uri Parse(string uriString) => new StringUri(uriString);
+        public static Uri FromFile(Java.IO.File file) => new StringUri(new System.Uri(file.AbsolutePath).AbsoluteUri);
+        public static string Encode(string s) => s == null ? null : System.Uri.EscapeDataString(s);
+        public static Uri WithAppendedPath(Uri baseUri, string pathSegment) => new StringUri(baseUri._text.TrimEnd('/') + "/" + pathSegment);
+
+        public override string ToString() => _text;
+    }
+}
