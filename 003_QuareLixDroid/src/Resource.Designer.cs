@@ -23,6 +23,60 @@ namespace QuareLix.Droid
 			}
 		}
 		
+		public partial class Drawable
+		{
+			// aapt resource value: 0x7f020000
+			public const int icon = 2130837504;
+			
+			static Drawable()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Drawable()
+			{
+			}
+		}
+		
+		public partial class Id
+		{
+			// aapt resource value: 0x7f080000
+			public const int graphic_overlay = 2131230720;
+			
+			// aapt resource value: 0x7f080001
+			public const int surface_view = 2131230721;
+			
+			static Id()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Id()
+			{
+			}
+		}
+		
+		public partial class Layout
+		{
+			// aapt resource value: 0x7f030000
+			public const int camera_display = 2130903040;
+			
+			// aapt resource value: 0x7f030001
+			public const int Tabbar = 2130903041;
+			
+			// aapt resource value: 0x7f030002
+			public const int Toolbar = 2130903042;
+			
+			static Layout()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Layout()
+			{
+			}
+		}
+		
 		public partial class Style
 		{
 			

@@ -41,6 +41,7 @@ namespace QuareLix.Droid
             ToolbarResource = Resource.Layout.Toolbar;
 
             global::Xamarin.Forms.Forms.Init(this, bundle);
+            QuareLix.Droid.Impl.DependencyServiceRegister.Register(this);
 
             // Image renderers are registered before the App is built so its templates can use
             // them.
@@ -65,8 +66,28 @@ namespace QuareLix.Droid
             var xamlPage = new Views.Pages.StartupPage();
 #pragma warning restore RECS0165
 
+            // A tapped notification starts the activity with the alert (or, for a token
+            // notification, the user) id in "alertId"; push messages carry it as text.
+            var alertId = Intent.GetIntExtra("alertId", int.TryParse(Intent.GetStringExtra("alertId"), out var id) ? id : -1);
+            switch (Intent.GetStringExtra("alertType"))
+            {
+                case "alertNotification": App.ToastNotificationParams = alertId; break;
+                case "tokenNotification": App.ToastTokenTimestampNotificationParams = alertId; break;
+            }
+
             // LoadApplication comes last, after every service is set up.
             LoadApplication(app);
+        }
+
+        /// <summary>
+        /// Pickers started with StartActivityForResult (contacts, files) get their answer here.
+        /// </summary>
+        public event System.Action<int, Result, Intent> ActivityResult;
+
+        protected override void OnActivityResult(int requestCode, Result resultCode, Intent data)
+        {
+            base.OnActivityResult(requestCode, resultCode, data);
+            ActivityResult?.Invoke(requestCode, resultCode, data);
         }
 
 

@@ -6,6 +6,8 @@ using QuareLix.Droid.Effects;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ResolutionGroupName("TelvoNex")]
+[assembly: Xamarin.Forms.ExportEffect(typeof(QuareLix.Droid.Effects.LabelUnderlineEffect), "LabelUnderlineEffect")]
 namespace QuareLix.Droid.Effects
 {
     /// <summary>

@@ -1,6 +1,7 @@
 using QuareLix.Utils.Interfaces;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.Dependency(typeof(QuareLix.Droid.Impl.BackgroundTaskManager))]
 namespace QuareLix.Droid.Impl
 {
     /// <summary>

@@ -9,6 +9,7 @@ using QuareLix.Utils;
 using QuareLix.Utils.Interfaces;
 using Plugin.CurrentActivity;
 
+[assembly: Xamarin.Forms.Dependency(typeof(QuareLix.Droid.Impl.CalendarAlarmManager))]
 namespace QuareLix.Droid.Impl
 {
     public class CalendarAlarmManager : ICalendarAlarmUtil

@@ -2,6 +2,7 @@ using Android.OS;
 using QuareLix.Utils.Interfaces;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.Dependency(typeof(QuareLix.Droid.Impl.CloseApp))]
 namespace QuareLix.Droid.Impl
 {
     public class CloseApp : ICloseApp

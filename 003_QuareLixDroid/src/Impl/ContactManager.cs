@@ -12,6 +12,7 @@ using Plugin.Permissions;
 using Plugin.Permissions.Abstractions;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.Dependency(typeof(QuareLix.Droid.Impl.ContactManager))]
 namespace QuareLix.Droid.Impl
 {
     public class ContactManager : IContactManager

@@ -11,6 +11,7 @@ using Plugin.Permissions.Abstractions;
 using PL.Almeria.Log;
 using System.Collections.Generic;
 
+[assembly: Xamarin.Forms.Dependency(typeof(QuareLix.Droid.Impl.CrashLogManager))]
 namespace QuareLix.Droid.Impl
 {
     public class CrashLogManager : ICrashLogManager

@@ -2,6 +2,7 @@ using System;
 using QuareLix.Utils.Interfaces;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.Dependency(typeof(QuareLix.Droid.Impl.CryptographyManager))]
 namespace QuareLix.Droid.Impl
 {
     /// <summary>

@@ -9,6 +9,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.Dependency(typeof(QuareLix.Droid.Impl.Dialer))]
 namespace QuareLix.Droid.Impl
 {
     public class Dialer : IDialer

@@ -1,6 +1,7 @@
 using Android.Content;
 using QuareLix.Utils.Interfaces;
 
+[assembly: Xamarin.Forms.Dependency(typeof(QuareLix.Droid.Impl.DimenUtil))]
 namespace QuareLix.Droid.Impl
 {
     public class DimenUtil : IDimenUtil

@@ -3,6 +3,7 @@ using Android.Content.PM;
 using QuareLix.DataModel;
 using QuareLix.Utils.Interfaces;
 
+[assembly: Xamarin.Forms.Dependency(typeof(QuareLix.Droid.Impl.InstalationManager))]
 namespace QuareLix.Droid.Impl
 {
     /// <summary>

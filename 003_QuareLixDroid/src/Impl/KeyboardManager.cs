@@ -4,6 +4,7 @@ using QuareLix.Utils.Interfaces;
 using Android.App;
 using Android.OS;
 
+[assembly: Xamarin.Forms.Dependency(typeof(QuareLix.Droid.Impl.KeyboardManager))]
 namespace QuareLix.Droid.Impl
 {
     public class KeyboardManager : IKeyboard

@@ -4,6 +4,7 @@ using Android.Net;
 using QuareLix.Utils.Interfaces;
 using Plugin.CurrentActivity;
 
+[assembly: Xamarin.Forms.Dependency(typeof(QuareLix.Droid.Impl.MessagingManager))]
 namespace QuareLix.Droid.Impl
 {
     public class MessagingManager : IMessagingManager

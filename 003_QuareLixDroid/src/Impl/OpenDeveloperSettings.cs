@@ -2,6 +2,7 @@ using Android.Content;
 using QuareLix.Utils.Interfaces;
 using Plugin.CurrentActivity;
 
+[assembly: Xamarin.Forms.Dependency(typeof(QuareLix.Droid.Impl.OpenDeveloperSettings))]
 namespace QuareLix.Droid.Impl
 {
     public class OpenDeveloperSettings : IOpenDeveloperSettings

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 
+[assembly: Xamarin.Forms.Dependency(typeof(QuareLix.Droid.Impl.PermissionManager))]
 namespace QuareLix.Droid.Impl
 {
     public class PermissionManager : IPermissionManager

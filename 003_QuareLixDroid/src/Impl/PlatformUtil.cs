@@ -20,6 +20,7 @@ using Plugin.Permissions.Abstractions;
 using ZXing.Mobile;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.Dependency(typeof(QuareLix.Droid.Impl.PlatformUtil))]
 namespace QuareLix.Droid.Impl
 {
     public class PlatformUtil : IPlatformUtils

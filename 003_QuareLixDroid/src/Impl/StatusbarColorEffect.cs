@@ -5,6 +5,7 @@ using Android.OS;
 using StatusBarVisibility = Android.Views.StatusBarVisibility;
 using Plugin.CurrentActivity;
 
+[assembly: Xamarin.Forms.ExportEffect(typeof(QuareLix.Droid.Impl.StatusbarColorEffect), "StatusBarEffect")]
 namespace QuareLix.Droid.Impl
 {
     /// <summary>

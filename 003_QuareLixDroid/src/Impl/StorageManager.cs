@@ -13,10 +13,10 @@ using Plugin.Permissions.Abstractions;
 using System;
 using System.IO;
 using System.Threading.Tasks;
-using Java.Net;
 using Java.IO;
 using Android.Net;
 
+[assembly: Xamarin.Forms.Dependency(typeof(QuareLix.Droid.Impl.StorageManager))]
 namespace QuareLix.Droid.Impl
 {
     public class StorageManager : IStorageManager

@@ -3,6 +3,7 @@ using Android.Content;
 using QuareLix.Utils.Interfaces;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.Dependency(typeof(QuareLix.Droid.Impl.SystemNotificationsManager))]
 namespace QuareLix.Droid.Impl
 {
     public class SystemNotificationsManager : ISystemNotificationsManager

@@ -6,6 +6,7 @@ using Android.OS;
 
 using Application = Android.App.Application;
 using Vibrator = Android.OS.Vibrator;
+[assembly: Xamarin.Forms.Dependency(typeof(QuareLix.Droid.Impl.Vibrate))]
 namespace QuareLix.Droid.Impl
 {
     public class Vibrate : IVibrate

@@ -11,6 +11,7 @@ using ZXing;
 using ZXing.Common;
 using ZXing.Mobile;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(QuareLix.Controls.BarCodeImage), typeof(QuareLix.Droid.Renderer.BarCodeImageRenderer))]
 namespace QuareLix.Droid.Renderer
 {
     public class BarCodeImageRenderer : ViewRenderer<BarCodeImage, ImageView>

@@ -11,8 +11,10 @@ using QuareLix.Controls;
 using QuareLix.Droid.Impl;
 using QuareLix.Droid.Renderer;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(QuareLix.Controls.Circle), typeof(QuareLix.Droid.Renderer.CircleRenderer))]
 namespace QuareLix.Droid.Renderer
 {
+    using View = Android.Views.View;
     /// <summary>
     /// A rounded rectangle drawn as a GradientDrawable background; it forms a circle when
     /// CornerRadius is half the size.

@@ -6,10 +6,11 @@ using Android.Views;
 using QuareLix.Controls;
 using QuareLix.Droid.Impl;
 using Xamarin.Forms.Platform.Android;
-using View = Android.Views.View;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(QuareLix.Controls.CircularProgressView), typeof(QuareLix.Droid.Renderer.CircularProgressViewRenderer))]
 namespace QuareLix.Droid.Renderer
 {
+    using View = Android.Views.View;
     public class CircularProgressViewRenderer : ViewRenderer<CircularProgressView, View>
     {
         private Paint _paint;

@@ -9,6 +9,7 @@ using Xamarin.Forms;
 
 namespace QuareLix.Droid.Renderer
 {
+    using WebView = Android.Webkit.WebView;
     /// <summary>
     /// Routes page events of the click-to-call view back to its Forms element; the element may be
     /// null, so every callback goes through ?. .

@@ -4,6 +4,7 @@ using Android.Text;
 using QuareLix.Controls;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(QuareLix.Controls.ExpandableLabel), typeof(QuareLix.Droid.Renderer.ExpandableLabelRenderer))]
 namespace QuareLix.Droid.Renderer
 {
     /// <summary>

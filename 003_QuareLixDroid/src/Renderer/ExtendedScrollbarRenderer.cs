@@ -5,6 +5,7 @@ using System;
 using System.ComponentModel;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(QuareLix.Controls.ExScrollbarView), typeof(QuareLix.Droid.Renderer.ExtendedScrollbarRenderer))]
 namespace QuareLix.Droid.Renderer
 {
     public class ExtendedScrollbarRenderer : ScrollViewRenderer

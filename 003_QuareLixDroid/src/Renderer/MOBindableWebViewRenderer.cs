@@ -3,13 +3,14 @@ using QuareLix.Controls;
 using QuareLix.Droid;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(QuareLix.Controls.MOBindableWebView), typeof(QuareLix.Droid.Renderer.MOBindableWebViewRenderer))]
 namespace QuareLix.Droid.Renderer
 {
     /// <summary>
     /// Keeps the native WebView background in step with the Forms BackgroundColor, both at creation
     /// and on later changes.
     /// </summary>
-    public class MOBindableWebViewRenderer : WebViewRenderer
+    public class MOBindableWebViewRenderer : Xamarin.Forms.Platform.Android.WebViewRenderer
     {
         public MOBindableWebViewRenderer(Android.Content.Context context) : base(context) { }
 

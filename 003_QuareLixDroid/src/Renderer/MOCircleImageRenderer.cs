@@ -8,6 +8,7 @@ using Xamarin.Forms.Internals;
 using QuareLix.Controls;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(QuareLix.Controls.MOCircleImage), typeof(QuareLix.Droid.Renderer.MOCircleImageRenderer))]
 namespace QuareLix.Droid.Renderer
 {
     [Preserve(AllMembers = true)]

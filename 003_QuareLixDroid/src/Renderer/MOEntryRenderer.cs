@@ -16,6 +16,7 @@ using Xamarin.Forms.Platform.Android;
 using FormsEditText = Xamarin.Forms.Platform.Android.FormsEditText;
 using KeyboardAction = QuareLix.Controls.KeyboardAction;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(QuareLix.Controls.MOEntry), typeof(QuareLix.Droid.Renderer.MOEntryRenderer))]
 namespace QuareLix.Droid.Renderer
 {
     /// <summary>

@@ -9,6 +9,7 @@ using Xamarin.Forms.Platform.Android;
 
 
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(QuareLix.View.MOTemplates.MOPage), typeof(QuareLix.Droid.Renderer.MOPageRenderer))]
 namespace QuareLix.Droid.Renderer
 {
     /// <summary>

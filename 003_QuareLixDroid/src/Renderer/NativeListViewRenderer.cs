@@ -5,6 +5,7 @@ using Android.Widget;
 using QuareLix.Controls;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(QuareLix.Controls.NativeListView), typeof(QuareLix.Droid.Renderer.NativeListViewRenderer))]
 namespace QuareLix.Droid.Renderer
 {
     /// <summary>

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using Android.App;
 using Android.Gms.Vision;
-using Android.Gms.Vision.Detector;
+using static Android.Gms.Vision.Detector;
 using Android.Gms.Vision.Texts;
 using Android.Util;
 using Android.Views;
@@ -12,8 +12,10 @@ using QuareLix.Droid.Renderer;
 using QuareLix.Droid.Util.OCR;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(QuareLix.Controls.OCRView), typeof(QuareLix.Droid.Renderer.OCRViewRenderer))]
 namespace QuareLix.Droid.Renderer
 {
+    using View = Android.Views.View;
     /// <summary>
     /// This hosts a camera preview and acts as the text-recognizer processor, reporting long digit
     /// runs back to the OCRView.

@@ -7,6 +7,7 @@ using Java.Lang;
 using Xamarin.Forms.Platform.Android;
 using Console = System.Console;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(QuareLix.Controls.RichHtmlLabel), typeof(QuareLix.Droid.Renderer.RichHtmlEntryRenderer))]
 namespace QuareLix.Droid.Renderer
 {
     /// <summary>

@@ -7,6 +7,7 @@ using System.ComponentModel;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(QuareLix.Controls.RoundedBoxView), typeof(QuareLix.Droid.Renderer.RoundedBoxViewRenderer))]
 namespace QuareLix.Droid.Renderer
 {
     /// <summary>

@@ -4,6 +4,7 @@ using QuareLix.Controls;
 using System;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Xamarin.Forms.ScrollView), typeof(QuareLix.Droid.Renderer.ScrollViewRenderer))]
 namespace QuareLix.Droid.Renderer
 {
     /// <summary>

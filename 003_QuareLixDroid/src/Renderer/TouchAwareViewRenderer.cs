@@ -1,8 +1,6 @@
 using Android.Content;
 using Android.Graphics;
-using Android.Media;
 using Android.OS;
-using Android.Renderscripts;
 using Android.Views;
 using Android.Widget;
 using QuareLix.Controls;
@@ -11,6 +9,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Point = Xamarin.Forms.Point;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(QuareLix.Controls.TouchAwareView), typeof(QuareLix.Droid.Renderer.TouchAwareViewRenderer))]
 namespace QuareLix.Droid.Renderer
 {
     /// <summary>

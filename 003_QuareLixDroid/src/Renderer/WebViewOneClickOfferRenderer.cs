@@ -7,6 +7,7 @@ using Xamarin.Forms.Platform.Android;
 using Xamarin.Forms.Platform.Android.AppCompat;
 using Logger = QuareLix.Utils.Log;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(QuareLix.Controls.WebViewOneClickOffer), typeof(QuareLix.Droid.Renderer.WebViewOneClickOfferRenderer))]
 namespace QuareLix.Droid.Renderer
 {
     /// <summary>

@@ -1,4 +1,3 @@
-using Android.Annotation;
 using Android.Content;
 using Android.OS;
 using Android.Runtime;
@@ -10,6 +9,7 @@ using System.ComponentModel;
 using Xamarin.Forms.Platform.Android;
 using Object = Java.Lang.Object;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(QuareLix.Controls.WebViewShared), typeof(QuareLix.Droid.Renderer.WebViewRenderer))]
 namespace QuareLix.Droid.Renderer
 {
 	/// <summary>

@@ -1,5 +1,4 @@
 using System;
-using Android.Annotation;
 using Android.Content;
 using Android.OS;
 using Android.Runtime;
@@ -12,6 +11,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android.AppCompat;
 using Object = Java.Lang.Object;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(QuareLix.Controls.WebviewClick2Call), typeof(QuareLix.Droid.Renderer.WebviewClick2CallRenderer))]
 namespace QuareLix.Droid.Renderer
 {
 	/// <summary>

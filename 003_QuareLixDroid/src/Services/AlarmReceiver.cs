@@ -1,10 +1,9 @@
 using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
-using Android.Gms.Common.Apis;
 using QuareLix.DataModel.UserLayer;
 using QuareLix.Droid.Impl;
-using QuareLix.Droid.Impl.BackgroundTaskManager;
+using static QuareLix.Droid.Impl.BackgroundTaskManager;
 using QuareLix.Droid.Util;
 using QuareLix.Utils;
 using Xamarin.Forms;

@@ -24,8 +24,8 @@ namespace Android.App
 
         protected virtual void OnCreate(Bundle savedInstanceState) { }
         protected virtual void OnStart() { }
-        protected virtual void OnResume() { }
-        protected virtual void OnPause() { }
+        protected virtual void OnResume() => (Application.Context as Application)?.Dispatch(c => c.OnActivityResumed(this));
+        protected virtual void OnPause() => (Application.Context as Application)?.Dispatch(c => c.OnActivityPaused(this));
         protected virtual void OnStop() { }
         protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data) { }
 
@@ -53,6 +53,18 @@ namespace Android.App
         public static Context Context => _context ?? (_context = CreateApplication());
 
         public override Context ApplicationContext => this;
+
+        readonly System.Collections.Generic.List<IActivityLifecycleCallbacks> _callbacks = new System.Collections.Generic.List<IActivityLifecycleCallbacks>();
+
+        public void RegisterActivityLifecycleCallbacks(IActivityLifecycleCallbacks callback) => _callbacks.Add(callback);
+
+        internal void Dispatch(Action<IActivityLifecycleCallbacks> call) => _callbacks.ForEach(call);
+
+        public partial interface IActivityLifecycleCallbacks
+        {
+            void OnActivityResumed(Activity activity);
+            void OnActivityPaused(Activity activity);
+        }
 
         static Application CreateApplication()
         {
@@ -93,6 +105,9 @@ namespace Android.App
     public enum PendingIntentFlags { CancelCurrent = 0x10000000, UpdateCurrent = 0x8000000 }
 
     public enum Result { Canceled = 0, FirstUser = 1, Ok = -1 }
+
+    [Flags]
+    public enum NotificationDefaults { Sound = 1, Vibrate = 2, Lights = 4 }
 
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class ActivityAttribute : Attribute

@@ -17,6 +17,7 @@ namespace Android.Content
     public abstract partial class Context : Java.Lang.Object
     {
         public const string ClipboardService = "clipboard";
+        public const string ConnectivityService = "connectivity";
         public const string InputMethodService = "input_method";
         public const string NotificationService = "notification";
         public const string PowerService = "power";
@@ -59,6 +60,7 @@ namespace Android.Content
             switch (name)
             {
                 case ClipboardService: return ClipboardManager.Instance;
+                case ConnectivityService: return new Android.Net.ConnectivityManager();
                 case InputMethodService: return new Android.Views.InputMethods.InputMethodManager();
                 case NotificationService: return new NotificationManager();
                 case PowerService: return new Android.OS.PowerManager();

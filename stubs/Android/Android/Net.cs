@@ -1,4 +1,5 @@
-// Stand-in for Mono.Android's Android.Net.Uri, parsed with .NET's own URI rules.
+// Stand-in for Mono.Android's Android.Net namespace: Uri, parsed with .NET's own URI rules, and
+// the connectivity service of the stand-in phone, which is on mobile data.
 using System;
 
 namespace Android.Net
@@ -23,5 +24,21 @@ namespace Android.Net
         public static Uri WithAppendedPath(Uri baseUri, string pathSegment) => new StringUri(baseUri._text.TrimEnd('/') + "/" + pathSegment);
 
         public override string ToString() => _text;
+    }
+}
+
+namespace Android.Net
+{
+    public enum ConnectivityType { Mobile = 0, Wifi = 1 }
+
+    public partial class NetworkInfo : Java.Lang.Object
+    {
+        public bool IsConnected => true;
+        public ConnectivityType Type => ConnectivityType.Mobile;
+    }
+
+    public partial class ConnectivityManager : Java.Lang.Object
+    {
+        public NetworkInfo ActiveNetworkInfo { get; } = new NetworkInfo();
     }
 }

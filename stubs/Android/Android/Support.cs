@@ -26,6 +26,9 @@ namespace Android.Support.V4.App
             public Builder SetContentIntent(PendingIntent intent) { _contentIntent = intent; return this; }
             public Builder SetDeleteIntent(PendingIntent intent) { _deleteIntent = intent; return this; }
             public Builder SetStyle(Style style) { _style = style; return this; }
+            public Builder SetSmallIcon(int icon) => this;
+            public Builder SetAutoCancel(bool autoCancel) => this;
+            public Builder SetDefaults(int defaults) => this;
 
             public Notification Build() => new Notification { Title = _title, Text = _style?.Text ?? _text };
         }

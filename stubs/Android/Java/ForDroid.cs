@@ -157,6 +157,19 @@ namespace Java.Util
     }
 }
 
+namespace Java.Util.Concurrent.Atomic
+{
+    public partial class AtomicBoolean : Java.Lang.Object
+    {
+        int _value;
+
+        public AtomicBoolean(bool initialValue) { _value = initialValue ? 1 : 0; }
+
+        public bool Get() => System.Threading.Volatile.Read(ref _value) != 0;
+        public void Set(bool newValue) => System.Threading.Volatile.Write(ref _value, newValue ? 1 : 0);
+    }
+}
+
 namespace Java.Security
 {
     public partial class SecureRandom : Java.Lang.Object

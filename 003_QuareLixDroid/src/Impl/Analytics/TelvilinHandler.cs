@@ -13,6 +13,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.Dependency(typeof(QuareLix.Droid.Impl.Analytics.TelvilinHandler))]
 namespace QuareLix.Droid.Impl.Analytics
 {
     public class TelvilinHandler : ITelvilinHandler

@@ -8,6 +8,7 @@ using Android.Views;
 
 namespace QuareLix.Droid.Util.OCR
 {
+    using View = Android.Views.View;
 
     /// <summary>
     /// Draws recognised text frames over the camera preview. Add, Remove and Clear may run off the
