@@ -81,7 +81,7 @@ namespace Com.Telvilin.Sdk.Core.Persistence {
 
 		// Metadata.xml XPath constructor reference: path="/api/package[@name='com.telvilin.sdk.core.persistence']/class[@name='AuthAccountManager']/constructor[@name='AuthAccountManager' and count(parameter)=0]"
 		[global::Android.Runtime.Register (".ctor", "()V", "")]
-		public AuthAccountManager ()
+		public unsafe AuthAccountManager ()
 			: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			// A non-zero handle means Java built the object first and the runtime is attaching

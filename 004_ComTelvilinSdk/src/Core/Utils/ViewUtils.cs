@@ -42,7 +42,7 @@ namespace Com.Telvilin.Sdk.Core.Utils {
 
 		// Metadata.xml XPath class reference: path="/api/package[@name='com.telvilin.sdk.core.utils']/class[@name='ViewUtils']"
 		[global::Android.Runtime.Register (".ctor", "()V", "")]
-		public ViewUtils () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer) {
+		public unsafe ViewUtils () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer) {
 			// The handle is already set when Java itself created this object and the runtime is
 			// now activating the managed peer. Creating a second Java instance here would orphan
 			// the first.

@@ -1,12 +1,11 @@
 using System;
 using Android.Runtime;
 using Java.Interop;
-using Com.Telvilin.Sdk.Event.Core;
 namespace Com.Telvilin.Sdk.Event.Aspect {
 
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.telvilin.sdk.event.aspect']/class[@name='TrackCompoundAspect']"
 	[global::Android.Runtime.Register ("com/telvilin/sdk/event/aspect/TrackCompoundAspect", DoNotGenerateAcw = true)]
-	public sealed class TrackCompoundAspect : global::Com.Telvilin.Sdk.Event.Aspect.BaseViewAspect {
+	public sealed class TrackCompoundAspect : global::Com.Telvilin.Sdk.Event.BaseViewAspect {
 
 		
 		/// <summary>

@@ -1,12 +1,11 @@
 using System;
 using Android.Runtime;
 using Java.Interop;
-using Com.Telvilin.Sdk.Event.Core;
 namespace Com.Telvilin.Sdk.Event.Aspect {
 
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.telvilin.sdk.event.aspect']/class[@name='TrackDateAspect']"
 	[global::Android.Runtime.Register ("com/telvilin/sdk/event/aspect/TrackDateAspect", DoNotGenerateAcw = true)]
-	public sealed class TrackDateAspect : global::Com.Telvilin.Sdk.Event.Aspect.BaseViewAspect {
+	public sealed class TrackDateAspect : global::Com.Telvilin.Sdk.Event.BaseViewAspect {
 
 		
 		/// <summary>

@@ -27,7 +27,7 @@ namespace Com.Telvilin.Sdk.Event.Aspect
         }
 
         [Register(".ctor", "()V", "")]
-        public TrackRadioGroupAspect(): base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+        public unsafe TrackRadioGroupAspect(): base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
         {
             // A derived managed type may already have a handle by this point. In that case a
             // second Java instance must not be created.

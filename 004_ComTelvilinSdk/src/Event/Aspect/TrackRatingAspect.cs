@@ -27,7 +27,7 @@ namespace Com.Telvilin.Sdk.Event.Aspect
         }
 
         [Register(".ctor", "()V", "")]
-        public TrackRatingAspect(): base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+        public unsafe TrackRatingAspect(): base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
         {
             // Skips creating a Java instance when a handle was already assigned during base
             // construction.

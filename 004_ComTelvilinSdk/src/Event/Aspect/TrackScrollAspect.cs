@@ -16,7 +16,7 @@ namespace Com.Telvilin.Sdk.Event.Aspect
         }
 
         [Register(".ctor", "()V", "")]
-        public TrackScrollAspect(): base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+        public unsafe TrackScrollAspect(): base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
         {
             // Keeps an existing handle instead of creating a second Java instance.
             if (Handle != IntPtr.Zero)

@@ -24,7 +24,7 @@ namespace Com.Telvilin.Sdk.Event.Aspect
         }
 
         [Register(".ctor", "()V", "")]
-        public TrackSeekAspect(): base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+        public unsafe TrackSeekAspect(): base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
         {
             // Returns early when a handle already exists, so no second Java object is created.
             if (Handle != IntPtr.Zero)

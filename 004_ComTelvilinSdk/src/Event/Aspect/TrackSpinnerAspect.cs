@@ -25,7 +25,7 @@ namespace Com.Telvilin.Sdk.Event.Aspect
         }
 
         [Register(".ctor", "()V", "")]
-        public TrackSpinnerAspect(): base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+        public unsafe TrackSpinnerAspect(): base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
         {
             // Returns early when a handle already exists, so no second Java object is created.
             if (Handle != IntPtr.Zero)

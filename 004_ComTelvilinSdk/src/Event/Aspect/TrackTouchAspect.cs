@@ -18,7 +18,7 @@ namespace Com.Telvilin.Sdk.Event.Aspect
         }
 
         [Register(".ctor", "()V", "")]
-        public TrackTouchAspect(): base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+        public unsafe TrackTouchAspect(): base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
         {
             // Returns early when a handle already exists, so no second Java object is created.
             if (Handle != IntPtr.Zero)

@@ -6,7 +6,7 @@ namespace Com.Telvilin.Sdk.Synalter.Aspect
 {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.telvilin.sdk.synalter.aspect']/class[@name='ComponentCreateAspect']"
 	[global::Android.Runtime.Register ("com/telvilin/sdk/synalter/aspect/ComponentCreateAspect", DoNotGenerateAcw=true)]
-	public sealed class ComponentCreateAspect : global::Com.Telvilin.Sdk.Synalter.Aspect.BaseComponentAspect {
+	public sealed class ComponentCreateAspect : global::Com.Telvilin.Sdk.Synalter.BaseComponentAspect {
 
 		/// <summary>
 		/// The "new" keyword hides the base class's class_ref so this type returns its own JNI

@@ -33,7 +33,7 @@ namespace Com.Telvilin.Sdk.Injector.Net.Model {
 		/// </summary>
 		internal MessageType (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
-		public string ApiName {
+		public unsafe string ApiName {
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.telvilin.sdk.injector.net.model']/class[@name='MessageType']/method[@name='getApiName' and count(parameter)=0]"
 			[Register ("getApiName", "()Ljava/lang/String;", "GetGetApiNameHandler")]
 			get {

@@ -6,6 +6,10 @@ using Java.Interop;
 
 namespace Com.Telvilin.Sdk.Profile.Net.Service {
 
+	[Register ("com/telvilin/sdk/profile/net/service/IProfileWebService", "", "Com.Telvilin.Sdk.Profile.Net.Service.IProfileWebServiceInvoker")]
+	public partial interface IProfileWebService : global::Com.Telvilin.Sdk.Core.Net.Service.IBaseService {
+	}
+
 	// Metadata.xml XPath interface reference: path="/api/package[@name='com.telvilin.sdk.profile.net.service']/interface[@name='IProfileWebService']"
 	[global::Android.Runtime.Register ("com/telvilin/sdk/profile/net/service/IProfileWebService", DoNotGenerateAcw=true)]
 	internal class IProfileWebServiceInvoker : global::Java.Lang.Object, IProfileWebService {

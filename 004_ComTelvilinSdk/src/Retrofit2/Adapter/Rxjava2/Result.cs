@@ -62,7 +62,7 @@ namespace Retrofit2.Adapter.Rxjava2 {
 			const string __id = "error.(Ljava/lang/Throwable;)Lretrofit2/adapter/rxjava2/Result;";
 			var __args = stackalloc global::Java.Interop.JniArgumentValue [1];
 			// A null Throwable is passed to Java as a null reference rather than rejected here.
-			__args [0] = new global::Java.Interop.JniArgumentValue ((error == null) ? IntPtr.Zero : ((global::Java.Lang.Object) error).Handle);
+			__args [0] = new global::Java.Interop.JniArgumentValue ((error == null) ? IntPtr.Zero : error.Handle);
 			var __rm = _members.StaticMethods.InvokeObjectMethod (__id, __args);
 			return global::Java.Lang.Object.GetObject<global::Retrofit2.Adapter.Rxjava2.Result> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 		}

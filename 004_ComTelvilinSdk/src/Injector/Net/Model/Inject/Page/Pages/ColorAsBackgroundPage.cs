@@ -9,7 +9,7 @@ namespace Com.Telvilin.Sdk.Injector.Net.Model.Inject.Page.Pages
 	/// </summary>
     /// <java-name>com/telvilin/sdk/injector/net/model/inject/page/pages/ColorAsBackgroundPage</java-name>
 	[global::Android.Runtime.Register ("com/telvilin/sdk/injector/net/model/inject/page/pages/ColorAsBackgroundPage", DoNotGenerateAcw=true)]
-	public partial class ColorAsBackgroundPage : global::Com.Telvilin.Sdk.Injector.Net.Model.Inject.Page.Pages.BasePage, global::Com.Telvilin.Sdk.Injector.Net.Exception.IValidable
+	public partial class ColorAsBackgroundPage : global::Com.Telvilin.Sdk.Injector.Net.Model.Inject.Page.BasePage, global::Com.Telvilin.Sdk.Injector.Net.Exception.IValidable
 	{
 
 		/// <summary>

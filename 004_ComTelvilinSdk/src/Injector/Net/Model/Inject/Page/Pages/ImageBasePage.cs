@@ -5,7 +5,7 @@ using Java.Interop;
 namespace Com.Telvilin.Sdk.Injector.Net.Model.Inject.Page.Pages
 {
 	[global::Android.Runtime.Register ("com/telvilin/sdk/injector/net/model/inject/page/pages/ImageBasePage", DoNotGenerateAcw=true)]
-	public abstract partial class ImageBasePage : global::Com.Telvilin.Sdk.Injector.Net.Model.Inject.Page.Pages.BasePage
+	public abstract partial class ImageBasePage : global::Com.Telvilin.Sdk.Injector.Net.Model.Inject.Page.BasePage
 	{
 
 		/// <summary>
