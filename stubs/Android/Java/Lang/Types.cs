@@ -1,5 +1,5 @@
-// Stands in for the java.lang types the bindings name: Enum (base of bound Java enums), Integer, Boolean,
-// Class and ICloneable (Mono.Android's peers of them).
+// Stands in for the java.lang types the bindings and the Android head name: Enum (base of bound Java
+// enums), String, Integer, Boolean, Class and ICloneable (Mono.Android's peers of them).
 using System;
 using Android.Runtime;
 
@@ -11,6 +11,19 @@ namespace Java.Lang
 		protected Enum (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
 		{
 		}
+	}
+
+	[Register ("java/lang/String", DoNotGenerateAcw = true)]
+	public sealed partial class String : Object
+	{
+		readonly string value;
+
+		public String (string value)
+		{
+			this.value = value;
+		}
+
+		public override string ToString () => value;
 	}
 
 	[Register ("java/lang/Integer", DoNotGenerateAcw = true)]
