@@ -377,6 +377,27 @@ namespace Com.Telvilin.Sdk.Event
                 }
             }
 
+            [Register("add", "(Ljava/lang/String;[Ljava/lang/String;)Lcom/telvilin/sdk/event/TrackerParams$Builder;", "")]
+            public virtual unsafe Builder Add(string key, Java.Lang.String[] value)
+            {
+                const string signature = "add.(Ljava/lang/String;[Ljava/lang/String;)Lcom/telvilin/sdk/event/TrackerParams$Builder;";
+                IntPtr nativeKey = JNIEnv.NewString(key);
+                IntPtr nativeValue = JNIEnv.NewArray(value);
+                try
+                {
+                    JniArgumentValue* args = stackalloc JniArgumentValue[2];
+                    args[0] = new JniArgumentValue(nativeKey);
+                    args[1] = new JniArgumentValue(nativeValue);
+                    var result = _members.InstanceMethods.InvokeVirtualObjectMethod(signature, this, args);
+                    return Java.Lang.Object.GetObject<Builder>(result.Handle, JniHandleOwnership.TransferLocalRef);
+                }
+                finally
+                {
+                    JNIEnv.DeleteLocalRef(nativeKey);
+                    JNIEnv.DeleteLocalRef(nativeValue);
+                }
+            }
+
             static Delegate GetAdd_Ljava_lang_String_JHandler()
             {
                 if (cb_add_Ljava_lang_String_J == null)

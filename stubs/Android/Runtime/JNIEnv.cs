@@ -64,6 +64,8 @@ namespace Android.Runtime
 
 		public static string GetString (IntPtr value, JniHandleOwnership transfer) => (string) GetRef (value, transfer);
 
+		public static IntPtr NewArray<T> (T[] array) => NewRef (array);
+
 		public static void DeleteLocalRef (IntPtr handle)
 		{
 			lock (refs)
