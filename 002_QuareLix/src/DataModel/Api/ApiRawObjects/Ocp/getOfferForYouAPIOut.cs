@@ -285,4 +285,11 @@ namespace QuareLix.DataModel.Api.ApiRawObjects.Ocp {
 			}
 		}
 	}
+
+	[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.33440")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace = "ws.ocpApiDataServices")]
+	public enum templateType {
+
+		Static,
+	}
 }

@@ -30,4 +30,15 @@ namespace QuareLix.DataModel.Api.ApiRawObjects.Ocp {
 			}
 		}
 	}
+
+	[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.33440")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace = "ws.ocpApiDataServices")]
+	public enum verificationMethodType {
+
+		EMAIL,
+
+		SMS,
+
+		PIN,
+	}
 }

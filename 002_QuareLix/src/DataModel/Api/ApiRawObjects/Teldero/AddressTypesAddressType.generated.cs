@@ -21,5 +21,8 @@ namespace QuareLix.DataModel.Api.ApiRawObjects.Teldero
 		/// <remarks/>
 		[System.Xml.Serialization.XmlEnumAttribute("4")]
 		Item4,
+		
+		/// <remarks/>
+		ContractHolder,
 	}
 }

@@ -43,4 +43,10 @@ namespace QuareLix.DataModel.Api.ApiRawObjects.Teldero {
 
         private rateplan rateplanField;
     }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "api.mobile-operator.example")]
+    public class rateplan {
+    }
 }

@@ -30,4 +30,22 @@ namespace QuareLix.DataModel.Api.ApiRawObjects.Teldero {
 
         private profileData profileDataField;
     }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "api.mobile-operator.example")]
+    public class profileData {
+
+        [System.Xml.Serialization.XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string skipAuthAPI {
+            get {
+                return this.skipAuthAPIField;
+            }
+            set {
+                this.skipAuthAPIField = value;
+            }
+        }
+
+        private string skipAuthAPIField;
+    }
 }

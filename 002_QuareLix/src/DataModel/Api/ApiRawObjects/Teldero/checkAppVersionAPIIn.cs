@@ -187,4 +187,18 @@ namespace QuareLix.DataModel.Api.ApiRawObjects.Teldero {
 			}
 		}
 	}
+
+	[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+	[System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "api.mobile-operator.example")]
+	public enum authAuthType {
+
+		sms,
+	}
+
+	[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+	[System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "api.mobile-operator.example")]
+	public enum authIsBlocked {
+
+		yes,
+	}
 }

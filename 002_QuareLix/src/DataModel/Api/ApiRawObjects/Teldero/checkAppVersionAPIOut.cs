@@ -199,4 +199,65 @@ namespace QuareLix.DataModel.Api.ApiRawObjects.Teldero {
 			}
 		}
 	}
+
+	[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+	[System.Diagnostics.DebuggerStepThroughAttribute()]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace = "api.mobile-operator.example")]
+	[System.Xml.Serialization.XmlRootAttribute(Namespace = "api.mobile-operator.example", IsNullable = false)]
+	public class checkAppVersionAPIOut {
+
+		[System.Xml.Serialization.XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
+		public result result {
+			get {
+				return this.resultField;
+			}
+			set {
+				this.resultField = value;
+			}
+		}
+
+		private result resultField;
+	}
+
+	[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+	[System.Diagnostics.DebuggerStepThroughAttribute()]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace = "api.mobile-operator.example")]
+	public class result {
+
+		[System.Xml.Serialization.XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
+		public string errorCode {
+			get {
+				return this.errorCodeField;
+			}
+			set {
+				this.errorCodeField = value;
+			}
+		}
+
+		private string errorCodeField;
+
+		[System.Xml.Serialization.XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
+		public string errorDesc {
+			get {
+				return this.errorDescField;
+			}
+			set {
+				this.errorDescField = value;
+			}
+		}
+
+		private string errorDescField;
+
+		[System.Xml.Serialization.XmlElementAttribute("auth", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
+		public auth[] auth {
+			get {
+				return this.authField;
+			}
+			set {
+				this.authField = value;
+			}
+		}
+
+		private auth[] authField;
+	}
 }

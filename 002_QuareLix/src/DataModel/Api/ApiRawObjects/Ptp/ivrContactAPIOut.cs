@@ -1,0 +1,58 @@
+using System.Xml.Serialization;
+
+namespace QuareLix.DataModel.Api.ApiRawObjects.Ptp {
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.18020")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.landline-operator.example/ecareapi")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://www.landline-operator.example/ecareapi", IsNullable = false)]
+    public class ivrContactAPIOut {
+
+        [System.Xml.Serialization.XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public result result {
+            get {
+                return this.resultField;
+            }
+            set {
+                this.resultField = value;
+            }
+        }
+
+        private result resultField;
+
+        [System.Xml.Serialization.XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public long ResponseId {
+            get {
+                return this.responseIdField;
+            }
+            set {
+                this.responseIdField = value;
+            }
+        }
+
+        private long responseIdField;
+
+        [System.Xml.Serialization.XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public long token {
+            get {
+                return this.tokenField;
+            }
+            set {
+                this.tokenField = value;
+            }
+        }
+
+        private long tokenField;
+
+        [System.Xml.Serialization.XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public long waitTime {
+            get {
+                return this.waitTimeField;
+            }
+            set {
+                this.waitTimeField = value;
+            }
+        }
+
+        private long waitTimeField;
+    }
+}

@@ -1,0 +1,58 @@
+using System.Xml.Serialization;
+
+namespace QuareLix.DataModel.Api.ApiRawObjects.Ptp {
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.18020")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.landline-operator.example/ecareapi")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://www.landline-operator.example/ecareapi", IsNullable = false)]
+    public class telediagnosisAPIIn {
+
+        [System.Xml.Serialization.XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public @object @object {
+            get {
+                return this.objectField;
+            }
+            set {
+                this.objectField = value;
+            }
+        }
+
+        private @object objectField;
+
+        [System.Xml.Serialization.XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string accountId {
+            get {
+                return this.accountIdField;
+            }
+            set {
+                this.accountIdField = value;
+            }
+        }
+
+        private string accountIdField;
+
+        [System.Xml.Serialization.XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string instanceId {
+            get {
+                return this.instanceIdField;
+            }
+            set {
+                this.instanceIdField = value;
+            }
+        }
+
+        private string instanceIdField;
+
+        [System.Xml.Serialization.XmlElementAttribute("symptoms", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string[] symptoms {
+            get {
+                return this.symptomsField;
+            }
+            set {
+                this.symptomsField = value;
+            }
+        }
+
+        private string[] symptomsField;
+    }
+}

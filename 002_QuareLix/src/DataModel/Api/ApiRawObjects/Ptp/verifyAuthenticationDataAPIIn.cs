@@ -1,0 +1,34 @@
+using System.Xml.Serialization;
+
+namespace QuareLix.DataModel.Api.ApiRawObjects.Ptp {
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.18020")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.landline-operator.example/ecareapi")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://www.landline-operator.example/ecareapi", IsNullable = false)]
+    public class verifyAuthenticationDataAPIIn {
+
+        [System.Xml.Serialization.XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string userKey {
+            get {
+                return this.userKeyField;
+            }
+            set {
+                this.userKeyField = value;
+            }
+        }
+
+        private string userKeyField;
+
+        [System.Xml.Serialization.XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string authenticationPhrase {
+            get {
+                return this.authenticationPhraseField;
+            }
+            set {
+                this.authenticationPhraseField = value;
+            }
+        }
+
+        private string authenticationPhraseField;
+    }
+}
