@@ -1,7 +1,6 @@
 using System;
 using System.Resources;
 using System.Globalization;
-using QuareLix.Models;
 using QuareLix.Utils;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

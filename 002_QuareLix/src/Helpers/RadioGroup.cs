@@ -3,9 +3,11 @@ using System.Collections.Generic;
 using System.Windows.Input;
 using QuareLix.Controls;
 using Xamarin.Forms;
+using RadioButton = QuareLix.Controls.RadioButton;
 
 namespace QuareLix.Helpers
 {
+    using View = Xamarin.Forms.View;
     /// <summary>
     /// Keeps one selected button among those added, and raises an event on changes made through the
     /// group.

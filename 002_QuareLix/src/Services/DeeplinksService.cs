@@ -1,7 +1,7 @@
 using QuareLix.DataModel.Api;
 using QuareLix.DataModel.Api.ApiAppObjects.Mob;
-using QuareLix.DataModel.Api.ApiAppObjects.Mob.Alert;
-using QuareLix.DataModel.Api.ApiAppObjects.Mob.GetProductData;
+using static QuareLix.DataModel.Api.ApiAppObjects.Mob.Alert;
+using static QuareLix.DataModel.Api.ApiAppObjects.Mob.GetProductData;
 using QuareLix.DataModel.Api.ApiRawObjects.Teldero;
 using QuareLix.DataModel.Protocols;
 using QuareLix.DataModel.UserLayer;

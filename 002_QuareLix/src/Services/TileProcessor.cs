@@ -6,7 +6,7 @@ using QuareLix.Controls;
 using QuareLix.DataModel.Api;
 using QuareLix.DataModel.Api.ApiAppObjects.Fix;
 using QuareLix.DataModel.Api.ApiAppObjects.Mob;
-using QuareLix.DataModel.Api.ApiAppObjects.Mob.GetCoverPages;
+using static QuareLix.DataModel.Api.ApiAppObjects.Mob.GetCoverPages;
 using QuareLix.DataModel.Api.ApiRawObjects.Teldero;
 using QuareLix.DataModel.UserLayer;
 using QuareLix.Enums;

@@ -101,7 +101,7 @@ namespace QuareLix.Utils
         /// <summary>
         /// {0} takes the login and must be filled with string.Format.
         /// </summary>
-        public const string JsonLoginSuggestionsApi = "http://operator.example/ocp/gear/profile/login_checker?login={0}&format=json";
+        public static string JsonLoginSuggestionsApi { get { return LoadApiData(conf => conf.LoginSuggestions); } }
         /// <summary>
         /// JSON protokół dla powiadomień/alertów
         /// </summary>
@@ -455,8 +455,8 @@ namespace QuareLix.Utils
         public static readonly int HOD_TAG_FIX = 6;
 
         /// <summary>
-        /// This is a mutable static field. LoadApiData and LoadApiSettings do not read it, and
-        /// always resolve against sStaticProdConfig.
+        /// This is a mutable static field. LoadApiData and LoadApiSettings resolve against its
+        /// config, or sStaticProdConfig when the scenario has none.
         /// </summary>
         public static ApiServerScenario ApiConfiguration = ApiServerScenario.PROD;
 
@@ -486,13 +486,18 @@ namespace QuareLix.Utils
         public static readonly string OPLWidgetMojOrangeId = "WIDGET_ID_PLACEHOLDER";
 
         /// <summary>
-        /// These are filled only in the static constructor, with one entry each.
+        /// These are filled only in the static constructor.
         /// </summary>
         private static readonly Dictionary<ApiServerScenario, ApiUrlConfig> sApiConfigs = new Dictionary<ApiServerScenario, ApiUrlConfig>();
         private static readonly Dictionary<ApgServerScenario, ApgUrlConfig> sApgConfigs = new Dictionary<ApgServerScenario, ApgUrlConfig>();
 
         private static readonly ApiUrlConfig sStaticProdConfig;
         private static readonly ApgUrlConfig sStaticProdApgConfig;
+
+        /// <summary>
+        /// The local server's address, ending with "/", as the start passes it in QUARELIX_SERVER.
+        /// </summary>
+        private static readonly string sLocalServer = Environment.GetEnvironmentVariable("QUARELIX_SERVER");
 
         /// <summary>
         /// Static field initializers run in textual order before this body, so sApiConfigs,
@@ -542,16 +547,18 @@ namespace QuareLix.Utils
 
             sApiConfigs.Add(ApiServerScenario.PROD, sStaticProdConfig);
             sApgConfigs.Add(ApgServerScenario.APIINT, sStaticProdApgConfig);
+            sApiConfigs.Add(ApiServerScenario.LOCAL_SERVER, new ApiUrlConfigLocal());
+            sApgConfigs.Add(ApgServerScenario.API_LOCAL, new ApgUrlConfigLocal());
         }
 
         /// <summary>
-        /// Every API address getter goes through this method. The resolver runs against
-        /// sStaticProdConfig on each read, so nothing is cached, and platform-dependent values such
-        /// as K1 are evaluated at the moment of the call.
+        /// Every API address getter goes through this method. The resolver runs against the
+        /// selected scenario's config on each read, so nothing is cached, and platform-dependent
+        /// values such as K1 are evaluated at the moment of the call.
         /// </summary>
         private static string LoadApiData(Func<ApiUrlConfig, string> resolver)
         {
-            return resolver(sStaticProdConfig);
+            return resolver(sApiConfigs.TryGetValue(ApiConfiguration, out var config) ? config : sStaticProdConfig);
         }
 
         /// <summary>
@@ -560,16 +567,16 @@ namespace QuareLix.Utils
         /// </summary>
         private static object LoadApiSettings(Func<ApiUrlConfig, object> resolver)
         {
-            return resolver(sStaticProdConfig);
+            return resolver(sApiConfigs.TryGetValue(ApiConfiguration, out var config) ? config : sStaticProdConfig);
         }
 
         /// <summary>
-        /// This is the APG counterpart of LoadApiData and always resolves against
-        /// sStaticProdApgConfig.
+        /// This is the APG counterpart of LoadApiData and resolves against APGConfiguration's
+        /// config, or sStaticProdApgConfig.
         /// </summary>
         private static string LoadApgData(Func<ApgUrlConfig, string> resolver)
         {
-            return resolver(sStaticProdApgConfig);
+            return resolver(sApgConfigs.TryGetValue(APGConfiguration, out var config) ? config : sStaticProdApgConfig);
         }
 
         public static string XApgApi
@@ -688,6 +695,16 @@ namespace QuareLix.Utils
 
             public virtual TimeSpan CardPaymentStatucCheckingTimeOut => TimeSpan.FromSeconds(15);
             public virtual string ApiOfferUrl => ApiDomain + "api2/endpoint/services";
+            public virtual string LoginSuggestions => "http://operator.example/ocp/gear/profile/login_checker?login={0}&format=json";
+        }
+
+        private class ApiUrlConfigLocal : ApiUrlConfigProd
+        {
+            public override string ApiDomain => sLocalServer;
+            public override string ApiDomainUnsafe => sLocalServer;
+            public override string OrangeUrlDomain => sLocalServer;
+            public override string OAuthDomain => sLocalServer;
+            public override string LoginSuggestions => sLocalServer + "ocp/gear/profile/login_checker?login={0}&format=json";
         }
 
         private class ApiUrlConfigProd : ApiUrlConfig
@@ -767,6 +784,11 @@ namespace QuareLix.Utils
             /// separator.
             /// </summary>
             protected override string Domain => "https://apiint.operator.example/";
+        }
+
+        private class ApgUrlConfigLocal : ApgUrlConfigProd
+        {
+            protected override string Domain => sLocalServer;
         }
 
         private static string SurveyUrlBase = @"http://operator.example/";

@@ -220,6 +220,13 @@ namespace QuareLix.DataModel.Api
         /// </summary>
         public static int BlackOutCode = -999;
 
+        public const int InvalidToken = ApiErrorCodes.HTTP_FORBIDDEN;
+        public const int AccountCodeRequired = ApiErrorCodes.AUTH_CODE_REQUIRED;
+        public const int AccountCodeAccessFailed = ApiErrorCodes.AUTH_BAD_CODE;
+        public const int AccountCodeAttemptExceeded = ApiErrorCodes.ACCOUNT_BLOCKED_MANY_AUTH_CODE;
+        public const int NeedLogin = ApiErrorCodes.ERROR_AUTOLOG_30;
+        public const int MobileMobileServicesDisabled = ApiErrorCodes.ERROR_AUTOLOG_31;
+
         /// <summary>
         /// Stays -1 only when the code-and-description constructor is not used and parsing does not
         /// run.

@@ -23,5 +23,24 @@ namespace QuareLix.DataModel.Api
         public const int DEFAULT_ERROR_CODE = -1;
 
         public const int PHONE_NUMBER_EXISTS = 1;
+
+        public const int Success = SUCCESS;
+        public const int requestHadExpired = AUTH_BAD_CODE;
+        public const int SessionWasExpired = HTTP_FORBIDDEN;
+        public const int LimitExceededSendRequest = ACCOUNT_BLOCKED_MANY_AUTH_CODE;
+    }
+
+    public enum ApiErrorCode
+    {
+        ERROR_CODE_SUCCESS = ApiErrorCodes.SUCCESS,
+        ERROR_CODE_NO_DATA_FOR_GIVEN_MSISDN_Hierarchy = ApiErrorCodes.NO_DATA_FOR_THIS_ACCOUNT,
+        ERROR_CODE_MSISDN_VALUE_NOT_AUTH_Hierarchy = ApiErrorCodes.AUTH_CODE_REQUIRED,
+        ERROR_CODE_PRODUCT_NOT_EXIST = ApiErrorCodes.ERROR_AUTOLOG_30,
+        ERROR_CODE_PRODUCT_INVALID = ApiErrorCodes.ERROR_AUTOLOG_31
+    }
+
+    public enum DataErrorType
+    {
+        SUCCESS = ApiErrorCodes.SUCCESS
     }
 }

@@ -261,7 +261,7 @@ namespace QuareLix.DataModel.Api
             var url = string.Empty;
             try
             {
-                url = string.Format("http://service.example/ocp/gear/profile/login_checker?login={0}&format=json", value);
+                url = string.Format(GlobalSettings.JsonLoginSuggestionsApi, value);
                 result = await http.GetStringAsync(url);
             }
             catch (Exception e)

@@ -2,12 +2,10 @@ using QuareLix.DataModel.Api;
 using QuareLix.DataModel.Api.ApiAppObjects.Mob;
 using QuareLix.DataModel.DataBase;
 using QuareLix.Utils;
-using QuareLix.ViewModel.Base;
 using QuareLix.ViewModel.System;
 using QuareLix.ViewModel.Mob;
 using QuareLix.Enums;
 using SQLite;
-using QuareLix.Utils.Mandants;
 
 namespace QuareLix.DataModel.UserLayer {
     /// <summary>

@@ -1,4 +1,3 @@
-using QuareLix.DataModel.AppLayer;
 
 namespace QuareLix.Model.Analytics
 {

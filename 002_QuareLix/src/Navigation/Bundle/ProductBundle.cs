@@ -1,4 +1,4 @@
-using QuareLix.DataModel.Api.ApiAppObjects.Mob.GetProductData;
+using static QuareLix.DataModel.Api.ApiAppObjects.Mob.GetProductData;
 
 namespace QuareLix.Navigation.Bundle
 {

@@ -1,4 +1,3 @@
-using QuareLix.Utils.Helpers;
 using System;
 using System.Globalization;
 using System.IO;

@@ -1,4 +1,3 @@
-using QuareLix.DataModel.Api.ApiRest;
 using System.Collections.Generic;
 
 namespace QuareLix.DataModel.Api.ApiJson

@@ -1,11 +1,9 @@
 using System;
 using QuareLix.DataModel.Api.ApiRawObjects.Teldero;
 using QuareLix.DataModel.Payments;
-using QuareLix.Resources;
-using QuareLix.Storage;
 using QuareLix.Utils;
 
-namespace QuareLix.DataModel.Api.ApiRequests
+namespace QuareLix.DataModel.Api.ApiAppObjects.Mob
 {
     /// <summary>
     /// Polls the state of one payment; caching is off so every call reflects the current server

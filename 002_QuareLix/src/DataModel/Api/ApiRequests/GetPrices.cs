@@ -1,10 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
 using QuareLix.DataModel.Api.ApiRawObjects.Teldero;
-using QuareLix.Storage;
 using QuareLix.Utils;
 
-namespace QuareLix.DataModel.Api.ApiRequests
+namespace QuareLix.DataModel.Api.ApiAppObjects.Mob
 {
     /// <summary>
     /// Price list request for one product or package; caching is off so prices are always fetched

@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
 using QuareLix.DataModel.Api.ApiRawObjects.Ptp;
-using QuareLix.DataModel.AppInfo;
 using QuareLix.DataModel.Payments;
 using QuareLix.Utils;
-using QuareLix.ViewModel.MyMobile.BillingScreen;
 
 namespace QuareLix.DataModel.Api.ApiAppObjects.Fix
 {

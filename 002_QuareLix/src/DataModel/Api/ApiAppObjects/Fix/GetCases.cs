@@ -6,7 +6,6 @@ namespace QuareLix.DataModel.Api.ApiAppObjects.Fix
 
     using QuareLix.DataModel.Api.ApiRawObjects.Ptp;
     using QuareLix.Utils;
-    using QuareLix.Loc;
 
     /// <summary>
     /// Wraps the fixed-line cases request and turns its reply into display items, newest first.

@@ -3,7 +3,6 @@ using QuareLix.Utils;
 
 namespace QuareLix.DataModel.Api.ApiAppObjects.Fix
 {
-    using Loc;
     /// <summary>
     /// Wraps the e-invoice status request for one account.
     /// </summary>

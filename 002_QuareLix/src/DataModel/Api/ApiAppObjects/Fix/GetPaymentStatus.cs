@@ -1,4 +1,3 @@
-using QuareLix.DataModel.Api.ApiAppObjects.Payment;
 using QuareLix.DataModel.Payments;
 using QuareLix.Utils;
 using System;

@@ -5,7 +5,6 @@ using QuareLix.Utils;
 using System.Collections.Generic;
 using System.Linq;
 using System.Globalization;
-using QuareLix.Resources;
 
 namespace QuareLix.DataModel.Api.ApiAppObjects.Mob
 {
@@ -310,9 +309,9 @@ namespace QuareLix.DataModel.Api.ApiAppObjects.Mob
                 else if (lUnitType == MobCallUnit.W || lUnitType == MobCallUnit.M) // W -> SMS
                 {
                     if (lVolume != null && lVolume.Length != 0)
-                        return $"{lVolume} {Resources.Str.AMOUNT_LABEL.Value()}";
+                        return $"{lVolume} {Str.AMOUNT_LABEL.Value()}";
                     // A message row with no volume is shown as a count of one.
-                    return $"1 {Resources.Str.AMOUNT_LABEL.Value()}";
+                    return $"1 {Str.AMOUNT_LABEL.Value()}";
                 }
                 else if (lUnitType == MobCallUnit.K)
                 {
@@ -323,7 +322,7 @@ namespace QuareLix.DataModel.Api.ApiAppObjects.Mob
                 }
                 else if (lUnitType == MobCallUnit.PLN || lUnitType == MobCallUnit.other)
                 {
-                    return $"{lCost} {Resources.Str.PlnLabel.Value()}";
+                    return $"{lCost} {Str.PlnLabel.Value()}";
 
                 }
             }
@@ -375,20 +374,20 @@ namespace QuareLix.DataModel.Api.ApiAppObjects.Mob
             switch (lCallType)
             {
                 case MobCallType.CDMA:
-                    return Resources.Str.CDMA.Value();
+                    return Str.CDMA.Value();
                 case MobCallType.DATA:
-                    return Resources.Str.DATA.Value();
+                    return Str.DATA.Value();
                 case MobCallType.ROAMING:
-                    return Resources.Str.ROAMING.Value();
+                    return Str.ROAMING.Value();
                 case MobCallType.VOICE:
-                    return Resources.Str.VOICE.Value();
+                    return Str.VOICE.Value();
 
                 case MobCallType.MT:
-                    return Resources.Str.MT.Value();
+                    return Str.MT.Value();
                 case MobCallType.MMS:
-                    return Resources.Str.MMS.Value();
+                    return Str.MMS.Value();
                 case MobCallType.SMS:
-                    return Resources.Str.SMS.Value();
+                    return Str.SMS.Value();
                 default:
                     // Types without a resource string show their enum name in upper case.
                     return lCallType.ToString().ToUpperInvariant();

@@ -1,6 +1,5 @@
 using QuareLix.DataModel.Api.ApiRawObjects.Teldero;
 using QuareLix.DataModel.Payments;
-using QuareLix.Model.Agents;
 using QuareLix.Utils;
 
 namespace QuareLix.DataModel.Api.ApiAppObjects.Mob

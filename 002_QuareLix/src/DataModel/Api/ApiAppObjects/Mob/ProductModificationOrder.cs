@@ -1,7 +1,6 @@
 using System;
 using QuareLix.DataModel.Api.ApiRawObjects.Teldero;
 using QuareLix.Utils;
-using QuareLix.ViewModel.MyMobile.BillingScreen;
 
 namespace QuareLix.DataModel.Api.ApiAppObjects.Mob
 {

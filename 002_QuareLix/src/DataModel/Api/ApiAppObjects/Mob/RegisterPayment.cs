@@ -1,8 +1,6 @@
 using QuareLix.DataModel.Api.ApiRawObjects.Teldero;
-using QuareLix.DataModel.AppInfo;
 using QuareLix.DataModel.Payments;
 using QuareLix.Utils;
-using QuareLix.ViewModel.MyMobile.BillingScreen;
 
 namespace QuareLix.DataModel.Api.ApiAppObjects.Mob
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using QuareLix.DataModel.Api.ApiRawObjects.Teldero;
 using QuareLix.DataModel.Payments;
 using QuareLix.Utils;
-using QuareLix.ViewModel.MyMobile.BillingScreen;
 
 namespace QuareLix.DataModel.Api.ApiAppObjects.Mob
 {

@@ -1,6 +1,5 @@
 using QuareLix.DataModel.Api.ApiRawObjects.Teldero;
 using QuareLix.Utils;
-using QuareLix.ViewModel.MyMobile.BillingScreen;
 
 namespace QuareLix.DataModel.Api.ApiAppObjects.Mob
 {

@@ -1,0 +1,20 @@
+using QuareLix.Utils.Interfaces;
+
+namespace QuareLix.Utils
+{
+    /// <summary>
+    /// Encrypts and decrypts strings through the platform's ICryptographyManager.
+    /// </summary>
+    public static class CryptographyExtensions
+    {
+        public static string EncryptString(this string value)
+        {
+            return DependencyServiceExt.Get<ICryptographyManager>().Encrypt(value);
+        }
+
+        public static string DecryptString(this string value)
+        {
+            return DependencyServiceExt.Get<ICryptographyManager>().Decrypt(value);
+        }
+    }
+}
