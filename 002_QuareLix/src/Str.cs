@@ -1300,10 +1300,11 @@ namespace QuareLix
         /// </summary>
         vOAAIPInfo8Title,
 
+        vOAAIPInfo8TileContent,
         /// <summary>
         /// This is the last member and holds the highest value in the enum. A count of keys derived
         /// from it would be this value plus one.
         /// </summary>
-        vOAAIPInfo8TileContent,
+        MobileServicesLockDeclarationDescription,
     }
 }
