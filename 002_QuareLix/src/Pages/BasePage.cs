@@ -1,7 +1,6 @@
 using Xamarin.Forms;
 
 using QuareLix.ViewModels;
-using QuareLix.ViewModels.Pages;
 
 using System.ComponentModel;
 

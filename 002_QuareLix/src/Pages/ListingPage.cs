@@ -7,6 +7,8 @@ namespace QuareLix.Pages
 {
     public partial class ListingPage : BasePage
   {
+        protected readonly ListingView listingView = new ListingView();
+
         /// <summary>
         /// Shows the empty ("negative") state when DataState becomes Empty, and then stops the
         /// refresh spinner. The control is written only when the value actually changes.

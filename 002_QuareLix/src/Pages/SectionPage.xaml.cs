@@ -1,6 +1,5 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using QuareLix.Forms;
 using QuareLix.ViewModels;
 
 namespace QuareLix.Pages
@@ -19,5 +18,11 @@ namespace QuareLix.Pages
             // The empty string is passed as the first argument and the section as the second.
             this.Init("", section);
 		}
+
+        public void Init(string title, Section section)
+        {
+            Title = title;
+            BindingContext = section;
+        }
     }
 }

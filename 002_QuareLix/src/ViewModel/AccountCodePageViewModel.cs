@@ -1,7 +1,6 @@
 using System;
 
 using QuareLix.Messages;
-using QuareLix.Messages.Base;
 using QuareLix.Navigation;
 using QuareLix.Navigation.Bundle;
 using QuareLix.Services;
@@ -69,7 +68,7 @@ namespace QuareLix.ViewModel
 
         protected override NavBarMenuButtonType RequestedButtonType() => NavBarMenuButtonType.Cancel;
 
-        internal override async System.Threading.Tasks.Task GoBack()
+        internal override async global::System.Threading.Tasks.Task GoBack()
         {
             // Any back or cancel path reports the cancellation, so listeners waiting for the code
             // are always answered.

@@ -14,16 +14,12 @@ using QuareLix.ViewModel.System;
 using QuareLix.ViewModel.CommonModel;
 using QuareLix.DataModel.UserLayer;
 using QuareLix.Services;
-using QuareLix.ViewModel.Fingerprints;
 using QuareLix.Navigation.Bundle;
-using QuareLix.View.Fingerprints;
 using QuareLix.Utils;
 using QuareLix.Utils.Interfaces;
-using QuareLix.View.PageModels;
 using QuareLix.DataModel.Survey;
 using QuareLix.View.CommonPages;
 using QuareLix.Helpers;
-using QuareLix.Database;
 
 namespace QuareLix.ViewModel
 {
@@ -370,8 +366,8 @@ namespace QuareLix.ViewModel
                     // the second.
                     var number = ShowTariff ? LastUsedProduct.mSecondApiId : PageTitle;
                     var tariff = ShowTariff ? LastUsedProduct.mSecondLabel : LastUsedProduct.mSecondApiId;
-                    MainNumber = TelephoneNumberFormatter.Convert(number);
-                    TariffName = TelephoneNumberFormatter.Convert(tariff);
+                    MainNumber = TelephoneNumberFormatter.Convert(number, true);
+                    TariffName = TelephoneNumberFormatter.Convert(tariff, true);
                 }
                 else
                 {

@@ -24,7 +24,6 @@ using QuareLix.View.MOTemplates;
 using QuareLix.View.Sys;
 using QuareLix.View.Sys.MOPages;
 using PCLStorage;
-using Str = QuareLix.Utils.StringWording;
 using Xamarin.Forms;
 using FFImageLoading;
 
@@ -321,6 +320,7 @@ namespace QuareLix.ViewModel
         protected readonly IApiInterface _apiInterface;
         protected readonly IAnalyticsService _analyticsService;
         protected List<ApiBaseObject> _apiObjectToLoad;
+        protected List<ApiBaseObject> cgf, _dataUrlsList, jsonCmsContentList, Requests, _data, _getData, _dataObjectList, apiRequestsList, _apiDataObjects;
         protected int _defaultPageTag = GlobalSettings.DefaultMobilePivotTag;
         protected string _pendingCodeAccountMessage = string.Empty;
 
@@ -373,7 +373,7 @@ namespace QuareLix.ViewModel
             {
                 if (Application.Current.MainPage is MOMasterDetailPage master)
                 {
-                    master.ChangeSplitView();
+                    master.ChangeSplitView(!master.IsMasterPresented);
                 }
             });
 

@@ -5,8 +5,6 @@ using QuareLix.Utils;
 using QuareLix.Navigation.Bundle;
 
 using QuareLix.DataModel;
-using QuareLix.DataModel.Localization;
-using QuareLix.DataModel.MicroServices;
 using QuareLix.View;
 using QuareLix.View.Sys;
 
@@ -60,7 +58,7 @@ namespace QuareLix.ViewModel
             _blackoutMessage = blackoutBundle.Data;
         }
 
-        internal override async System.Threading.Tasks.Task OnAppearing(object navigationInParams)
+        internal override async global::System.Threading.Tasks.Task OnAppearing(object navigationInParams)
         {
             await base.OnAppearing(navigationInParams);
 

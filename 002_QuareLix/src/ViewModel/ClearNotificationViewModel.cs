@@ -83,7 +83,7 @@ namespace QuareLix.ViewModel
             _alert = alertBundle.Alert;
         }
 
-        internal override async System.Threading.Tasks.Task OnAppearing(object navigationInParams)
+        internal override async global::System.Threading.Tasks.Task OnAppearing(object navigationInParams)
         {
             NavAvatarButtonIsVisible = false;
 

@@ -4,13 +4,11 @@ using System.Threading.Tasks;
 
 using QuareLix.Services;
 using QuareLix.Utils;
-using QuareLix.View.MolittenComponents;
 using QuareLix.Navigation.Bundle;
 
 using QuareLix.DataModel.Api.ApiAppObjects;
 using QuareLix.DataModel.Api.ApiAppObjects.Mob;
 using QuareLix.DataModel.Protocols;
-using QuareLix.DataModel.Settings;
 
 using Xamarin.Forms;
 

@@ -9,15 +9,12 @@ using QuareLix.Navigation.Bundle;
 using QuareLix.Services;
 
 using QuareLix.DataModel.Api.ApiAppObjects.Mob;
-using QuareLix.DataModel.Api.ApiServices;
 using QuareLix.DataModel.DataBase;
-using QuareLix.DataModel.MicroServices;
 
 using QuareLix.Tiles;
 using QuareLix.View;
 
 using Xamarin.Forms;
-using QuareLix.Managers.AuthManager;
 
 namespace QuareLix.ViewModel
 {

@@ -26,6 +26,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using Device = Xamarin.Forms.Device;
+using GetProductData = QuareLix.DataModel.Api.ApiAppObjects.Fix.GetProductData;
 
 namespace QuareLix.ViewModel
 {
@@ -471,14 +472,14 @@ namespace QuareLix.ViewModel
                     if (contractData.Contract == null)
                     {
                         // Show popup with info if selected MSISDN is not available
-                        ShowError(contractData, false, showCachedDataInfo: false);
+                        ShowError(contractData, false);
                         return;
                     }
                     break;
                 default:
                 {
                     // Failed in api queue request, error may be in database
-                    ShowError(contractData, true, needAction: true);
+                    ShowError(contractData, true);
                     return;
                 }
             }
@@ -819,9 +820,9 @@ namespace QuareLix.ViewModel
                     await HideLockPage();
                     App.CanAskForLockPin = false;
                 },
-                showFingerprint: MOSetting.LockScreenFinger,
-                verifyWithFace: MOSetting.LockScreenFace,
-                sensorType: SensorType.None), true, true);
+                isFingerprint: MOSetting.LockScreenFinger,
+                isFace: MOSetting.LockScreenFace,
+                sensorToOpen: SensorType.None), true, true);
         }
 
         async Task HideLockPage()

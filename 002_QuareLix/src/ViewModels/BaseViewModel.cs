@@ -1,3 +1,4 @@
+using QuareLix.Navigation;
 using QuareLix.Services;
 using QuareLix.ViewModels.Services;
 

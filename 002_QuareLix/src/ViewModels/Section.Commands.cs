@@ -12,6 +12,7 @@ namespace QuareLix.ViewModels
 		/// </summary>
 		protected readonly List<Section> _sections = new List<Section>();
 		protected readonly List<ISectionItem> _repeaterEntries = new List<ISectionItem>();
+		protected SectionHandler _sectionHandler;
 
 		#endregion
 

@@ -1,5 +1,4 @@
 using QuareLix.Services;
-using QuareLix.ViewModels.Pages;
 using QuareLix.ViewModels.MainTab;
 
 namespace QuareLix.ViewModels
@@ -8,6 +7,12 @@ namespace QuareLix.ViewModels
 	{
 
         #region CONSTRUCTOR
+
+		public Section()
+		{
+		}
+
+		public bool IsLoading { get; set; }
 
 		/// <summary>
 		/// Lets a section be created already marked as loading, for example as a placeholder.

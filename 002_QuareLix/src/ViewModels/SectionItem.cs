@@ -1,4 +1,3 @@
-using QuareLix.ViewModels.Pages;
 using System.Threading.Tasks;
 using QuareLix.Services;
 using System.Diagnostics;

@@ -5,10 +5,8 @@ using QuareLix.DataModel.Api.ApiAppObjects.Fix;
 using QuareLix.DataModel.Api.ApiAppObjects.Mob;
 using QuareLix.DataModel.Api.ApiRawObjects;
 using QuareLix.DataModel.Api.ApiRawObjects.Teldero;
-using QuareLix.DataModel.Expected;
 using QuareLix.DataModel.UserLayer;
 using QuareLix.Navigation.Bundle;
-using QuareLix.SDK.Flurry;
 using QuareLix.Services;
 using QuareLix.Utils;
 using QuareLix.Utils.Extensions;
@@ -16,8 +14,6 @@ using QuareLix.Utils.Interfaces;
 using QuareLix.View.Sys;
 using QuareLix.View.Sys.MOPages;
 using PCLStorage;
-using QuareLix.Utils.Config;
-using QuareLix.ViewModel.CommonModel.ContactsSec;
 using Plugin.Media;
 using Plugin.Media.Abstractions;
 using Plugin.Permissions;
@@ -222,7 +218,7 @@ namespace QuareLix.ViewModel.CommonModel
             {
                 MOSetting.FirstRunAvatar.Save(false);
                 _isFromTutorial = true;
-                await NavigationService.NavigateAsync<TutorialPage>(new TutorialBundle(TutorialType.AVATAR), animated: true);
+                await NavigationService.NavigateAsync<TutorialPage>(new TutorialBundle(TutorialType.AVATAR), isAnimated: true);
                 return;
             }
 
@@ -294,7 +290,7 @@ namespace QuareLix.ViewModel.CommonModel
 
         private async Task OpenAdress()
         {
-            await NavigationService.NavigateAsync<MOAddressPage>(animated: true);
+            await NavigationService.NavigateAsync<MOAddressPage>(isAnimated: true);
             _analyticsService.TrackAction("Click", "Twoje konto", "twoje konto adres");
         }
 
@@ -356,7 +352,7 @@ namespace QuareLix.ViewModel.CommonModel
                     WordingExtension.Value(Str.PermissionsCameraAccessRequired),
                     WordingExtension.Value(Str.INFORMATION_TITLE),
                     WordingExtension.Value(Str.GoToAppSettings),
-                    action: () => CrossPermissions.Current.OpenAppSettings());
+                    buttonAction: () => CrossPermissions.Current.OpenAppSettings());
                 return;
             }
 
@@ -386,7 +382,7 @@ namespace QuareLix.ViewModel.CommonModel
 
             // Makes the next OnAppearing reload the avatar saved by the crop page.
             _isFromCropImage = true;
-            await NavigationService.NavigateAsync<AvatarCropImagePage>(new AvatarCropImageBundle(_userId, avatarImagePath), animated: true);
+            await NavigationService.NavigateAsync<AvatarCropImagePage>(new AvatarCropImageBundle(_userId, avatarImagePath), isAnimated: true);
         }
 
         private async Task PickPhotoFromGallery()
@@ -400,7 +396,7 @@ namespace QuareLix.ViewModel.CommonModel
                     WordingExtension.Value(Str.PermissionsPhotosAccessRequired),
                     WordingExtension.Value(Str.INFORMATION_TITLE),
                     WordingExtension.Value(Str.GoToAppSettings),
-                    action: () => CrossPermissions.Current.OpenAppSettings());
+                    buttonAction: () => CrossPermissions.Current.OpenAppSettings());
                 return;
             }
 
@@ -425,7 +421,7 @@ namespace QuareLix.ViewModel.CommonModel
             avatarFile.Dispose();
 
             _isFromCropImage = true;
-            await NavigationService.NavigateAsync<AvatarCropImagePage>(new AvatarCropImageBundle(_userId, avatarImagePath), animated: true);
+            await NavigationService.NavigateAsync<AvatarCropImagePage>(new AvatarCropImageBundle(_userId, avatarImagePath), isAnimated: true);
         }
 
         private async Task DeleteAvatarFile()

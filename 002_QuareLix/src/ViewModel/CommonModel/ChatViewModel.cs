@@ -7,7 +7,6 @@ using QuareLix.Utils;
 using Xamarin.Forms;
 using System.Threading.Tasks;
 using QuareLix.Controls;
-using QuareLix.Localization.Wordings;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using QuareLix.DataModel.Api.ApiAppObjects.Fix;
@@ -16,9 +15,10 @@ using System;
 using System.Linq;
 using QuareLix.DataModel.Api.ApiRawObjects.Teldero;
 using QuareLix.Tiles;
-using QuareLix.UI.Common.Utils;
 using static QuareLix.Controls.WebviewChat;
 using System.Net;
+using GetProfileData = QuareLix.DataModel.Api.ApiAppObjects.Fix.GetProfileData;
+using GetAddresses = QuareLix.DataModel.Api.ApiAppObjects.Mob.GetAddresses;
 
 namespace QuareLix.ViewModel.CommonModel
 {
@@ -60,7 +60,7 @@ namespace QuareLix.ViewModel.CommonModel
         private async void OnExternalLinkReceived(object _, string url)
         {
             await DisplayAlertTwoButtons(Str.OpenLinkMessage.Value(), Str.OK.Value(), Str.CANCEL.Value(),
-                    () => Device.OpenUri(new System.Uri(url)));
+                    () => Device.OpenUri(new global::System.Uri(url)));
         }
 
         private readonly object mLockObject = new object();

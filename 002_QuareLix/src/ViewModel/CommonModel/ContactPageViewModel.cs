@@ -16,6 +16,8 @@ using System.Linq;
 using System.Net;
 using System.Threading.Tasks;
 using Xamarin.Forms;
+using GetProfileData = QuareLix.DataModel.Api.ApiAppObjects.Fix.GetProfileData;
+using GetAddresses = QuareLix.DataModel.Api.ApiAppObjects.Mob.GetAddresses;
 
 namespace QuareLix.ViewModel.CommonModel
 {

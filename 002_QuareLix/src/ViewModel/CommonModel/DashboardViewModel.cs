@@ -10,13 +10,12 @@ using QuareLix.DataModel;
 using QuareLix.DataModel.Api;
 using QuareLix.DataModel.Api.ApiAppObjects.Fix;
 using QuareLix.DataModel.Api.ApiAppObjects.Mob;
+using static QuareLix.DataModel.Api.ApiAppObjects.Mob.GetCoverPages;
 using QuareLix.DataModel.Api.ApiJson.ODE;
 using QuareLix.DataModel.Api.ApiRawObjects.Teldero;
 using QuareLix.DataModel.UserLayer;
 using QuareLix.Enums;
-using QuareLix.Extensions;
 using QuareLix.Helpers;
-using QuareLix.Localization;
 using QuareLix.Messages;
 using QuareLix.Model.Tiles;
 using QuareLix.Navigation.Bundle;
@@ -25,16 +24,14 @@ using QuareLix.Tiles;
 using QuareLix.Utils;
 using QuareLix.Utils.Extensions;
 using QuareLix.Utils.Interfaces;
-using QuareLix.View.CommonPages.CommonPopups;
 using QuareLix.View.CommonPages.Payments;
 using QuareLix.View.Mob;
-using QuareLix.View.Mob.HomesPages;
 using QuareLix.View.Mob.OfferPages;
 using QuareLix.View.Sys;
 using QuareLix.ViewModel.System.OffersViewModels;
 using Newtonsoft.Json;
 using Xamarin.Forms;
-using static QuareLix.Mobile.QuareLixApplication;
+using GetProductData = QuareLix.DataModel.Api.ApiAppObjects.Fix.GetProductData;
 
 namespace QuareLix.ViewModel.CommonModel
 {
@@ -285,7 +282,7 @@ namespace QuareLix.ViewModel.CommonModel
 				MOSetting.FirstRunDashboardEdit.Save(false);
 				// Not awaited, so the data loads while the tutorial page is opening.
 				RefreshMainDataInBackground();
-				await NavigationService.NavigateAsync<TutorialPage>(new TutorialBundle(tutType), isBlockingBusy: true);
+				await NavigationService.NavigateAsync<TutorialPage>(new TutorialBundle(tutType));
 			}
 			else
 			{
@@ -427,8 +424,8 @@ namespace QuareLix.ViewModel.CommonModel
 			}
 			else
 			{
-				List<ApiBaseObject> apiCallList = _dashboardService.GetDataRequests();
-				await _apiInterface.GetDataImmediately(apiCallList);
+				List<ApiBaseObject> apiCallList = _dashboardService.GetDataRequests(null);
+				await _apiInterface.GetDataImmediately(apiCallList, null);
 			}
 		}
 

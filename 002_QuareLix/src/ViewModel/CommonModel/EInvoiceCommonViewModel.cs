@@ -1,8 +1,5 @@
-using QuareLix.Controls.ControlModel;
 using QuareLix.DataModel.Api;
 using QuareLix.DataModel.Api.ApiAppObjects.Mob;
-using QuareLix.DataModel.Api.ApiRawObjects.Mob;
-using QuareLix.Exceptions;
 using QuareLix.Tiles;
 using QuareLix.Utils;
 using Newtonsoft.Json;

@@ -11,9 +11,7 @@ using QuareLix.Services;
 using QuareLix.Tiles;
 using QuareLix.Utils.Interfaces;
 using QuareLix.View.CommonPages;
-using QuareLix.View.LandscapePages;
 using QuareLix.View.Mob;
-using QuareLix.View.Styles;
 using Xamarin.Forms;
 
 namespace QuareLix.ViewModel.CommonModel

@@ -1,18 +1,14 @@
 using QuareLix.Controls;
 using System.Threading.Tasks;
-using QuareLix.View.Common.Templates.Base;
 using System.Collections.Generic;
 using QuareLix.Navigation.Bundle;
 using QuareLix.Utils.Interfaces;
 using Xamarin.Forms;
-using QuareLix.Model.Tier;
 using Newtonsoft.Json;
 using QuareLix.Model.Tiles;
-using QuareLix.Tier;
 using QuareLix.Tiles;
 using QuareLix.View.Mob.OfferPages;
 using System;
-using QuareLix.Extensions;
 using QuareLix.Utils;
 
 namespace QuareLix.ViewModel.CommonModel

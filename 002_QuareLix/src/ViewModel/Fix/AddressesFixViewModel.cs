@@ -35,7 +35,7 @@ namespace QuareLix.ViewModel.Fix
 
             // Addresses and profile are requested together. ReloadData then reads each one back by
             // its data type.
-            cgf = new System.Collections.Generic.List<QuareLix.DataModel.Api.ApiBaseObject>
+            cgf = new global::System.Collections.Generic.List<QuareLix.DataModel.Api.ApiBaseObject>
             {
                 new GetAddresses(),
                 new GetProfileData()

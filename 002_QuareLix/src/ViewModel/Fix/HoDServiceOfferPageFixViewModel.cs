@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using QuareLix.DataModel.Api;
 using QuareLix.DataModel.Api.ApiJson;
-using QuareLix.Localization;
 using QuareLix.Navigation.Bundle;
 using QuareLix.Tiles;
 using QuareLix.Utils;
@@ -55,7 +54,7 @@ namespace QuareLix.ViewModel.Fix
 
         public HoDServiceOfferPageFixViewModel()
         {
-            cgf = new System.Collections.Generic.List<DataModel.Api.ApiBaseObject>();
+            cgf = new global::System.Collections.Generic.List<DataModel.Api.ApiBaseObject>();
 
             _defaultPageTag = GlobalSettings.HOD_TAG_FIX;
 

@@ -1,7 +1,6 @@
 using System.Threading.Tasks;
 using System.Windows.Input;
 using QuareLix.DataModel.Api.ApiJson;
-using QuareLix.Localization;
 using QuareLix.Navigation.Bundle;
 using QuareLix.Utils;
 using QuareLix.Utils.Interfaces;
@@ -57,7 +56,7 @@ namespace QuareLix.ViewModel.Fix
 
         public HoDServiceOfferResultPageFixViewModel()
         {
-            cgf = new System.Collections.Generic.List<DataModel.Api.ApiBaseObject>();
+            cgf = new global::System.Collections.Generic.List<DataModel.Api.ApiBaseObject>();
             _defaultPageTag = GlobalSettings.HOD_TAG_FIX;
 
             bHoDServiceOfferCallCommand = new Command(async () =>

@@ -19,7 +19,6 @@ using QuareLix.Utils.Interfaces;
 using Xamarin.Forms;
 using QuareLix.DataModel.Api.ApiAppObjects.Fix;
 using QuareLix.DataModel.Api.ApiJson;
-using QuareLix.DataModel.Api.ApiDatabase.Fix;
 using QuareLix.DataModel.Api;
 
 namespace QuareLix.ViewModel.Fix
@@ -231,7 +230,7 @@ namespace QuareLix.ViewModel.Fix
             bHoDServiceStatusUnresolvedCommand = new Command(async () => await RedoTest(true));
             // This command navigates to ContactToPage directly. It does not go through Contact or
             // the paid call prompt.
-            HoDServiceContactCommand = new Command(async () => await NavigationService.NavigateAsync<ContactToPage>(new FabBundle(), false, true));
+            HoDServiceContactCommand = new Command(async () => await NavigationService.NavigateAsync<ContactToPage>(new FabBundle(false), false, true));
             bHoDServiceStatusSendCommand = new Command(async () => await CreateCase());
             bHoDServiceStatusCloseCommand = new Command(() => Close());
             bHoDServiceStatusRedoTestCommand = new Command(async () => await RedoTest(false));

@@ -4,7 +4,6 @@ using System.Windows.Input;
 using QuareLix.DataModel.Api;
 using QuareLix.DataModel.Api.ApiAppObjects.Fix;
 using QuareLix.DataModel.Api.ApiJson;
-using QuareLix.Localization;
 using QuareLix.Navigation.Bundle;
 using QuareLix.Services;
 using QuareLix.Tiles;
@@ -68,7 +67,7 @@ namespace QuareLix.ViewModel.Fix
 
         public HoDServiceTestPageFixViewModel()
         {
-            cgf = new System.Collections.Generic.List<DataModel.Api.ApiBaseObject>();
+            cgf = new global::System.Collections.Generic.List<DataModel.Api.ApiBaseObject>();
 
             // The cached customer and product data are registered with the base class here;
             // StartTest reads the same cached product data.
@@ -214,7 +213,7 @@ namespace QuareLix.ViewModel.Fix
 
                 // Only the first matching code among the four outage or planned-work kinds counts;
                 // the two no-answer kinds do not stop the service test.
-                int lIndex = System.Array.FindIndex(lCheckLineResponse.lineStatusError,
+                int lIndex = global::System.Array.FindIndex(lCheckLineResponse.lineStatusError,
                     x => x == (int)TestServiceViewModel.TestResultsTypes.findings ||
                         x == (int)TestServiceViewModel.TestResultsTypes.findingsResult ||
                         x == (int)TestServiceViewModel.TestResultsTypes.findingsWork ||
@@ -311,7 +310,7 @@ namespace QuareLix.ViewModel.Fix
 
             // The navigation call passes a typed null list cast so that the intended HoDBundle
             // constructor overload is chosen.
-            await NavigationService.NavigateAsync<HoDServiceStatusPageFix>(new HoDBundle(mTestCase, lTestResponse, (System.Collections.Generic.List<QuareLix.Tiles.TileBase>)null));            
+            await NavigationService.NavigateAsync<HoDServiceStatusPageFix>(new HoDBundle(mTestCase, lTestResponse, (global::System.Collections.Generic.List<QuareLix.Tiles.TileBase>)null));            
         }
 
         public void StopTest()

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using QuareLix.DataModel.Api;
 using QuareLix.DataModel.Api.ApiAppObjects.Fix;
 using QuareLix.DataModel.UserLayer;
-using QuareLix.Localization;
 using QuareLix.Navigation.Bundle;
 using QuareLix.Tiles;
 using QuareLix.Utils;
@@ -47,7 +46,7 @@ namespace QuareLix.ViewModel.Fix
 
         public HodFixViewModel()
         {
-            cgf = new System.Collections.Generic.List<DataModel.Api.ApiBaseObject>
+            cgf = new global::System.Collections.Generic.List<DataModel.Api.ApiBaseObject>
             {
                 _apiInterface.LoadData(ApiDataTypes.F_GET_CUSTOMER_AUTH_DATA),
                 _apiInterface.LoadData(ApiDataTypes.F_GET_PRODUCT_DATA)
@@ -91,10 +90,10 @@ namespace QuareLix.ViewModel.Fix
             {
                 HideError();
 
-                var lReqList = new System.Collections.Generic.List<ApiBaseObject>
+                var lReqList = new global::System.Collections.Generic.List<ApiBaseObject>
                 {
                     new GetCustomerAuthData(),
-                    new GetProductData(new System.Collections.Generic.List<string>{LastUsedProduct.mMainApiId})
+                    new GetProductData(new global::System.Collections.Generic.List<string>{LastUsedProduct.mMainApiId})
                 };
 
                 await _apiInterface.GetData(lReqList);

@@ -131,7 +131,7 @@ namespace QuareLix.ViewModel.Fix
 
         public override async Task ReloadData()
         {
-            var cgf = new System.Collections.Generic.List<ApiBaseObject>
+            var cgf = new global::System.Collections.Generic.List<ApiBaseObject>
                 {
                     new GetServiceAttributes(CurrentUserAccId, _productId)
                 };

@@ -6,7 +6,6 @@ using QuareLix.DataModel.Api.ApiAppObjects.Fix;
 using QuareLix.Navigation.Bundle;
 using QuareLix.Tiles;
 using QuareLix.Utils;
-using QuareLix.View.CommonPages.Voucher;
 using QuareLix.View.Fix;
 using PCLStorage;
 using Xamarin.Forms;

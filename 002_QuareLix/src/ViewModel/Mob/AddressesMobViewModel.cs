@@ -39,7 +39,7 @@ namespace QuareLix.ViewModel.Mob
         {
             ChangeViewProgressState(true);
 
-            cgf = new System.Collections.Generic.List<ApiBaseObject>() { new GetAddresses(LastUsedProduct.mSecondApiId) };
+            cgf = new global::System.Collections.Generic.List<ApiBaseObject>() { new GetAddresses(LastUsedProduct.mSecondApiId) };
             // Only the single request in the list is authorized, when auth info is given.
             if (authInfo != null) cgf[0].Authorize(authInfo);
 

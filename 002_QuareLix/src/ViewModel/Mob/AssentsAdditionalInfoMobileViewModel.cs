@@ -1,5 +1,4 @@
 using System.Threading.Tasks;
-using QuareLix.Management;
 
 namespace QuareLix.ViewModel.Mob
 {

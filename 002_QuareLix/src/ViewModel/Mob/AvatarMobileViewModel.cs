@@ -5,9 +5,7 @@ using System.Linq;
 using QuareLix.DataModel;
 using QuareLix.DataModel.Api;
 using QuareLix.DataModel.Api.ApiAppObjects.Mob;
-using QuareLix.DataModel.Api.ApiRawObjects.AppWebServer;
 using QuareLix.DataModel.Api.ApiRawObjects.Teldero;
-using QuareLix.DataModel.BasicLogic;
 using QuareLix.Helpers;
 using QuareLix.Services;
 using QuareLix.Utils.Interfaces;
@@ -15,13 +13,7 @@ using QuareLix.View.CommonPages;
 using QuareLix.View.Mob;
 using QuareLix.ViewModel.CommonModel;
 using Xamarin.Forms;
-using QuareLix.Constants;
-using QuareLix.ViewModel.Mob.ApiMenuTiles;
-using QuareLix.View.RichItems;
-using QuareLix.DataModel.Api.ApiRawObjects.AppWebServices;
 using FFImageLoading.Forms;
-using QuareLix.DataModel.Api.ApiRawObjects.ApiPush;
-using QuareLix.Views;
 
 namespace QuareLix.ViewModel.Mob
 {

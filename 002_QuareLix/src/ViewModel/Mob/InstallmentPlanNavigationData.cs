@@ -1,4 +1,4 @@
-using QuareLix.DataModel.Api.ApiAppObjects.Mob.GetCoverPages;
+using static QuareLix.DataModel.Api.ApiAppObjects.Mob.GetCoverPages;
 
 namespace QuareLix.ViewModel.Mob
 {

@@ -183,7 +183,7 @@ namespace QuareLix.ViewModel.Mob
 			{
 				UpdateUIFix();
 				var date = _sourceInfo.mIssueDate.Value;
-				var titleDate = date.ToString("MMMM yyyy", System.Globalization.CultureInfo.CurrentCulture).FirstLetterToUpper();
+				var titleDate = date.ToString("MMMM yyyy", global::System.Globalization.CultureInfo.CurrentCulture).FirstLetterToUpper();
 				AccentTileTitle = string.Format(
 					WordingExtension.Value(Str.PageInvoiceMagnumMobileDetailsHeaderPattern), titleDate);
 				return;
@@ -198,7 +198,7 @@ namespace QuareLix.ViewModel.Mob
 			ChangeViewProgressState(true);
 			EInvoiceButtonIsEnabled = false;
 			
-			string titleDateString = _currentDate.ToString("MMMM yyyy", System.Globalization.CultureInfo.CurrentCulture).FirstLetterToUpper();
+			string titleDateString = _currentDate.ToString("MMMM yyyy", global::System.Globalization.CultureInfo.CurrentCulture).FirstLetterToUpper();
             AccentTileTitle = string.Format(
 			WordingExtension.Value(Str.PageInvoiceMagnumMobileDetailsHeaderPattern), titleDateString);
 
@@ -588,7 +588,7 @@ namespace QuareLix.ViewModel.Mob
 			// The number is added under the name only when the contact name differs from it;
 			// otherwise the bare number is shown.
 			if (!string.IsNullOrEmpty(contact?.DisplayName) && !number.Equals(contact.DisplayName))
-				return $"{contact.DisplayName}{System.Environment.NewLine}{number}";
+				return $"{contact.DisplayName}{global::System.Environment.NewLine}{number}";
 			return number;
 		}
 		private string CurrentUserMsisdn

@@ -1,5 +1,5 @@
 using QuareLix.Controls;
-using QuareLix.DataModel.Api.ApiAppObjects.Mob.GetCoverPages;
+using static QuareLix.DataModel.Api.ApiAppObjects.Mob.GetCoverPages;
 using QuareLix.Helpers;
 using QuareLix.Navigation.Bundle;
 using QuareLix.Utils;

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
-using QuareLix.Core;
 using QuareLix.DataModel;
 using QuareLix.DataModel.Api;
-using QuareLix.DataModel.Api.ApiAppObjects.Error;
 using QuareLix.DataModel.Api.ApiAppObjects.Mob;
 using QuareLix.Navigation.Bundle;
 using QuareLix.Tiles;
@@ -169,7 +167,7 @@ namespace QuareLix.ViewModel.Mob
                 {
                     var itemVm = new InvoiceEntry<CoverPageDetail>
                     {
-                        Title = item.mDocumentDate.ToString("MMMM yyyy", new System.Globalization.CultureInfo("pl-PL")).FirstLetterToUpper(),
+                        Title = item.mDocumentDate.ToString("MMMM yyyy", new global::System.Globalization.CultureInfo("pl-PL")).FirstLetterToUpper(),
                         Value = Str.MiscCurrency.Value(item.mAmount),
                         Data = item,
                         TapCommand = new Command(async () => await ShowInvoiceDetails(coverPagesApi, item.mNumber))

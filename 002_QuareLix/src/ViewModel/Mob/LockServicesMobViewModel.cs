@@ -5,20 +5,14 @@ using System.Threading.Tasks;
 using System.Collections.ObjectModel;
 using System.Windows.Input;
 using QuareLix.DataModel.Api.ApiAppObjects.Mob;
-using QuareLix.DataModel.Api.ApiAppObjects.Mob.GetCoverPages;
+using static QuareLix.DataModel.Api.ApiAppObjects.Mob.GetCoverPages;
 using QuareLix.DataModel.Api;
-using QuareLix.Logging.Dto;
-using QuareLix.Logging;
-using QuareLix.Logging.Enums;
-using QuareLix.DataModel.TelvonexConfigurationAppTypes;
 using QuareLix.Navigation.Bundle;
 using QuareLix.Tiles;
 using QuareLix.Utils;
-using QuareLix.View.Common.Media.BaseClasses;
 using QuareLix.View.CommonPages;
 using QuareLix.View.Mob;
 using Xamarin.Forms;
-using QuareLix.Controls.Fab;
 using QuareLix.Controls;
 
 namespace QuareLix.ViewModel.Mob

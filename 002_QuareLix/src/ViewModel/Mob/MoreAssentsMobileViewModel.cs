@@ -81,7 +81,7 @@ namespace QuareLix.ViewModel.Mob
             if (cgf.Count == 0)
             {
                 // The only request in the list, which is why RefreshData authorises index 0.
-                cgf.Add(new GetAssents(LastUsedProduct.mSecondApiId, getAssentsAPIInWithParams.no, modyfyData: true));
+                cgf.Add(new GetAssents(LastUsedProduct.mSecondApiId, getAssentsAPIInWithParams.no, true));
             }
 
             if (authInfo != null)

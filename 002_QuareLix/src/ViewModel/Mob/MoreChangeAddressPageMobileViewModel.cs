@@ -6,7 +6,6 @@ using Xamarin.Forms;
 using QuareLix.Navigation.Bundle;
 using System.Text.RegularExpressions;
 using QuareLix.DataModel.Api.ApiRawObjects.Teldero;
-using QuareLix.Model.AppObjects.Data;
 using QuareLix.Utils;
 using QuareLix.ViewModel;
 using QuareLix.DataModel.Api;

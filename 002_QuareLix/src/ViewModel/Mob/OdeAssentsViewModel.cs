@@ -1,16 +1,11 @@
 using QuareLix.DataModel.Api.ApiAppObjects.Mob;
-using QuareLix.DataModel.Api.ApiRawObjects.Mob;
-using QuareLix.Model.AppObjects.Data;
 using QuareLix.Navigation.Bundle;
 using QuareLix.Utils;
 using QuareLix.ViewModel;
-using QuareLix.ViewModel.Base;
 using QuareLix.View.Mob;
-using QuareLix.ViewModel.Validators;
 using System.Net.NetworkInformation;
 using System.Runtime.CompilerServices;
 using Xamarin.Forms;
-using QuareLix.Enums.ApiEnums;
 using QuareLix.DataModel.Api;
 using QuareLix.View.CommonPages;
 

@@ -4,14 +4,12 @@ using System.Linq;
 using System.Threading.Tasks;
 using QuareLix.DataModel.Api;
 using QuareLix.DataModel.Api.ApiAppObjects.Mob;
-using QuareLix.Managers;
 using QuareLix.Navigation.Bundle;
 using QuareLix.Services;
 using QuareLix.Tiles;
 using QuareLix.Utils;
 using QuareLix.View.CommonPages;
 using QuareLix.View.Mob;
-using QuareLix.ViewModel.System.Aggregate;
 using Xamarin.Forms;
 using System.Collections.ObjectModel;
 

@@ -6,7 +6,6 @@ using QuareLix.Utils.Interfaces;
 using QuareLix.View.CommonPages;
 using QuareLix.View.Mob;
 using System.Net.Http;
-using QuareLix.DataModel.DataSource.DataRepository;
 using Newtonsoft.Json;
 using System.Threading.Tasks;
 

@@ -1,6 +1,5 @@
 using QuareLix.Controls;
 using QuareLix.Navigation.Bundle;
-using QuareLix.DataModel.DataSource.DataRepository;
 using QuareLix.Utils.Interfaces;
 using System;
 using System.Threading.Tasks;

@@ -3,7 +3,6 @@ namespace QuareLix.ViewModel.Mob
   using QuareLix.DataModel.Api.ApiAppObjects.Mob;
   using QuareLix.Navigation;
   using QuareLix.Navigation.Bundle;
-  using QuareLix.Resources;
   using QuareLix.Utils.Interfaces;
   using QuareLix.View;
   using QuareLix.View.Mob;

@@ -447,7 +447,7 @@ namespace QuareLix.ViewModel.Mob
                 Label = user.mUserName,
                 Number = user.mUserNumber,
                 bUserPhoto = await DependencyService.Get<IPlatformUtils>().GetUserPictureAsync(
-                    permission ? user.mUserNumber : null, onlyCached: false, useTelephoneIconAsDefault: true)
+                    permission ? user.mUserNumber : null)
             };
         }
 
@@ -1004,9 +1004,9 @@ namespace QuareLix.ViewModel.Mob
             if (mProductModOrder == null)
             { // gdy nie wyslalismy poprzednio komunikatu o aktywacji to stworz go, inaczej dodaj kod dostepu
                 mProductModOrder = new ProductModificationOrder(
-                    mBillsGetTemporaryTokenId: LastUsedProduct.mSecondApiId,
-                    mProduct: service,
-                    mNewStatus: productStatus.a.ToString(), mParameters: parametersArr);
+                    LastUsedProduct.mSecondApiId,
+                    service,
+                    productStatus.a.ToString(), parametersArr);
             }
             else if (authInfo != null)
             {

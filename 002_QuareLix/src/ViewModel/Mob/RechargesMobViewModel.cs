@@ -110,7 +110,7 @@ namespace QuareLix.ViewModel.Mob
             if ((bool)MOSetting.FirstRunRecharge)
             {
                 MOSetting.FirstRunRecharge.Save(false);
-                await NavigationService.NavigateAsync<TutorialPage>(new TutorialBundle(TutorialType.RECHARGE), addToHistory: false);
+                await NavigationService.NavigateAsync<TutorialPage>(new TutorialBundle(TutorialType.RECHARGE));
                 return;
             }
 
@@ -253,7 +253,7 @@ namespace QuareLix.ViewModel.Mob
             if (await Common.CheckAndRequestPermissions(Permission.Camera))
             {
                 await DisplayAlert(WordingExtension.Value(Str.PageRechargesPopUpText),
-                    onContinue: async () =>
+                    buttonAction: async () =>
                     {
                         await NavigationService.NavigateAsync<OCRContentPage>(null);
                         _analyticsService.TrackAction("Click", "Usługi", "doładowania skanuj");
@@ -264,11 +264,11 @@ namespace QuareLix.ViewModel.Mob
                 // When camera access is refused, the user is offered a shortcut to the phone
                 // settings.
                 await DisplayAlert(WordingExtension.Value(Str.PageRechargeOcrPopUpCammeraRequired),
-                                onContinue: () =>
+                                buttonAction: () =>
                                 {
                                     DependencyService.Get<IPlatformUtils>().ShowPhoneSettings();
                                 },
-                                negativeButtonLabels: WordingExtension.Value(Str.LabelGoToSettings));
+                                oneButton: WordingExtension.Value(Str.LabelGoToSettings));
             }
         }
 

@@ -6,10 +6,6 @@ using System.Threading.Tasks;
 using QuareLix.DataModel;
 using QuareLix.DataModel.Api;
 using QuareLix.DataModel.Api.ApiAppObjects.Mob;
-using QuareLix.DataModel.Api.ApiRawObjects.Gpp;
-using QuareLix.DataModel.Api.ApiRawObjects.Mob;
-using QuareLix.DataModel.Api.ApiRawObjects.Mob.ApiEntities;
-using QuareLix.DataModel.Api.ApiRawObjects.Mob.ApiResponses;
 using QuareLix.DataModel.Api.ApiRawObjects.Teldero;
 using QuareLix.Services;
 using QuareLix.Utils;
@@ -182,7 +178,7 @@ namespace QuareLix.ViewModel.Mob
 			        {
 			            // The heading tile goes first, and only when there is at least one bonus,
 			            // so an empty list shows no heading.
-			            bonuses.Insert(0, new BonusTile(Str.TPMBonuses.Value()));
+			            bonuses.Insert(0, new BonusTile(Str.TPMBonuses.Value(), null));
 			        }
 			        BonusesGroup = new ObservableCollection<BonusTile>(bonuses);
                 }

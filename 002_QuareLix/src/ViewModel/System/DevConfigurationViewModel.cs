@@ -10,7 +10,6 @@ using QuareLix.Model.Tiles;
 using QuareLix.Navigation.Bundle;
 using QuareLix.Tiles;
 using QuareLix.Utils;
-using QuareLix.Utils.Http;
 using QuareLix.Utils.Interfaces;
 using QuareLix.View;
 using QuareLix.View.CommonPages;

@@ -12,7 +12,6 @@ using QuareLix.Tiles;
 using System.Threading.Tasks;
 using FFImageLoading.Forms;
 using QuareLix.Controls;
-using QuareLix.Effects;
 using System.IO;
 using QuareLix.Helpers;
 using PCLStorage;
@@ -23,7 +22,7 @@ using QuareLix.DataModel.Api.ApiAppObjects.Mob;
 using QuareLix.DataModel.Api.ApiAppObjects.Fix;
 using QuareLix.DataModel.UserLayer;
 using QuareLix.Navigation.Bundle;
-using QuareLix.Utils.Tracker;
+using GetProductData = QuareLix.DataModel.Api.ApiAppObjects.Fix.GetProductData;
 
 namespace QuareLix.ViewModel.System
 {
@@ -481,7 +480,7 @@ namespace QuareLix.ViewModel.System
                                 }
                                 else
                                 {
-                                    tileProduct.ProductName = TelephoneNumberFormatter.Convert(product.mLabel);
+                                    tileProduct.ProductName = TelephoneNumberFormatter.Convert(product.mLabel, false);
                                 }
 
                                 // With no avatar, the product-type logo is shown instead.

@@ -9,7 +9,6 @@ using QuareLix.Navigation.Bundle;
 using QuareLix.Services;
 using QuareLix.Utils;
 using QuareLix.Utils.Interfaces;
-using QuareLix.ViewModel.System.Navigation;
 using Plugin.DeviceInfo;
 using Xamarin.Forms;
 
@@ -462,7 +461,7 @@ namespace QuareLix.ViewModel.System
             }
             catch (Exception mkEx)
             {
-                Log.e(this, mkEx.Message, methodName: nameof(MakeSensorRead));
+                Log.e(this, mkEx.Message, lMethodName: nameof(MakeSensorRead));
             }
         }
 

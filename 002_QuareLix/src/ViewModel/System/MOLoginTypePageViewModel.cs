@@ -7,11 +7,8 @@ using QuareLix.DataModel;
 using QuareLix.Navigation.Bundle;
 using System.Windows.Input;
 using QuareLix.Utils;
-using QuareLix.ViewModel.Office;
 using QuareLix.View.Sys.MOPages;
 using QuareLix.View.Sys;
-using QuareLix.Service;
-using QuareLix.Authentication;
 
 namespace QuareLix.ViewModel.System
 {

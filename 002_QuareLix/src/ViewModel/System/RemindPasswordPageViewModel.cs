@@ -8,7 +8,6 @@ using QuareLix.DataModel;
 using QuareLix.DataModel.Api.ApiAppObjects;
 using QuareLix.DataModel.Api.ApiRawObjects.Ocp;
 using QuareLix.Navigation.Bundle;
-using QuareLix.Resources;
 using QuareLix.Services;
 using QuareLix.Utils;
 using QuareLix.Utils.Interfaces;
@@ -18,7 +17,6 @@ using Xamarin.Forms;
 
 using QuareLix.DataModel.Api;
 using QuareLix.Controls;
-using Utils;
 
 namespace QuareLix.ViewModel.System
 {

@@ -1,7 +1,6 @@
 using System;
 using QuareLix.Navigation.Bundle;
 using QuareLix.Services;
-using QuareLix.Services.Implementation;
 using QuareLix.Utils;
 using System.Threading.Tasks;
 using System.Windows.Input;

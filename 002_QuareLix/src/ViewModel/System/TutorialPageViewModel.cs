@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using QuareLix.Constant;
 using QuareLix.DataModel;
 using QuareLix.Fingerprint;
 using QuareLix.Model;

@@ -16,6 +16,10 @@ namespace QuareLix.ViewModels.MainTab
 
     public partial class SectionPageModel : BaseViewModel, ISectionPageModel
 	{
+        private IMListingExt _listing;
+        public IMListingExt Listing => _listing ?? (_listing = new SectionPageModelListing(this));
+        public PageInfo Info { get; } = new PageInfo();
+
         #region DATA
         
         /// <summary>

@@ -5,8 +5,9 @@ namespace QuareLix.ViewModel.CommonModel.Payments
     using DataModel.Api.ApiAppObjects;
     using DataModel.Api.ApiAppObjects.Fix;
     using DataModel.Api.ApiAppObjects.Mob;
-    using DataModel.Api.ApiDataObjects.Payments;
     using DataModel.Payments;
+    using ApiAppObjects = DataModel.Api.ApiAppObjects;
+    using UserLayer = DataModel.UserLayer;
     using Helpers;
     using QuareLix.Navigation.Bundle;
     using QuareLix.Services;
@@ -14,13 +15,13 @@ namespace QuareLix.ViewModel.CommonModel.Payments
     using QuareLix.Utils.Interfaces;
     using QuareLix.View.CommonPages;
     using Newtonsoft.Json;
-    using System;
-    using System.Collections.Generic;
-    using System.Collections.ObjectModel;
-    using System.Linq;
-    using System.Threading;
-    using System.Threading.Tasks;
-    using System.Windows.Input;
+    using global::System;
+    using global::System.Collections.Generic;
+    using global::System.Collections.ObjectModel;
+    using global::System.Linq;
+    using global::System.Threading;
+    using global::System.Threading.Tasks;
+    using global::System.Windows.Input;
     using Utils;
     using Xamarin.Forms;
     public class BlikPaymentCommonViewModel : BaseViewModel
@@ -241,11 +242,11 @@ namespace QuareLix.ViewModel.CommonModel.Payments
         public BlikPaymentCommonViewModel()
         {
             this.PaymentButtonCommand = new Command(PayOnlineClicked);
-            this.SuccessButtonCommand = new Command(new System.Action<object>(this.SuccessButtonClicked));
-            this.BlikPaymentAgainCommand = new Command(new System.Action<object>(this.AgainButtonClicked));
-            this.CancelButtonCommand = new Command(new System.Action<object>(this.CancelButtonClicked));
-            this.PaymentWithBankButtonCommand = new Command(new System.Action(this.PayWithChoosenBank));
-            this.CopyBlikButtonCommand = new Command(new System.Action<object>(this.CopyBlikClicked));
+            this.SuccessButtonCommand = new Command(new global::System.Action<object>(this.SuccessButtonClicked));
+            this.BlikPaymentAgainCommand = new Command(new global::System.Action<object>(this.AgainButtonClicked));
+            this.CancelButtonCommand = new Command(new global::System.Action<object>(this.CancelButtonClicked));
+            this.PaymentWithBankButtonCommand = new Command(new global::System.Action(this.PayWithChoosenBank));
+            this.CopyBlikButtonCommand = new Command(new global::System.Action<object>(this.CopyBlikClicked));
             this.KeyboardButtonCommand = new Command<int>(delegate(int key) {
                 // A negative key means backspace. On an empty code it does nothing.
                 if (key < 0)

@@ -178,24 +178,24 @@ namespace QuareLix.ViewModel.CommonModel.Payments
 		{
             SuccessButtonCommand = new Command(SuccessButtonClicked);
 
-			PaymentButtonCommand = new Command(async delegate
+			PaymentButtonCommand = new Command(async delegate ()
 			{
                 await MakeOneClick();
             });
 
-            CardPaymentGoBackCommand = new Command(async delegate
+            CardPaymentGoBackCommand = new Command(async delegate ()
 			{
 				await RemovePreviousPageFromNavigationStackAndGoBack();
 			});
 
             DeactivateCardCommand = new Command(DeactivateCardCommon);
 
-            PaymentWithAnotherCardButtonCommand = new Command(async delegate
+            PaymentWithAnotherCardButtonCommand = new Command(async delegate ()
             {
                 await PayByCard(false);
             });
 
-            CardPaymentAgainCommand = new Command(delegate
+            CardPaymentAgainCommand = new Command(delegate ()
 			{
                 ShowContent(CardContentType.REMEMBER_CARD_INFO);
             });
@@ -299,11 +299,11 @@ namespace QuareLix.ViewModel.CommonModel.Payments
 			{
 				if (_userManager.ActiveUser.IsFixPaymentService)
 				{
-                    _setPaymentTransaction = SetPaymentTransactionBase.CreateRequest(new UserType?(UserType.FIX), _userManager.ActiveUser.CurrentUserAccId, _unpaidInvoices, new PaymentMethodType?(PaymentMethodType.CARD), null, new OneClickType?(OneClickType.T), null);
+                    _setPaymentTransaction = SetPaymentTransactionBase.CreateRequest(UserType.FIX, _userManager.ActiveUser.CurrentUserAccId, _unpaidInvoices, new PaymentMethodType?(PaymentMethodType.CARD), null, new OneClickType?(OneClickType.T), null);
 				}
 				else
 				{
-                    _setPaymentTransaction = SetPaymentTransactionBase.CreateRequest(new UserType?(UserType.MOBILE), LastUsedProduct.mSecondApiId, _unpaidInvoices, new PaymentMethodType?(PaymentMethodType.CARD), null, new OneClickType?(OneClickType.T), null);
+                    _setPaymentTransaction = SetPaymentTransactionBase.CreateRequest(UserType.MOBILE, LastUsedProduct.mSecondApiId, _unpaidInvoices, new PaymentMethodType?(PaymentMethodType.CARD), null, new OneClickType?(OneClickType.T), null);
 				}
 			}
             else if (authInfo != null)
@@ -360,11 +360,11 @@ namespace QuareLix.ViewModel.CommonModel.Payments
 			{
 				if (_userManager.ActiveUser.IsFixPaymentService)
 				{
-                    _setPaymentTransaction = SetPaymentTransactionBase.CreateRequest(new UserType?(UserType.FIX), _userManager.ActiveUser.CurrentUserAccId, _unpaidInvoices, new PaymentMethodType?(PaymentMethodType.CARD), null, new OneClickType?(rememberCard ? OneClickType.T : OneClickType.N), null);
+                    _setPaymentTransaction = SetPaymentTransactionBase.CreateRequest(UserType.FIX, _userManager.ActiveUser.CurrentUserAccId, _unpaidInvoices, new PaymentMethodType?(PaymentMethodType.CARD), null, new OneClickType?(rememberCard ? OneClickType.T : OneClickType.N), null);
 				}
 				else
 				{
-                    _setPaymentTransaction = SetPaymentTransactionBase.CreateRequest(new UserType?(UserType.MOBILE), LastUsedProduct.mSecondApiId, _unpaidInvoices, new PaymentMethodType?(PaymentMethodType.CARD), null, new OneClickType?(rememberCard ? OneClickType.T : OneClickType.N), null);
+                    _setPaymentTransaction = SetPaymentTransactionBase.CreateRequest(UserType.MOBILE, LastUsedProduct.mSecondApiId, _unpaidInvoices, new PaymentMethodType?(PaymentMethodType.CARD), null, new OneClickType?(rememberCard ? OneClickType.T : OneClickType.N), null);
 				}
 			}
 			else if (authInfo != null)

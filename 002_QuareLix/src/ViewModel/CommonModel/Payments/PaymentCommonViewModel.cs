@@ -11,7 +11,6 @@ using QuareLix.DataModel.Payments;
 using QuareLix.DataModel.UserLayer;
 using QuareLix.Navigation.Bundle;
 using QuareLix.Services;
-using QuareLix.Services.Api;
 using QuareLix.Tiles;
 using QuareLix.Utils;
 using QuareLix.Utils.Interfaces;

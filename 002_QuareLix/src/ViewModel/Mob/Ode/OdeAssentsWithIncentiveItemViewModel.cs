@@ -1,7 +1,6 @@
 using QuareLix.DataModel.Api;
 using QuareLix.DataModel.Api.ApiAppObjects.Mob;
 using QuareLix.DataModel.Api.ApiJson;
-using QuareLix.Managers;
 using QuareLix.Navigation.Bundle;
 using QuareLix.Services;
 using QuareLix.Tiles;

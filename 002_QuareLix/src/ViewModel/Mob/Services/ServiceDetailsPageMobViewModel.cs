@@ -336,7 +336,7 @@ namespace QuareLix.ViewModel.Mob.Services
         {
             // The tiles are cleared first so that values from an earlier load are never shown
             // while new data is on its way.
-            ChangeViewProgressState(progressVisible: true);
+            ChangeViewProgressState(isInProgress: true);
             PricesTile = new SecondTileElement();
             ParametersReadOnlyItems = new ObservableCollection<TileBase>();
 
@@ -417,13 +417,13 @@ namespace QuareLix.ViewModel.Mob.Services
                 else
                 {
                     ShowError(WordingExtension.Value(Str.PAGE_SERVICEDETAILS_NO_SERVICE_CONTENT), WordingExtension.Value(Str.INFORMATION_TITLE));
-                    ChangeViewProgressState(progressVisible: false);
+                    ChangeViewProgressState(isInProgress: false);
                 }
             }
             else
             {
                 ShowError(inputProductAPI, false, ApiDataTypes.M_GET_PRODUCT_DATA);
-                ChangeViewProgressState(progressVisible: false);
+                ChangeViewProgressState(isInProgress: false);
             }
         }
 

@@ -9,12 +9,12 @@ namespace QuareLix.ViewModel.Mob.Services
     using QuareLix.Utils;
     using QuareLix.View.Mob.Services;
     using Plugin.DeviceInfo.Abstractions;
-    using System;
-    using System.Collections.Generic;
-    using System.Collections.ObjectModel;
-    using System.Linq;
-    using System.Threading.Tasks;
-    using System.Windows.Input;
+    using global::System;
+    using global::System.Collections.Generic;
+    using global::System.Collections.ObjectModel;
+    using global::System.Linq;
+    using global::System.Threading.Tasks;
+    using global::System.Windows.Input;
     using Xamarin.Forms;
 
     /// <summary>
@@ -71,7 +71,7 @@ namespace QuareLix.ViewModel.Mob.Services
                 await _apiInterface.InvalidateCache(ApiDataTypes.M_GET_PRODUCT_DATA);
                 var format = "O";
                 // The stored value must be in the round-trip "O" format, or ParseExact throws.
-                var dt = DateTime.ParseExact(MOSetting.TimestampChangeServicesStatus, format, System.Globalization.CultureInfo.InvariantCulture);
+                var dt = DateTime.ParseExact(MOSetting.TimestampChangeServicesStatus, format, global::System.Globalization.CultureInfo.InvariantCulture);
                 var timestampDifference = (DateTime.Now - dt).TotalMinutes;
                 if (timestampDifference > GlobalSettings.RefreshingServicesAfterChangedStatus)
                 {
@@ -141,7 +141,7 @@ namespace QuareLix.ViewModel.Mob.Services
             ReoderingCategoryList();
             OnPropertyChanged("HasCategories");
 
-            ShowError(productServicesAndCategories, false, null, complementRetryOption: false, updateApp: false);
+            ShowError(productServicesAndCategories, false, null);
 
             await base.ReloadData();
 

@@ -6,7 +6,6 @@ using QuareLix.DataModel.Api.ApiAppObjects;
 using QuareLix.Navigation.Bundle;
 using QuareLix.View.Sys;
 using QuareLix.View.Sys.MOPages;
-using QuareLix.ViewModel.Managers;
 using Xamarin.Forms;
 
 namespace QuareLix.ViewModel.System.MOPages
@@ -66,15 +65,13 @@ namespace QuareLix.ViewModel.System.MOPages
             {
                 SetPageStep(PageStep.SUCCESS);
                 await NavigationService.NavigateAsync<MORegistrationPage>(
-                    new RegistrationBundle(RegistrationPageNavigationType.AL_USER, NumberToRegister),
-                    clearStack: true);
+                    new RegistrationBundle(RegistrationPageNavigationType.AL_USER, NumberToRegister));
             }
             else if (result.ApiDataError.ErrorCode == 1)
             {
                 SetPageStep(PageStep.SUCCESS);
                 await NavigationService.NavigateAsync<RemindPasswordPage>(
-                    new RemindPasswordBundle(NumberToRegister, true),
-                    clearStack: true);
+                    new RemindPasswordBundle(NumberToRegister, true));
             }
             else
             {

@@ -329,8 +329,7 @@ namespace QuareLix.ViewModel.System.MOPages
                     true,
                     true,
                     false,
-                    sensorType),
-                clearStack: true);
+                    sensorType));
         }
 
         private async void SetFingerprint()
@@ -378,8 +377,7 @@ namespace QuareLix.ViewModel.System.MOPages
                     true,
                     true,
                     false,
-                    QuareLix.Messages.SensorType.None),
-                clearStack: true);
+                    QuareLix.Messages.SensorType.None));
         }
 
         /// <summary>
@@ -428,8 +426,7 @@ namespace QuareLix.ViewModel.System.MOPages
                     true,
                     true,
                     false,
-                    QuareLix.Messages.SensorType.None),
-                clearStack: true);
+                    QuareLix.Messages.SensorType.None));
         }
     }
 }

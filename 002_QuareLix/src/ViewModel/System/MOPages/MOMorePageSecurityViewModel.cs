@@ -1,4 +1,3 @@
-using BuildInfo;
 using QuareLix.Controls;
 using QuareLix.Controls.MOControls;
 using QuareLix.DataModel.Api;
@@ -7,7 +6,6 @@ using QuareLix.DataModel.Api.ApiAppObjects.Mob;
 using QuareLix.DataModel.UserLayer;
 using QuareLix.Enums;
 using QuareLix.Messages;
-using QuareLix.Models.Transitions;
 using QuareLix.Navigation.Bundle;
 using QuareLix.Services;
 using QuareLix.Tiles;

@@ -681,7 +681,7 @@ namespace QuareLix.ViewModel.System.MOPages
         public async Task<ApiLoginSuggestions> CheckLogin(string login)
         {
             string json = string.Empty;
-            json = await _apiInterface.GetJsonDataWithInputValue(login);
+            json = await _apiInterface.GetJsonDataWithInputValue<ApiLoginSuggestions>(login);
 
             try
             {

@@ -388,7 +388,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
                 if (sourceObject.IsGroupedOffer)
                 {
                     _analyticsService.TrackAction("Click", "Oferta", $"oferta szczegóły {clickedElement.OfferId}");
-                    await NavigationService.NavigateAsync<OfferGroupedPage>(new OfferProductBundle(sourceObject, IsProspectUser), addCurrentPageToStack: false, animated: true);
+                    await NavigationService.NavigateAsync<OfferGroupedPage>(new OfferProductBundle(sourceObject, IsProspectUser), isAnimated: true);
                 }
                 else
                 {
@@ -417,7 +417,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
                     {
                         // The generic detail page is always opened with a non-prospect bundle,
                         // whatever IsProspectUser is.
-                        await NavigationService.NavigateAsync<OfferDetailsPage>(new OfferProductBundle(sourceObject, false), addCurrentPageToStack: false, animated: true);
+                        await NavigationService.NavigateAsync<OfferDetailsPage>(new OfferProductBundle(sourceObject, false), isAnimated: true);
                     }
                 }
             }
@@ -475,7 +475,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
                         InternetDetails = offerTile.OneClickDetails5,
                         RouterDetails = offerTile.OneClickDetails6,
                         SummaryDetails = offerTile.OneClickDetails2
-                    }, addCurrentPageToStack: false, animated: true));
+                    }, isAnimated: true));
             }
             else
             {
@@ -490,7 +490,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
                     InternetDetails = offerTile.OneClickDetails5,
                     RouterDetails = offerTile.OneClickDetails6,
                     SummaryDetails = offerTile.OneClickDetails2
-                }, addCurrentPageToStack: false, animated: true);
+                }, isAnimated: true);
             }
         }
 
@@ -506,7 +506,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
                 InternetDetails = offerTile.OneClickDetails5,
                 RouterDetails = offerTile.OneClickDetails6,
                 SummaryDetails = offerTile.OneClickDetails2
-            }, addCurrentPageToStack: false, animated: true);
+            }, isAnimated: true);
         }
 
         private async Task GoToRetentionOffer(OfferTile offerTile)
@@ -521,7 +521,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
                 InternetDetails = offerTile.OneClickDetails5,
                 RouterDetails = offerTile.OneClickDetails6,
                 SummaryDetails = offerTile.OneClickDetails2
-            }, addCurrentPageToStack :  false, animated: true);
+            }, isAnimated: true);
         }
 
         private async Task GotToRetentionTariffOffer(OfferTile offerTile)
@@ -530,7 +530,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
 
             // The tariff page receives the whole tile instead of the split detail blocks used by
             // the other one-click pages.
-            await NavigationService.NavigateAsync<OneClickOfferTariffPage>(new OfferDetailsBundle(offerTile), addCurrentPageToStack: false, animated: true);
+            await NavigationService.NavigateAsync<OneClickOfferTariffPage>(new OfferDetailsBundle(offerTile), isAnimated: true);
         }
     }
 }

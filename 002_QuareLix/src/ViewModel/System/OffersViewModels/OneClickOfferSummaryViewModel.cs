@@ -1,4 +1,3 @@
-using QuareLix.Clients.ApiClient;
 using QuareLix.Controls;
 using QuareLix.DataModel;
 using QuareLix.DataModel.Api;
@@ -6,13 +5,10 @@ using QuareLix.DataModel.Api.ApiAppObjects.Mob;
 using QuareLix.DataModel.Api.ApiJson.ODE;
 using QuareLix.DataModel.Api.ApiRawObjects.Teldero;
 using QuareLix.Enums;
-using QuareLix.Globalization;
 using QuareLix.Helpers;
 using QuareLix.Model.Tiles;
 using QuareLix.Navigation;
 using QuareLix.Navigation.Bundle;
-using QuareLix.Resources;
-using QuareLix.Resources.Icons;
 using QuareLix.Services;
 using QuareLix.Tiles;
 using QuareLix.Utils;
@@ -30,7 +26,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Xamarin.Forms;
-using DataBaseHandler = QuareLix.DataModel.DataBase.DataBaseHandler;
 
 namespace QuareLix.ViewModel.System.OffersViewModels
 {
@@ -600,7 +595,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
             var phoneNumber = contractData.Contract.msisdn;
             if (!string.IsNullOrEmpty(phoneNumber))
             {
-                phoneNumber = TelephoneNumberFormatter.Convert(phoneNumber);
+                phoneNumber = TelephoneNumberFormatter.Convert(phoneNumber, true);
             }
 
             Email = contractData.Invoice.email;

@@ -7,7 +7,6 @@ using QuareLix.DataModel.Api.ApiAppObjects.Mob;
 using QuareLix.Enums;
 using QuareLix.Model.Tiles;
 using QuareLix.Navigation.Bundle;
-using QuareLix.Ordering.Wordings;
 using QuareLix.Services;
 using QuareLix.Tiles;
 using QuareLix.Utils;

@@ -288,8 +288,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
                 // The terms page opens without being added to navigation history.
                 await NavigationService
                     .NavigateAsync<OneClickOfferWebViewPage>(
-                        new WebViewBundle(Str.PAGE_ONECLICKOFFER_CONTRACTS_PRICES.Value(), _offer.LinkRegulations,
-                            doNotAddPageToHistory: true));
+                        new WebViewBundle(Str.PAGE_ONECLICKOFFER_CONTRACTS_PRICES.Value(), _offer.LinkRegulations));
             });
 
             GeneralShoppingConditionsCommand = new Command(async () =>
@@ -359,7 +358,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
             cgf.RemoveAll(item => item==null);
             if (cgf.Count == 0)
             {
-                cgf.Add(new GetAddresses(sid: LastUsedProduct.mSecondApiId));
+                cgf.Add(new GetAddresses(LastUsedProduct.mSecondApiId));
             }
 
             if (authInfo != null)

@@ -8,12 +8,8 @@ using QuareLix.Navigation.Bundle;
 using QuareLix.Utils;
 using QuareLix.View.Mob.OfferPages;
 using QuareLix.View.Sys.MOPages;
-using QuareLix.View.Sys.NavPages;
 using QuareLix.ViewModel.System.OffersViewModels;
 using QuareLix.DataModel.Api.ApiJson.ODE;
-using QuareLix.DataModel.Api.ApiJson.Send;
-using QuareLix.DataModel.Api.ApiJson.SRC;
-using QuareLix.DataModel.Api.ApiAppObjects.ODE;
 using QuareLix.Enums;
 using QuareLix.Tiles;
 using QuareLix.Utils.Interfaces;
@@ -420,8 +416,8 @@ namespace QuareLix.ViewModel.System.OffersViewModels
                 {
                     await DisplayAlert
                     (Str.OCPIGpsTurnOffInSystemSettings.Value(),
-                        secondaryButtonText: Str.LabelGoToSettings.Value(),
-                        secondaryButtonHandler:
+                        oneButton: Str.LabelGoToSettings.Value(),
+                        buttonAction:
                         () => { DependencyService.Get<IPlatformUtils>().ShowAppSettings(); });
                 }
             }

@@ -1,25 +1,13 @@
-using QuareLix.DataModel.Api.ApiAppObjects.Api1101.Services;
 using QuareLix.DataModel.Api.ApiAppObjects.Mob;
 using QuareLix.DataModel.Api.ApiJson;
 using QuareLix.DataModel.Api.ApiJson.ODE;
-using QuareLix.DataModel.Config;
 using QuareLix.Enums;
 using QuareLix.Navigation.Bundle;
 using QuareLix.Utils;
-using QuareLix.Utils.Exceptions.Cache;
-using QuareLix.Utils.Exceptions.Common;
 using QuareLix.Utils.Interfaces;
-using QuareLix.View.Mob.HelperPages;
 using QuareLix.View.Mob.OfferPages;
 using QuareLix.View.Sys.MOPages;
 using QuareLix.View.Sys.OffersPages;
-using QuareLix.View.Sys.SubscribePacksPages;
-using QuareLix.ViewHolders.Special;
-using QuareLix.ViewModel.AppObjectArrangers.Api1101;
-using QuareLix.ViewModel.System.MOSetPinViewModels;
-using QuareLix.ViewModel.System.MOViewModels;
-using QuareLix.ViewModel.System.Special;
-using QuareLix.GalrotroDataModel.Config;
 using Plugin.DeviceInfo;
 using Plugin.Geolocator;
 using Plugin.Geolocator.Abstractions;
@@ -347,7 +335,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
             // Retention offers carry an honorific greeting without the first name.
             if (offer.Type == OfferType.RetentionOffer)
             {
-                tile.RetentionOfferText = GetAddresses.GetHonorificText(_apiInterface, includeFirstName: false);
+                tile.RetentionOfferText = GetAddresses.GetHonorificText(_apiInterface, false);
             }
 
 

@@ -4,7 +4,6 @@ using QuareLix.Model;
 using QuareLix.Utils;
 using QuareLix.ViewModel.System;
 using QuareLix.Services;
-using QuareLix.View.Mob.Popups;
 using System;
 using QuareLix.DataModel.Api.ApiRawObjects.Teldero;
 using QuareLix.View.Mob.OfferPages;
@@ -71,7 +70,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
                     // value.
                     if (((int)specialAssentCount) == 3 || ((int)specialAssentCount) == 10)
                     {
-                        await parentViewModel.DisplayCustomPopUp<SpecialAssentView>(new SpecialAssentView(new SpecialAssentViewModel(parentViewModel, assents.NotAccepted4016Assent)));
+                        await parentViewModel.DisplayCustomPopUp(new SpecialAssentView(new SpecialAssentViewModel(parentViewModel, assents.NotAccepted4016Assent)));
                         return true;
                     }
                 }
@@ -96,7 +95,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
             };
             // "a" sends agreement and "d" sends refusal.
             assents.assentStatus = isAgree ? transitionsAssentStatus.a.ToString() : transitionsAssentStatus.d.ToString();
-            var queryAssentResponse = new SetAssents(sid: LastUsedProduct.mSecondApiId, assents: assents);
+            var queryAssentResponse = new SetAssents(LastUsedProduct.mSecondApiId, assents);
             queryAssentResponse = (await _apiInterface.GetData(queryAssentResponse)) as SetAssents;
             // On success the assents are invalidated and force-downloaded, so
             // NotAccepted4016Assent reflects the answer. On failure, the retry action resends the
@@ -104,7 +103,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
             if (queryAssentResponse.ApiDataError.ErrorCode == 0)
             {
                 await _apiInterface.InvalidateCache(ApiDataTypes.M_GET_ASSENTS);
-                await _apiInterface.GetData(new GetAssents(sid: LastUsedProduct.mSecondApiId, wasExecuted: getAssentsAPIInWithParams.no, forceDownload: true));
+                await _apiInterface.GetData(new GetAssents(LastUsedProduct.mSecondApiId, getAssentsAPIInWithParams.no, true));
                 _parentViewModel?.ShowSnackBar(Str.EAssentProcesFinishOK.Value(), null, null, 4000);
             }
             else

@@ -324,7 +324,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
                     // users, and for any other error code, it goes on to save the voucher.
                     if (result.errorCode == 11.ToString() && UserType == DataModel.UserLayer.UserType.MOBILE)
                     {
-                        await ShowAccountCodeQuestion(true, LastUsedProduct.mSecondApiId);
+                        await ShowAccountCodeQuestion(true, LastUsedProduct.mSecondApiId, string.Empty);
                         ExtendedChangeViewProgressState(false);
                         return;
                     }

@@ -6,7 +6,6 @@ using System.Collections.ObjectModel;
 using System.Threading.Tasks;
 using QuareLix.Utils;
 using QuareLix.Utils.Extensions;
-using QuareLix.View.Mob.Popups;
 using Xamarin.Forms;
 
 namespace QuareLix.ViewModel.System.TestViewModels
