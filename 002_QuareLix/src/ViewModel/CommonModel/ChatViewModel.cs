@@ -226,7 +226,7 @@ namespace QuareLix.ViewModel.CommonModel
             Log.d(this, $"Received callback from webpage: {type}");
             switch(type)
             {
-                case ChatCallbackType.CloseChat:
+                case ChatCallbackType.Finished:
                     await GoBack();
                     break;
                 case ChatCallbackType.MessageSent:

@@ -284,9 +284,9 @@ namespace QuareLix.ViewModel.Fix
                     return;
             }
 
-            // A missing response or one with status None is shown as problems, the same as an
+            // A missing response or one with status Uknown is shown as problems, the same as an
             // error status.
-            if (lTestResponse != null && lTestResponse.status != ResultStatus.None)
+            if (lTestResponse != null && lTestResponse.status != ResultStatus.Uknown)
             {
                 if (lTestResponse.status == ResultStatus.Error)
                     lTestResponse.testResultType = (int)TestServiceViewModel.TestResultsTypes.problems;

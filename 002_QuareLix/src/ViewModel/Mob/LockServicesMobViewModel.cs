@@ -89,7 +89,7 @@ namespace QuareLix.ViewModel.Mob
 
             SubTitle = Str.PageInvoicesEntryRemaining.Value();
             // The deadline shown is today plus seven days, e.g. 03.05.2024 gives 10.05.2024.
-            Description = Str.MobileServicesLockDeclarationDescription.Value(DateTime.Now.Date.AddDays(7).ToString("dd.MM.yyyy"));
+            Description = Str.MobileServicesLockDeclaration.Value(DateTime.Now.Date.AddDays(7).ToString("dd.MM.yyyy"));
 
             //Map data from cover page model
             var list = new List<TileWithColor>();
@@ -102,7 +102,7 @@ namespace QuareLix.ViewModel.Mob
                 {
                     var t = new TileWithColor()
                     {
-                        Color = counter % 2 == 0 ? Common.GetResources<Color>(Common.ResColorThemeBox) : Color.Transparent
+                        Color = counter % 2 == 0 ? Common.GetResources<Color>("ColorThemeBox") : Color.Transparent
                     };
 
                     t.Entries.Add(new TileBase(Str.PageInvoiceDetailsLabelFullAmount.Value(), Str.MiscCurrency.Value(cp.mAmount), ""));

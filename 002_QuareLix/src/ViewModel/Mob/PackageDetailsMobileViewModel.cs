@@ -225,7 +225,7 @@ namespace QuareLix.ViewModel.Mob
                         HorizontalOptions = IsLabel ? LayoutOptions.Start : LayoutOptions.End,
                         FontSize = 14
                     };
-                    label.SetDynamicResourceFixed(Label.TextColorProperty, IsLabel ? Common.ResColorThemeSecondary : Common.ResColorThemePrimary);
+                    label.SetDynamicResourceFixed(Label.TextColorProperty, IsLabel ? "ColorThemeSecondary" : "ColorThemePrimary");
                     // Labels sit in column 0 aligned left; values sit in column 1 aligned right,
                     // both on the shared row.
                     label.SetValue(Grid.ColumnProperty, IsLabel ? 0 : 1);

@@ -1160,7 +1160,7 @@ namespace QuareLix.ViewModel.Mob
             }
 
             // Entries with no contract type take the page's contract type.
-            if (mUserToRecharge.mUserType == MobileContractType.none)
+            if (mUserToRecharge.mUserType == MobileContractType.Unknown)
             {
                 mUserToRecharge.mUserType = this.mContractType;
             }

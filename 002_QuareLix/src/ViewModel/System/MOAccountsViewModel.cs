@@ -196,7 +196,7 @@ namespace QuareLix.ViewModel.System
 
         private async void TriggerAddAccount()
         {
-            _analyticsService.TrackAction(EventAction.Click.ToString(), null, "lista kont dodaj");
+            _analyticsService.TrackAction("Click", null, "lista kont dodaj");
             await NavigationService.NavigateAsync<MOLoginPage>(new LoginBundle(LoginScreenType.FULL_LOGIN, LoginPageNavigationType.START));
         }
 
@@ -289,7 +289,7 @@ namespace QuareLix.ViewModel.System
                 // is cleared.
                 await UserCommons.RemoveUserAsync(usersToRemove, _userManager, _apiInterface);
                 App.ShowScreen<SplashPage>(new SplashBundle(true, false));
-                _analyticsService.TrackAction(EventAction.Click.ToString(), null, "lista kont wyloguj");
+                _analyticsService.TrackAction("Click", null, "lista kont wyloguj");
                 ResetNavigationStack();
             });
         }
@@ -543,7 +543,7 @@ namespace QuareLix.ViewModel.System
             // Drives the empty-list state. It is true when no user produced a tile.
             IsUserListEmpty = UserList == null || UserList.Count == 0;
 
-            _analyticsService.TrackAction(EventAction.Click.ToString(), "Lista kont", string.Format("lista kont {0}", UserList?.Count ?? 0));
+            _analyticsService.TrackAction("Click", "Lista kont", string.Format("lista kont {0}", UserList?.Count ?? 0));
             ChangeViewProgressState(false);
         }
 
@@ -925,7 +925,7 @@ namespace QuareLix.ViewModel.System
                     await _userManager.RemoveTemporraryAccount(newUserOrProduct.UserId);
                     ResetNavigationStack();
 
-                    _analyticsService.TrackAction(EventAction.Click.ToString(), null, "lista kont przełącz");
+                    _analyticsService.TrackAction("Click", null, "lista kont przełącz");
                     App.ShowScreen<SplashPage>(null);
                 });
             }
@@ -993,7 +993,7 @@ namespace QuareLix.ViewModel.System
             await _userManager.RemoveTemporraryAccount(newUserOrProduct.UserId);
             ResetNavigationStack();
 
-            _analyticsService.TrackAction(EventAction.Click.ToString(), null, "lista kont przełącz");
+            _analyticsService.TrackAction("Click", null, "lista kont przełącz");
             App.ShowScreen<SplashPage>(null);
         }
 

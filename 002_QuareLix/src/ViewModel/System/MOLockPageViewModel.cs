@@ -109,9 +109,9 @@ namespace QuareLix.ViewModel.System
                     IsFaceIDPage = false;
 
                     //SET NEW or EXIST
-                    Title = IsSet ? WordingExtension.Value(Wording.Str.LSPagePINSet) : WordingExtension.Value(Wording.Str.LSPageTitle);
+                    Title = IsSet ? WordingExtension.Value(Str.LSPagePINSet) : WordingExtension.Value(Str.LSPageTitle);
                     //null - is insert pin
-                    SubTitle = _pinToCheck == null ? WordingExtension.Value(Wording.Str.LSPagePINInfo) : WordingExtension.Value(Wording.Str.LSPagePINRepeat);
+                    SubTitle = _pinToCheck == null ? WordingExtension.Value(Str.LSPagePINInfo) : WordingExtension.Value(Str.LSPagePINRepeat);
                     FaceIDImage = null;
                     FingerprintImage = null;
                     Attempts = 1;
@@ -130,7 +130,7 @@ namespace QuareLix.ViewModel.System
                     IsPINPage = false;
                     IsFaceIDPage = false;
 
-                    Title = WordingExtension.Value(Wording.Str.LSPageFingerprintTitle);
+                    Title = WordingExtension.Value(Str.LSPageFingerprintTitle);
                     FaceIDImage = null;
                     FingerprintImage = "fingerprint";
                     Attempts = 1;
@@ -149,7 +149,7 @@ namespace QuareLix.ViewModel.System
                     IsPINPage = false;
                     IsFingerprintPage = false;
 
-                    Title = WordingExtension.Value(Wording.Str.LSPageFaceIDTitle);
+                    Title = WordingExtension.Value(Str.LSPageFaceIDTitle);
                     FingerprintImage = null;
                     FaceIDImage = "faceID";
                     Attempts = 1;
@@ -300,7 +300,7 @@ namespace QuareLix.ViewModel.System
             if (_pinToCheck != null)
             {
                 _pinToCheck = null;
-                SubTitle = WordingExtension.Value(Wording.Str.LSPagePINInsert);
+                SubTitle = WordingExtension.Value(Str.LSPagePINInsert);
                 return false;
             }
 
@@ -348,7 +348,7 @@ namespace QuareLix.ViewModel.System
                         if (!IsSet)
                             PINButtonCommand.Execute(null);
                         else
-                            await DisplayAlert(WordingExtension.Value(Wording.Str.LSPageFingerTooManyAttempts),
+                            await DisplayAlert(WordingExtension.Value(Str.LSPageFingerTooManyAttempts),
                                                      null, null, null,
                                                      () => GoBack());
 
@@ -356,16 +356,16 @@ namespace QuareLix.ViewModel.System
                     }
                 }
 
-                var request = new AuthenticationRequestConfiguration(WordingExtension.Value(Wording.Str.LSPageFingerprintRead))
+                var request = new AuthenticationRequestConfiguration(WordingExtension.Value(Str.LSPageFingerprintRead))
                 {
-                    CancelTitle = IsSet ? WordingExtension.Value(Wording.Str.CANCEL) : WordingExtension.Value(Wording.Str.LSPagePINInsert),
+                    CancelTitle = IsSet ? WordingExtension.Value(Str.CANCEL) : WordingExtension.Value(Str.LSPagePINInsert),
                     HelpTexts =
                     {
-                       Dirty = WordingExtension.Value(Wording.Str.LSPageFingerBadScan),
-                       Insufficient = WordingExtension.Value(Wording.Str.LSPageFingerBadScan),
-                       MovedTooFast = WordingExtension.Value(Wording.Str.LSPageFingerBadScan),
-                       MovedTooSlow = WordingExtension.Value(Wording.Str.LSPageFingerBadScan),
-                       Partial = WordingExtension.Value(Wording.Str.LSPageFingerBadScan)
+                       Dirty = WordingExtension.Value(Str.LSPageFingerBadScan),
+                       Insufficient = WordingExtension.Value(Str.LSPageFingerBadScan),
+                       MovedTooFast = WordingExtension.Value(Str.LSPageFingerBadScan),
+                       MovedTooSlow = WordingExtension.Value(Str.LSPageFingerBadScan),
+                       Partial = WordingExtension.Value(Str.LSPageFingerBadScan)
                     }
                 };
 
@@ -437,7 +437,7 @@ namespace QuareLix.ViewModel.System
                         if (result.Status == FingerprintAuthenticationResultStatus.LockedOut || result.Status == FingerprintAuthenticationResultStatus.Restricted || result.Status == FingerprintAuthenticationResultStatus.TooManyAttempts)
                         {
                             MOSetting.LockSensorLockedDate.Save(DateTime.Now.Ticks);
-                            await DisplayAlert(WordingExtension.Value(Wording.Str.LSPageFingerTooManyAttempts),
+                            await DisplayAlert(WordingExtension.Value(Str.LSPageFingerTooManyAttempts),
                                                      null, null, null,
                                                      async () =>
                                                      {
@@ -639,7 +639,7 @@ namespace QuareLix.ViewModel.System
                         //CLEAR all local users and save empty list, dont sync with backend
                         RemovePIN();
                         AutoLogOutAllUsers();
-                        await DisplayAlert(WordingExtension.Value(Wording.Str.LSPageWrongPINLogOut), null, null, null, null, false, false);
+                        await DisplayAlert(WordingExtension.Value(Str.LSPageWrongPINLogOut), null, null, null, null, false, false);
                         // Returning here skips Attempts++, leaving the counter at the limit while
                         // the logout alert is shown.
                         return;
@@ -647,7 +647,7 @@ namespace QuareLix.ViewModel.System
 
                     // The first wrong entry shows the plain message; later ones add a counter,
                     // e.g. the third wrong PIN shows "(3/5)".
-                    var step = Attempts > 1 ? $"{WordingExtension.Value(Wording.Str.LSPageWrongPIN)} ({Attempts}/{MAX_ATTEMPTS_FOR_PIN})" : WordingExtension.Value(Wording.Str.LSPageWrongPIN);
+                    var step = Attempts > 1 ? $"{WordingExtension.Value(Str.LSPageWrongPIN)} ({Attempts}/{MAX_ATTEMPTS_FOR_PIN})" : WordingExtension.Value(Str.LSPageWrongPIN);
                     _analyticsService.TrackAction("Click", "Ekran blokady", $"ekran blokady pin wpowadź pin {step}");
 
                     ShowErrorMessage(step, InputStatus.ValidationNegative);
@@ -655,7 +655,7 @@ namespace QuareLix.ViewModel.System
                     // Attempts is 4 here after the fourth wrong entry, so the warning comes right
                     // before the one that logs out.
                     if (Attempts == 4)
-                        await DisplayAlert(WordingExtension.Value(Wording.Str.LSPagePINLastChance), null, null, null, null, false, false);
+                        await DisplayAlert(WordingExtension.Value(Str.LSPagePINLastChance), null, null, null, null, false, false);
                 }
 
                 Attempts++;
@@ -679,7 +679,7 @@ namespace QuareLix.ViewModel.System
             if (_pinToCheck == null)
             {
                 _pinToCheck = PIN;
-                SubTitle = WordingExtension.Value(Wording.Str.LSPagePINRepeat);
+                SubTitle = WordingExtension.Value(Str.LSPagePINRepeat);
                 PIN = string.Empty;
             }
             else if (_pinToCheck.Equals(PIN))
@@ -701,7 +701,7 @@ namespace QuareLix.ViewModel.System
                 await GoBack();
             }
             else
-                ShowErrorMessage(WordingExtension.Value(Wording.Str.LSPagePINNotRepeated), InputStatus.ValidationNegative);
+                ShowErrorMessage(WordingExtension.Value(Str.LSPagePINNotRepeated), InputStatus.ValidationNegative);
         }
         #endregion
 

@@ -651,7 +651,7 @@ namespace QuareLix.ViewModel.System
 
                     // Unknown users are never kept. They are removed, and the user gets an alert
                     // instead of navigation.
-                    if (lNewUser.mUserType != UserType.UNKNOW)
+                    if (lNewUser.mUserType != UserType.UNKNOWN)
                     {
                         await _userManager.SaveUser(lNewUser);
 
@@ -771,7 +771,7 @@ namespace QuareLix.ViewModel.System
 
                     var lNewUser = await _userManager.ResolveAndSaveNewUser(mUserApiCred, true, LoginType.SMS);
 
-                    if (lNewUser.mUserType != UserType.UNKNOW)
+                    if (lNewUser.mUserType != UserType.UNKNOWN)
                     {
                         await _userManager.SaveUser(lNewUser);
 

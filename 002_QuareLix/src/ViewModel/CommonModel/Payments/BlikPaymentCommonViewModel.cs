@@ -296,9 +296,9 @@ namespace QuareLix.ViewModel.CommonModel.Payments
 
             request= (await _apiInterface.GetData(request) as ApiAppObjects.SetPaymentTransactionBase);
 
-            // Any error or any status other than CHECK_CONTINUE shows the failure screen. Unlike
+            // Any error or any status other than SUCCESS shows the failure screen. Unlike
             // the one-click path, there is no authorisation retry here.
-            if ((request.ApiDataError.ErrorCode == 0) && (request.Status == PaymentStatusType.CHECK_CONTINUE))
+            if ((request.ApiDataError.ErrorCode == 0) && (request.Status == PaymentStatusType.SUCCESS))
             {
 
                 this.CheckPaymentStatus(request.PaymentId, WordingExtension.Value(Str.PAGE_BLIKCOMMON_CONFIRM_IN_BANK));
@@ -342,7 +342,7 @@ namespace QuareLix.ViewModel.CommonModel.Payments
             this._paymentRequest= apiObj as ApiAppObjects.SetPaymentTransactionBase;
             if (this._paymentRequest.ApiDataError.ErrorCode == 0)
             {
-                if (this._paymentRequest.Status == PaymentStatusType.CHECK_CONTINUE)
+                if (this._paymentRequest.Status == PaymentStatusType.SUCCESS)
                 {
                     this.CheckPaymentStatus(this._paymentRequest.PaymentId, WordingExtension.Value(Str.PAGE_BLIKCOMMON_CONFIRM_IN_BANK));
                     // Returns before hiding progress, because CheckPaymentStatus manages the
@@ -402,7 +402,7 @@ namespace QuareLix.ViewModel.CommonModel.Payments
 
             ApiBaseObject apiObj = await _apiInterface.GetData(this._paymentRequest);
             this._paymentRequest = apiObj as ApiAppObjects.SetPaymentTransactionBase;
-            if ((this._paymentRequest.ApiDataError.ErrorCode == 0) && (this._paymentRequest.Status == PaymentStatusType.CHECK_CONTINUE))
+            if ((this._paymentRequest.ApiDataError.ErrorCode == 0) && (this._paymentRequest.Status == PaymentStatusType.SUCCESS))
             {
                 this.CheckPaymentStatus(this._paymentRequest.PaymentId, WordingExtension.Value(Str.PAGE_BLIKCOMMON_CONFIRM_IN_BANK_AND_REMEMBER));
                 // Returns early so progress is not switched off twice; CheckPaymentStatus has
@@ -626,7 +626,7 @@ namespace QuareLix.ViewModel.CommonModel.Payments
         public async override Task RefreshData(string authInfo = null)
         {
             await Task.FromResult<bool>(false);
-            if (this._blikMethodType == BlikMethodType.INPUT_CODE)
+            if (this._blikMethodType == BlikMethodType.CODE)
             {
                 await this.ReloadData();
             }

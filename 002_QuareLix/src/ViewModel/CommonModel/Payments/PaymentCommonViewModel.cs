@@ -415,9 +415,9 @@ namespace QuareLix.ViewModel.CommonModel.Payments
 
         protected void SetBlikAndCardType(bool isBlickOneClick, bool isCardOneClick, CardItem cardItem)
         {
-            // BLIK without one-click falls back to ONE_ALIAS, card without one-click to STANDARD.
-            _blikMethodType = (isBlickOneClick ? BlikMethodType.ONE_CLICK : BlikMethodType.ONE_ALIAS);
-            _cardMethodType = (isCardOneClick ? CardMethodType.ONE_CLICK : CardMethodType.STANDARD);
+            // BLIK without one-click falls back to CODE, card without one-click to NEW_CARD.
+            _blikMethodType = (isBlickOneClick ? BlikMethodType.ONE_CLICK : BlikMethodType.CODE);
+            _cardMethodType = (isCardOneClick ? CardMethodType.ONE_CLICK : CardMethodType.NEW_CARD);
             _cardInfo = cardItem;
         }
     }

@@ -7,6 +7,7 @@ using System.Windows.Input;
 using QuareLix.DataModel.Api;
 using QuareLix.DataModel.Api.ApiAppObjects.Mob;
 using QuareLix.DataModel.Api.ApiRawObjects;
+using Teldero = QuareLix.DataModel.Api.ApiRawObjects.Teldero;
 using QuareLix.Navigation.Bundle;
 using QuareLix.Tiles;
 using QuareLix.View.Mob.Services;

@@ -160,7 +160,7 @@ namespace QuareLix.ViewModel.System.MOPages
         /// <summary>
         /// Determines if an error message is set
         /// </summary>
-        public bool IsErrorMessage => ErrorMessageText.IsNotEmpty();
+        public bool IsErrorMessage => !string.IsNullOrEmpty(ErrorMessageText);
 
         /// <summary>
         /// Show retry button
@@ -358,7 +358,7 @@ namespace QuareLix.ViewModel.System.MOPages
             await base.OnAppearing(navigationInParams);
             InitializePage();
 
-            if (_registrationNumber.IsNotEmpty())
+            if (!string.IsNullOrEmpty(_registrationNumber))
             {
                 StartRegistration();
             }
@@ -530,7 +530,7 @@ namespace QuareLix.ViewModel.System.MOPages
 
             // A number passed in the bundle wins over the typed one, which lets OnAppearing start
             // registration without user input.
-            _numberToRegister = _registrationNumber.IsEmpty()
+            _numberToRegister = string.IsNullOrEmpty(_registrationNumber)
                 ? RegistrationNumberBoxText.Trim()
                 : _registrationNumber.Trim();
 
@@ -880,7 +880,7 @@ namespace QuareLix.ViewModel.System.MOPages
         /// <param name="text"></param>
         public void MOTextInput_TextChanged_FirstStep(string text)
         {
-            IsRVPButtonNextStep1IsEnabled = !text.IsEmpty();
+            IsRVPButtonNextStep1IsEnabled = !string.IsNullOrEmpty(text);
         }
         /// <summary>
         /// EvenhandTextChanged SecondStep
@@ -888,7 +888,7 @@ namespace QuareLix.ViewModel.System.MOPages
         /// <param name="text"></param>
         public void MOTextInput_TextChanged_SecondStep(string text)
         {
-            IsRVPButtonNextStep2IsEnabled = !text.IsEmpty();
+            IsRVPButtonNextStep2IsEnabled = !string.IsNullOrEmpty(text);
 
             //clear error messages
             if (IsErrorMessage && RegistrationAuthBoxText != text)

@@ -1,3 +1,4 @@
+using QuareLix.DataModel.Api;
 using QuareLix.DataModel.Api.ApiAppObjects.Mob;
 using QuareLix.DataModel.Api.ApiJson.ODE;
 using QuareLix.DataModel.Api.ApiRawObjects.Teldero;

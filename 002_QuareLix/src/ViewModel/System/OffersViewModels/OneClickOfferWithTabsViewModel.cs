@@ -253,7 +253,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
                 // the bundle. The summary path forwards every piece received in Prepare.
                 if (_offer.Link != null)
                 {
-                    _analyticsService.TrackAction(ServiceEventActionType.Click, null, $"szczeg OoC {_offer.Type.ToAnalyticCategory()} {_offer.OfferId} wybierz kolor");
+                    _analyticsService.TrackAction("Click", null, $"szczeg OoC {_offer.Type.ToAnalyticCategory()} {_offer.OfferId} wybierz kolor");
                     await NavigationService
                         .NavigateAsync<OneClickOfferWebViewPage>(new OneClickOfferBundle
                         {
@@ -263,7 +263,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
                 }
                 else
                 {
-                    _analyticsService.TrackAction(ServiceEventActionType.Click, null, $"szczeg OoC {_offer.Type.ToAnalyticCategory()} {_offer.OfferId} podsumowanie");
+                    _analyticsService.TrackAction("Click", null, $"szczeg OoC {_offer.Type.ToAnalyticCategory()} {_offer.OfferId} podsumowanie");
                     await NavigationService
                         .NavigateAsync<OneClickOfferSummaryPage>(new OneClickOfferBundle
                         {
@@ -284,7 +284,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
 
             this.ContractsPricesCommand = new Command(async () =>
             {
-                _analyticsService.TrackAction(ServiceEventActionType.Click, null, $"szczeg OoC {_offer.Type.ToAnalyticCategory()} {_offer.OfferId} regulaminy");
+                _analyticsService.TrackAction("Click", null, $"szczeg OoC {_offer.Type.ToAnalyticCategory()} {_offer.OfferId} regulaminy");
                 // The terms page opens without being added to navigation history.
                 await NavigationService
                     .NavigateAsync<OneClickOfferWebViewPage>(
@@ -331,7 +331,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
 
             this.ContactCommand = new Command(async () =>
             {
-                _analyticsService.TrackAction(ServiceEventActionType.Click, null, $"szczeg OoC {_offer.Type.ToAnalyticCategory()} {_offer.OfferId} kontakt w sprawie oferty");
+                _analyticsService.TrackAction("Click", null, $"szczeg OoC {_offer.Type.ToAnalyticCategory()} {_offer.OfferId} kontakt w sprawie oferty");
                 await NavigationService
                     .NavigateAsync<ContactToPage>(new FabBundle(true, null));
             });
@@ -339,7 +339,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
             // This opens the address in GlobalSettings without asking for confirmation.
             this.NoDiscountOfferCommand = new Command(() =>
             {
-                _analyticsService.TrackAction(ServiceEventActionType.Click, null, $"szczeg OoC {_offer.Type.ToAnalyticCategory()} {_offer.OfferId} oferta bez rabatu");
+                _analyticsService.TrackAction("Click", null, $"szczeg OoC {_offer.Type.ToAnalyticCategory()} {_offer.OfferId} oferta bez rabatu");
                 Device.OpenUri(new Uri(GlobalSettings.OrangeWebsite));
             });
 
