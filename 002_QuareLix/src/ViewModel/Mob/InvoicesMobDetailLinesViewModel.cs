@@ -588,7 +588,7 @@ namespace QuareLix.ViewModel.Mob
 			// The number is added under the name only when the contact name differs from it;
 			// otherwise the bare number is shown.
 			if (!string.IsNullOrEmpty(contact?.DisplayName) && !number.Equals(contact.DisplayName))
-				return $"{contact.DisplayName}{global::System.Environment.NewLine}{number}";
+				return $"{contact.DisplayName}{Environment.NewLine}{number}";
 			return number;
 		}
 		private string CurrentUserMsisdn

@@ -1357,7 +1357,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
 					// Personal offer tiles always hold a GetOfferForYouAPI.OfferForYou as their
 					// source.
 					GetOfferForYouAPI.OfferForYou offerForYou = (GetOfferForYouAPI.OfferForYou)lTile.SourceObject;
-					if(offerForYou.mTemplate == BannerTemplateEnum.Static)
+					if(offerForYou.mTemplate == DataModel.Api.ApiRawObjects.Ocp.templateType.Static)
                     {
 						_analyticsService.TrackAction("Click", "Oferta", $"oferta baner statyczny {lClickedElement.OfferId}");
                     } 

@@ -2061,7 +2061,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
 
             var apiObject = (QuareLix.DataModel.Api.ApiAppObjects.GetOfferForYouAPI.OfferForYou)offerTile.SourceObject;
 
-            if (apiObject.mTemplate == OfferForYouTemplateType.Static)
+            if (apiObject.mTemplate == DataModel.Api.ApiRawObjects.Ocp.templateType.Static)
             {
                 _analyticsService.TrackAction("Click", "Oferta", $"oferta baner statyczny {offerTile.OfferId}");
             }
