@@ -89,7 +89,7 @@ namespace QuareLix.ViewModel.Mob
 
             SubTitle = Str.PageInvoicesEntryRemaining.Value();
             // The deadline shown is today plus seven days, e.g. 03.05.2024 gives 10.05.2024.
-            Description = Str.MobileServicesLockDeclaration.Value(DateTime.Now.Date.AddDays(7).ToString("dd.MM.yyyy"));
+            Description = Str.MobileServicesLockDeclarationDescription.Value(DateTime.Now.Date.AddDays(7).ToString("dd.MM.yyyy"));
 
             //Map data from cover page model
             var list = new List<TileWithColor>();

@@ -166,7 +166,7 @@ namespace QuareLix.ViewModel.Mob
             var respData = await _apiInterface.GetData(cgf[0]) as SetAddresses;
             // On success the cached address list is invalidated so the next read gets the saved
             // address, and only then does the page close.
-            if (respData?.ApiDataError.ErrorCode == ApiErrorCodes.SUCCESS)
+            if (respData?.ApiDataError.ErrorCode == ApiErrorCodes.Success)
             {
                 await _apiInterface.InvalidateCache(ApiDataTypes.M_GET_ADDRESSES);
                 await DisplayAlert(Str.EAssentProcesFinishOK.Value());
