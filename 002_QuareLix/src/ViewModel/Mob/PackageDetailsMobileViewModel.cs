@@ -9,19 +9,13 @@ using System.Windows.Input;
 using QuareLix.DataModel.Api;
 using QuareLix.DataModel.Api.ApiAppObjects.Mob;
 using QuareLix.DataModel.Api.ApiRawObjects.Teldero;
-using QuareLix.Logging;
-using QuareLix.Logging.Dto;
-using QuareLix.Logging.Enums;
 using QuareLix.Controls;
-using QuareLix.DataModel.TelvonexConfigurationAppTypes;
 using QuareLix.Mvvm;
-using QuareLix.Mvvm.Behaviors;
 using QuareLix.Navigation;
 using QuareLix.Navigation.Bundle;
 using QuareLix.Tiles;
 using QuareLix.Utils;
 using QuareLix.Utils.Interfaces;
-using QuareLix.View.Common.Media.BaseClasses;
 using QuareLix.View.CommonPages;
 using QuareLix.View.Mob;
 using Plugin.Permissions.Abstractions;
@@ -231,7 +225,7 @@ namespace QuareLix.ViewModel.Mob
                         HorizontalOptions = IsLabel ? LayoutOptions.Start : LayoutOptions.End,
                         FontSize = 14
                     };
-                    label.SetDynamicResourceFixed(Label.TextColorProperty, IsLabel ? Common.ResColorThemeSecondary : Common.ResColorThemePrimary);
+                    label.SetDynamicResourceFixed(Label.TextColorProperty, IsLabel ? "ColorThemeSecondary" : "ColorThemePrimary");
                     // Labels sit in column 0 aligned left; values sit in column 1 aligned right,
                     // both on the shared row.
                     label.SetValue(Grid.ColumnProperty, IsLabel ? 0 : 1);
