@@ -83,7 +83,7 @@ namespace QuareLix
                 entries.SetBinding(RepeaterView.ItemsSourceProperty, "Entries");
                 entries.SetBinding(VisualElement.IsVisibleProperty, "IsEntriesVisible");
                 // The entries template is created per row, so rows never share entry views.
-                entries.ItemTemplate = CreateEntryTemplate();
+                entries.ItemTemplate = CreateLabelValueTemplate();
 
                 var divider = new BoxView();
                 // The binding path "." targets the BoxViewHeight resource itself, so the divider

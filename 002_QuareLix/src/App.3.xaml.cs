@@ -59,7 +59,7 @@ namespace QuareLix
 				return new ViewCell { View = layout };
 			}
 
-			private static Label CaptionLabel(string text, string path, IValueConverter visibilityConverter)
+			private static Label CaptionLabel(Str text, string path, IValueConverter visibilityConverter)
 			{
 				var label = new Label
 				{

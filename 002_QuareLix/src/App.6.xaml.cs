@@ -8,6 +8,9 @@ namespace QuareLix
 	{
 		private sealed partial class GroupTemplateLoader
 		{
+			internal object[] parentValues;
+			internal App root;
+
 			/// <summary>
 			/// Builds one group view each time the template is inflated.
 			/// </summary>
@@ -87,6 +90,8 @@ namespace QuareLix
 			{
 				internal object[] parentValues;
 				internal App root;
+
+				internal object LoadDataTemplate() => new LabelValueTemplate { parentValues = parentValues, root = root }.LoadDataTemplate();
 			}
 		}
 	}

@@ -6,7 +6,7 @@ namespace QuareLix {
 
 	public partial class App : global::Xamarin.Forms.Application {
 
-		private sealed partial class EntriesTemplate {
+		private sealed partial class ListItemTemplate {
 
 			/// <summary>
 			/// Builds one list item per call; every resource key used below must exist in
@@ -59,7 +59,7 @@ namespace QuareLix {
 				// items.
 				_RepeaterView.SetBinding(global::Xamarin.Forms.VisualElement.IsVisibleProperty, new global::Xamarin.Forms.Binding("IsEntriesVisible"));
 
-				var entryTemplate = new EntryTemplate();
+				var entryTemplate = new LabelValueTemplate();
 				// The DataTemplate holds a delegate, so a fresh view tree is built per item
 				// whenever the repeater asks, not once here.
 				var _DataTemplate = new global::Xamarin.Forms.DataTemplate(entryTemplate.LoadDataTemplate);

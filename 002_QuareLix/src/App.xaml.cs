@@ -9,7 +9,6 @@ using QuareLix.Enums;
 using QuareLix.Messages;
 using QuareLix.Navigation;
 using QuareLix.Navigation.Bundle;
-using QuareLix.Resources.Styles;
 using QuareLix.Services;
 using QuareLix.Themes;
 using QuareLix.Utils;
@@ -37,8 +36,15 @@ namespace QuareLix
         private static bool _isMainScreen;
         private static bool _lockNextEffect = false;
         private static DateTime _lastActivity;
-        private static TimeSpan _periodSlotSessionCheck;
-        private static object _lockObjectForSession;
+        /// <summary>
+        /// Interval between periodic user-session checks; the value is sixty seconds, shared by all
+        /// App instances.
+        /// </summary>
+        private static TimeSpan _periodSlotSessionCheck = TimeSpan.FromSeconds(60);
+        /// <summary>
+        /// Shared lock object used to guard session handling across the app's lifecycle.
+        /// </summary>
+        private static object _lockObjectForSession = new object();
 
         public App()
         {
@@ -471,13 +477,13 @@ namespace QuareLix
         }
 
         /// <summary>
-        /// Any theme other than DARK falls back to the light dictionary.
+        /// Any theme other than Dark falls back to the light dictionary.
         /// </summary>
         private static ResourceDictionary ResolveThemeImplementation(AppTheme theme)
         {
             switch (theme)
             {
-                case AppTheme.DARK:
+                case AppTheme.Dark:
                     return new ThemedDark();
                 default:
                     return new ThemedLight();

@@ -3,6 +3,7 @@ using Xamarin.Forms;
 
 namespace QuareLix.Controls
 {
+    using View = Xamarin.Forms.View;
     public static class AnimationHelper
     {
         /// <summary>

@@ -2,6 +2,7 @@ using Xamarin.Forms;
 
 namespace QuareLix.Controls
 {
+    using View = Xamarin.Forms.View;
     public class BarCodeImage : View
     {
         public BarcodeType BarcodeType

@@ -2,6 +2,7 @@ using Xamarin.Forms;
 
 namespace QuareLix.Controls
 {
+    using View = Xamarin.Forms.View;
     /// <summary>
     /// Holds only bindable state for a circular indicator; all drawing is left to whatever renders
     /// this view.

@@ -2,6 +2,7 @@ using Xamarin.Forms;
 
 namespace QuareLix.Controls
 {
+    using View = Xamarin.Forms.View;
     public class ClickableRepeaterView : RepeaterView
     {
         public delegate void OnItemClickedDelegate(object sender, object item);

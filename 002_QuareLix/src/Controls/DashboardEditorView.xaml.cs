@@ -11,6 +11,7 @@ using QuareLix.Utils;
 
 namespace QuareLix.Controls
 {
+    using View = Xamarin.Forms.View;
     [XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class DashboardEditorView : ContentView
 	{

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using QuareLix.DataModel.Api;
+using ApiAppObjects = QuareLix.DataModel.Api.ApiAppObjects;
 using Xamarin.Forms;
 
 namespace QuareLix.Controls

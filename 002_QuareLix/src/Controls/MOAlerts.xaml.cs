@@ -11,6 +11,7 @@ using Rectangle = Xamarin.Forms.Rectangle;
 
 namespace QuareLix.Controls
 {
+    using View = Xamarin.Forms.View;
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class MOAlerts : ContentView
     {

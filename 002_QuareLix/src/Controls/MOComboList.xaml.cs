@@ -1,4 +1,3 @@
-using QuareLix.Utils.Enums;
 using QuareLix.ViewModels;
 using Rg.Plugins.Popup.Extensions;
 using Rg.Plugins.Popup.Pages;
@@ -9,7 +8,6 @@ using System.Threading.Tasks;
 using QuareLix.Utils.Interfaces;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using static QuareLix.Entities.EntitiesConstants;
 
 namespace QuareLix.Controls
 {

@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using QuareLix.Extensions.StringExtensions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

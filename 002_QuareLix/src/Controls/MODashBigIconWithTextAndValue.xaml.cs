@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 using QuareLix.Helpers;
 
 using System.Runtime.CompilerServices;
-using QuareLix.Utilities;
 
 namespace QuareLix.Controls
 {

@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuareLix.Controls
 {
-    [XamlFilePath("Controls\\DashboardControls\\TileTypes\\MODashRechargeTemplateTile.xaml")]
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class MODashRechargeTemplateTile : DashTileBase
     {

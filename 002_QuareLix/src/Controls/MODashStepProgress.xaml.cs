@@ -1,4 +1,3 @@
-using QuareLix.Extensions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

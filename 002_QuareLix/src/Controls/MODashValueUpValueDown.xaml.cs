@@ -1,4 +1,3 @@
-using QuareLix.Misc;
 using System.Runtime.CompilerServices;
 
 using Xamarin.Forms;

@@ -1,6 +1,7 @@
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
+using QuareLix.Controls.Shadow;
 
 namespace QuareLix.Controls
 {

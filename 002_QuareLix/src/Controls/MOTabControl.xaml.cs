@@ -6,6 +6,7 @@ using Xamarin.Forms.Xaml;
 
 namespace QuareLix.Controls
 {
+    using View = Xamarin.Forms.View;
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class MOTabControl : ContentView
     {

@@ -1,7 +1,5 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using QuareLix.Constants;
-using QuareLix.CryptoLibrary;
 
 namespace QuareLix.Controls
 {

@@ -1,4 +1,3 @@
-using QuareLix.Utils.Services;
 using Xamarin.Forms;
 
 namespace QuareLix.Controls

@@ -8,6 +8,7 @@ using Xamarin.Forms;
 
 namespace QuareLix.Controls
 {
+	using View = Xamarin.Forms.View;
 	/// <summary>
 	/// Creates one child view per ItemsSource item from ItemTemplate and, for
 	/// INotifyCollectionChanged sources, follows later adds and removes.

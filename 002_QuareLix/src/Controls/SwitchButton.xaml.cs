@@ -3,6 +3,7 @@ namespace QuareLix.Controls
     using System;
     using Xamarin.Forms;
     using Xamarin.Forms.Xaml;
+    using QuareLix.Controls.Shadow;
 
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class SwitchButton : Grid

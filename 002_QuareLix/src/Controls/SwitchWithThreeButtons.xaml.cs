@@ -1,4 +1,3 @@
-using QuareLix.Interfaces;
 using QuareLix.Utils;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -7,6 +7,7 @@ using Xamarin.Forms;
 
 namespace QuareLix.Controls
 {
+    using View = Xamarin.Forms.View;
     /// <summary>
     /// Render View Overrideable.
     /// </summary>

@@ -9,10 +9,10 @@ using QuareLix.Model;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Xamarin.Forms.Internals;
-using View = Xamarin.Forms.View;
 
 namespace QuareLix.Controls
 {
+    using View = Xamarin.Forms.View;
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class TutorialControl : Grid
     {

@@ -5,6 +5,7 @@ using QuareLix.Utils;
 
 namespace QuareLix.Controls
 {
+    using View = Xamarin.Forms.View;
     /// <summary>
     /// A view that aligns its children horizontally and vertically in rows, wrapping when necessary.
     /// </summary>

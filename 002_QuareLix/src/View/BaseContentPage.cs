@@ -11,7 +11,6 @@ using QuareLix.DataModel;
 using QuareLix.DataModel.UserLayer;
 using QuareLix.DataModel.Api;
 using QuareLix.Navigation.Bundle;
-using QuareLix.Routing;
 using QuareLix.Navigation;
 using QuareLix.View.MOTemplates;
 using QuareLix.Controls;
@@ -25,17 +24,10 @@ using QuareLix.Controls.MOControls;
 using QuareLix.Utils.Converters;
 using QuareLix.Tiles;
 using QuareLix.Utils.Interfaces;
-using QuareLix.Bridges;
 using DLToolkit.Forms.Controls;
-using QuareLix.Utils.CookieHandling;
 using Plugin.Settings;
-using QuareLix.Utils.DependencyServices.Exceptions;
 using System.Net.Http;
 using QuareLix.Services;
-using QuareLix.Utils.CommonEvents;
-using QuareLix.Utils.DependencyServices.FingerprintService.Abstraction;
-using QuareLix.Common.Data.Filter;
-using QuareLix.Controls.ViewDataItems;
 
 namespace QuareLix.View
 {

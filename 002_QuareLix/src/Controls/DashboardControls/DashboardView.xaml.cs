@@ -5,13 +5,13 @@ using System.Windows.Input;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using System.Collections.ObjectModel;
-using QuareLix.Extensions;
 using QuareLix.Utils;
 using System.Collections.Specialized;
 using QuareLix.Utils.Interfaces;
 
 namespace QuareLix.Controls.DashboardControls
 {
+    using View = Xamarin.Forms.View;
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class DashboardView : ContentView
     {

@@ -1,5 +1,3 @@
-using QuareLix.Controls.Payment;
-using QuareLix.DataModel.PaymentOption;
 using QuareLix.DataModel.Payments;
 using QuareLix.Navigation;
 using Rg.Plugins.Popup.Pages;

@@ -5,7 +5,7 @@ namespace QuareLix.Controls.Shadow
         /// <summary>
         /// No [Flags]: All is its own value, not Left|Top|Right|Bottom combined.
         /// </summary>
-        Left, Top, Right, Bottom, All
+        Left, Top, Right, Bottom, All, None
     };
     public enum ShadowType
     {

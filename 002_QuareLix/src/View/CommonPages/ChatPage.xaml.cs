@@ -2,7 +2,6 @@ using System;
 using FFImageLoading.Forms;
 using QuareLix.Services;
 using QuareLix.Utils;
-using QuareLix.View.Popups;
 using QuareLix.ViewModel.CommonModel;
 using Newtonsoft.Json;
 using Xamarin.Forms;

@@ -3,7 +3,6 @@ using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using QuareLix.Utils;
-using QuareLix.Net;
 using QuareLix.Model;
 using QuareLix.Enums;
 using QuareLix.Controls;

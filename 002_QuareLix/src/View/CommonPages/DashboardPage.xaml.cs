@@ -5,12 +5,8 @@ using QuareLix.ViewModel.CommonModel;
 using QuareLix.Helpers;
 using Xamarin.Forms;
 using QuareLix.Controls.DashboardControls;
-using ARKRender;
-using QuareLix.Entities;
-using QuareLix.ViewModel.AuthModel;
-using QuareLix.Extensions.Helpers;
 using QuareLix.View.MOTemplates;
-using static MO.CommonRes.Str;
+using static QuareLix.Str;
 
 namespace QuareLix.View.CommonPages
 {

@@ -1,5 +1,4 @@
 using System;
-using QuareLix.Strings.Properties;
 using QuareLix.ViewModel.Fix;
 using QuareLix.ViewModel.Mob;
 using QuareLix.Controls;

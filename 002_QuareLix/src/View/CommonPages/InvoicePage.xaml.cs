@@ -1,6 +1,4 @@
-using QuareLix.DataModel.Invoice;
 using QuareLix.DataModel.UserLayer;
-using QuareLix.Platform;
 using QuareLix.ViewModel.CommonModel;
 using QuareLix.ViewModel.Fix;
 using QuareLix.ViewModel.Mob;

@@ -2,8 +2,6 @@ using Newtonsoft.Json;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using QuareLix.ViewModel;
-using QuareLix.Common;
-using QuareLix.Service;
 using QuareLix.ViewModel.Fix;
 
 namespace QuareLix.View.Fix

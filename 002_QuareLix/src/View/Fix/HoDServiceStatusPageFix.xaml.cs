@@ -1,4 +1,3 @@
-using QuareLix.View.Analytics;
 using QuareLix.ViewModel.Fix;
 
 using Xamarin.Forms;

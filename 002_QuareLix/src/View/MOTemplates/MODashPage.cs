@@ -1,7 +1,6 @@
 using System;
 using Xamarin.Forms;
 
-using QuareLix.Views;
 using QuareLix.Controls;
 using QuareLix.Utils;
 using QuareLix.Services;
@@ -14,7 +13,6 @@ using System.Collections.Generic;
 using QuareLix.ViewModel.System;
 using QuareLix.Controls.MOControls;
 using QuareLix.Tiles;
-using QuareLix.ViewModel.PageViewModel.DashBoard;
 
 namespace QuareLix.View.MOTemplates
 {

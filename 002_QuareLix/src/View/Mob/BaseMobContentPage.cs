@@ -1,16 +1,12 @@
 using QuareLix.ViewModel;
 using QuareLix.Model;
-using QuareLix.Enum;
 using Plugin.DeviceInfo.Abstractions;
 using Plugin.Media.Abstractions;
 using PCLStorage;
 using Xamarin.Forms;
 using FFImageLoading.Forms;
-using QuareLix.CustomControls;
-using QuareLix.CustomControls.Mob;
 using SQLite;
 using FFImageLoading.Transformations;
-using QuareLix.Message;
 
 namespace QuareLix.View.Mob
 {

@@ -2,7 +2,6 @@ using System;
 using Xamarin.Forms;
 using QuareLix.Controls;
 using QuareLix.Utils;
-using QuareLix.Services.Navigation;
 using QuareLix.ViewModel.Mob;
 using Xamarin.Forms.Xaml;
 

@@ -1,4 +1,3 @@
-using QuareLix.Biz;
 using QuareLix.Utils;
 using QuareLix.ViewModel;
 using QuareLix.ViewModel.Mob;

@@ -1,10 +1,6 @@
 using QuareLix.Controls;
 using QuareLix.Controls.MOControls;
 using QuareLix.Enums;
-using QuareLix.Models.DataModels;
-using QuareLix.MOAuthentication;
-using QuareLix.MOSQLite;
-using QuareLix.Tools.Observer;
 using QuareLix.Utils;
 using QuareLix.View.MOTemplates;
 using QuareLix.View.Sys;

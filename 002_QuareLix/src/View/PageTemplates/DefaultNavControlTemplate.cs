@@ -1,17 +1,12 @@
 using QuareLix.Controls;
 using QuareLix.Controls.MOControls;
 using QuareLix.Enums;
-using QuareLix.MOAuthentication;
 using QuareLix.View.MOTemplates;
 using QuareLix.View.Sys;
 using System;
 using QuareLix.Utils;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
-using static QuareLix.View.Sys.MOLogIn;
-using static QuareLix.View.Sys.MOUsersManagment;
-using QuareLix.Models.DataModels;
-using QuareLix.MOSQLite;
 using static QuareLix.View.MOTemplates.MODashPage;
 
 namespace QuareLix.View.PageTemplates

@@ -1,7 +1,3 @@
-using ZALMERIO.Foundation;
-using QuareLix.Base;
-using QuareLix.Model.BLL.System;
-using QuareLix.Model.Entity.System;
 using QuareLix.ViewModel.System;
 
 using Xamarin.Forms;

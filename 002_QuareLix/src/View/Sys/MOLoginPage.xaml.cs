@@ -5,7 +5,6 @@ using QuareLix.Controls;
 using QuareLix.Services;
 using QuareLix.Navigation.Bundle;
 using QuareLix.DataModel;
-using QuareLix.Managers;
 
 namespace QuareLix.View.Sys
 {

@@ -1,8 +1,6 @@
 using System;
 using System.ComponentModel;
 using FFImageLoading.Forms;
-using QuareLix.Utility.Constants;
-using QuareLix.Utility.Extensions;
 using QuareLix.ViewModel.System.OffersViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

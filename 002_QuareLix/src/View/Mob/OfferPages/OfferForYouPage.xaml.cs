@@ -2,8 +2,6 @@ using System;
 using System.ComponentModel;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using QuareLix.Service;
-using QuareLix.Model.SheetColumns;
 using FFImageLoading.Forms;
 using QuareLix.ViewModel.System.OffersViewModels;
 using QuareLix.ViewModel.System;

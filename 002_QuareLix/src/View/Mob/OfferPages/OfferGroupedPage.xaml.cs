@@ -1,5 +1,4 @@
 using System;
-using QuareLix.Logger;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using QuareLix.Services;
@@ -8,9 +7,6 @@ using System.ComponentModel;
 using FFImageLoading.Cache;
 using FFImageLoading;
 using QuareLix.Navigation.Bundle;
-using QuareLix.ViewModel.Common;
-using QuareLix.NotificationCenter;
-using QuareLix.NotificationCenter.Notifications;
 using QuareLix.ViewModel.System.OffersViewModels;
 
 namespace QuareLix.View.Mob.OfferPages

@@ -1,5 +1,4 @@
 using QuareLix.Services;
-using QuareLix.Services.Interfaces;
 using QuareLix.Tiles;
 using QuareLix.Utils.Extensions;
 using QuareLix.ViewModel.System.OffersViewModels;

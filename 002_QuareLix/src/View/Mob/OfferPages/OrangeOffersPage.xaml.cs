@@ -6,7 +6,6 @@ using Xamarin.Forms;
 
 using QuareLix.ViewModel.System.OffersViewModels;
 using QuareLix.ViewModel;
-using QuareLix.View.OfferPages;
 using QuareLix.Tiles;
 using QuareLix.Controls;
 

@@ -1,5 +1,3 @@
-using QuareLix.ViewModel.Mob.BasePageViewModel;
-using QuareLix.ViewModel.Mob.OfferPageViewModel;
 using QuareLix.ViewModel.System.OffersViewModels;
 using System;
 using System.ComponentModel;

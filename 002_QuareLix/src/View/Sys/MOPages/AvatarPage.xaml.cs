@@ -5,10 +5,8 @@ using Xamarin.Forms.Xaml;
 using Microsoft.AppCenter.Crashes;
 using Microsoft.AppCenter.Analytics;
 using QuareLix.View.Sys;
-using QuareLix.Localization;
 
 using QuareLix.Utils;
-using QuareLix.DataModel.MOClient;
 using FFImageLoading.Forms;
 using QuareLix.ViewModel;
 

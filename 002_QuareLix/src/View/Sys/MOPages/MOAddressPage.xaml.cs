@@ -2,7 +2,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 using QuareLix.Controls;
-using QuareLix.DataModel.AddressLayer;
 using QuareLix.DataModel.UserLayer;
 using QuareLix.ViewModel;
 using QuareLix.ViewModel.Fix;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using QuareLix.Api;
 using QuareLix.DataModel.Api.ApiAppObjects;
 using QuareLix.ViewModel.System.MOPages;
 using Xamarin.Forms;

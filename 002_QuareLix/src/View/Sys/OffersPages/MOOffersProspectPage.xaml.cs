@@ -1,6 +1,5 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using QuareLix.Helper;
 using FFImageLoading.Forms;
 using System;
 using QuareLix.ViewModel.System.OffersViewModels;
