@@ -8,11 +8,7 @@ using FFImageLoading.Forms;
 using PCLStorage;
 using System.Net.Http;
 using SimpleInjector;
-using QuareLix.CommonServices;
-using QuareLix.SettingsServices;
 using QuareLix.Utils;
-using QuareLix.Interfaces;
-using QuareLix.PlatformInterfaces;
 
 namespace QuareLix {
 	public partial class App : Application {

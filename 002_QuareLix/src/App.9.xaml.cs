@@ -13,7 +13,7 @@ namespace QuareLix
             return new DataTemplate(CreatePickerItem);
         }
 
-        private static View CreatePickerItem()
+        private static Xamarin.Forms.View CreatePickerItem()
         {
             var label = new Label
             {

@@ -184,7 +184,7 @@ namespace QuareLix
         }
 
         /* X ICON EVENT */
-        public async System.Threading.Tasks.Task ClosePopup(object sender, EventArgs e) {
+        public async void ClosePopup(object sender, EventArgs e) {
             // Dismissing fires before the touch animation and pop, so handlers run even if the pop
             // later fails.
             OnDismissing?.Invoke(this, EventArgs.Empty);

@@ -1,4 +1,3 @@
-using QuareLix.Constants;
 using Rg.Plugins.Popup.Pages;
 using SimpleInjector;
 using Xamarin.Forms;
@@ -194,14 +193,7 @@ namespace QuareLix.Controls
             var entriesRepeater = new RepeaterView { Spacing = 0, Margin = new Thickness(0) };
             entriesRepeater.SetBinding(RepeaterView.ItemsSourceProperty, "Entries");
             entriesRepeater.SetBinding(VisualElement.IsVisibleProperty, CreateConvertedBinding("Entries", "UIListVisibilityConverter"));
-            var entriesLoader = new EntryTemplateLoader { root = this };
-            var entriesTemplate = new DataTemplate(entriesLoader.LoadDataTemplate);
-            entriesLoader.parentValues = new object[]
-            {
-                entriesTemplate, entriesRepeater, infoListLayout, scrollContent, entriesScroll, listsLayout,
-                mainLayout, bodyGrid, contentLayout, frameGrid, rootLayout, this
-            };
-            entriesRepeater.SetValue(RepeaterView.ItemTemplateProperty, entriesTemplate);
+            entriesRepeater.SetValue(RepeaterView.ItemTemplateProperty, CreateLabelValueTemplate());
             infoListLayout.Children.Add(entriesRepeater);
             scrollContent.Children.Add(infoListLayout);
 
@@ -216,14 +208,7 @@ namespace QuareLix.Controls
             var packetsRepeater = new RepeaterView { Spacing = 0, Margin = new Thickness(0) };
             packetsRepeater.SetBinding(RepeaterView.ItemsSourceProperty, "bPackets");
             packetsRepeater.SetBinding(VisualElement.IsVisibleProperty, CreateConvertedBinding("bPackets", "UIListVisibilityConverter"));
-            var packetsLoader = new PacketTemplateLoader { root = this };
-            var packetsTemplate = new DataTemplate(packetsLoader.LoadDataTemplate);
-            packetsLoader.parentValues = new object[]
-            {
-                packetsTemplate, packetsRepeater, packetsScroll, listsLayout,
-                mainLayout, bodyGrid, contentLayout, frameGrid, rootLayout, this
-            };
-            packetsRepeater.SetValue(RepeaterView.ItemTemplateProperty, packetsTemplate);
+            packetsRepeater.SetValue(RepeaterView.ItemTemplateProperty, new DataTemplate(CreateItemView));
             packetsScroll.Content = packetsRepeater;
             listsLayout.Children.Add(packetsScroll);
 

@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuareLix.Controls
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class MODashPopUp : PopupPage
     {
         /// <summary>

@@ -4,7 +4,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace QuareLix.Controls {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
+	using View = Xamarin.Forms.View;
 	public partial class MODashPopUp : PopupPage {
 		public MODashPopUp () {
 			InitializeComponent ();

@@ -397,9 +397,9 @@ namespace QuareLix.Controls
                 }
 
 
-                // Only Simple entries get a gauge; the circle tile is sized to the tileSize passed
+                // Only Progress entries get a gauge; the circle tile is sized to the tileSize passed
                 // to the constructor, which defaults to 0.
-                if (_entry.Type == SquareEntry.SquareEntryType.Simple)
+                if (_entry.Type == QuareLix.Enums.TileType.Progress)
                 {
                     bControlVisibility = true;
                     var circleTile = new MODashCircleTile
@@ -506,7 +506,7 @@ namespace QuareLix.Controls
         /// Plays the touch animation on the sender before closing; a sender that is not a View is
         /// passed on as null.
         /// </summary>
-        public async Task ClosePopup(object sender, EventArgs e)
+        public async void ClosePopup(object sender, EventArgs e)
         { 
             await AnimationHelper.AnimateTouch(sender as View);
             Close();

@@ -24,8 +24,8 @@ namespace QuareLix.Controls
 
 			ViewContainer.Children.Add(view);
 
-			view.ClosePopup = async () =>
-				await ClosePopup(null, null);
+			view.ClosePopup = () =>
+				ClosePopup(null, null);
 
 			IsAnimationEnabled = DependencyService.Get<IPlatformUtils>().GetIsAnimationEnable();
 		}
@@ -48,7 +48,7 @@ namespace QuareLix.Controls
 		/// <summary>
 		/// Closes the popup on clicking the close button.
 		/// </summary>
-		private async Task ClosePopup(object sender, EventArgs e)
+		private async void ClosePopup(object sender, EventArgs e)
 		{
 			// Raised before the close animation and pop, so handlers see the popup still open.
 			OnDismissing?.Invoke(this, EventArgs.Empty);

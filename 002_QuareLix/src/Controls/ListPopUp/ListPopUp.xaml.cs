@@ -59,7 +59,7 @@ namespace QuareLix.Controls.ListPopUp
                         PopUpList.Add(new ListPopupItem(labelConverter(x), async () =>
                         {
                             callback(i, x);
-                            await ClosePopup(this, EventArgs.Empty);
+                            ClosePopup(this, EventArgs.Empty);
                         }));
                     }
 
@@ -102,7 +102,7 @@ namespace QuareLix.Controls.ListPopUp
             return Content.MoFadeTo(0.5);
         }
 
-        public async Task ClosePopup(object sender, EventArgs e)
+        public async void ClosePopup(object sender, EventArgs e)
         {
             await _navigationService.PopPopupAsync();
         }

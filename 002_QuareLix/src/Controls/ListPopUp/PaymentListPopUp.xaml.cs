@@ -64,7 +64,7 @@ namespace QuareLix.Controls.ListPopUp
             OnSelectCommand = new Command<T>(async element =>
             {
                 onSelectCallback?.Invoke(element);
-                await ClosePopup(this, new EventArgs());
+                ClosePopup(this, new EventArgs());
             });
 
             // Assigned last, after the command exists, so no row can be tapped before a selection
@@ -91,7 +91,7 @@ namespace QuareLix.Controls.ListPopUp
             return Content.MoFadeTo(0.5, 125, null);
         }
 
-        public async Task ClosePopup(object sender, EventArgs e)
+        public async void ClosePopup(object sender, EventArgs e)
         {
             await _navigationService.PopPopupAsync();
         }

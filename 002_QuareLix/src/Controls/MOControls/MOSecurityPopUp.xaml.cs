@@ -262,9 +262,9 @@ namespace QuareLix.Controls.MOControls
                     xStackLayoutButtons.IsVisible = false;
                 }
 
-                // Only Ram tiles get a gauge. It is sized from controlSize, and the default of 0
+                // Only Progress tiles get a gauge. It is sized from controlSize, and the default of 0
                 // requests a zero-sized view.
-                if (_entry.Type == QuareLix.Tiles.TileType.Ram)
+                if (_entry.Type == QuareLix.Enums.TileType.Progress)
                 {
                     ControlVisibility = true;
                     MODashCircleTile view = new MODashCircleTile()
@@ -362,7 +362,7 @@ namespace QuareLix.Controls.MOControls
         /// The touch animation on the sender plays to completion before the popup closes. A sender
         /// that is not a View is passed on as null.
         /// </summary>
-        public async Task ClosePopup(object sender, EventArgs e)
+        public async void ClosePopup(object sender, EventArgs e)
         {
             await AnimationHelper.AnimateTouch(sender as View);
             await Close();

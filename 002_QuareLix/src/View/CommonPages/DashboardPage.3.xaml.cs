@@ -1,9 +1,6 @@
-using QuareLix.Api.Clients;
 using QuareLix.Controls;
-using QuareLix.Models;
 using QuareLix.Utils;
 using QuareLix.View.MOTemplates;
-using QuareLix.ViewModel.Common;
 using Xamarin.Forms;
 
 namespace QuareLix.View.CommonPages
@@ -12,6 +9,8 @@ namespace QuareLix.View.CommonPages
     {
         private sealed partial class InfoItemTemplate
         {
+            internal object[] parentValues;
+
             internal object LoadDataTemplate()
             {
                 var rowGrid = new Grid

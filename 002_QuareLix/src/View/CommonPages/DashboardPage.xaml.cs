@@ -6,6 +6,7 @@ using QuareLix.Helpers;
 using Xamarin.Forms;
 using QuareLix.Controls.DashboardControls;
 using QuareLix.View.MOTemplates;
+using QuareLix.Utils.Selectors;
 using static QuareLix.Str;
 
 namespace QuareLix.View.CommonPages
@@ -21,6 +22,8 @@ namespace QuareLix.View.CommonPages
 		public DashboardPage():base()
 		{
 			InitializeComponent();
+			DashboardView.ItemTemplate = new DashboardTileTemplateSelector { ProgressTileTemplate = LoadDataTemplate(), BigIconWithTextTemplate = LoadDataTemplate2(), ValueUpValueDownTemplate = LoadDataTemplate3(), ValueUpIconDownTemplate = LoadDataTemplate4(), BigIconWithTextAndValueTemplate = LoadDataTemplate5(), IconInTheMiddleTemplate = LoadDataTemplate6(), RechargeTemplate = LoadDataTemplate7() };
+			AlertsView.ItemTemplate = new DataTemplate(new InfoItemTemplate().LoadDataTemplate);
 			GaViewName = "strona główna";
 			_viewModel = new DashboardViewModel();
 
