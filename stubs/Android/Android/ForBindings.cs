@@ -8,16 +8,10 @@ using Android.Runtime;
 namespace Android.Content
 {
 	[Register ("android/content/Context", DoNotGenerateAcw = true)]
-	public partial class Context : Java.Lang.Object
-	{
-		protected Context (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
-	}
+	public partial class Context : Java.Lang.Object { }
 
 	[Register ("android/content/ContextWrapper", DoNotGenerateAcw = true)]
-	public partial class ContextWrapper : Context
-	{
-		protected ContextWrapper (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
-	}
+	public partial class ContextWrapper : Context { }
 
 	[Register ("android/content/Intent", DoNotGenerateAcw = true)]
 	public partial class Intent : Java.Lang.Object { }
@@ -40,10 +34,7 @@ namespace Android.Content
 namespace Android.App
 {
 	[Register ("android/app/Application", DoNotGenerateAcw = true)]
-	public partial class Application : Android.Content.ContextWrapper
-	{
-		protected Application (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
-	}
+	public partial class Application : Android.Content.ContextWrapper { }
 }
 
 namespace Android.Database
@@ -88,11 +79,8 @@ namespace Android.Graphics.Drawables
 
 namespace Android.OS
 {
-	[Register ("android/os/BaseBundle", DoNotGenerateAcw = true)]
-	public partial class BaseBundle : Java.Lang.Object { }
-
 	[Register ("android/os/Bundle", DoNotGenerateAcw = true)]
-	public partial class Bundle : BaseBundle { }
+	public partial class Bundle : Java.Lang.Object { }
 
 	[Register ("android/os/Parcel", DoNotGenerateAcw = true)]
 	public partial class Parcel : Java.Lang.Object { }
@@ -131,11 +119,8 @@ namespace Android.Views
 		protected ViewGroup (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 	}
 
-	[Register ("android/view/InputEvent", DoNotGenerateAcw = true)]
-	public partial class InputEvent : Java.Lang.Object { }
-
 	[Register ("android/view/MotionEvent", DoNotGenerateAcw = true)]
-	public partial class MotionEvent : InputEvent { }
+	public partial class MotionEvent : Java.Lang.Object { }
 }
 
 namespace Android.Widget

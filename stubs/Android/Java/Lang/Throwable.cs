@@ -9,6 +9,10 @@ namespace Java.Lang
 	[Register ("java/lang/Throwable", DoNotGenerateAcw = true)]
 	public partial class Throwable : System.Exception, IJavaObject
 	{
+		public Throwable ()
+		{
+		}
+
 		public Throwable (string message) : base (message)
 		{
 		}
@@ -23,6 +27,10 @@ namespace Java.Lang
 	[Register ("java/lang/Exception", DoNotGenerateAcw = true)]
 	public partial class Exception : Throwable
 	{
+		public Exception ()
+		{
+		}
+
 		public Exception (string message) : base (message)
 		{
 		}
@@ -31,6 +39,10 @@ namespace Java.Lang
 	[Register ("java/lang/RuntimeException", DoNotGenerateAcw = true)]
 	public partial class RuntimeException : Exception
 	{
+		public RuntimeException ()
+		{
+		}
+
 		public RuntimeException (string message) : base (message)
 		{
 		}
