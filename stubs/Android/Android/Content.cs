@@ -152,7 +152,6 @@ namespace Android.Content
     public abstract partial class BroadcastReceiver : Java.Lang.Object
     {
         public BroadcastReceiver() { }
-        public abstract void OnReceive(Context context, Intent intent);
     }
 
     [AttributeUsage(AttributeTargets.Class)]
