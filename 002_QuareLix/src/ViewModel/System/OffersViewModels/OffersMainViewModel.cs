@@ -9,22 +9,12 @@ using QuareLix.Controls;
 using QuareLix.DataModel;
 using QuareLix.DataModel.Api;
 using QuareLix.DataModel.Api.ApiAppObjects;
-using QuareLix.DataModel.Api.ApiAppObjects.CmsContent;
 using QuareLix.DataModel.Api.ApiAppObjects.Mob;
-using QuareLix.DataModel.Api.ApiBaseObjects;
-using QuareLix.DataModel.Api.ApiDataCache;
-using QuareLix.DataModel.Api.ApiInterface;
 using QuareLix.DataModel.Api.ApiJson.ODE;
-using QuareLix.DataModel.Api.ApiJson.OneClickOffers;
 using QuareLix.DataModel.Api.ApiRawObjects.Teldero;
 using QuareLix.DataModel.DataBase;
-using QuareLix.DataModel.Voucher;
 using QuareLix.Enums;
 using QuareLix.Helpers;
-using QuareLix.Interfaces.Bundle.LoopBundle;
-using QuareLix.Interfaces.Bundle.Result;
-using QuareLix.Model.Login;
-using QuareLix.Model.OfferCorner;
 using QuareLix.Model.Tiles;
 using QuareLix.Navigation.Bundle;
 using QuareLix.Services;
@@ -36,7 +26,6 @@ using QuareLix.View.CommonPages;
 using QuareLix.View.Mob.Ode;
 using QuareLix.View.Mob.OfferPages;
 using QuareLix.View.Sys.MOPages;
-using QuareLix.ViewModel.Login;
 using Newtonsoft.Json;
 using Plugin.Geolocator;
 using Plugin.Geolocator.Abstractions;
@@ -2072,7 +2061,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
 
             var apiObject = (QuareLix.DataModel.Api.ApiAppObjects.GetOfferForYouAPI.OfferForYou)offerTile.SourceObject;
 
-            if (apiObject.mTemplate == OfferForYouTemplateType.Static)
+            if (apiObject.mTemplate == DataModel.Api.ApiRawObjects.Ocp.templateType.Static)
             {
                 _analyticsService.TrackAction("Click", "Oferta", $"oferta baner statyczny {offerTile.OfferId}");
             }
