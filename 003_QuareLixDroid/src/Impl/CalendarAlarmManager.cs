@@ -32,7 +32,7 @@ namespace QuareLix.Droid.Impl
                 intent.SetType("vnd.android.cursor.item/event");
                 intent.PutExtra("title", title);
 
-                if (frequently != CalendarFrequently.NEVER)
+                if (frequently != CalendarFrequently.ONCE)
                 {
                     // The rule is FREQ= plus the enum name in upper case, e.g. DAILY gives
                     // FREQ=DAILY.
@@ -99,14 +99,14 @@ namespace QuareLix.Droid.Impl
 
             if (totalDays <= 0)
             {
-                eventValues.Put("title", WordingExtension.Value(Str.ReminderDailyTitle));
+                eventValues.Put("title", WordingExtension.Value(Str.CalendarEventEndedSubscription));
                 eventValues.Put("rrule", $"FREQ={CalendarFrequently.DAILY.ToString().ToUpper()}");
             }
             else
             {
-                eventValues.Put("title", (WordingExtension.Value(Str.ReminderWeeklyTitle)));
+                eventValues.Put("title", (WordingExtension.Value(Str.CalendarEventEndOfSubscription)));
                 // Repeats every second week until endTime, written with a literal Z suffix.
-                eventValues.Put("rrule", $"FREQ={CalendarFrequently.EVERY_TWO_WEEK.ToString().ToUpper()};INTERVAL=2;UNTIL={endTime.ToString("yyyyMMdd'T'HHmmss'Z'")}");
+                eventValues.Put("rrule", $"FREQ={CalendarFrequently.WEEKLY.ToString().ToUpper()};INTERVAL=2;UNTIL={endTime.ToString("yyyyMMdd'T'HHmmss'Z'")}");
             }
 
             var uri = CrossCurrentActivity.Current.Activity.ContentResolver.Insert(CalendarContract.Events.ContentUri, eventValues);

@@ -54,10 +54,10 @@ namespace QuareLix.Droid.Impl
             // Only Debug and Error are written; other levels are dropped.
             switch (lvl)
             {
-                case LogLevel.Debug:
+                case LogLevel.DEBUG:
                     PL.Almeria.Log.Log.D(o, messageTowrite);
                     break;
-                case LogLevel.Error:
+                case LogLevel.ERROR:
                     PL.Almeria.Log.Log.E(o, messageTowrite);
                     break;
             }
@@ -67,7 +67,7 @@ namespace QuareLix.Droid.Impl
         public async Task SaveCrashLog(Exception exception)
         {
             // Only the source and message are logged, not the stack trace.
-            await this.LogMsg(LogLevel.Error, exception.Source, exception.Message);
+            await this.LogMsg(LogLevel.ERROR, exception.Source, exception.Message);
         }
 
         private Task DeletedOldLogs()
@@ -133,7 +133,7 @@ namespace QuareLix.Droid.Impl
 
         public async Task SaveStackTrace(string stackTrace)
         {
-            await LogMsg(LogLevel.Error, "stackTrace", stackTrace);
+            await LogMsg(LogLevel.ERROR, "stackTrace", stackTrace);
         }
 
         public async Task SaveCrashJSONToInternalStorage(string crashJson)

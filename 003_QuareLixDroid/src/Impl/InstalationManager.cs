@@ -7,7 +7,7 @@ using QuareLix.Utils.Interfaces;
 namespace QuareLix.Droid.Impl
 {
     /// <summary>
-    /// Works the installation type out once and caches it. InstalationType.none means it has not
+    /// Works the installation type out once and caches it. InstalationType.UNKNOWN means it has not
     /// been worked out yet.
     /// </summary>
     public class InstalationManager : IInslatationManager
@@ -16,7 +16,7 @@ namespace QuareLix.Droid.Impl
 
         public InstalationType GetInstalationType()
         {
-            if(_instalationType == InstalationType.none)
+            if(_instalationType == InstalationType.UNKNOWN)
             {
                 PackageManager manager = Application.Context.PackageManager;
 
@@ -28,11 +28,11 @@ namespace QuareLix.Droid.Impl
                     // Any build without the debuggable flag is counted as a store install.
                     if (info.ApplicationInfo != null && (info.ApplicationInfo.Flags & ApplicationInfoFlags.Debuggable) != 0)
                     {
-                        this._instalationType = InstalationType.debug;
+                        this._instalationType = InstalationType.PREINSTALED;
                     }
                     else
                     {
-                        this._instalationType = InstalationType.g_play;
+                        this._instalationType = InstalationType.DOWNLOADED;
                     }
                 }
             }

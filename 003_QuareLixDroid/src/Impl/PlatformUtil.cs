@@ -10,7 +10,6 @@ using QuareLix.DataModel.DataBase;
 using QuareLix.DataModel.UserLayer;
 using QuareLix.Droid.Helpers;
 using QuareLix.Droid.Util;
-using QuareLix.Resources.Localization;
 using QuareLix.Utils;
 using QuareLix.Utils.Interfaces;
 using Plugin.CurrentActivity;
@@ -237,7 +236,7 @@ namespace QuareLix.Droid.Impl
             {
                 var clipboard = (ClipboardManager)Android.App.Application.Context.GetSystemService(Context.ClipboardService);
                 // The localised label describes the clip; only the value is the copied text.
-                var clip = ClipData.NewPlainText(WordingExtension.Value(Str.COPY_CLIPBOARD_TEXT), valueToCopy);
+                var clip = ClipData.NewPlainText(WordingExtension.Value(Str.SNACKBAR_COPY_TO_CLIPBOARD_MESSAGE), valueToCopy);
                 clipboard.PrimaryClip = clip;
                 return true;
             }

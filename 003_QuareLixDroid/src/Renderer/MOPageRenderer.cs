@@ -23,7 +23,7 @@ namespace QuareLix.Droid.Renderer
         public MOPageRenderer(Context context) : base(context)
         {
             // Starts with an empty touch source until an element is attached.
-            _touchHelper = new DroidDrawerTouchHelper(Context, DrawerTouchSource.EMPTY);
+            _touchHelper = new DroidDrawerTouchHelper(Context, DrawerTouchSource.None);
         }
 
         protected override void OnElementChanged(ElementChangedEventArgs<Page> e)

@@ -156,7 +156,7 @@ namespace QuareLix.Droid.Renderer
             {
                 // Recognizer models can be unavailable, for example while still downloading; the
                 // camera is then never built and only a toast is shown.
-                Toast.MakeText(Context, WordingExtension.Value(Str.MOELCONNECT321), ToastLength.Long).Show();
+                Toast.MakeText(Context, WordingExtension.Value(Str.NoOCRLibrary), ToastLength.Long).Show();
             }
             else
             {

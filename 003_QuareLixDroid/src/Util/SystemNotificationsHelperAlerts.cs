@@ -97,7 +97,7 @@ namespace QuareLix.Droid.Util
             var text = HtmlTagHandler.FromHtml(alert.Info);
 
             var builder = new NotificationCompat.Builder(Application.Context);
-            builder.SetContentTitle(WordingExtension.Value(Str.MOalertnotitle));
+            builder.SetContentTitle(WordingExtension.Value(Str.MiscSystemNotificationTitle));
             builder.SetContentText(text);
 
             NotificationCompat.Style style = null;
@@ -109,7 +109,7 @@ namespace QuareLix.Droid.Util
                 if (bitmap != null)
                 {
                     style = new NotificationCompat.BigPictureStyle(builder)
-                        .SetBigContentTitle(WordingExtension.Value(Str.MOalertnotitle))
+                        .SetBigContentTitle(WordingExtension.Value(Str.MiscSystemNotificationTitle))
                         .BigPicture(bitmap);
                 }
             }
@@ -117,7 +117,7 @@ namespace QuareLix.Droid.Util
             if (style == null)
             {
                 style = new NotificationCompat.BigTextStyle(builder)
-                    .SetBigContentTitle(WordingExtension.Value(Str.MOalertnotitle))
+                    .SetBigContentTitle(WordingExtension.Value(Str.MiscSystemNotificationTitle))
                     .BigText(text);
             }
 
@@ -128,7 +128,7 @@ namespace QuareLix.Droid.Util
         private static NotificationCompat.Builder CreateMultipleNotification(
             IReadOnlyCollection<Alert> alertsToDisplay)
         {
-            var title = WordingExtension.Value(Str.Mo_Notifications_MoreAlerts);
+            var title = WordingExtension.Value(Str.MiscSystemNotificationTitleMultiple);
 
             var builder = new NotificationCompat.Builder(Application.Context);
             var style = new NotificationCompat.InboxStyle();

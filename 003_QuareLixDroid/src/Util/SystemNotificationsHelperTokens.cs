@@ -36,13 +36,13 @@ namespace QuareLix.Droid.Util
         private static void CreateMessage(NotificationCompat.Builder builder, string accountsString, bool isMultiple)
         {
             var style = new Android.Support.V4.App.NotificationCompat.BigTextStyle(builder);
-            style.SetBigContentTitle(WordingExtension.Value(Str.MOalertnotitle));
-            builder.SetContentTitle(WordingExtension.Value(Str.MOalertnotitle));
+            style.SetBigContentTitle(WordingExtension.Value(Str.MiscSystemNotificationTitle));
+            builder.SetContentTitle(WordingExtension.Value(Str.MiscSystemNotificationTitle));
             builder.SetStyle(style);
 
             // isMultiple picks the wording for several accounts; in both cases the accounts string
             // fills the template.
-            var token = isMultiple ? Str.Mo_Tokens_Stroke : Str.Mo_Tokens_ActivationNotification;
+            var token = isMultiple ? Str.MiscNotificationTokensMultiple : Str.MiscNotificationTokensSingle;
 
             var text = WordingExtension.Value(token, accountsString);
             builder.SetContentText(text);

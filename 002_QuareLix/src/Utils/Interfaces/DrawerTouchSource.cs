@@ -7,6 +7,7 @@ namespace QuareLix.Utils.Interfaces
     {
         Detail,
         Master,
-        DetailOverlay
+        DetailOverlay,
+        None
     }
 }
