@@ -30,13 +30,13 @@ namespace Xamarin.Forms.Platform.Android
             Application.SetCurrentApplication(application);
             application.ModalPushed += (s, e) => UpdateShownPages();
             application.ModalPopped += (s, e) => UpdateShownPages();
-            UpdateShownPages();
         }
 
+        // The page views attach to the window once the activity is first resumed.
         protected override void OnResume()
         {
             base.OnResume();
-            if (!_started) { _started = true; _application?.SendStart(); }
+            if (!_started) { _started = true; _application?.SendStart(); UpdateShownPages(); }
             else _application?.SendResume();
         }
 
@@ -50,6 +50,7 @@ namespace Xamarin.Forms.Platform.Android
         // the pages they show. Those that leave get Disappearing, those that come get Appearing.
         void UpdateShownPages()
         {
+            if (!_started) return;
             foreach (var w in _watched) w.PropertyChanged -= OnShownPropertyChanged;
             _watched.Clear();
             _watched.Add(_application);
