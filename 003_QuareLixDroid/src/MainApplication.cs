@@ -1,13 +1,15 @@
 using System;
 using Android.App;
+using Android.OS;
 using Android.Runtime;
 using Java.Util.Concurrent.Atomic;
+using Plugin.CurrentActivity;
 
 namespace QuareLix.Droid
 {
     /// <summary>
-    /// The application object. AppProbablyInForeground is true while an activity of the app is
-    /// resumed.
+    /// The application object. It keeps CrossCurrentActivity pointed at the running activity, and
+    /// AppProbablyInForeground is true while an activity of the app is resumed.
     /// </summary>
     [Application]
     public class MainApplication : Application, Application.IActivityLifecycleCallbacks
@@ -16,11 +18,28 @@ namespace QuareLix.Droid
 
         public MainApplication(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer)
         {
+        }
+
+        public override void OnCreate()
+        {
+            base.OnCreate();
             RegisterActivityLifecycleCallbacks(this);
         }
 
-        public void OnActivityResumed(Activity activity) => AppProbablyInForeground.Set(true);
+        public void OnActivityCreated(Activity activity, Bundle savedInstanceState)
+        {
+            CrossCurrentActivity.Current.Activity = activity;
+        }
 
-        public void OnActivityPaused(Activity activity) => AppProbablyInForeground.Set(false);
+        public void OnActivityResumed(Activity activity)
+        {
+            CrossCurrentActivity.Current.Activity = activity;
+            AppProbablyInForeground.Set(true);
+        }
+
+        public void OnActivityPaused(Activity activity)
+        {
+            AppProbablyInForeground.Set(false);
+        }
     }
 }

@@ -22,7 +22,7 @@ namespace Android.App
         public virtual LayoutInflater LayoutInflater => new LayoutInflater(this);
         public virtual Window Window { get; } = new Window();
 
-        protected virtual void OnCreate(Bundle savedInstanceState) { }
+        protected virtual void OnCreate(Bundle savedInstanceState) => (Application.Context as Application)?.Dispatch(c => c.OnActivityCreated(this, savedInstanceState));
         protected virtual void OnStart() { }
         protected virtual void OnResume() => (Application.Context as Application)?.Dispatch(c => c.OnActivityResumed(this));
         protected virtual void OnPause() => (Application.Context as Application)?.Dispatch(c => c.OnActivityPaused(this));
@@ -50,11 +50,25 @@ namespace Android.App
         protected Application(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         // The app's own [Application] class when it has one, as the system would create it.
-        public static Context Context => _context ?? (_context = CreateApplication());
+        public static Context Context
+        {
+            get
+            {
+                if (_context == null)
+                {
+                    var app = CreateApplication();
+                    _context = app;
+                    app.OnCreate();
+                }
+                return _context;
+            }
+        }
 
         public override Context ApplicationContext => this;
 
         readonly System.Collections.Generic.List<IActivityLifecycleCallbacks> _callbacks = new System.Collections.Generic.List<IActivityLifecycleCallbacks>();
+
+        public virtual void OnCreate() { }
 
         public void RegisterActivityLifecycleCallbacks(IActivityLifecycleCallbacks callback) => _callbacks.Add(callback);
 
@@ -62,6 +76,7 @@ namespace Android.App
 
         public partial interface IActivityLifecycleCallbacks
         {
+            void OnActivityCreated(Activity activity, Bundle savedInstanceState);
             void OnActivityResumed(Activity activity);
             void OnActivityPaused(Activity activity);
         }
