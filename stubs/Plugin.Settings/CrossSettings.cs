@@ -72,7 +72,7 @@ namespace Plugin.Settings
                 foreach (var pair in values)
                     text.Append(Escape(pair.Key)).Append('\t').Append(Escape(pair.Value)).Append('\n');
                 Directory.CreateDirectory(Path.GetDirectoryName(path));
-                File.WriteAllText(path + ".new", text.ToString(), Encoding.UTF8);
+                File.WriteAllText(path + ".new", text.ToString());
                 if (File.Exists(path))
                     File.Replace(path + ".new", path, null);
                 else
