@@ -4,15 +4,11 @@ using QuareLix.DataModel;
 using QuareLix.DataModel.Api;
 using QuareLix.DataModel.Api.ApiAppObjects;
 using QuareLix.DataModel.Api.ApiAppObjects.Mob;
-using QuareLix.DataModel.Api.ApiIfObjects.Appstore.Tables;
 using QuareLix.DataModel.Api.ApiJson.ODE;
 using QuareLix.DataModel.Api.ApiRawObjects.Teldero;
 using QuareLix.DataModel.DataBase;
 using QuareLix.Enums;
-using QuareLix.Exceptions;
 using QuareLix.Helpers;
-using QuareLix.InjectDependency;
-using QuareLix.MVVM;
 using QuareLix.Navigation.Bundle;
 using QuareLix.Services;
 using QuareLix.Tiles;
@@ -1361,7 +1357,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
 					// Personal offer tiles always hold a GetOfferForYouAPI.OfferForYou as their
 					// source.
 					GetOfferForYouAPI.OfferForYou offerForYou = (GetOfferForYouAPI.OfferForYou)lTile.SourceObject;
-					if(offerForYou.mTemplate == BannerTemplateEnum.Static)
+					if(offerForYou.mTemplate == DataModel.Api.ApiRawObjects.Ocp.templateType.Static)
                     {
 						_analyticsService.TrackAction("Click", "Oferta", $"oferta baner statyczny {lClickedElement.OfferId}");
                     } 
