@@ -14,6 +14,7 @@ using ImageCircle.Forms.Plugin.Droid;
 using SimpleInjector;
 
 using QuareLix.Services;
+using QuareLix.ViewModels.Services;
 using Microsoft.AppCenter.Analytics;
 using Microsoft.AppCenter.Crashes;
 using Microsoft.AppCenter;

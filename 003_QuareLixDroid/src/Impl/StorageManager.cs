@@ -209,7 +209,7 @@ namespace QuareLix.Droid.Impl
 
             if (permissions != null && !await permissions.HasPermission(Permission.Storage))
             {
-                if (!await permissions.RequestPermissions(Permission.Storage))
+                if (!await permissions.RequestPermissions(new[] { Permission.Storage }))
                 {
                     throw new TypeAccessException();
                 }
