@@ -1,7 +1,7 @@
 // Stand-in for Mono.Android's Android.Content, Android.Content.PM and Android.Content.Res
-// namespaces. Files live under the app's home folder on this machine (QUARELIX_HOME, else the user's
-// local application data folder); the package name and version come from the app's
-// AndroidManifest.xml next to the program.
+// namespaces. Files live in the app's data folder (QUARELIX_DATA, else QuareLix under the user's
+// local app data); the package name and version come from the app's AndroidManifest.xml next to
+// the program.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -30,7 +30,7 @@ namespace Android.Content
         {
             get
             {
-                var home = System.Environment.GetEnvironmentVariable("QUARELIX_HOME");
+                var home = System.Environment.GetEnvironmentVariable("QUARELIX_DATA");
                 if (string.IsNullOrEmpty(home))
                     home = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData, System.Environment.SpecialFolderOption.Create), "QuareLix");
                 Directory.CreateDirectory(home);
