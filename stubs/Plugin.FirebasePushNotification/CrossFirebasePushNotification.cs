@@ -10,6 +10,8 @@ namespace Plugin.FirebasePushNotification
     public interface IFirebasePushNotification
     {
         string Token { get; }
+        void RegisterForPushNotifications();
+        void UnregisterForPushNotifications();
     }
 
     public static class CrossFirebasePushNotification
@@ -20,16 +22,34 @@ namespace Plugin.FirebasePushNotification
         {
             string token;
 
+            static string TokenPath
+            {
+                get
+                {
+                    var folder = Environment.GetEnvironmentVariable("QUARELIX_DATA");
+                    if (string.IsNullOrEmpty(folder))
+                        folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "QuareLix");
+                    return Path.Combine(folder, "push-token");
+                }
+            }
+
+            public void RegisterForPushNotifications() => _ = Token;
+
+            // The token is given up; the next registration makes a new one.
+            public void UnregisterForPushNotifications()
+            {
+                token = null;
+                File.Delete(TokenPath);
+            }
+
             public string Token
             {
                 get
                 {
                     if (token != null)
                         return token;
-                    var folder = Environment.GetEnvironmentVariable("QUARELIX_DATA");
-                    if (string.IsNullOrEmpty(folder))
-                        folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "QuareLix");
-                    var path = Path.Combine(folder, "push-token");
+                    var path = TokenPath;
+                    var folder = Path.GetDirectoryName(path);
                     if (!File.Exists(path))
                     {
                         Directory.CreateDirectory(folder);
