@@ -188,7 +188,7 @@ namespace QuareLix
             // Dismissing fires before the touch animation and pop, so handlers run even if the pop
             // later fails.
             OnDismissing?.Invoke(this, EventArgs.Empty);
-            await QuareLix.Controls.AnimationHelper.AnimateTouch(sender as View);
+            await QuareLix.Controls.AnimationHelper.AnimateTouch(sender as Xamarin.Forms.View);
 			await _navigationService.PopPopupAsync();
         }
 

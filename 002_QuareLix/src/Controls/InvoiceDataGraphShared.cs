@@ -8,6 +8,7 @@ using Xamarin.Forms;
 
 namespace QuareLix.Controls
 {
+	using View = Xamarin.Forms.View;
 	/// <summary>
 	/// Shared model for the invoice bar chart. The drawing itself is done by the attached canvas.
 	/// </summary>

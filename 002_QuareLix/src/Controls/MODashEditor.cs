@@ -10,6 +10,7 @@ using QuareLix.Tiles;
 
 namespace QuareLix.Controls
 {
+    using View = Xamarin.Forms.View;
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class MODashEditor : ContentView
     {

@@ -12,6 +12,7 @@ using Xamarin.Forms.Xaml;
 
 namespace QuareLix.Controls
 {
+    using View = Xamarin.Forms.View;
     /// <summary>
     /// PopUp that is showed after clicking on a SquareEntry from Dashboard 
     /// </summary>

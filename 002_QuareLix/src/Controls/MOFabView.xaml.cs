@@ -83,7 +83,7 @@ namespace QuareLix.Controls
         private void SetFabPosition()
         {
 
-            if(!MOSetting.FABOnLeft.Value)
+            if(!MOSetting.FABOnLeft)
             { return; }
 
 
@@ -239,7 +239,7 @@ namespace QuareLix.Controls
                 // After closing, the view shrinks back to its corner so it stops covering the
                 // page; the side follows MOSetting.FABOnLeft, the same setting read by
                 // SetFabPosition.
-                this.HorizontalOptions = MOSetting.FABOnLeft.Value == true ? LayoutOptions.Start : LayoutOptions.End;
+                this.HorizontalOptions = MOSetting.FABOnLeft == true ? LayoutOptions.Start : LayoutOptions.End;
                 this.VerticalOptions = LayoutOptions.End;
                 GridLayout.HorizontalOptions = LayoutOptions.End;
                 GridLayout.VerticalOptions = LayoutOptions.End;

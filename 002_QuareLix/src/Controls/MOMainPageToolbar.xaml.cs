@@ -47,7 +47,7 @@ namespace QuareLix.Controls
 		{
 			InitializeComponent();
 			// The avatar stays hidden until the context reports IsAllLoaded.
-			SetBinding(IsIndicatorVisibleProperty, $"{nameof(BindingContext)}.IsAllLoaded");
+			this.SetBinding(IsIndicatorVisibleProperty, $"{nameof(BindingContext)}.IsAllLoaded");
 
 			ToolbarAvatar.PropertyChanged += ToolbarPropertyChanged;
 			AutomationProperties.SetHelpText(MenuButton, Str.MENU.Value());

@@ -210,7 +210,7 @@ namespace QuareLix.Controls
 
                 // Login codes get an extra gap after the third box: its right margin is Spacing +
                 // 6, so a Spacing of 10 gives a 16-unit gap there.
-                if (PinType == PinType.LOGIN && i == 2)
+                if (PinType == PinType.PIN && i == 2)
                     pin.Margin = new Thickness(0, 0, Spacing + 6, 0);
 
                 // IsPin and the colours are copied into each box only when it is created, so

@@ -71,7 +71,7 @@ namespace QuareLix.Controls
                 }
                 catch (Exception e)
                 {
-                    Log.e(null, "ItemsChanged Error!", e: e);
+                    Log.e(null, "ItemsChanged Error!", ex: e);
                 }
 
                 // A null source leaves the grid empty.
@@ -90,7 +90,7 @@ namespace QuareLix.Controls
             }
             catch (Exception e)
             {
-                Log.e(null, "ItemsChanged Error!", e: e);
+                Log.e(null, "ItemsChanged Error!", ex: e);
             }
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Threading.Tasks;
+using QuareLix.Enums;
 using QuareLix.Themes;
 using QuareLix.Utils;
 using Xamarin.Forms;
@@ -152,7 +153,7 @@ namespace QuareLix.Controls
 		/// </summary>
 		void RefreshSwitch()
 		{
-			Circle.CancelAnimation();
+			Circle.CancelAnimations();
 
 
 			if(!On)

@@ -6,6 +6,7 @@ using System.Windows.Input;
 using QuareLix.DataModel;
 using QuareLix.Enums;
 using QuareLix.Model;
+using QuareLix.Utils;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Xamarin.Forms.Internals;

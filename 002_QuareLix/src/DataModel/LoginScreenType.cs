@@ -7,6 +7,7 @@ namespace QuareLix.DataModel
         /// </summary>
         QUICK_LOGIN,
         FULL_LOGIN,
-        WELCOME
+        WELCOME,
+        DEMO
     }
 }

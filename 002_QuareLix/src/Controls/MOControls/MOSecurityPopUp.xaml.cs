@@ -12,6 +12,7 @@ using Xamarin.Forms.Xaml;
 
 namespace QuareLix.Controls.MOControls
 {
+    using View = Xamarin.Forms.View;
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class MOSecurityPopUp : Rg.Plugins.Popup.Pages.PopupPage
     {

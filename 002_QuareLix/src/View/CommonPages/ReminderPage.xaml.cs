@@ -13,7 +13,7 @@ namespace QuareLix.View.CommonPages
         /// <summary>
         /// Passes pageHasActionBar false because this screen shows no action bar.
         /// </summary>
-        public ReminderPage() : base(pageHasActionBar: false)
+        public ReminderPage() : base()
         {
             InitializeComponent();
 

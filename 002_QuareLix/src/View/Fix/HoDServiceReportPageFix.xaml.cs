@@ -7,6 +7,17 @@ namespace QuareLix.View.Fix
 {
     public partial class HoDServiceReportPageFix : BaseFixContentPage
     {
+        private MOTextInput vFieldName, vFieldEmail, vFieldNumber, vFieldDesc;
+        private FakeDropDown vSpinnerSymptoms, vSpinnerTimeFrom, vSpinnerTimeTo;
+
+        public HoDServiceReportPageFix() : base()
+        {
+            InitializeComponent();
+            _viewModel = new QuareLix.ViewModel.Fix.HoDServiceReportPageFixViewModel();
+            BindingContext = _viewModel;
+            SetPageColors();
+        }
+
         /// <summary>
         /// Builds the page in code. The summary and the form both bind to bIsCaseSend, with the
         /// form's binding inverted, so exactly one of them shows.
@@ -283,7 +294,7 @@ namespace QuareLix.View.Fix
             return label;
         }
 
-        private MOTextInput CreateTextInput(string path, string textKey)
+        private MOTextInput CreateTextInput(string path, Str textKey)
         {
             var input = new MOTextInput();
             // TwoWay so that typed text is written back to the binding context.
@@ -295,7 +306,7 @@ namespace QuareLix.View.Fix
             return input;
         }
 
-        private static string TranslateText(string key)
+        private static string TranslateText(Str key)
         {
             var extension = new TranslateExtension { Text = key };
             // ProvideValue gets a null service provider, so it must not rely on one.

@@ -6,7 +6,7 @@ namespace QuareLix.View.Fix
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class MoreCasesFixPage : BaseContentPage
     {
-        public MoreCasesFixPage() : base(null, pClosePopupAfterSuccess: false)
+        public MoreCasesFixPage() : base(null, false)
         {
             InitializeComponent();
             // The view model must exist before it becomes the BindingContext, so that the XAML

@@ -3,6 +3,7 @@ using QuareLix.Utils;
 using QuareLix.ViewModel.System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
+using RadioButton = QuareLix.Controls.RadioButton;
 
 namespace QuareLix.View.Sys
 {

@@ -5,6 +5,7 @@ using QuareLix.DataModel.Payments;
 using QuareLix.ViewModel.CommonModel.Payments;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
+using RadioButton = QuareLix.Controls.RadioButton;
 
 namespace QuareLix.View.CommonPages.Payments
 {

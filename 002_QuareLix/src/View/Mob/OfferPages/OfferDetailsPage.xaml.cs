@@ -10,7 +10,7 @@ namespace QuareLix.View.Mob.OfferPages
     public partial class OfferDetailsPage : BaseContentPage
     {
         OfferDetailsViewModel _viewModelCasted {get{return _viewModel as OfferDetailsViewModel; }  }
-        public OfferDetailsPage() : base(parentHidesShared: true)
+        public OfferDetailsPage() : base()
         {
             InitializeComponent();
             // The view model must exist before it becomes the binding context.

@@ -13,7 +13,7 @@ namespace QuareLix.View.Mob.OfferPages
 	{
 		private OneClickOfferWithTabsViewModel _viewModelCasted => _viewModel as OneClickOfferWithTabsViewModel;
 
-		public OneClickOfferWithTabsPage() : base(null, showBackArrow: false)
+		public OneClickOfferWithTabsPage() : base(null, false)
 		{
 			InitializeComponent();
 			// The view model is created here and not passed to the base constructor, which

@@ -88,7 +88,7 @@ namespace QuareLix.View.Sys.MOPages
             };
 
             _viewModelCasted.SetLoginStatusAction = isLoginErrorVisible =>
-                _loginTextField.Status = isLoginErrorVisible ? InputStatus.Error : InputStatus.Default;
+                _loginTextField.Status = isLoginErrorVisible ? InputStatus.ValidationNegative : InputStatus.Default;
 
             _viewModelCasted.GenerateRegistrationFieldsAction = (inputsList, fromCreateAccount) =>
             {
@@ -248,7 +248,7 @@ namespace QuareLix.View.Sys.MOPages
                             // neutral.
                             if(fromCreateAccount)
                             {
-                                _loginTextField.Status = input.mError == null ? InputStatus.Finish : InputStatus.Error;
+                                _loginTextField.Status = input.mError == null ? InputStatus.ValidationPositive : InputStatus.ValidationNegative;
                             }
                             else
                             {
@@ -288,7 +288,7 @@ namespace QuareLix.View.Sys.MOPages
                             // neutral.
                             if (fromCreateAccount && !string.IsNullOrEmpty(input.mValueInput))
                             {
-                                _emailTextField.Status = input.mError == null ? InputStatus.Finish : InputStatus.Error;
+                                _emailTextField.Status = input.mError == null ? InputStatus.ValidationPositive : InputStatus.ValidationNegative;
                             }
                             else
                             {
@@ -328,7 +328,7 @@ namespace QuareLix.View.Sys.MOPages
 
                             // The rule is the same as for login: a neutral status unless this is a
                             // rebuild after a create attempt.
-                            _passwordTextField.Status = fromCreateAccount ? input.mError == null ? InputStatus.Finish : InputStatus.Error : InputStatus.Default;
+                            _passwordTextField.Status = fromCreateAccount ? input.mError == null ? InputStatus.ValidationPositive : InputStatus.ValidationNegative : InputStatus.Default;
 
                             viewElements.Add(_passwordTextField);
                         }
@@ -355,7 +355,7 @@ namespace QuareLix.View.Sys.MOPages
 
                             _repeatPasswordTextField.BindingContext = input;
 
-                            _repeatPasswordTextField.Status = fromCreateAccount ? input.mError == null ? InputStatus.Finish : InputStatus.Error : InputStatus.Default;
+                            _repeatPasswordTextField.Status = fromCreateAccount ? input.mError == null ? InputStatus.ValidationPositive : InputStatus.ValidationNegative : InputStatus.Default;
                             viewElements.Add(_repeatPasswordTextField);
                         }
                     }
