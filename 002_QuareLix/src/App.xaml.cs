@@ -49,6 +49,18 @@ namespace QuareLix
         public App()
         {
             InitializeComponent();
+            // Item templates built in code (App.cs and its pieces) join the XAML ones.
+            var labelValueTemplate = new DataTemplate(new LabelValueTemplate { root = this }.LoadDataTemplate);
+            Resources.Add("AccentElementsTileWhiteWithSpace", labelValueTemplate);
+            Resources.Add("CaseDetailsTile", labelValueTemplate);
+            Resources.Add("MemberCommitmentTemplate", MemberCommitmentTemplate);
+            Resources.Add("WhiteTileItemsTemplateNoHeader", new DataTemplate(new GroupTemplateLoader { root = this, parentValues = new object[0] }.LoadDataTemplate));
+            Resources.Add("TileInvoiceItemsDetailLinesTemplate", new DataTemplate(new ListItemTemplate { root = this, parentValues = new object[0] }.LoadDataTemplate));
+            Resources.Add("TileInvoiceItemsDetailLinesTemplatePhoto", CreateSubscriptionTemplate());
+            Resources.Add("InvoiceEntryItemTemplate", new DataTemplate(new DueDateTemplateLoader().LoadDataTemplate));
+            Resources.Add("InvoiceMagnumItemTemplate", Resources["GridTotalPaymentTemplate"]);
+            Resources.Add("CaseTileFix", new DataTemplate(new CaseCellTemplate().LoadDataTemplate));
+            Resources.Add("SuggestionsDropdownItemTemplate", CreatePickerTemplate());
             // On Android the window resizes when the soft keyboard opens, instead of panning the
             // content.
             Application.Current.On<Xamarin.Forms.PlatformConfiguration.Android>().UseWindowSoftInputModeAdjust(WindowSoftInputModeAdjust.Resize);

@@ -46,6 +46,8 @@ namespace QuareLix.Themes
             Add("ColorStatusBar", Color.FromHex("#232323"));
 
             Add("ColorThemeWhite", BaseColors.ColorWhite);
+            Add("ColorBackgrounlMain", BaseColors.ColorRaven);
+            Add("ColorTextLight", BaseColors.ColorChrome);
 
             Add("ColorThemeTransparentBackground", Color.Transparent);
             Add("ColorThemeOverlay", BaseColors.ColorBlack);

@@ -45,6 +45,8 @@ namespace QuareLix.Themes
             Add("ColorStatusBar", Color.FromHex("#F5F5F5"));
 
             Add("ColorThemeWhite", BaseColors.ColorWhite);
+            Add("ColorBackgrounlMain", BaseColors.ColorStardust);
+            Add("ColorTextLight", BaseColors.ColorSilver);
 
             Add("ColorThemeTransparentBackground", Color.Transparent);
             Add("ColorThemeOverlay", BaseColors.ColorBlack);
