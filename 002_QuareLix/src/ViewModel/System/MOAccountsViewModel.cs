@@ -12,7 +12,6 @@ using QuareLix.Tiles;
 using System.Threading.Tasks;
 using FFImageLoading.Forms;
 using QuareLix.Controls;
-using QuareLix.Effects;
 using System.IO;
 using QuareLix.Helpers;
 using PCLStorage;
@@ -23,7 +22,7 @@ using QuareLix.DataModel.Api.ApiAppObjects.Mob;
 using QuareLix.DataModel.Api.ApiAppObjects.Fix;
 using QuareLix.DataModel.UserLayer;
 using QuareLix.Navigation.Bundle;
-using QuareLix.Utils.Tracker;
+using GetProductData = QuareLix.DataModel.Api.ApiAppObjects.Fix.GetProductData;
 
 namespace QuareLix.ViewModel.System
 {
@@ -197,7 +196,7 @@ namespace QuareLix.ViewModel.System
 
         private async void TriggerAddAccount()
         {
-            _analyticsService.TrackAction(EventAction.Click.ToString(), null, "lista kont dodaj");
+            _analyticsService.TrackAction("Click", null, "lista kont dodaj");
             await NavigationService.NavigateAsync<MOLoginPage>(new LoginBundle(LoginScreenType.FULL_LOGIN, LoginPageNavigationType.START));
         }
 
@@ -290,7 +289,7 @@ namespace QuareLix.ViewModel.System
                 // is cleared.
                 await UserCommons.RemoveUserAsync(usersToRemove, _userManager, _apiInterface);
                 App.ShowScreen<SplashPage>(new SplashBundle(true, false));
-                _analyticsService.TrackAction(EventAction.Click.ToString(), null, "lista kont wyloguj");
+                _analyticsService.TrackAction("Click", null, "lista kont wyloguj");
                 ResetNavigationStack();
             });
         }
@@ -481,7 +480,7 @@ namespace QuareLix.ViewModel.System
                                 }
                                 else
                                 {
-                                    tileProduct.ProductName = TelephoneNumberFormatter.Convert(product.mLabel);
+                                    tileProduct.ProductName = TelephoneNumberFormatter.Convert(product.mLabel, false);
                                 }
 
                                 // With no avatar, the product-type logo is shown instead.
@@ -544,7 +543,7 @@ namespace QuareLix.ViewModel.System
             // Drives the empty-list state. It is true when no user produced a tile.
             IsUserListEmpty = UserList == null || UserList.Count == 0;
 
-            _analyticsService.TrackAction(EventAction.Click.ToString(), "Lista kont", string.Format("lista kont {0}", UserList?.Count ?? 0));
+            _analyticsService.TrackAction("Click", "Lista kont", string.Format("lista kont {0}", UserList?.Count ?? 0));
             ChangeViewProgressState(false);
         }
 
@@ -926,7 +925,7 @@ namespace QuareLix.ViewModel.System
                     await _userManager.RemoveTemporraryAccount(newUserOrProduct.UserId);
                     ResetNavigationStack();
 
-                    _analyticsService.TrackAction(EventAction.Click.ToString(), null, "lista kont przełącz");
+                    _analyticsService.TrackAction("Click", null, "lista kont przełącz");
                     App.ShowScreen<SplashPage>(null);
                 });
             }
@@ -994,7 +993,7 @@ namespace QuareLix.ViewModel.System
             await _userManager.RemoveTemporraryAccount(newUserOrProduct.UserId);
             ResetNavigationStack();
 
-            _analyticsService.TrackAction(EventAction.Click.ToString(), null, "lista kont przełącz");
+            _analyticsService.TrackAction("Click", null, "lista kont przełącz");
             App.ShowScreen<SplashPage>(null);
         }
 
