@@ -6,16 +6,10 @@ using Xamarin.Forms;
 namespace QuareLix
 {
     /// <summary>
-    /// Element helpers the controls and pages call: theme resources, colour animation and the
-    /// detach notice.
+    /// Element helpers the controls and pages call: colour animation and the detach notice.
     /// </summary>
-    public static class ElementExtensions
+    public static class VisualElementExtensions
     {
-        public static void SetDynamicResourceFixed(this Element element, BindableProperty property, string key)
-        {
-            element.SetDynamicResource(property, key);
-        }
-
         public static Task<bool> ColorTo(this VisualElement element, Color fromColor, Color toColor, Action<Color> callback, uint length = 250, Easing easing = null)
         {
             var result = new TaskCompletionSource<bool>();
