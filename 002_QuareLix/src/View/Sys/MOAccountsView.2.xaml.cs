@@ -1,35 +1,19 @@
 using FFImageLoading.Forms;
 using QuareLix.Controls;
-using QuareLix.Database;
-using QuareLix.Database.Models;
 using QuareLix.Enums;
-using QuareLix.Events;
-using QuareLix.Files;
-using QuareLix.User;
 using QuareLix.Utils;
 using Plugin.DeviceInfo;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using QuareLix.Utils.XmlManager;
 using QuareLix.View;
 using QuareLix.View.Sys;
 
 
 namespace QuareLix.View.Sys
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class MOAccountsView : ContentView
 	{
-		public MOAccountsView()
-		{
-			InitializeComponent ();
-
-            // Must run after InitializeComponent, which assigns both button fields. The buttons
-            // get their view ids only when getDisableGestureViews returns true; otherwise StyleId
-            // is null.
-            vFirstErrorButton.StyleId = OurParsItems.getDisableGestureViews() == true ? ViewsId.vFirstErrorButton : null;
-            vSecondErrorButton.StyleId = OurParsItems.getDisableGestureViews() == true ? ViewsId.vSecondErrorButton : null;
-		}
+		private MOButton vFirstErrorButton, vSecondErrorButton;
 
 		/// <summary>
 		/// All children share the root grid's single cell, so later children draw over earlier
@@ -161,7 +145,7 @@ namespace QuareLix.View.Sys
 			var userRepeater = new RepeaterView();
 			userRepeater.SetBinding(RepeaterView.ItemsSourceProperty, "UserList");
 			userRepeater.SetBinding(VisualElement.IsVisibleProperty, new Binding("ProgressVisibility", converter: (IValueConverter)resources["UIInvertBoolenConverter"]));
-			userRepeater.SetValue(RepeaterView.ItemTemplateProperty, new DataTemplate(LoadUserItemTemplate));
+			userRepeater.SetValue(RepeaterView.ItemTemplateProperty, new DataTemplate(CreateAccountItemView));
 			contentLayout.Children.Add(userRepeater);
 
 			scrollView.Content = contentLayout;

@@ -1,14 +1,10 @@
 using QuareLix.Controls;
-using QuareLix.Models;
-using QuareLix.Models.Accounts;
-using QuareLix.ModelsView;
 using QuareLix.Utils;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace QuareLix.View.Sys
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class MOAccountsView : ContentView
     {
         #region Templates
@@ -68,6 +64,13 @@ namespace QuareLix.View.Sys
                 }
             };
             headerGrid.Children.Add(labelsStack);
+            var logoutLayout = new StackLayout { VerticalOptions = LayoutOptions.CenterAndExpand };
+            logoutLayout.Children.Add(new Label { Text = Str.Logout.Value(), Style = (Style)FindStaticResource("OrangeTextButtonStyle"), Margin = new Thickness(0, 16, 0, 16) });
+            var logoutTap = new TapGestureRecognizer();
+            logoutTap.Tapped += OnContextMenu_Tapped;
+            logoutLayout.GestureRecognizers.Add(logoutTap);
+            Grid.SetColumn(logoutLayout, 1);
+            headerGrid.Children.Add(logoutLayout);
 
             var headerStack = new StackLayout
             {
@@ -79,7 +82,7 @@ namespace QuareLix.View.Sys
             productsRepeater.SetBinding(RepeaterView.ItemsSourceProperty, "UserProducts");
             // Each product row is built by the same kind of factory method, so every item gets its
             // own fresh view tree.
-            productsRepeater.SetValue(RepeaterView.ItemTemplateProperty, new DataTemplate(CreateUserProductItemView));
+            productsRepeater.SetValue(RepeaterView.ItemTemplateProperty, new DataTemplate(new cz.dc { root = this, parentValues = new object[0] }.LoadDataTemplate));
 
             var productsStack = new StackLayout
             {

@@ -12,6 +12,9 @@ namespace QuareLix.View.Sys
 		{
 			internal sealed partial class dc
 			{
+				internal object[] parentValues;
+				internal MOAccountsView root;
+
 				/// <summary>
 				/// Builds a new row view each time it is called; every call makes its own controls,
 				/// so rows never share elements, and the tap and radio handlers on root are
