@@ -87,7 +87,7 @@ namespace QuareLix.View.Sys
 					stackLayout.SetValue (Xamarin.Forms.View.HorizontalOptionsProperty, LayoutOptions.StartAndExpand);
 					stackLayout.SetValue (Xamarin.Forms.View.VerticalOptionsProperty, LayoutOptions.Center);
 					stackLayout.SetValue (Xamarin.Forms.View.MarginProperty, new Thickness (8, 0, 0, 0));
-					stackLayout.SetValue (Layout.PaddingProperty, new Thickness (0.0));
+					stackLayout.SetValue (Xamarin.Forms.Layout.PaddingProperty, new Thickness (0.0));
 					label.SetValue (Xamarin.Forms.View.MarginProperty, new Thickness (0, 4, 0, 0));
 					label.SetValue (Xamarin.Forms.View.VerticalOptionsProperty, LayoutOptions.End);
 					label.SetBinding (Label.TextProperty, "ProductName");

@@ -2,8 +2,6 @@ using System;
 using Plugin.Settings;
 using QuareLix.Controls;
 using Xamarin.Forms;
-using QuareLix.Extensions;
-using QuareLix.Common;
 using Xamarin.Forms.Xaml;
 using QuareLix.Model;
 using QuareLix.ViewModel;
@@ -11,84 +9,8 @@ using FFImageLoading.Forms;
 
 namespace QuareLix.View.Mob.OfferPages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class OfferDetailsPage : BaseContentPage
     {
-        public OfferDetailsPage(StatusChangedCallback callback)
-        {
-            InitializeComponent();
-            // The view model exists only after it completes, so the status callback and close
-            // handler are attached here rather than in the constructor.
-            OnViewModelCompleted += () =>
-            {
-                ((GaltaNixViewModel)ViewModel).StatusChanged += callback;
-                ((GaltaNixViewModel)ViewModel).CommandAfterClose += CloseOffer;
-            };
-        }
-
-        protected override bool OnBackButtonPressed()
-        {
-            NavigateBack();
-            // Returning true always consumes the hardware back press; NavigateBack decides whether
-            // the page actually pops.
-            return true;
-        }
-
-        void NavigateBack()
-        {
-            // Back navigation is ignored while a voucher is being generated, so the page never
-            // closes mid-request.
-            if (((GaltaNixViewModel)ViewModel).IsGeneratingVoucher)
-            {
-                return;
-            }
-            else
-            {
-                ((GaltaNixViewModel)ViewModel).OfferStatusUpdateIsLooping = false;
-                WStrat.PopOffPage();
-            }
-        }
-
-        /// <summary>
-        /// Stops the status loop and unhooks the refresh before popping, so no status update
-        /// targets a closed page.
-        /// </summary>
-        void CloseOffer(string reason)
-        {
-            ((GaltaNixViewModel)ViewModel).StatusChanged -= WStrat.RefreshLoop;
-            ((GaltaNixViewModel)ViewModel).OfferStatusUpdateIsLooping = false;
-            WStrat.PopOffPage();
-        }
-
-        private void LImage_SizeChanged(object sender, EventArgs e)
-        {
-            CalculateMultiple();
-        }
-
-        private void VMOCarousel_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
-        {
-            CalculateMultiple();
-        }
-
-        private void CalculateMultiple()
-        {
-            var bannerContainer = LImage?.Parent?.Parent as VisualElement;
-            var topBarHeight = CarouselView?.Height;
-
-            // Both heights must be positive, so the banner image and the carousel have been laid
-            // out; before that the width is unknown and the multiple would come out wrong.
-            if ((topBarHeight > 0 && topBarHeight != null) && 
-                (bannerContainer?.Height > 0 && bannerContainer?.Height != null))
-            {
-                // Setting Standard first means the value always changes when the next line is
-                // assigned, even if it yields the same result as before.
-                Multiple = MultipleType.Standard;
-                // The 32 taken from the container width matches the 16 padding on each side of the
-                // action row; a 360-wide container gives 328.
-                Multiple = ((GaltaNixViewModel)ViewModel).GetMultiple(bannerContainer.Width - 32);
-            }
-        }
-
         private void InitializeComponent()
         {
             var rootLayout = new StackLayout
@@ -181,7 +103,7 @@ namespace QuareLix.View.Mob.OfferPages
                 }
             };
             actionsGrid.Children.Add(CreateActionIcon("share", null, "ShareCommand", 1, LayoutOptions.Start, new Thickness(0, 9, 0, 9)));
-            actionsGrid.Children.Add(CreateActionIcon("favourite", "IsUnsaved", "SaveCommand", 2, LayoutOptions.End, new Thickness(0, 9, 50, 9)));
+            actionsGrid.Children.Add(CreateActionIcon("favourite", "IsUnSaved", "SaveCommand", 2, LayoutOptions.End, new Thickness(0, 9, 50, 9)));
             actionsGrid.Children.Add(CreateActionIcon("favourite_saved", "IsSaved", "SaveCommand", 2, LayoutOptions.End, new Thickness(0, 9, 50, 9)));
             actionsGrid.Children.Add(CreateActionIcon("calendar", "IsNotInCalendar", "CalendarCommand", 2, LayoutOptions.End, new Thickness(0, 9, 0, 9)));
             actionsGrid.Children.Add(CreateActionIcon("calendar_trash", "IsInCalendar", "CalendarCommand", 2, LayoutOptions.End, new Thickness(0, 9, 0, 9)));
@@ -228,7 +150,7 @@ namespace QuareLix.View.Mob.OfferPages
             var detailsRepeater = new RepeaterView { Margin = new Thickness(20, 0, 20, 0) };
             detailsRepeater.SetBinding(RepeaterView.ItemsSourceProperty, "DetailsItems");
             detailsRepeater.SetValue(StackLayout.SpacingProperty, 0d);
-            detailsRepeater.SetValue(RepeaterView.ItemTemplateProperty, new DataTemplate(CreateDetailsItemView));
+            detailsRepeater.SetValue(RepeaterView.ItemTemplateProperty, CreateSectionTemplate());
             contentLayout.Children.Add(detailsRepeater);
 
             var voucherLayout = new StackLayout { Margin = new Thickness(20, 0, 20, 0) };
@@ -260,7 +182,7 @@ namespace QuareLix.View.Mob.OfferPages
             var voucherRepeater = new RepeaterView();
             voucherRepeater.SetBinding(RepeaterView.ItemsSourceProperty, "VoucherItems");
             voucherRepeater.SetValue(StackLayout.SpacingProperty, 0d);
-            voucherRepeater.SetValue(RepeaterView.ItemTemplateProperty, new DataTemplate(CreateVoucherItemView));
+            voucherRepeater.SetValue(RepeaterView.ItemTemplateProperty, new DataTemplate(LoadVouchersTemplate));
             contentLayout.Children.Add(voucherRepeater);
 
             var recommendedLayout = new StackLayout { Margin = new Thickness(20, 0, 20, 0) };
@@ -332,7 +254,7 @@ namespace QuareLix.View.Mob.OfferPages
             var linkRepeater = new RepeaterView { Margin = new Thickness(20, 0, 20, 0) };
             linkRepeater.SetBinding(RepeaterView.ItemsSourceProperty, "LinkItems");
             linkRepeater.SetValue(StackLayout.SpacingProperty, 0d);
-            linkRepeater.SetValue(RepeaterView.ItemTemplateProperty, new DataTemplate(CreateLinkItemView));
+            linkRepeater.SetValue(RepeaterView.ItemTemplateProperty, CreateLinkButtonTemplate());
             contentLayout.Children.Add(linkRepeater);
 
             rootLayout.Children.Add(contentLayout);
@@ -410,7 +332,7 @@ namespace QuareLix.View.Mob.OfferPages
             return Application.Current.Resources[key];
         }
 
-        private static string Translate(string key)
+        private static string Translate(Str key)
         {
             return (string)new TranslateExtension { Text = key }.ProvideValue(null);
         }

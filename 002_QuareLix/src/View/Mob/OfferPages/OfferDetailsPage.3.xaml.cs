@@ -4,14 +4,8 @@ using Xamarin.Forms.Xaml;
 
 namespace QuareLix.View.Mob.OfferPages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class OfferDetailsPage : BaseContentPage
     {
-        void __InitComponentRuntime()
-        {
-            LoadFromXaml(this, typeof(OfferDetailsPage));
-        }
-
         private DataTemplate CreateSectionTemplate()
         {
             return new DataTemplate(() =>

@@ -60,6 +60,8 @@ namespace QuareLix.View.Mob.OfferPages
             return new ContentView { Content = stack };
         }
 
+        private object LoadVoucherItemTemplate() => new OfferVoucherItemView();
+
         /// <summary>
         /// Page resources win over application resources; a missing key returns null, so the casts
         /// above yield null or throw for value types.

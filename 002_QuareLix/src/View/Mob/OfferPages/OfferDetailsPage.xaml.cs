@@ -46,7 +46,7 @@ namespace QuareLix.View.Mob.OfferPages
                 _lImage.HeightRequest = _lMOCarousel.Width * 223 / 400;
             }
         }
-        void OnValueClicked(object sender, System.EventArgs e)
+        internal void OnValueClicked(object sender, System.EventArgs e)
         {
             _viewModelCasted.OnValueClicked(sender);
         }

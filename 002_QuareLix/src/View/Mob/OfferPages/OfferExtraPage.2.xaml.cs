@@ -5,41 +5,14 @@ using FFImageLoading.Forms;
 
 using QuareLix.Controls;
 using QuareLix.Helpers;
-using QuareLix.I18n;
-using QuareLix.ViewModels;
 
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace QuareLix.View.Mob.OfferPages
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class OfferExtraPage : BaseContentPage
 	{
-		public OfferExtraPage()
-		{
-			InitializeComponent();
-		}
-
-		/// <summary>
-		/// Start and Stop follow Appearing and Disappearing, so the view model runs only while the
-		/// page is visible; the handlers stay attached for the page's lifetime.
-		/// </summary>
-		protected override Func<OfferExtraViewModel> populateViewModelFunc => () =>
-			{
-				OfferService offerService = SL.Get<OfferService>();
-				OfferExtraViewModel viewModel = new OfferExtraViewModel(this,
-				   offerService);
-
-
-				// attach events
-				this.Disappearing += (sender, e) => { viewModel.Stop(); };
-				this.Appearing += (sender, e) => { viewModel.Start(); };
-
-				_viewModel = viewModel;
-				return viewModel;
-			};
-
 		private void InitializeComponent()
 		{
 			ScrollView scrollView = new ScrollView { IsClippedToBounds = true };
@@ -161,17 +134,14 @@ namespace QuareLix.View.Mob.OfferPages
 			detailsRepeater.SetBinding(RepeaterView.ItemsSourceProperty, "DetailsItems");
 			detailsRepeater.SetValue(StackLayout.SpacingProperty, 0d);
 			detailsRepeater.Margin = new Thickness(20, 0, 20, 0);
-			DetailsItemTemplateLoader detailsLoader = new DetailsItemTemplateLoader { root = this };
-			DataTemplate detailsTemplate = new DataTemplate(detailsLoader.LoadDataTemplate);
-			detailsLoader.parentValues = new object[] { detailsTemplate, detailsRepeater, contentLayout, mainLayout, scrollView, this };
-			detailsRepeater.SetValue(RepeaterView.ItemTemplateProperty, detailsTemplate);
+			detailsRepeater.SetValue(RepeaterView.ItemTemplateProperty, CreateExtraItemTemplate());
 			contentLayout.Children.Add(detailsRepeater);
 
 			// vouchers
 			RepeaterView voucherRepeater = new RepeaterView();
 			voucherRepeater.SetBinding(RepeaterView.ItemsSourceProperty, "VoucherItems");
 			voucherRepeater.SetValue(StackLayout.SpacingProperty, 0d);
-			VoucherItemTemplateLoader voucherLoader = new VoucherItemTemplateLoader { root = this };
+			VoucherSectionTemplate voucherLoader = new VoucherSectionTemplate { root = this };
 			DataTemplate voucherTemplate = new DataTemplate(voucherLoader.LoadDataTemplate);
 			voucherLoader.parentValues = new object[] { voucherTemplate, voucherRepeater, contentLayout, mainLayout, scrollView, this };
 			voucherRepeater.SetValue(RepeaterView.ItemTemplateProperty, voucherTemplate);
@@ -260,10 +230,7 @@ namespace QuareLix.View.Mob.OfferPages
 			linkRepeater.SetBinding(RepeaterView.ItemsSourceProperty, "LinkItems");
 			linkRepeater.SetValue(StackLayout.SpacingProperty, 0d);
 			linkRepeater.Margin = new Thickness(20, 0, 20, 0);
-			LinkItemTemplateLoader linkLoader = new LinkItemTemplateLoader { root = this };
-			DataTemplate linkTemplate = new DataTemplate(linkLoader.LoadDataTemplate);
-			linkLoader.parentValues = new object[] { linkTemplate, linkRepeater, contentLayout, mainLayout, scrollView, this };
-			linkRepeater.SetValue(RepeaterView.ItemTemplateProperty, linkTemplate);
+			linkRepeater.SetValue(RepeaterView.ItemTemplateProperty, CreateLinkTemplate());
 			contentLayout.Children.Add(linkRepeater);
 
 			mainLayout.Children.Add(contentLayout);
@@ -294,7 +261,7 @@ namespace QuareLix.View.Mob.OfferPages
 			return separator;
 		}
 
-		static string Translate(string text)
+		static string Translate(Str text)
 		{
 			return (string)new TranslateExtension { Text = text }.ProvideValue(null);
 		}

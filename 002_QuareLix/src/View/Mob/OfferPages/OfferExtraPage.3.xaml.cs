@@ -8,7 +8,6 @@ namespace QuareLix.View.Mob.OfferPages
     /// <summary>
     /// 补充要求页面
     /// </summary>
-	[XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class OfferExtraPage : BaseContentPage
     {
         private DataTemplate CreateExtraItemTemplate()

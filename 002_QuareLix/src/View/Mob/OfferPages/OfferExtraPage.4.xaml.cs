@@ -2,9 +2,7 @@ using System.Linq;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using FFImageLoading.Forms;
-using QuareLix.Common;
 using QuareLix.Controls;
-using static QuareLix.Common.Enums;
 
 namespace QuareLix.View.Mob.OfferPages
 {
@@ -12,6 +10,9 @@ namespace QuareLix.View.Mob.OfferPages
     {
         private sealed partial class VoucherSectionTemplate
         {
+            internal object[] parentValues;
+            internal OfferExtraPage root;
+
             internal object LoadDataTemplate()
             {
                 var stack = new StackLayout();
@@ -83,6 +84,8 @@ namespace QuareLix.View.Mob.OfferPages
             {
                 internal object[] parentValues;
                 internal OfferExtraPage root;
+
+                internal object LoadDataTemplate() => root.CreateExtraTemplate().CreateContent();
             }
         }
     }

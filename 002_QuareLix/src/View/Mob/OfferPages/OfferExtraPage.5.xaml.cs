@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QuareLix.View.Mob.OfferPages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class OfferExtraPage : BaseContentPage
     {
         private DataTemplate CreateExtraTemplate()
@@ -92,15 +91,6 @@ namespace QuareLix.View.Mob.OfferPages
             background.Children.Add(codeImage);
             box.Children.Add(background);
             return box;
-        }
-
-        /// <summary>
-        /// Runs the translate markup extension outside XAML; it is given no service provider, so it
-        /// must resolve the text from the key alone.
-        /// </summary>
-        private static string Translate(string text)
-        {
-            return (string)((IMarkupExtension)new TranslateExtension { Text = text }).ProvideValue(null);
         }
 
         /// <summary>

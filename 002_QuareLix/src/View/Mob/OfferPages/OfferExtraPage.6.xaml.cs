@@ -1,8 +1,6 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using QuareLix.Controls;
-using QuareLix.Entities.Mobile;
-using QuareLix.Entities.Public;
 
 namespace QuareLix.View.Mob.OfferPages
 {

@@ -6,17 +6,10 @@ using Xamarin.Forms.Xaml;
 
 namespace QuareLix.View.Mob.OfferPages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class OfferForYouPage : BaseContentPage
     {
-        /// <summary>
-        /// Builds the whole view tree in code; bindings resolve against whatever BindingContext the
-        /// page later receives.
-        /// </summary>
-        public OfferForYouPage()
-        {
-            InitializeComponent();
-        }
+        private Grid vGridWithSpecialValues;
+        private StackLayout vTerminalStackLayout, vMonthlyPaymentStackLayout, vLoyaltyStackLayout;
 
         /// <summary>
         /// Template resources are assigned before controls, so the carousel item template exists
@@ -25,7 +18,7 @@ namespace QuareLix.View.Mob.OfferPages
         private void InitializeComponent()
         {
             var appResources = Application.Current.Resources;
-            Func<string, string> translate = text => (string)((IMarkupExtension)new TranslateExtension { Text = text }).ProvideValue(null);
+            Func<Str, string> translate = text => (string)((IMarkupExtension)new TranslateExtension { Text = text }).ProvideValue(null);
             Func<Binding> separatorHeightBinding = () => new Binding(".",
                 converter: (IValueConverter)appResources["PxToScaledSizeConverter"],
                 source: appResources["BoxViewHeight"]);
@@ -33,11 +26,7 @@ namespace QuareLix.View.Mob.OfferPages
             var fontSize14 = (double)appResources["FontSize14"];
 
             var resources = new ResourceDictionary();
-            var offerCarouselItemTemplate = new DataTemplate();
-            var offerCarouselItemTemplateLoader = new OfferCarouselItemTemplateLoader();
-            offerCarouselItemTemplateLoader.parentValues = new object[] { offerCarouselItemTemplate, resources, this };
-            offerCarouselItemTemplateLoader.root = this;
-            ((Xamarin.Forms.Internals.IDataTemplate)offerCarouselItemTemplate).LoadTemplate = offerCarouselItemTemplateLoader.LoadDataTemplate;
+            var offerCarouselItemTemplate = new DataTemplate(CreateOfferBannerView);
             resources.Add("OfferCarouselItemTemplate", offerCarouselItemTemplate);
             Resources = resources;
 
@@ -276,15 +265,7 @@ namespace QuareLix.View.Mob.OfferPages
                 Margin = new Thickness(0d, 0d, 0d, 0d)
             };
             parametersRepeater.SetBinding(RepeaterView.ItemsSourceProperty, "bParameterItems");
-            var parameterItemTemplate = new DataTemplate();
-            var parameterItemTemplateLoader = new ParameterItemTemplateLoader();
-            parameterItemTemplateLoader.parentValues = new object[]
-            {
-                parameterItemTemplate, parametersRepeater, parametersStackLayout,
-                contentStackLayout, pageStackLayout, scrollView, this
-            };
-            parameterItemTemplateLoader.root = this;
-            ((Xamarin.Forms.Internals.IDataTemplate)parameterItemTemplate).LoadTemplate = parameterItemTemplateLoader.LoadDataTemplate;
+            var parameterItemTemplate = new DataTemplate(CreateSpecialValueView);
             parametersRepeater.SetValue(RepeaterView.ItemTemplateProperty, parameterItemTemplate);
             parametersStackLayout.Children.Add(parametersRepeater);
             contentStackLayout.Children.Add(parametersStackLayout);

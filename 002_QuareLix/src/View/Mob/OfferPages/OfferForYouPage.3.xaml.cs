@@ -7,19 +7,6 @@ namespace QuareLix.View.Mob.OfferPages
 
     public partial class OfferForYouPage : BaseContentPage
     {
-        /// <summary>
-        /// Populates the named fields from the XAML; the FindByName calls return null unless the
-        /// XAML has been loaded first.
-        /// </summary>
-        void __InitComponentRuntime()
-        {
-            this.LoadFromXaml(typeof(OfferForYouPage));
-            vGridWithSpecialValues = this.FindByName<Grid>("vGridWithSpecialValues");
-            vTerminalStackLayout = this.FindByName<StackLayout>("vTerminalStackLayout");
-            vMonthlyPaymentStackLayout = this.FindByName<StackLayout>("vMonthlyPaymentStackLayout");
-            vLoyaltyStackLayout = this.FindByName<StackLayout>("vLoyaltyStackLayout");
-        }
-
         private ContentView CreateOfferBannerView()
         {
             var bannerImage = new CachedImage

@@ -10,18 +10,6 @@ namespace QuareLix.View.Mob.OfferPages
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class OffersMainPage : MOMainPage
     {
-        /// <summary>
-        /// Defaults to 300. OneWayToSource means a binding on this property writes the page's value
-        /// out to its target, not in from its source.
-        /// </summary>
-        public static readonly BindableProperty OfferItemWidthProperty =
-        BindableProperty.Create(
-            propertyName: "OfferItemWidth",
-            returnType: typeof(double),
-            declaringType: typeof(OffersMainPage),
-            defaultValue: 300.0,
-            defaultBindingMode: BindingMode.OneWayToSource);
-
         public OffersMainPage()
 		{
             InitializeComponent();

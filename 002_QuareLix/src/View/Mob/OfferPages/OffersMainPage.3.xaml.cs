@@ -1,24 +1,13 @@
 using Rg.Plugins.Popup.Extensions;
 using QuareLix.Controls;
-using QuareLix.DAO;
-using QuareLix.Popups;
-using QuareLix.View.Mob.AboutPages;
-using QuareLix.View.Mob.CommonPages;
-using QuareLix.View.Mob.FavoritesPage;
-using QuareLix.View.Mob.ProductPages.BoughtProducts;
-using QuareLix.View.Mob.ProfilePages.MyAvatarPage;
 using QuareLix.View.MOTemplates;
-using QuareLix.View.MOTemplates.MOCollection;
 using QuareLix.ViewModel;
-using QuareLix.ViewModel.Model.PageProfile;
-using QuareLix.ViewModel.Model.PageProfile.PageProfileRow;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Newtonsoft.Json;
 
 namespace QuareLix.View.Mob.OfferPages
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class OffersMainPage : MOMainPage
 	{
 		private const string OfferBannerPlaceholder = "banner_zaslepka_ODE_dark";

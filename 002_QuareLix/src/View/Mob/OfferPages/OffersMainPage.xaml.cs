@@ -14,6 +14,18 @@ namespace QuareLix.View.Mob.OfferPages
     {
         OffersMainViewModel _viewModelCasted => _viewModel as OffersMainViewModel;
 
+        /// <summary>
+        /// Defaults to 300. OneWayToSource means a binding on this property writes the page's value
+        /// out to its target, not in from its source.
+        /// </summary>
+        public static readonly BindableProperty OfferItemWidthProperty =
+        BindableProperty.Create(
+            propertyName: "OfferItemWidth",
+            returnType: typeof(double),
+            declaringType: typeof(OffersMainPage),
+            defaultValue: 300.0,
+            defaultBindingMode: BindingMode.OneWayToSource);
+
         public double OfferItemWidth
         {
             get => (double)GetValue(OfferItemWidthProperty); 
@@ -23,6 +35,9 @@ namespace QuareLix.View.Mob.OfferPages
         public OffersMainPage() : base(null, true)
         {
             InitializeComponent();
+            BottomListView.ItemTemplate = CreateOfferItemTemplate();
+            ExtraOffersView.ItemTemplate = CreateOfferTemplate();
+            OffersView.ItemTemplate = CreateOfferTemplate();
             SetPage();
         }
 

@@ -8,15 +8,14 @@ using Xamarin.Forms.Xaml;
 
 namespace QuareLix.View.Mob.OfferPages
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class OneClickPreretentionOfferPage: BaseContentPage
 	{
 		private void InitializeComponent()
 		{
 			Resources = new ResourceDictionary();
-			Resources.Add("OfferDetailsItemTemplate", new DataTemplate(CreateOfferDetailsItemView));
-			Resources.Add("OfferSummaryItemTemplate", new DataTemplate(CreateOfferSummaryItemView));
-			Resources.Add("OfferCustomerDataItemTemplate", new DataTemplate(CreateOfferCustomerDataItemView));
+			Resources.Add("OfferDetailsItemTemplate", CreateOfferDetailTemplate());
+			Resources.Add("OfferSummaryItemTemplate", new DataTemplate(LoadDataTemplate));
+			Resources.Add("OfferCustomerDataItemTemplate", CreateOfferCustomerDataTemplate());
 
 			var rootGrid = new Grid();
 
@@ -59,7 +58,7 @@ namespace QuareLix.View.Mob.OfferPages
 			tabControl.SetValue(MOTabControl.TabTitlePropertyPathProperty, "Title");
 			tabControl.SetValue(MOTabControl.ContentPropertyPathProperty, "Content");
 			tabControl.TabSelected += Handle_TabSelected;
-			tabControl.SetValue(MOTabControl.ContentTemplateProperty, new DataTemplate(CreateTabContentView));
+			tabControl.SetValue(MOTabControl.ContentTemplateProperty, new DataTemplate(new hg { parentValues = new object[] { this } }.LoadDataTemplate));
 			offerLayout.Children.Add(tabControl);
 
 			var summaryLayout = new StackLayout();
@@ -262,7 +261,7 @@ namespace QuareLix.View.Mob.OfferPages
 			return null;
 		}
 
-		private static string Translate(string text)
+		private static string Translate(Str text)
 		{
 			// ProvideValue is called with no service provider.
 			return (string)((IMarkupExtension)new TranslateExtension { Text = text }).ProvideValue(null);

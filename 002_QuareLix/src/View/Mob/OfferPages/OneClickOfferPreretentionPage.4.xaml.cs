@@ -3,14 +3,8 @@ using Xamarin.Forms.Xaml;
 
 namespace QuareLix.View.Mob.OfferPages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class OneClickPreretentionOfferPage : BaseContentPage
     {
-        public OneClickPreretentionOfferPage()
-        {
-            InitializeComponent();
-        }
-
         private DataTemplate CreateOfferDetailTemplate()
         {
             // The factory runs once for each row, so every row gets its own controls and repeats

@@ -1,17 +1,13 @@
-using QuareLix.Api;
-using QuareLix.Message;
 using QuareLix.Utils;
-using QuareLix.ViewModel.OfferPages;
 using SimpleInjector;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace QuareLix.View.Mob.OfferPages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class OneClickPreretentionOfferPage : BaseContentPage
     {
-        private DataTemplate CreateOfferDetailTemplate()
+        private DataTemplate CreateOfferCustomerDataTemplate()
         {
             return new DataTemplate(() =>
             {
@@ -57,18 +53,6 @@ namespace QuareLix.View.Mob.OfferPages
 
                 return grid;
             });
-        }
-
-        /// <summary>
-        /// Page resources win over application ones; a key missing from both falls to the
-        /// application indexer, unhandled here.
-        /// </summary>
-        private object FindResource(string key)
-        {
-            object value;
-            if (Resources != null && Resources.TryGetValue(key, out value))
-                return value;
-            return Application.Current.Resources[key];
         }
     }
 }

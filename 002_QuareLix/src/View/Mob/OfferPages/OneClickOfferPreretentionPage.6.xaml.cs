@@ -9,6 +9,8 @@ namespace QuareLix.View.Mob.OfferPages
 	{
 		private sealed partial class hg
 		{
+			internal object[] parentValues;
+
 			/// <summary>
 			/// Builds title, separator and rows in this order; all bindings resolve against the
 			/// offer set as BindingContext.

@@ -1,10 +1,8 @@
-using QuareLix.Core.ExchangeModel;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace QuareLix.View.Mob.OfferPages
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 
 	public partial class OneClickOfferSummaryPage : BaseContentPage
 	{

@@ -45,19 +45,5 @@ namespace QuareLix.View.Mob.OfferPages
 				return grid;
 			});
 		}
-
-		/// <summary>
-		/// Page resources win over application ones; returns null when neither has the key.
-		/// </summary>
-		object FindStaticResource(string key)
-		{
-			object value;
-			if (Resources != null && Resources.TryGetValue(key, out value))
-				return value;
-			if (Application.Current != null && Application.Current.Resources != null
-				&& Application.Current.Resources.TryGetValue(key, out value))
-				return value;
-			return null;
-		}
 	}
 }

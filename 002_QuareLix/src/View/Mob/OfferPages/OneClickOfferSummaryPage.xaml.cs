@@ -21,6 +21,11 @@ namespace QuareLix.View.Mob.OfferPages
         public OneClickOfferSummaryPage() : base(null, false)
         {
             InitializeComponent();
+            Resources.Add("OfferDetailsItemTemplate", CreateSummaryRowTemplate());
+            TabControl.ContentTemplate = new DataTemplate(new hy { parentValues = new object[] { this } }.LoadDataTemplate);
+            SummaryView.ItemTemplate = LoadSummaryRowTemplate();
+            SwitchBonuses.SwitchStateEvent += selected => OnSwitchBonusStateChanged();
+            AddressSwitch.Toggled += (sender, e) => OnSwitchStateChanged();
 
             // VM
             _viewModel = new OneClickOfferSummaryViewModel();

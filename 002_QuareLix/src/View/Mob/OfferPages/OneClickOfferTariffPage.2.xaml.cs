@@ -3,14 +3,8 @@ using Xamarin.Forms.Xaml;
 
 namespace QuareLix.View.Mob.OfferPages
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class OneClickOfferTariffPage : BaseContentPage
 	{
-		public OneClickOfferTariffPage (OneClickOfferTariff model)
-		{
-			InitializeComponent ();
-		}
-
 		/// <summary>
 		/// Page resources win over application resources; null comes back when neither has the key.
 		/// </summary>

@@ -15,6 +15,7 @@ namespace QuareLix.View.Mob.OfferPages
 		public OneClickOfferTariffPage () : base() 
 		{
 			InitializeComponent ();
+			DetailsView.ItemTemplate = new DataTemplate (LoadTariffRowTemplate);
             
 			_viewModel = new OneClickOfferTariffViewModel();
 			BindingContext = _viewModel;

@@ -16,9 +16,9 @@ namespace QuareLix.View.Mob.OfferPages
 			// used in this method must therefore be defined in the application dictionary, or
 			// construction throws.
 			Resources = new ResourceDictionary ();
-			Resources.Add ("OfferDetailsItemTemplate", new DataTemplate (LoadOfferDetailsItemTemplate));
-			Resources.Add ("OfferSummaryItemTemplate", new DataTemplate (LoadOfferSummaryItemTemplate));
-			Resources.Add ("OfferCustomerDataItemTemplate", new DataTemplate (LoadOfferCustomerDataItemTemplate));
+			Resources.Add ("OfferDetailsItemTemplate", CreateOfferRowTemplate ());
+			Resources.Add ("OfferSummaryItemTemplate", new DataTemplate (new gz ().LoadDataTemplate));
+			Resources.Add ("OfferCustomerDataItemTemplate", CreateTitleValueTemplate ());
 
 			var rootGrid = new Grid ();
 
@@ -88,7 +88,7 @@ namespace QuareLix.View.Mob.OfferPages
 			tabControl.TabSelected += Handle_TabSelected;
 			// Each tab's content is built from this template, and the property paths above tell
 			// the control which members of each Tabs item give the title and the content.
-			tabControl.SetValue (MOTabControl.ContentTemplateProperty, new DataTemplate (LoadTabContentTemplate));
+			tabControl.SetValue (MOTabControl.ContentTemplateProperty, new DataTemplate (new hc { parentValues = new object[] { this } }.LoadDataTemplate));
 			contentStack.Children.Add (tabControl);
 
 			// Summary
@@ -257,7 +257,7 @@ namespace QuareLix.View.Mob.OfferPages
 		/// created rather than bound. Callers bind IsVisible on the result when a hint is
 		/// conditional.
 		/// </summary>
-		Label CreateHintLabel (string textKey)
+		Label CreateHintLabel (Str textKey)
 		{
 			var label = new Label ();
 			label.Margin = new Thickness (16d, 16d, 16d, 0d);
@@ -273,7 +273,7 @@ namespace QuareLix.View.Mob.OfferPages
 		/// column. The recognizer sits on the grid, so the whole row, including the chevron and the
 		/// empty area, runs the command at commandPath.
 		/// </summary>
-		Grid CreateLinkRow (string textKey, string commandPath, Thickness margin)
+		Grid CreateLinkRow (Str textKey, string commandPath, Thickness margin)
 		{
 			var grid = new Grid ();
 			grid.Margin = margin;
@@ -327,7 +327,7 @@ namespace QuareLix.View.Mob.OfferPages
 		/// Calls the markup extension directly with a null service provider, so TranslateExtension
 		/// must not use its provider. The result is cast to string, so a non-string result throws.
 		/// </summary>
-		static string Translate (string text)
+		static string Translate (Str text)
 		{
 			return (string)((IMarkupExtension)new TranslateExtension { Text = text }).ProvideValue (null);
 		}

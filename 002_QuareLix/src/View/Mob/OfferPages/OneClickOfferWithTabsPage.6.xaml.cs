@@ -1,25 +1,10 @@
-using QuareLix.Biz.Common;
-using QuareLix.Biz.OfferManager;
-using QuareLix.Biz.Utility;
-using QuareLix.Constants;
-using QuareLix.Data.OfferData;
-using QuareLix.Events;
-using QuareLix.Service.Interface;
-using QuareLix.ViewModel.OfferMagager;
-using QuareLix.ViewModel.OfferMagager.Interface;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace QuareLix.View.Mob.OfferPages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class OneClickOfferWithTabsPage : BaseContentPage
     {
-        public OneClickOfferWithTabsPage()
-        {
-            InitializeComponent();
-        }
-
         private DataTemplate CreateTitleValueTemplate()
         {
             // The factory runs once per created row, so every row gets its own controls and

@@ -8,6 +8,8 @@ namespace QuareLix.View.Mob.OfferPages
     {
         private sealed partial class hc
         {
+            internal object[] parentValues;
+
             internal object LoadDataTemplate()
             {
                 var layout = new StackLayout();

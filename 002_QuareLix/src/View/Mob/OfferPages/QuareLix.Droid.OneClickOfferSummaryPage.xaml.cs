@@ -8,6 +8,8 @@ namespace QuareLix.View.Mob.OfferPages
 	{
 		private sealed partial class hy
 		{
+			internal object[] parentValues;
+
 			/// <summary>
 			/// Builds five sections in fixed order, each a heading, a separator and a repeater of
 			/// detail items.

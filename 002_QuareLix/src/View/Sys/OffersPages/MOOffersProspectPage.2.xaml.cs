@@ -4,13 +4,6 @@ namespace QuareLix.View.Sys.OffersPages
 {
 	public partial class MOOffersProspectPage : global::QuareLix.View.BaseContentPage
 	{
-		
-		[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-		private void __InitComponentRuntime() {
-			global::Xamarin.Forms.Xaml.Extensions.LoadFromXaml(this, typeof(MOOffersProspectPage));
-			this.BottomListView = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::QuareLix.Controls.NativeListView>(this, "BottomListView");
-			this.FabSpace = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.Grid>(this, "FabSpace");
-		}
 
 		private global::Xamarin.Forms.ContentView CreateOfferItemView() {
 			var tapRecognizer = new global::Xamarin.Forms.TapGestureRecognizer();

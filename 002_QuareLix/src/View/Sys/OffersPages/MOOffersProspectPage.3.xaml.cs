@@ -8,6 +8,8 @@ namespace QuareLix.View.Sys.OffersPages
     {
         private sealed partial class dl
         {
+            internal object[] parentValues = new object[0];
+
             /// <summary>
             /// Builds one row cell per call, so every row gets its own views and its own tap
             /// recognizer. The row's binding context supplies TapCommand, ImageSource,

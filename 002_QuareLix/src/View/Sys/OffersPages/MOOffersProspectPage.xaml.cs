@@ -17,6 +17,8 @@ namespace QuareLix.View.Sys.OffersPages
 		public MOOffersProspectPage () : base(null, true)
 		{
             InitializeComponent();
+            BottomListView.ItemTemplate = new DataTemplate(new dl().LoadDataTemplate);
+            OffersView.ItemTemplate = new DataTemplate(CreateOfferItemView);
             GaViewName = "oferta";
             _viewModel = new MOOffersProspectViewModel();
             BindingContext = _viewModel;
