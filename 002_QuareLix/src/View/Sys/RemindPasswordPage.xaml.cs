@@ -15,6 +15,20 @@ namespace QuareLix.View.Sys {
         /// </summary>
         private RemindPasswordPageViewModel _viewModelCasted { get { return _viewModel as RemindPasswordPageViewModel; } }
 
+        public RemindPasswordPage() : base(null, false) {
+            InitializeComponent();
+            _viewModel = new RemindPasswordPageViewModel();
+            BindingContext = _viewModel;
+            _viewModelCasted.PageTitles = SetPageTitle;
+            _viewModelCasted.UnfocusControls = () => {
+                vMyLogin.EntryControl.Unfocus();
+                vFirstPasswordBox.EntryControl.Unfocus();
+                vSecondPasswordBox.EntryControl.Unfocus();
+            };
+            SetPageTitle(Str.RemindPasswordPageTitleStep1.Value());
+            SetPageColors();
+        }
+
         public override ToolbarStyle GetToolbarStyle() {
             return ToolbarStyle.Transparent;
         }
