@@ -13,7 +13,7 @@ namespace QuareLix.Helpers
         /// <param name="singularString">Формат для единственного числа (Например: "{0} повідомлення")</param>
         /// <param name="dualString">Формат для двойственного числа (Например: "{0} повідомлення")</param>
         /// <param name="pluralString">Формат для множественного числа (Например: "{0} повідомлень")</param>
-        public static string LocalizeNumerals(int value, string singularString, string dualString, string pluralString, params object[] args)
+        public static string LocalizeNumerals(this int value, string singularString, string dualString, string pluralString, params object[] args)
         {
             string result = string.Empty;
             // Determine plural form to use.

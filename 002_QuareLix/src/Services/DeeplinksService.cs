@@ -103,7 +103,7 @@ namespace QuareLix.Services
                     {
                         // The account page is pushed on the given navigation service rather than
                         // set as the main screen.
-                        await navigationService.NavigateAsync<AvatarPage>(null, withNavigationPage: false, animated: true);
+                        await navigationService.NavigateAsync<AvatarPage>(null, isModal: false, isAnimated: true);
                         break;
                     }
                 case AlertCategory.MOBILE_PERMISSIONS:
@@ -256,7 +256,7 @@ namespace QuareLix.Services
 					}
 
                 case ProtocolPage.INFO:
-                    await navigationService.NavigateAsync<ClearNotificationPage>(new AlertBundle(alert), withNavigationPage: true, animated: true);
+                    await navigationService.NavigateAsync<ClearNotificationPage>(new AlertBundle(alert), isModal: true, isAnimated: true);
                     break;
 
                 case ProtocolPage.DIALER:

@@ -192,7 +192,7 @@ namespace QuareLix.Services
                             // In the dark theme the warning background needs the box colour for
                             // text and lines to stay readable. The danger colour uses white in
                             // both themes.
-                            if (App.CurrentTheme == Enums.ThemeType.Dark)
+                            if (App.CurrentTheme == Enums.AppTheme.Dark)
                             {
                                 sqi.TextColor = Common.GetResources<Color>("ColorThemeBox");
                                 sqi.LineColor = Common.GetResources<Color>("ColorThemeBox");
@@ -332,7 +332,7 @@ namespace QuareLix.Services
                     // tap does nothing.
                     sqi.PopTapCommand = new Command(() =>
                     {
-                        (Navigation.App.RootPage?.Master?.BindingContext as MenuPageViewModel)?.ChangePage(isFix ? AppMenuItemId.FixedInvoices : AppMenuItemId.MobileInvoices);
+                        (App.RootPage?.Master?.BindingContext as MenuPageViewModel)?.ChangePage(isFix ? AppMenuItemId.FixInvoices : AppMenuItemId.MobileInvoices);
                     });
                 }
                 else
@@ -380,7 +380,7 @@ namespace QuareLix.Services
                     // accounts.
                     sqi.PopTapCommand = new Command(() =>
                     {
-                        (Navigation.App.RootPage?.Master?.BindingContext as MenuPageViewModel)?.ChangePage(AppMenuItemId.MobileInvoices);
+                        (App.RootPage?.Master?.BindingContext as MenuPageViewModel)?.ChangePage(AppMenuItemId.MobileInvoices);
                     });
                     sqi.PopTapType = Common.GetResources<Style>("AccentStyle");
 
@@ -485,7 +485,7 @@ namespace QuareLix.Services
                 Color = Common.GetResources<Color>("ColorThemeWarning")
             };
 
-            if (App.CurrentTheme == Enums.ThemeType.Dark)
+            if (App.CurrentTheme == Enums.AppTheme.Dark)
             {
                 sqi.TextColor = Common.GetResources<Color>("ColorThemeBox");
                 sqi.LineColor = Common.GetResources<Color>("ColorThemeBox");
@@ -583,7 +583,7 @@ namespace QuareLix.Services
             {
                 // Switches the main screen to packages rather than pushing a page through the
                 // navigation service.
-                Navigation.App.ShowMainScreen<PackagesPageMobile>();
+                App.ShowMainScreen<PackagesPageMobile>();
             });
 
             sqi.ItemID = sqi.Title;
@@ -1048,7 +1048,7 @@ namespace QuareLix.Services
                     sqi.PopTapLabel = Str.vAppBuyPacketBtnContent.Value();
                     sqi.PopTapCommand = new Command(() =>
                         {
-                            (Navigation.App.RootPage?.Master?.BindingContext as MenuPageViewModel)?.ChangePage(AppMenuItemId.MobileServices); 
+                            (App.RootPage?.Master?.BindingContext as MenuPageViewModel)?.ChangePage(AppMenuItemId.MobileServices); 
                         });
                     break;
                 default:
@@ -1069,7 +1069,7 @@ namespace QuareLix.Services
                     sqi.PopTapLabel = Str.vAppBuyPacketBtnContent.Value();
                     sqi.PopTapCommand = new Command(() =>
                     {
-                        (Navigation.App.RootPage?.Master?.BindingContext as MenuPageViewModel)?.ChangePage(AppMenuItemId.MobileServices); 
+                        (App.RootPage?.Master?.BindingContext as MenuPageViewModel)?.ChangePage(AppMenuItemId.MobileServices); 
                     });
                     break;
             }

@@ -42,7 +42,7 @@ namespace QuareLix.Utils
             }
             catch (Exception e)
             {
-                Log.e(caller: "Crashed", param1: e);
+                Log.e(null, "Crashed", e);
                 return false;
             }
         }

@@ -18,7 +18,7 @@ namespace QuareLix.Utils
         /// <returns>
         /// The <see cref="string"/>.
         /// </returns>
-        public static string StripHTML(string inputString)
+        public static string StripHTML(this string inputString)
         {
             // Empty or null input returns an empty string without calling the platform service.
             if (string.IsNullOrEmpty(inputString))

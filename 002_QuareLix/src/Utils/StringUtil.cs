@@ -9,7 +9,7 @@ namespace QuareLix.Utils
 		/// Makes first letter of the given string upper-case, even if it already is one.
 		/// If the string is null then null is returned.
 		/// </summary>
-		public static string FirstLetterToUpper(string str)
+		public static string FirstLetterToUpper(this string str)
 		{
 			if (str == null)
 				return null;
@@ -25,7 +25,7 @@ namespace QuareLix.Utils
 		/// <summary>
 		/// Validate a given string if this is a correct e-mail address.
 		/// </summary>
-		public static bool IsValidEmail(string email)
+		public static bool IsValidEmail(this string email)
 		{
 			// The pattern is unanchored, so a match anywhere in the text passes. A null email
 			// throws ArgumentNullException from IsMatch.
@@ -34,7 +34,7 @@ namespace QuareLix.Utils
 			return new Regex(pattern).IsMatch(email);
 		}
 
-		public static string StripHtmlTags(string source)
+		public static string StripHtmlTags(this string source)
 		{
 			char[] array = new char[source.Length];
 			int arrayIndex = 0;

@@ -25,7 +25,7 @@ namespace QuareLix.DataModel.Api.ApiAppObjects.Mob
             getAddressesAPIIn lApiRawObject = new getAddressesAPIIn();
             // The raw request carries the base object built from the app version and msisdn, so
             // this must run after the base constructor.
-            lApiRawObject.@object = _rawObject as RawObjects.Teldero.@object;
+            lApiRawObject.@object = _rawObject as ApiRawObjects.Teldero.@object;
             _apiDataIn = lApiRawObject;
         }
 

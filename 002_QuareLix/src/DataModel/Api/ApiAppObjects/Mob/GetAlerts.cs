@@ -37,7 +37,7 @@ namespace QuareLix.DataModel.Api.ApiAppObjects.Mob
 
             var lApiRawObject = new getAlertsAPIIn
             {
-                @object = _rawObject as RawObjects.Teldero.@object
+                @object = _rawObject as ApiRawObjects.Teldero.@object
             };
             _apiDataIn = lApiRawObject;
 

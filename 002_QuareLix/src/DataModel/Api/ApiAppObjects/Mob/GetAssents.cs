@@ -37,7 +37,7 @@ namespace QuareLix.DataModel.Api.ApiAppObjects.Mob
             _apiDataType = ApiDataTypes.M_GET_ASSENTS;
             ApiDataConfiguration = new ApiConfiguration();
             getAssentsAPIIn lApiRawObject = new getAssentsAPIIn();
-            lApiRawObject.@object = _rawObject as RawObjects.Teldero.@object;
+            lApiRawObject.@object = _rawObject as ApiRawObjects.Teldero.@object;
             lApiRawObject.withParams = withParams;
             // withParamsSpecified decides whether withParams is sent at all, so false omits it
             // even when it is set.

@@ -25,7 +25,7 @@ namespace QuareLix.DataModel.Api.ApiAppObjects.Mob
 
             var lApiRawObject = new getBonusesAPIIn
             {
-                @object = _rawObject as RawObjects.Teldero.@object
+                @object = _rawObject as ApiRawObjects.Teldero.@object
             };
             _apiDataIn = lApiRawObject;
         }

@@ -25,7 +25,7 @@ namespace QuareLix.DataModel.Api.ApiAppObjects.Mob
 
             var lApiRawObject = new getCasesAPIIn
             {
-                @object = _rawObject as RawObjects.Teldero.@object,
+                @object = _rawObject as ApiRawObjects.Teldero.@object,
                 withCases = "yes",
                 caseId = aCaseId
             };

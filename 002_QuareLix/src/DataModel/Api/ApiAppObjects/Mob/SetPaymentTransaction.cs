@@ -116,10 +116,10 @@ namespace QuareLix.DataModel.Api.ApiAppObjects.Mob
             };
 
             // The Specified flags tell the serializer whether to emit the optional field; with the
-            // flag false, type is left out. Every method other than CPA is sent as CC.
+            // flag false, type is left out. Every method other than BLIK is sent as CC.
             if (paymentType != null)
             {
-                lRequest.type = (paymentType == PaymentMethodType.CPA)? PaymentType.CPA : PaymentType.CC;
+                lRequest.type = (paymentType == PaymentMethodType.BLIK)? PaymentType.CPA : PaymentType.CC;
                 lRequest.typeSpecified = true;
             }
             else
@@ -129,8 +129,8 @@ namespace QuareLix.DataModel.Api.ApiAppObjects.Mob
 
             if (oneClick != null)
             {
-                // Every one-click value other than Init is sent as CHARGE.
-                lRequest.oneClick = (oneClick == OneClickType.Init)? oneClickType.INIT : oneClickType.CHARGE;
+                // Every one-click value other than T is sent as CHARGE.
+                lRequest.oneClick = (oneClick == OneClickType.T)? oneClickType.INIT : oneClickType.CHARGE;
                 lRequest.oneClickSpecified = true;
             }
             else

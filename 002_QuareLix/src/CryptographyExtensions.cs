@@ -1,6 +1,7 @@
+using QuareLix.Utils;
 using QuareLix.Utils.Interfaces;
 
-namespace QuareLix.Utils
+namespace QuareLix
 {
     /// <summary>
     /// Encrypts and decrypts strings through the platform's ICryptographyManager.
