@@ -133,7 +133,7 @@ namespace QuareLix.Services
 			var activeUserProductId = (activeUser.mIsMagnum && activeUser.mUserType == UserType.MOBILE) ? activeUser.mMagnumReleatedFix : activeUser.mProductsList[0].mMainApiId;
 			
 			var requests = new List<ApiBaseObject>();
-			AddDataRequest(requests, pendingErrors, new GetProductData(new List<string>(){ activeUserProductId }), authInfo);
+			AddDataRequest(requests, pendingErrors, new DataModel.Api.ApiAppObjects.Fix.GetProductData(new List<string>(){ activeUserProductId }), authInfo);
 			AddDataRequest(requests, pendingErrors, new GetBallance(new List<string> { activeUserProductId }), authInfo);
 			AddDataRequest(requests, pendingErrors, new GetInvoices(new List<string> { activeUserProductId }), authInfo);
 

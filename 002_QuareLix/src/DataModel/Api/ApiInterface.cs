@@ -414,7 +414,7 @@ namespace QuareLix.DataModel.Api
         private bool CanHandleDynamicFakeData(ApiDataTypes type)
         {
             // Fake data is used only when a non-empty entry exists under the API type's name.
-            return !string.IsNullOrEmpty(MOSetting.DevFakeData[type.ToString()]);
+            return !string.IsNullOrEmpty((string)MOSetting.DevFakeData[type.ToString()]);
         }
 
         private bool CanHandleDynamicFakeData(string jsonEndpointUrl)
@@ -425,7 +425,7 @@ namespace QuareLix.DataModel.Api
             }
 
             var tokens = jsonEndpointUrl.Split(new string[] { "service.example/" }, StringSplitOptions.RemoveEmptyEntries);
-            return !string.IsNullOrEmpty(MOSetting.DevFakeData[tokens[1].Replace('/', '_')]);
+            return !string.IsNullOrEmpty((string)MOSetting.DevFakeData[tokens[1].Replace('/', '_')]);
         }
 
         public async Task<List<ApiBaseObject>> GetData(List<ApiBaseObject> requestedData)
