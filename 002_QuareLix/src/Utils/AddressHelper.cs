@@ -6,7 +6,7 @@ namespace QuareLix.Utils
 {
 	public static class AddressHelper
 	{
-		public static string CreateAddressString(address addr)
+		public static string CreateAddressString(this address addr)
 		{
 			var streetLine = new List<string>
 			{

@@ -2,6 +2,7 @@ using QuareLix.DataModel.Api;
 using QuareLix.DataModel.Api.ApiAppObjects.Mob;
 using QuareLix.DataModel.Api.ApiJson.ODE;
 using QuareLix.DataModel.Api.ApiRawObjects.Teldero;
+using QuareLix.DataModel.UserLayer;
 using QuareLix.Enums;
 using QuareLix.Model.Tiles;
 using QuareLix.Navigation.Bundle;

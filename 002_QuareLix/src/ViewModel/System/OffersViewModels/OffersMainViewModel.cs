@@ -13,6 +13,7 @@ using QuareLix.DataModel.Api.ApiAppObjects.Mob;
 using QuareLix.DataModel.Api.ApiJson.ODE;
 using QuareLix.DataModel.Api.ApiRawObjects.Teldero;
 using QuareLix.DataModel.DataBase;
+using QuareLix.DataModel.UserLayer;
 using QuareLix.Enums;
 using QuareLix.Helpers;
 using QuareLix.Model.Tiles;

@@ -15,6 +15,7 @@ using QuareLix.Tiles;
 using QuareLix.Utils.Interfaces;
 using QuareLix.DataModel.Api.ApiAppObjects.Mob;
 using QuareLix.DataModel.DataBase;
+using QuareLix.DataModel.UserLayer;
 using Plugin.Geolocator.Abstractions;
 using Rg.Plugins.Popup.Extensions;
 using Xamarin.Forms;
@@ -295,7 +296,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
                 var szoId = LastUsedProduct.mSecondApiId;
                 if (_userManager.ActiveUser != null
                     && _userManager.ActiveUser.mActiveAccount
-                    && _userManager.ActiveUser.mLoginType == UserAccountLoginTypeEnum.Standard)
+                    && _userManager.ActiveUser.mLoginType == LoginType.LOGIN_PASSWORD)
                 {
                     if (savedOffers.FirstOrDefault(x => x.SZOIdentifier.DecryptString() == szoId) != null)
                     {

@@ -1,6 +1,7 @@
 using QuareLix.DataModel.Api.ApiAppObjects.Mob;
 using QuareLix.DataModel.Api.ApiJson;
 using QuareLix.DataModel.Api.ApiJson.ODE;
+using QuareLix.DataModel.UserLayer;
 using QuareLix.Enums;
 using QuareLix.Navigation.Bundle;
 using QuareLix.Utils;
