@@ -1673,7 +1673,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
 			// When no permission manager is registered, the scan goes ahead without a check.
 			if (permissions != null 
 				&& !await permissions.HasPermission(Permission.Camera)
-				&& !await permissions.RequestPermissions(Permission.Camera))
+				&& !await permissions.RequestPermissions(new[] { Permission.Camera }))
 			{
 				ShowSnackBar(Str.ODECameraPermissionMissing.Value());
 				return;

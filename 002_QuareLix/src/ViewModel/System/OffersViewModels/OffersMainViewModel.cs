@@ -2732,7 +2732,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
             // stops the scan.
             if (permissions != null && !await permissions.HasPermission(Permission.Camera))
             {
-                if (!(await permissions.RequestPermissions(Permission.Camera)))
+                if (!(await permissions.RequestPermissions(new[] { Permission.Camera })))
                 {
                     this.ShowSnackBar(Str.ODECameraPermissionMissing.Value());
                     return;
