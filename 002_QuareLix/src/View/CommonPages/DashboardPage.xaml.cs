@@ -5,12 +5,9 @@ using QuareLix.ViewModel.CommonModel;
 using QuareLix.Helpers;
 using Xamarin.Forms;
 using QuareLix.Controls.DashboardControls;
-using ARKRender;
-using QuareLix.Entities;
-using QuareLix.ViewModel.AuthModel;
-using QuareLix.Extensions.Helpers;
 using QuareLix.View.MOTemplates;
-using static MO.CommonRes.Str;
+using QuareLix.Utils.Selectors;
+using static QuareLix.Str;
 
 namespace QuareLix.View.CommonPages
 {
@@ -25,6 +22,8 @@ namespace QuareLix.View.CommonPages
 		public DashboardPage():base()
 		{
 			InitializeComponent();
+			DashboardView.ItemTemplate = new DashboardTileTemplateSelector { ProgressTileTemplate = LoadDataTemplate(), BigIconWithTextTemplate = LoadDataTemplate2(), ValueUpValueDownTemplate = LoadDataTemplate3(), ValueUpIconDownTemplate = LoadDataTemplate4(), BigIconWithTextAndValueTemplate = LoadDataTemplate5(), IconInTheMiddleTemplate = LoadDataTemplate6(), RechargeTemplate = LoadDataTemplate7() };
+			AlertsView.ItemTemplate = new DataTemplate(new InfoItemTemplate().LoadDataTemplate);
 			GaViewName = "strona główna";
 			_viewModel = new DashboardViewModel();
 
