@@ -7,6 +7,7 @@ using QuareLix.DataModel.Api.ApiAppObjects.Mob;
 using QuareLix.DataModel.Api.ApiJson.ODE;
 using QuareLix.DataModel.Api.ApiRawObjects.Teldero;
 using QuareLix.DataModel.DataBase;
+using QuareLix.DataModel.UserLayer;
 using QuareLix.Enums;
 using QuareLix.Helpers;
 using QuareLix.Navigation.Bundle;
@@ -1672,7 +1673,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
 			// When no permission manager is registered, the scan goes ahead without a check.
 			if (permissions != null 
 				&& !await permissions.HasPermission(Permission.Camera)
-				&& !await permissions.RequestPermissions(Permission.Camera))
+				&& !await permissions.RequestPermissions(new[] { Permission.Camera }))
 			{
 				ShowSnackBar(Str.ODECameraPermissionMissing.Value());
 				return;

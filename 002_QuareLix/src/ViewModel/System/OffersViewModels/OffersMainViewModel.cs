@@ -13,6 +13,7 @@ using QuareLix.DataModel.Api.ApiAppObjects.Mob;
 using QuareLix.DataModel.Api.ApiJson.ODE;
 using QuareLix.DataModel.Api.ApiRawObjects.Teldero;
 using QuareLix.DataModel.DataBase;
+using QuareLix.DataModel.UserLayer;
 using QuareLix.Enums;
 using QuareLix.Helpers;
 using QuareLix.Model.Tiles;
@@ -2731,7 +2732,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
             // stops the scan.
             if (permissions != null && !await permissions.HasPermission(Permission.Camera))
             {
-                if (!(await permissions.RequestPermissions(Permission.Camera)))
+                if (!(await permissions.RequestPermissions(new[] { Permission.Camera })))
                 {
                     this.ShowSnackBar(Str.ODECameraPermissionMissing.Value());
                     return;
