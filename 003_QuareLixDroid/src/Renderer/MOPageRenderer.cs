@@ -9,6 +9,7 @@ using Xamarin.Forms.Platform.Android;
 
 
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(QuareLix.View.MOTemplates.MOPage), typeof(QuareLix.Droid.Renderer.MOPageRenderer))]
 namespace QuareLix.Droid.Renderer
 {
     /// <summary>
@@ -22,7 +23,7 @@ namespace QuareLix.Droid.Renderer
         public MOPageRenderer(Context context) : base(context)
         {
             // Starts with an empty touch source until an element is attached.
-            _touchHelper = new DroidDrawerTouchHelper(Context, DrawerTouchSource.EMPTY);
+            _touchHelper = new DroidDrawerTouchHelper(Context, DrawerTouchSource.None);
         }
 
         protected override void OnElementChanged(ElementChangedEventArgs<Page> e)
