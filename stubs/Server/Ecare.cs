@@ -57,7 +57,7 @@ namespace QuareLix.Server
         public JObject Data(string outName = null)
         {
             var stored = Stored(outName);
-            return stored == null ? null : (JObject)State.Expand(stored, Account?["vars"] as JObject);
+            return stored == null ? null : (JObject)State.Expand(stored, Account?["vars"] as JObject, Http.BaseUrl);
         }
 
         public JObject Fail(int code, string desc, JArray auth = null)

@@ -21,9 +21,9 @@ namespace QuareLix.Server
         }
 
         /// <summary>JSON from the data file without its server-side "_" fields, dates filled in.</summary>
-        private static JToken Public(JToken data, JObject vars = null)
+        private static JToken Public(JToken data, Request r, JObject vars = null)
         {
-            var copy = State.Expand(data, vars);
+            var copy = State.Expand(data, vars, r.BaseUrl);
             foreach (var p in (copy is JContainer all ? all.DescendantsAndSelf() : new[] { copy }).OfType<JProperty>().Where(p => p.Name.StartsWith("_", StringComparison.Ordinal)).ToList())
                 p.Remove();
             return copy;
@@ -56,7 +56,7 @@ namespace QuareLix.Server
             var account = State.FindAccount(r.Query["msisdn"]);
             var notification = account?["notification"];
             if (notification == null) return Error(404, "Brak powiadomień");
-            return Reply.Json(new JObject { ["notification"] = Public(notification) });
+            return Reply.Json(new JObject { ["notification"] = Public(notification, r) });
         }
 
         /// <summary>Whether a new login is acceptable (4-30 letters, digits, . _ -) and free, with propositions.</summary>
@@ -99,7 +99,7 @@ namespace QuareLix.Server
                 .Where(o => body["segment"] == null || o["_segment"] == null || (string)o["_segment"] == (string)body["segment"])
                 .ToList();
             if (offers.Count == 0) return Error(404, key == null ? "Brak ofert" : "Nieprawidłowy kod");
-            var reply = new JObject { ["partnerOfferList"] = new JArray(offers.Select(o => Public(o))) };
+            var reply = new JObject { ["partnerOfferList"] = new JArray(offers.Select(o => Public(o, r))) };
             var missing = offers.SelectMany(o => (o["_assents"] as JArray ?? new JArray()).Select(t => (int)t))
                 .Distinct().Where(id => !given.Contains(id.ToString(CultureInfo.InvariantCulture))).ToList();
             if (key != null && missing.Count > 0)
@@ -116,7 +116,7 @@ namespace QuareLix.Server
             var id = ((int?)body["id"] ?? 0).ToString(CultureInfo.InvariantCulture);
             var voucher = State.Doc["common"]?["ode"]?["vouchers"]?[id];
             if (voucher == null) return Error(404, "Ta oferta nie ma vouchera");
-            return Reply.Json(new JObject { ["product"] = new JObject { ["id"] = int.Parse(id, CultureInfo.InvariantCulture), ["voucher"] = Public(voucher) } });
+            return Reply.Json(new JObject { ["product"] = new JObject { ["id"] = int.Parse(id, CultureInfo.InvariantCulture), ["voucher"] = Public(voucher, r) } });
         }
 
         public Reply RegisterCustomerOrder(Request r)
@@ -167,7 +167,7 @@ namespace QuareLix.Server
             if (account == null) return Error(403, "Brak autoryzacji");
             var data = account["fix"]?["hod"]?[part];
             if (data == null) return Reply.Json(new JObject { ["status"] = "Error", ["description"] = "Diagnostyka niedostępna dla tej usługi" });
-            return Reply.Json(Public(data));
+            return Reply.Json(Public(data, r));
         }
 
         // ---- files ------------------------------------------------------------------------------------------

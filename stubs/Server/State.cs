@@ -68,9 +68,9 @@ namespace QuareLix.Server
         /// current data: $d(-3) = 3 days ago, $d(-3,14:05) with a time, $m(-1,10) = the 10th of
         /// last month, $m(0,L) = the last day of this month, $m(0,1,00:00) with a time.
         /// Values that requests change (balances) live in the account's "vars" and are written
-        /// {name} (as 12.50) or {name,} (as 12,50).
+        /// {name} (as 12.50) or {name,} (as 12,50); {base} is this server's URL.
         /// </summary>
-        public static JToken Expand(JToken token, JObject vars = null)
+        public static JToken Expand(JToken token, JObject vars = null, string baseUrl = null)
         {
             var copy = token.DeepClone();
             foreach (var v in (copy is JContainer all ? all.DescendantsAndSelf() : new[] { copy }).OfType<JValue>().Where(v => v.Type == JTokenType.String).ToList())
@@ -78,6 +78,7 @@ namespace QuareLix.Server
                 var s = (string)v.Value;
                 if (s.Contains("$d(") || s.Contains("$m("))
                     s = Macro.Replace(s, m => Date(m));
+                if (baseUrl != null) s = s.Replace("{base}", baseUrl);
                 if (vars != null && s.Contains("{"))
                     s = Var.Replace(s, m => vars[m.Groups[1].Value] == null ? m.Value
                         : Money((decimal)vars[m.Groups[1].Value], m.Groups[2].Value == ","));
