@@ -363,7 +363,7 @@ namespace QuareLix.Server
         {
             var sent = c.In.Element("address");
             if (sent == null) return c.Fail(2, "Brak adresu");
-            var address = RawTypes.ToJson(sent, "addressTypes");
+            var address = RawTypes.ToJson(sent, "addressType");
             var list = Array(c.Stored("getAddressesAPIOut", true), "address");
             var old = list.OfType<JObject>().FirstOrDefault(a => (string)a["addressId"] == (string)address["addressId"] && address["addressId"] != null);
             if (old != null) old.Replace(address);

@@ -83,7 +83,11 @@ namespace QuareLix.Server
             var root = new XElement(RootName(outType));
             AddChildren(root, data);
             var serializer = new XmlSerializer(outType);
-            serializer.UnknownElement += (s, e) => warn?.Invoke($"{outType.Name}: <{e.Element.Name}> (line {e.LineNumber}) is not in the raw class {e.ObjectBeingDeserialized?.GetType().Name}");
+            serializer.UnknownElement += (s, e) => warn?.Invoke($"{outType.Name}: <{e.Element.Name}> is not in the raw class {e.ObjectBeingDeserialized?.GetType().Name}");
+            serializer.UnknownNode += (s, e) =>
+            {
+                if (e.NodeType == XmlNodeType.Text) warn?.Invoke($"{outType.Name}: text \"{e.Text}\" in {e.ObjectBeingDeserialized?.GetType().Name} is not read (a list with item elements?)");
+            };
             object obj;
             using (var reader = root.CreateReader())
                 obj = serializer.Deserialize(reader);
