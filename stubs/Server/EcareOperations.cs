@@ -378,11 +378,18 @@ namespace QuareLix.Server
 
         private JObject SetAssent(Call c)
         {
-            var id = c.V("assent/assentId");
-            var status = c.V("assent/assentStatus");
-            var assent = (c.Stored("getAssentsAPIOut")?["assent"] as JArray)?.OfType<JObject>().FirstOrDefault(a => (string)a["assentId"] == id);
-            if (assent == null) return c.Fail(2, "Nieznana zgoda " + id);
-            assent["assentStatus"] = status;
+            var sent = c.In.Element("assent");
+            if (string.IsNullOrEmpty(c.V("assent/assentId"))) return c.Fail(2, "Brak zgody w żądaniu");
+            var list = Array(c.Stored("getAssentsAPIOut", true), "assent");
+            var assent = list.OfType<JObject>().FirstOrDefault(a => (string)a["assentId"] == c.V("assent/assentId"));
+            if (assent == null)
+            {
+                // a consent the account had no entry for yet (ODE consents of a prospect)
+                assent = RawTypes.ToJson(sent);
+                assent.Remove("isLocal");
+                list.Add(assent);
+            }
+            assent["assentStatus"] = c.V("assent/assentStatus");
             c.State.Save();
             return new JObject();
         }
