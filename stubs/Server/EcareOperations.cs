@@ -518,15 +518,17 @@ namespace QuareLix.Server
             }
             else
             {
-                if ((oneClick == "CHARGE" || oneClick == "T") && quickPay["cardData"] == null)
-                    return c.Fail(141, "Brak zapisanej karty.");
-                if (oneClick == "INIT")
+                // Teldero INIT/CHARGE; Ptp T = one-click (charge the saved card, or save it now)
+                var saved = quickPay["cardData"] != null;
+                if (oneClick == "CHARGE" && !saved) return c.Fail(141, "Brak zapisanej karty.");
+                var charge = oneClick == "CHARGE" || (oneClick == "T" && saved);
+                if (oneClick == "INIT" || (oneClick == "T" && !saved))
                 {
                     quickPay["cardData"] = new JObject { ["mask"] = "**** **** **** 4242", ["issuer"] = "VISA" };
                     quickPay["clientHashExists"] = true;
                 }
                 reply["status"] = "SUCCESS";
-                if (oneClick != "CHARGE" && oneClick != "T") reply["redirectUrl"] = c.Http.BaseUrl + "payment/card?paymentId=" + paymentId;
+                if (!charge) reply["redirectUrl"] = c.Http.BaseUrl + "payment/card?paymentId=" + paymentId;
             }
             if (blik) quickPay["blikUIDKeyExists"] = true;
             c.State.Doc["payments"] = c.State.Doc["payments"] ?? new JObject();
