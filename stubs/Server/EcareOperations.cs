@@ -363,7 +363,7 @@ namespace QuareLix.Server
         {
             var sent = c.In.Element("address");
             if (sent == null) return c.Fail(2, "Brak adresu");
-            var address = RawTypes.ToJson(sent, "addressTypes");
+            var address = RawTypes.ToJson(sent, "addressType");
             var list = Array(c.Stored("getAddressesAPIOut", true), "address");
             var old = list.OfType<JObject>().FirstOrDefault(a => (string)a["addressId"] == (string)address["addressId"] && address["addressId"] != null);
             if (old != null) old.Replace(address);
@@ -378,11 +378,18 @@ namespace QuareLix.Server
 
         private JObject SetAssent(Call c)
         {
-            var id = c.V("assent/assentId");
-            var status = c.V("assent/assentStatus");
-            var assent = (c.Stored("getAssentsAPIOut")?["assent"] as JArray)?.OfType<JObject>().FirstOrDefault(a => (string)a["assentId"] == id);
-            if (assent == null) return c.Fail(2, "Nieznana zgoda " + id);
-            assent["assentStatus"] = status;
+            var sent = c.In.Element("assent");
+            if (string.IsNullOrEmpty(c.V("assent/assentId"))) return c.Fail(2, "Brak zgody w żądaniu");
+            var list = Array(c.Stored("getAssentsAPIOut", true), "assent");
+            var assent = list.OfType<JObject>().FirstOrDefault(a => (string)a["assentId"] == c.V("assent/assentId"));
+            if (assent == null)
+            {
+                // a consent the account had no entry for yet (ODE consents of a prospect)
+                assent = RawTypes.ToJson(sent);
+                assent.Remove("isLocal");
+                list.Add(assent);
+            }
+            assent["assentStatus"] = c.V("assent/assentStatus");
             c.State.Save();
             return new JObject();
         }
@@ -511,15 +518,17 @@ namespace QuareLix.Server
             }
             else
             {
-                if ((oneClick == "CHARGE" || oneClick == "T") && quickPay["cardData"] == null)
-                    return c.Fail(141, "Brak zapisanej karty.");
-                if (oneClick == "INIT")
+                // Teldero INIT/CHARGE; Ptp T = one-click (charge the saved card, or save it now)
+                var saved = quickPay["cardData"] != null;
+                if (oneClick == "CHARGE" && !saved) return c.Fail(141, "Brak zapisanej karty.");
+                var charge = oneClick == "CHARGE" || (oneClick == "T" && saved);
+                if (oneClick == "INIT" || (oneClick == "T" && !saved))
                 {
                     quickPay["cardData"] = new JObject { ["mask"] = "**** **** **** 4242", ["issuer"] = "VISA" };
                     quickPay["clientHashExists"] = true;
                 }
                 reply["status"] = "SUCCESS";
-                if (oneClick != "CHARGE" && oneClick != "T") reply["redirectUrl"] = c.Http.BaseUrl + "payment/card?paymentId=" + paymentId;
+                if (!charge) reply["redirectUrl"] = c.Http.BaseUrl + "payment/card?paymentId=" + paymentId;
             }
             if (blik) quickPay["blikUIDKeyExists"] = true;
             c.State.Doc["payments"] = c.State.Doc["payments"] ?? new JObject();
