@@ -258,14 +258,14 @@ namespace QuareLix.Droid.Helpers
 
         private async Task<User> CreateFixUser(AccountProperties prop)
         {
-            var user = CreateUser(prop, UserType.Fix);
+            var user = CreateUser(prop, UserType.FIX);
             await _userManager.SaveUser(user);
             return user;
         }
 
         private async Task<User> CreateMobileUser(AccountProperties prop)
         {
-            var user = CreateUser(prop, UserType.Mob);
+            var user = CreateUser(prop, UserType.MOBILE);
             // Only mobile users carry the SIM id (IMSI).
             user.mSIMId = prop.mImsi;
             await _userManager.SaveUser(user);
@@ -485,9 +485,9 @@ namespace QuareLix.Droid.Helpers
             switch (propSegment)
             {
                 case "biz":
-                    return MobileSegmentType.Buisness;
+                    return MobileSegmentType.Biz;
                 case "ind":
-                    return MobileSegmentType.Individual;
+                    return MobileSegmentType.Ind;
                 default:
                     return MobileSegmentType.Unknown;
             }
@@ -503,9 +503,9 @@ namespace QuareLix.Droid.Helpers
             switch (propSegment)
             {
                 case "biz":
-                    return Segment.Buisness;
+                    return Segment.Biz;
                 case "ind":
-                    return Segment.Residential;
+                    return Segment.Ind;
                 default:
                     return Segment.Unknown;
             }
@@ -525,30 +525,30 @@ namespace QuareLix.Droid.Helpers
                 case "prepaid":
                     return MobileContractType.Prepaid;
                 case "mix":
-                    return MobileContractType.MixedContract;
+                    return MobileContractType.Mix;
                 default:
                     return MobileContractType.Unknown;
             }
         }
 
         /// <summary>
-        /// Only "AUTO" and "SMS" are recognised; any other value becomes Unknown.
+        /// Only "AUTO" and "SMS" are recognised; any other value becomes LOGIN_PASSWORD.
         /// </summary>
         private static LoginType DetermineLoginType(string propLoginType)
         {
             if (string.IsNullOrEmpty(propLoginType))
             {
-                return LoginType.Unknown;
+                return LoginType.LOGIN_PASSWORD;
             }
 
             switch (propLoginType)
             {
                 case "AUTO":
-                    return LoginType.Auto;
+                    return LoginType.AUTO;
                 case "SMS":
                     return LoginType.SMS;
                 default:
-                    return LoginType.Unknown;
+                    return LoginType.LOGIN_PASSWORD;
             }
         }
     }

@@ -107,7 +107,7 @@ namespace QuareLix.Droid.Impl
             }
 
             // With defaultAvatar false and no contact picture, the result is null.
-            return defaultAvatar ? await Task.FromResult(ImageUtils.ResolveImageSource("avatar_generic")) : null;
+            return defaultAvatar ? await Task.FromResult(ImageUtils.ResolveImageSource("avatar_generic", false)) : null;
         }
 
         public override async Task<string> GetAdvertisingId()
@@ -255,7 +255,7 @@ namespace QuareLix.Droid.Impl
 
         public override DeviceType GetDeviceType()
         {
-            return DeviceType.Android;
+            return DeviceType.Droid;
         }
 
         public override bool GetIsAnimationEnable()

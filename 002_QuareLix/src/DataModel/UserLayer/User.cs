@@ -234,6 +234,7 @@ namespace QuareLix.DataModel.UserLayer
         SMS,
         ECARE = LOGIN_PASSWORD, AccountLogin = LOGIN_PASSWORD, o2 = LOGIN_PASSWORD, API_1_101 = LOGIN_PASSWORD,
         MSISDN = SMS, WithoutPassword = AUTO,
+        Fmc = SMS + 1,
     }
 
     /// <summary>
