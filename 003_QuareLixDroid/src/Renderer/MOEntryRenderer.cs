@@ -155,7 +155,7 @@ namespace QuareLix.Droid.Renderer
 
         /// <summary>
         /// Maps the requested keyboard action to the IME button: Done shows "Go", Next shows
-        /// "Next", and Default or unhandled values fall through to "Done". A non-MOEntry element
+        /// "Next", and Go or unhandled values fall through to "Done". A non-MOEntry element
         /// leaves ImeOptions untouched.
         /// </summary>
         private void UpdateKeyboardAction()
@@ -165,7 +165,7 @@ namespace QuareLix.Droid.Renderer
             {
                 switch (me.RequestedKeyboardAction)
                 {
-                    case KeyboardAction.Default:
+                    case KeyboardAction.Go:
                         break;
                     case KeyboardAction.Done:
                         Control.ImeOptions = ImeAction.Go;

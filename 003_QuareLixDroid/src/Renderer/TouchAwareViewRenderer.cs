@@ -52,7 +52,7 @@ namespace QuareLix.Droid.Renderer
             switch(EventUnit)
             {
                 case TouchAwareView.ReportedEventsUnit.Scaled: return _dinemUtil.PxToScaled(raw);
-                case TouchAwareView.ReportedEventsUnit.Pixels: return _dinemUtil.ScaledToPx(raw);
+                case TouchAwareView.ReportedEventsUnit.Px: return _dinemUtil.ScaledToPx(raw);
                 default: return raw;
             }
         }

@@ -117,7 +117,7 @@ namespace QuareLix.Droid.Renderer
 		{
 			global::Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
 			{
-				_element?.CallbackReceived(WebviewChat.ChatCallbackType.ChatFinished);
+				_element?.CallbackReceived(WebviewChat.ChatCallbackType.Finished);
 			});
 		}
 

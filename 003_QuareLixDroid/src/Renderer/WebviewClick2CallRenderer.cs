@@ -110,7 +110,7 @@ namespace QuareLix.Droid.Renderer
 		{
 			global::Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
 			{
-				_elementC2C?.CallbackReceived(WebviewClick2Call.Click2CallCallbackType.OTPFormCancel);
+				_elementC2C?.CallbackReceived(WebviewClick2Call.Click2CallCallbackType.Cancel);
 			});
 		}
 
@@ -120,7 +120,7 @@ namespace QuareLix.Droid.Renderer
 		{
 			global::Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
 			{
-				_elementC2C?.CallbackReceived(WebviewClick2Call.Click2CallCallbackType.LoginSuccesful);
+				_elementC2C?.CallbackReceived(WebviewClick2Call.Click2CallCallbackType.Login);
 			});
 		}
 	}
