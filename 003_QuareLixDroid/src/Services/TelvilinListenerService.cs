@@ -88,7 +88,7 @@ namespace QuareLix.Droid.Services
                 mAlertInfo = notificationContent,
                 mCanBeDisplayedInNotification = true,
                 mAlertTimeStampString = System.DateTime.Now.ToString("dd.MM.yyyy"),
-                mAlertCategory = ApiAlert.AlertCategory.None
+                mAlertCategory = ApiAlert.AlertCategory.MOBILE_NO_ACTION
             };
 
             var imgUrl = notificationJson.SelectToken("notification.icon");

@@ -1,10 +1,9 @@
-using QuareLix.Droid.Impl;
 using QuareLix.Utils;
 using QuareLix.Utils.Interfaces;
 using Xamarin.Forms;
 
-[assembly: Dependency(typeof(BadgeManager))]
-namespace QuareLix.Droid.Impl
+[assembly: Dependency(typeof(QuareLix.Droid.BadgeManager))]
+namespace QuareLix.Droid
 {
     /// <summary>
     /// The unread count for the app icon. The stand-in launcher draws no badges, so the count is
