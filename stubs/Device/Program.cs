@@ -1,0 +1,197 @@
+// Stand-in for the phone: a console program that starts the app as Android does
+// (MainActivity.OnCreate -> Forms.Init -> new App() -> LoadApplication, then OnResume), shows the
+// current page as numbered text and takes typed commands. It brings up stubs/Server first and points
+// the app at it through the app's server setting.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using Xamarin.Forms;
+
+namespace QuareLix.Device
+{
+    using View = Xamarin.Forms.View;
+
+    public static class Program
+    {
+        static readonly List<Element> Shown = new List<Element>();
+
+        public static int Main(string[] args)
+        {
+            var port = args.Length > 0 ? int.Parse(args[0]) : 5080;
+            using (var server = Start(port))
+            {
+                var activity = new QuareLix.Droid.MainActivity();
+                Call(activity, "OnCreate", new object[] { null });
+                Call(activity, "OnResume", new object[0]);
+                Pump();
+                Console.WriteLine("Commands: tap N | type N text | toggle N | pick N index | back | show | quit");
+                Show();
+                string line;
+                while ((line = Console.ReadLine()) != null)
+                {
+                    var parts = line.Trim().Split(new[] { ' ' }, 3);
+                    if (parts[0] == "quit") break;
+                    try { Do(parts); }
+                    catch (Exception e) { Console.WriteLine("! " + e.GetBaseException().Message); }
+                    Pump();
+                    Show();
+                }
+                Call(activity, "OnPause", new object[0]);
+                Pump();
+            }
+            return 0;
+        }
+
+        static IDisposable Start(int port)
+        {
+            var data = System.IO.Path.Combine(AppContext.BaseDirectory, "accounts.json");
+            Environment.SetEnvironmentVariable("QUARELIX_SERVER", $"http://127.0.0.1:{port}/");
+            return QuareLix.Server.LocalServer.Start(port, data);
+        }
+
+        static void Call(object target, string name, object[] args)
+        {
+            var m = target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            m?.Invoke(target, args);
+        }
+
+        // Runs what the app queued for the main thread until it is quiet for a moment.
+        static void Pump() => Android.App.MainThread.RunPending(TimeSpan.FromMilliseconds(600));
+
+        static void Do(string[] p)
+        {
+            Element Pick() => Shown[int.Parse(p[1]) - 1];
+            switch (p[0])
+            {
+                case "show": break;
+                case "back": Back(); break;
+                case "tap": Tap(Pick()); break;
+                case "type":
+                    var entry = (InputView)Pick();
+                    entry.Text = p.Length > 2 ? p[2] : "";
+                    if (entry is Entry e) ((IEntryController)e).SendCompleted();
+                    break;
+                case "toggle": var sw = (Switch)Pick(); sw.IsToggled = !sw.IsToggled; break;
+                case "pick": ((Picker)Pick()).SelectedIndex = int.Parse(p[2]); break;
+                default: Console.WriteLine("? unknown command"); break;
+            }
+        }
+
+        static void Tap(Element el)
+        {
+            switch (el)
+            {
+                case Button b: ((IButtonController)b).SendClicked(); return;
+                case Switch s: s.IsToggled = !s.IsToggled; return;
+                case Cell c when c.Parent is ListView lv:
+                    var items = ((ITemplatedItemsView<Cell>)lv).TemplatedItems;
+                    lv.NotifyRowTapped(0, items.IndexOf(c), c);
+                    return;
+            }
+            for (var v = el; v != null; v = v.Parent)
+            {
+                if (v is View view && view.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault() is TapGestureRecognizer tap)
+                {
+                    typeof(TapGestureRecognizer).GetMethod("SendTapped", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                        .Invoke(tap, new object[] { view });
+                    return;
+                }
+                if (v is Layout && v.Parent is CollectionView cv) { cv.SelectedItem = v.BindingContext; return; }
+            }
+            Console.WriteLine("! nothing to tap there");
+        }
+
+        static void Back()
+        {
+            var popups = Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack;
+            if (popups.Count > 0) { Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopAsync(); return; }
+            var page = Current(Application.Current.MainPage);
+            if (page.SendBackButtonPressed()) return;
+            if (page.Navigation.ModalStack.Count > 0) page.Navigation.PopModalAsync();
+            else if (page.Navigation.NavigationStack.Count > 1) page.Navigation.PopAsync();
+        }
+
+        static Page Current(Page page)
+        {
+            while (true)
+            {
+                if (page.Navigation.ModalStack.Count > 0 && page.Navigation.ModalStack.Last() != page) { page = page.Navigation.ModalStack.Last(); continue; }
+                switch (page)
+                {
+                    case FlyoutPage f: page = f.IsPresented ? f.Flyout : f.Detail; continue;
+                    case NavigationPage n when n.CurrentPage != null: page = n.CurrentPage; continue;
+                    case TabbedPage t when t.CurrentPage != null: page = t.CurrentPage; continue;
+                    case CarouselPage c when c.CurrentPage != null: page = c.CurrentPage; continue;
+                }
+                return page;
+            }
+        }
+
+        static void Show()
+        {
+            Shown.Clear();
+            if (Application.Current?.MainPage == null) { Console.WriteLine("(no page)"); return; }
+            var page = Current(Application.Current.MainPage);
+            Console.WriteLine($"==== {page.GetType().Name}{(string.IsNullOrEmpty(page.Title) ? "" : ": " + page.Title)} ====");
+            Walk(page, 0);
+            foreach (var popup in Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack)
+            {
+                Console.WriteLine($"---- popup {popup.GetType().Name} ----");
+                Walk(popup, 0);
+            }
+        }
+
+        static void Line(Element el, string text)
+        {
+            Shown.Add(el);
+            Console.WriteLine($"[{Shown.Count}] {text}");
+        }
+
+        static void Walk(Element el, int depth)
+        {
+            if (el is VisualElement ve && !ve.IsVisible) return;
+            switch (el)
+            {
+                case Label l:
+                    var text = l.FormattedText != null ? string.Concat(l.FormattedText.Spans.Select(s => s.Text)) : l.Text;
+                    if (!string.IsNullOrWhiteSpace(text)) Console.WriteLine("    " + text.Trim());
+                    if (l.GestureRecognizers.Count > 0 && !string.IsNullOrWhiteSpace(text)) Line(l, "(link) " + text.Trim());
+                    return;
+                case Button b: Line(b, $"<{b.Text}>"); return;
+                case Entry e: Line(e, $"entry {(e.IsPassword ? new string('*', e.Text?.Length ?? 0) : e.Text)} ({e.Placeholder})"); return;
+                case Editor ed: Line(ed, $"editor {ed.Text}"); return;
+                case Switch s: Line(s, $"switch {(s.IsToggled ? "on" : "off")}"); return;
+                case CheckBox cb: Console.WriteLine($"    checkbox {(cb.IsChecked ? "on" : "off")}"); return;
+                case Picker p: Line(p, $"picker {p.SelectedItem} of [{string.Join(", ", p.Items)}]"); return;
+                case ListView lv:
+                    foreach (var cell in ((ITemplatedItemsView<Cell>)lv).TemplatedItems)
+                    {
+                        Line(cell, "row");
+                        if (cell is ViewCell vc && vc.View != null) Walk(vc.View, depth + 1);
+                        else if (cell is TextCell tc) Console.WriteLine($"    {tc.Text} {tc.Detail}");
+                    }
+                    return;
+                case ItemsView iv when iv.ItemsSource != null:
+                    foreach (var item in iv.ItemsSource)
+                    {
+                        var template = iv.ItemTemplate is DataTemplateSelector sel ? sel.SelectTemplate(item, iv) : iv.ItemTemplate;
+                        if (template?.CreateContent() is View row)
+                        {
+                            row.BindingContext = item;
+                            row.Parent = iv;
+                            Line(row, "row");
+                            Walk(row, depth + 1);
+                        }
+                        else Line(iv, "row " + item);
+                    }
+                    return;
+            }
+            if (el is View v && v.GestureRecognizers.OfType<TapGestureRecognizer>().Any() && !(el is Layout<View> lay && lay.Children.Count == 0 && false))
+                Line(el, "(tap)");
+            foreach (var child in ((IElementController)el).LogicalChildren.ToList())
+                Walk(child, depth + 1);
+        }
+    }
+}
