@@ -22,10 +22,10 @@ namespace Android.App
         public virtual LayoutInflater LayoutInflater => new LayoutInflater(this);
         public virtual Window Window { get; } = new Window();
 
-        protected virtual void OnCreate(Bundle savedInstanceState) { }
+        protected virtual void OnCreate(Bundle savedInstanceState) => (Application.Context as Application)?.Dispatch(c => c.OnActivityCreated(this, savedInstanceState));
         protected virtual void OnStart() { }
-        protected virtual void OnResume() { }
-        protected virtual void OnPause() { }
+        protected virtual void OnResume() => (Application.Context as Application)?.Dispatch(c => c.OnActivityResumed(this));
+        protected virtual void OnPause() => (Application.Context as Application)?.Dispatch(c => c.OnActivityPaused(this));
         protected virtual void OnStop() { }
         protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data) { }
 
@@ -50,9 +50,36 @@ namespace Android.App
         protected Application(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         // The app's own [Application] class when it has one, as the system would create it.
-        public static Context Context => _context ?? (_context = CreateApplication());
+        public static Context Context
+        {
+            get
+            {
+                if (_context == null)
+                {
+                    var app = CreateApplication();
+                    _context = app;
+                    app.OnCreate();
+                }
+                return _context;
+            }
+        }
 
         public override Context ApplicationContext => this;
+
+        readonly System.Collections.Generic.List<IActivityLifecycleCallbacks> _callbacks = new System.Collections.Generic.List<IActivityLifecycleCallbacks>();
+
+        public virtual void OnCreate() { }
+
+        public void RegisterActivityLifecycleCallbacks(IActivityLifecycleCallbacks callback) => _callbacks.Add(callback);
+
+        internal void Dispatch(Action<IActivityLifecycleCallbacks> call) => _callbacks.ForEach(call);
+
+        public partial interface IActivityLifecycleCallbacks
+        {
+            void OnActivityCreated(Activity activity, Bundle savedInstanceState);
+            void OnActivityResumed(Activity activity);
+            void OnActivityPaused(Activity activity);
+        }
 
         static Application CreateApplication()
         {
@@ -93,6 +120,9 @@ namespace Android.App
     public enum PendingIntentFlags { CancelCurrent = 0x10000000, UpdateCurrent = 0x8000000 }
 
     public enum Result { Canceled = 0, FirstUser = 1, Ok = -1 }
+
+    [Flags]
+    public enum NotificationDefaults { Sound = 1, Vibrate = 2, Lights = 4 }
 
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class ActivityAttribute : Attribute

@@ -12,6 +12,9 @@ namespace QuareLix.View.Sys
 		{
 			internal sealed partial class dc
 			{
+				internal object[] parentValues;
+				internal MOAccountsView root;
+
 				/// <summary>
 				/// Builds a new row view each time it is called; every call makes its own controls,
 				/// so rows never share elements, and the tap and radio handlers on root are
@@ -84,7 +87,7 @@ namespace QuareLix.View.Sys
 					stackLayout.SetValue (Xamarin.Forms.View.HorizontalOptionsProperty, LayoutOptions.StartAndExpand);
 					stackLayout.SetValue (Xamarin.Forms.View.VerticalOptionsProperty, LayoutOptions.Center);
 					stackLayout.SetValue (Xamarin.Forms.View.MarginProperty, new Thickness (8, 0, 0, 0));
-					stackLayout.SetValue (Layout.PaddingProperty, new Thickness (0.0));
+					stackLayout.SetValue (Xamarin.Forms.Layout.PaddingProperty, new Thickness (0.0));
 					label.SetValue (Xamarin.Forms.View.MarginProperty, new Thickness (0, 4, 0, 0));
 					label.SetValue (Xamarin.Forms.View.VerticalOptionsProperty, LayoutOptions.End);
 					label.SetBinding (Label.TextProperty, "ProductName");
