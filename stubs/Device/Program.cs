@@ -46,9 +46,19 @@ namespace QuareLix.Device
 
         static IDisposable Start(int port)
         {
-            var data = System.IO.Path.Combine(AppContext.BaseDirectory, "accounts.json");
+            // The server's state lives beside the one that `dotnet run --project stubs/Server` keeps.
+            var data = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "quarelix-server", "accounts.json");
+            if (!System.IO.File.Exists(data))
+            {
+                System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(data));
+                System.IO.File.Copy(System.IO.Path.Combine(AppContext.BaseDirectory, "accounts.json"), data);
+            }
             Environment.SetEnvironmentVariable("QUARELIX_SERVER", $"http://127.0.0.1:{port}/");
-            return QuareLix.Server.LocalServer.Start(port, data);
+            QuareLix.Utils.GlobalSettings.ApiConfiguration = QuareLix.Utils.ApiServerScenario.LOCAL_SERVER;
+            QuareLix.Utils.GlobalSettings.APGConfiguration = QuareLix.Utils.ApgServerScenario.API_LOCAL;
+            var server = QuareLix.Server.LocalServer.Start(port, data);
+            server.Log = Console.Error.WriteLine;
+            return server;
         }
 
         static void Call(object target, string name, object[] args)
