@@ -1,7 +1,7 @@
 // Stands in for Plugin.FirebasePushNotification: the phone's push registration. No push service
-// is reached here; the token is made once and kept in the file "push-token" of the app's data
-// folder (QUARELIX_DATA, else QuareLix under the user's local app data), as a registration would
-// keep it.
+// is reached here. A token is made when first asked for (or on registering) and kept in the file
+// "push-token" of the app's data folder (QUARELIX_DATA, else QuareLix under the user's local app
+// data), as a registration would keep it; unregistering drops it, and registering makes a new one.
 using System;
 using System.IO;
 
@@ -10,6 +10,8 @@ namespace Plugin.FirebasePushNotification
     public interface IFirebasePushNotification
     {
         string Token { get; }
+        void RegisterForPushNotifications();
+        void UnregisterForPushNotifications();
     }
 
     public static class CrossFirebasePushNotification
@@ -18,25 +20,40 @@ namespace Plugin.FirebasePushNotification
 
         class LocalPushNotification : IFirebasePushNotification
         {
-            string token;
+            readonly string path;
+            bool unregistered;
+
+            public LocalPushNotification()
+            {
+                var folder = Environment.GetEnvironmentVariable("QUARELIX_DATA");
+                if (string.IsNullOrEmpty(folder))
+                    folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "QuareLix");
+                path = Path.Combine(folder, "push-token");
+            }
 
             public string Token
             {
                 get
                 {
-                    if (token != null)
-                        return token;
-                    var folder = Environment.GetEnvironmentVariable("QUARELIX_DATA");
-                    if (string.IsNullOrEmpty(folder))
-                        folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "QuareLix");
-                    var path = Path.Combine(folder, "push-token");
+                    if (unregistered)
+                        return null;
                     if (!File.Exists(path))
-                    {
-                        Directory.CreateDirectory(folder);
-                        File.WriteAllText(path, Guid.NewGuid().ToString("N") + Guid.NewGuid().ToString("N"));
-                    }
-                    return token = File.ReadAllText(path).Trim();
+                        RegisterForPushNotifications();
+                    return File.ReadAllText(path).Trim();
                 }
+            }
+
+            public void RegisterForPushNotifications()
+            {
+                unregistered = false;
+                Directory.CreateDirectory(Path.GetDirectoryName(path));
+                File.WriteAllText(path, Guid.NewGuid().ToString("N") + Guid.NewGuid().ToString("N"));
+            }
+
+            public void UnregisterForPushNotifications()
+            {
+                unregistered = true;
+                File.Delete(path);
             }
         }
     }
