@@ -1,5 +1,5 @@
 // Stands in for PCLStorage.FileSystem and its IFileSystem: LocalStorage is the folder "files"
-// of the app's data folder (QUARELIX_DATA, else QuareLix under the user's local app data).
+// of the app's home folder (QUARELIX_HOME, else QuareLix under the user's local app data).
 using System;
 using System.IO;
 
@@ -20,7 +20,7 @@ namespace PCLStorage
             {
                 get
                 {
-                    var folder = Environment.GetEnvironmentVariable("QUARELIX_DATA");
+                    var folder = Environment.GetEnvironmentVariable("QUARELIX_HOME");
                     if (string.IsNullOrEmpty(folder))
                         folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "QuareLix");
                     return new Folder(Path.Combine(folder, "files"));

@@ -1,6 +1,6 @@
 // Stands in for PL.Dalralix.Monativehelper.MOHelperXamarin: the native helper that hands the app
 // the password of its string encryption. Here the password is made at random once per install and
-// kept in the file "key" of the app's data folder (QUARELIX_DATA, else QuareLix under the user's
+// kept in the file "key" of the app's home folder (QUARELIX_HOME, else QuareLix under the user's
 // local app data), so what was encrypted in one run decrypts in the next; text encrypted on a
 // phone does not decrypt here.
 using System;
@@ -17,7 +17,7 @@ namespace PL.Dalralix.Monativehelper
         {
             if (key != null)
                 return key;
-            var folder = Environment.GetEnvironmentVariable("QUARELIX_DATA");
+            var folder = Environment.GetEnvironmentVariable("QUARELIX_HOME");
             if (string.IsNullOrEmpty(folder))
                 folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "QuareLix");
             var path = Path.Combine(folder, "key");

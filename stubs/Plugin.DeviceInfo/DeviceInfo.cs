@@ -1,5 +1,5 @@
 // Stands in for Plugin.DeviceInfo: the phone's id and system version. The id is made once and
-// kept in the file "device-id" of the app's data folder (QUARELIX_DATA, else QuareLix under the
+// kept in the file "device-id" of the app's home folder (QUARELIX_HOME, else QuareLix under the
 // user's local app data), so it stays the same across runs; the version is this machine's.
 using System;
 using System.IO;
@@ -30,7 +30,7 @@ namespace Plugin.DeviceInfo
                 {
                     if (id != null)
                         return id;
-                    var folder = Environment.GetEnvironmentVariable("QUARELIX_DATA");
+                    var folder = Environment.GetEnvironmentVariable("QUARELIX_HOME");
                     if (string.IsNullOrEmpty(folder))
                         folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "QuareLix");
                     var path = Path.Combine(folder, "device-id");

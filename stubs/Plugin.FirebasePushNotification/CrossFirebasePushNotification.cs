@@ -1,6 +1,6 @@
 // Stands in for Plugin.FirebasePushNotification: the phone's push registration. No push service
 // is reached here. A token is made when first asked for (or on registering) and kept in the file
-// "push-token" of the app's data folder (QUARELIX_DATA, else QuareLix under the user's local app
+// "push-token" of the app's home folder (QUARELIX_HOME, else QuareLix under the user's local app
 // data), as a registration would keep it; unregistering drops it, and registering makes a new one.
 using System;
 using System.IO;
@@ -25,7 +25,7 @@ namespace Plugin.FirebasePushNotification
 
             public LocalPushNotification()
             {
-                var folder = Environment.GetEnvironmentVariable("QUARELIX_DATA");
+                var folder = Environment.GetEnvironmentVariable("QUARELIX_HOME");
                 if (string.IsNullOrEmpty(folder))
                     folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "QuareLix");
                 path = Path.Combine(folder, "push-token");

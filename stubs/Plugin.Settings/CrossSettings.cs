@@ -1,5 +1,5 @@
 // Stands in for Plugin.Settings.CrossSettings: the settings store, kept in the file "settings"
-// of the app's data folder (QUARELIX_DATA, else QuareLix under the user's local app data) so
+// of the app's home folder (QUARELIX_HOME, else QuareLix under the user's local app data) so
 // values last across runs. One line a value: key, tab, value, with \, tab and line breaks escaped.
 using System;
 using System.Collections.Generic;
@@ -22,7 +22,7 @@ namespace Plugin.Settings
 
             public FileSettings()
             {
-                var folder = Environment.GetEnvironmentVariable("QUARELIX_DATA");
+                var folder = Environment.GetEnvironmentVariable("QUARELIX_HOME");
                 if (string.IsNullOrEmpty(folder))
                     folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "QuareLix");
                 path = Path.Combine(folder, "settings");
