@@ -71,7 +71,8 @@ namespace QuareLix.Server
             }
             p.Account = (string)account["id"];
             p.Verifier = NewToken();
-            return Reply.Text($"oauth_verifier={p.Verifier}&oauth_token={r.Query["request_token"]}");
+            // the app takes the second value as the verifier (VeryfiTokens(token, verifier))
+            return Reply.Text($"oauth_token={r.Query["request_token"]}&oauth_verifier={p.Verifier}");
         }
 
         public Reply AccessToken(Request r)
