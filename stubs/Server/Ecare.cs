@@ -155,6 +155,8 @@ namespace QuareLix.Server
             if ((string)c.Stored("getProfileDataAPIOut")?["profileData"]?["skipAuthAPI"] == "yes") return null;
 
             var auth = new JObject { ["authName"] = "accountCode" };
+            // the app reads isBlocked without its Specified flag, so "no" is sent when the raw enum has it
+            if (Enum.GetNames(RawTypes.Find("Teldero", "authIsBlocked") ?? typeof(DayOfWeek)).Contains("no")) auth["isBlocked"] = "no";
             var blockedUntil = (string)ac["blockedUntil"];
             if (blockedUntil != null && DateTime.Parse(blockedUntil, CultureInfo.InvariantCulture) > DateTime.Now)
             {
