@@ -200,5 +200,7 @@ namespace QuareLix.DataModel.Api.ApiRawObjects.Teldero {
 	public enum authIsBlocked {
 
 		yes,
+
+		no,
 	}
 }
