@@ -9,6 +9,7 @@ using Plugin.Settings.Abstractions;
 namespace QuareLix.ViewModels
 {
     public delegate void InfoPropertyChangedEvent();
+    public interface IPageNavigationService : INavigationService { }
 
     /// <summary>
     /// Base for view models; each service property asks the service locator again on every read, so
