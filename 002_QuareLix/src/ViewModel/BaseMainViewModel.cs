@@ -279,24 +279,24 @@ namespace QuareLix.ViewModel
         {
             // A non-null authInfo authorizes every request object and null clears authorization
             // before the batch is sent; the list is then replaced by the returned one.
-            if (_dataObjectList != null)
+            if (cgf != null)
             {
                 if (authInfo != null)
                 {
-                    foreach (var apiObject in _dataObjectList)
+                    foreach (var apiObject in cgf)
                     {
                         apiObject.Authorize(authInfo);
                     }
                 }
                 else
                 {
-                    foreach (var apiObject in _dataObjectList)
+                    foreach (var apiObject in cgf)
                     {
                         apiObject.UnAuthorize();
                     }
                 }
 
-                _dataObjectList = await _apiInterface.GetData(_dataObjectList);
+                cgf = await _apiInterface.GetData(cgf);
             }
         }
 

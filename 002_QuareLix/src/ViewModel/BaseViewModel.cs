@@ -320,7 +320,7 @@ namespace QuareLix.ViewModel
         protected readonly IApiInterface _apiInterface;
         protected readonly IAnalyticsService _analyticsService;
         protected List<ApiBaseObject> _apiObjectToLoad;
-        protected List<ApiBaseObject> cgf, _dataUrlsList, jsonCmsContentList, Requests, _data, _getData, _dataObjectList, apiRequestsList, _apiDataObjects;
+        protected List<ApiBaseObject> cgf, _dataUrlsList, jsonCmsContentList, Requests, _data, _getData, apiRequestsList, _apiDataObjects;
         protected int _defaultPageTag = GlobalSettings.DefaultMobilePivotTag;
         protected string _pendingCodeAccountMessage = string.Empty;
 
