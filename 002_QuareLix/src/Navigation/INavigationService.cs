@@ -37,4 +37,6 @@ namespace QuareLix.Navigation
 
         Task PopModalAsync();
     }
+
+    public interface IPageNavigationService : INavigationService { }
 }
