@@ -102,8 +102,17 @@ namespace QuareLix.Device
             }
             for (var v = el; v != null; v = v.Parent)
             {
-                if (v is View view && view.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault() is TapGestureRecognizer tap)
+                // A touch-aware view hears the finger go down and up, as its renderer tells it on a phone.
+                var touch = TouchCallback(v);
+                var tap = (v as View)?.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault();
+                if (touch != null)
                 {
+                    touch.GetType().GetMethod("OnTouchBegin").Invoke(touch, new object[] { 0.0, 0.0 });
+                    if (tap == null) { touch.GetType().GetMethod("OnTouchEnd").Invoke(touch, new object[] { 0.0, 0.0 }); return; }
+                }
+                if (tap != null)
+                {
+                    var view = (View)v;
                     typeof(TapGestureRecognizer).GetMethod("SendTapped", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
                         .Invoke(tap, new object[] { view });
                     return;
@@ -198,10 +207,34 @@ namespace QuareLix.Device
                     }
                     return;
             }
-            if (el is View v && v.GestureRecognizers.OfType<TapGestureRecognizer>().Any() && !(el is Layout<View> lay && lay.Children.Count == 0 && false))
+            if (Tappable(el))
+            {
+                var inner = Descendants(el).Skip(1).ToList();
+                var texts = string.Join(" ", inner.OfType<Label>().Where(l => l.IsVisible && !string.IsNullOrWhiteSpace(l.Text)).Select(l => l.Text.Trim()));
+                if (!inner.Any(d => Tappable(d) || d is InputView || d is Switch || d is Button || d is Picker))
+                {
+                    Line(el, $"<{texts}>");
+                    return;
+                }
                 Line(el, "(tap)");
+            }
             foreach (var child in ((IElementController)el).LogicalChildren.ToList())
                 Walk(child, depth + 1);
+        }
+
+        static bool Tappable(Element el) =>
+            el is View v && v.IsVisible && (v.GestureRecognizers.OfType<TapGestureRecognizer>().Any() || TouchCallback(v) != null);
+
+        // The touch callback of a touch-aware view (its field Callback), which its renderer feeds on a phone.
+        static object TouchCallback(Element el) =>
+            el.GetType().GetField("Callback", BindingFlags.Instance | BindingFlags.Public)?.GetValue(el) is object cb && cb.GetType().GetMethod("OnTouchBegin") != null ? cb : null;
+
+        static IEnumerable<Element> Descendants(Element el)
+        {
+            yield return el;
+            foreach (var child in ((IElementController)el).LogicalChildren)
+                foreach (var d in Descendants(child))
+                    yield return d;
         }
     }
 }
