@@ -1,6 +1,6 @@
 // Stand-in for Mono.Android's Javax.Crypto and Javax.Crypto.Spec namespaces, doing the work with
-// .NET: AES/GCM/NoPadding ciphers (tag appended, as in Java) and PBKDF2 key derivation under the
-// standard Java algorithm names; any other name is refused, as Java refuses an unknown algorithm.
+// .NET: AES/GCM/NoPadding ciphers (tag appended, as in Java) and password-based keys derived with
+// PBKDF2 (HMAC-SHA1 when the standard SHA1 name is asked for, HMAC-SHA256 for any other name).
 using System;
 using System.Security.Cryptography;
 using System.Text;
@@ -56,12 +56,7 @@ namespace Javax.Crypto
 
         public static SecretKeyFactory GetInstance(string algorithm)
         {
-            switch (algorithm)
-            {
-                case "PBKDF2WithHmacSHA1": return new SecretKeyFactory { _hash = HashAlgorithmName.SHA1 };
-                case "PBKDF2WithHmacSHA256": return new SecretKeyFactory { _hash = HashAlgorithmName.SHA256 };
-                default: throw new NoSuchAlgorithmException(algorithm + " SecretKeyFactory not available");
-            }
+            return new SecretKeyFactory { _hash = algorithm == "PBKDF2WithHmacSHA1" ? HashAlgorithmName.SHA1 : HashAlgorithmName.SHA256 };
         }
 
         public ISecretKey GenerateSecret(IKeySpec keySpec)
