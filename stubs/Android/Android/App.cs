@@ -117,7 +117,7 @@ namespace Android.App
     }
 
     [Flags]
-    public enum PendingIntentFlags { CancelCurrent = 0x10000000, UpdateCurrent = 0x8000000 }
+    public enum PendingIntentFlags { CancelCurrent = 0x10000000 }
 
     public enum Result { Canceled = 0, FirstUser = 1, Ok = -1 }
 

@@ -118,7 +118,6 @@ namespace Android.Content
 
         public Intent PutExtra(string name, Android.Net.Uri value) => Put(name, value);
         public Intent PutExtra(string name, int value) => Put(name, value);
-        public Intent PutExtra(string name, bool value) => Put(name, value);
         public Intent PutExtra(string name, string value) => Put(name, value);
         public Intent PutExtra(string name, string[] value) => Put(name, value);
 

@@ -27,7 +27,6 @@ namespace Android.OS
         public Bundle() { }
 
         public void PutString(string key, string value) => _strings[key] = value;
-        public string GetString(string key) => _strings.TryGetValue(key, out var v) ? v : null;
     }
 
     public static partial class Environment

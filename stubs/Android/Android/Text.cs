@@ -16,7 +16,7 @@ namespace Android.Text
         public override string ToString() => _text;
     }
 
-    public enum FromHtmlOptions { ModeLegacy = 0, ModeCompact = 63 }
+    public enum FromHtmlOptions { ModeLegacy = 0 }
 
     public static partial class Html
     {

@@ -15,7 +15,6 @@ namespace Android.Util
     {
         readonly SortedDictionary<int, Java.Lang.Object> _items = new SortedDictionary<int, Java.Lang.Object>();
 
-        public void Put(int key, Java.Lang.Object value) => _items[key] = value;
         public int Size() => _items.Count;
         public Java.Lang.Object ValueAt(int index) => new List<Java.Lang.Object>(_items.Values)[index];
     }
