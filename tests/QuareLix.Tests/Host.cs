@@ -1,14 +1,19 @@
 // What every test shares, set up once as the start does: stubs/Server on a free port with a temp
 // copy of its data file, the app's home folder in a temp folder, the app pointed at the server
-// (QUARELIX_SERVER, read once by GlobalSettings, and the LOCAL scenarios), and a main thread on
-// which Forms.Init runs and the Android stand-in's looper is pumped.
+// (QUARELIX_SERVER, read once by GlobalSettings, and the LOCAL scenarios), and a main thread (an
+// English-language phone) on which the app starts as Android starts it and the Android stand-in's
+// looper runs.
 using System;
+using System.Globalization;
 using System.IO;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
 using QuareLix.Server;
 using QuareLix.Utils;
+using QuareLix.View;
+using Xamarin.Forms;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -18,9 +23,10 @@ namespace QuareLix.Tests
     {
         public static LocalServer Server;
         public static string Home;
+        private static Task _started;
 
         [ModuleInitializer]
-        internal static void Start()
+        internal static void Init()
         {
             Home = Directory.CreateTempSubdirectory("quarelix-tests-").FullName;
             var data = Path.Combine(Home, "accounts.json");
@@ -36,17 +42,46 @@ namespace QuareLix.Tests
                 Server.Dispose();
                 try { Directory.Delete(Home, true); } catch (IOException) { }
             };
-
-            // The Droid head's [assembly: Dependency] implementations are found among loaded assemblies.
-            typeof(QuareLix.Droid.Impl.DependencyServiceRegister).Assembly.GetTypes();
-            var ready = new ManualResetEventSlim();
             new Thread(() =>
             {
-                Xamarin.Forms.Forms.Init(new Android.App.Activity(), null);
-                ready.Set();
+                CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = new CultureInfo("en-US");
                 while (true) Android.App.MainThread.RunPending(TimeSpan.FromSeconds(1));
             }) { IsBackground = true, Name = "main" }.Start();
-            ready.Wait();
+        }
+
+        /// <summary>The app, started once (see Start) for tests that only need its services.</summary>
+        public static Task Started => _started ?? (_started = Start());
+
+        /// <summary>
+        /// Starts the app as Android does (a new MainActivity: OnCreate, OnResume) and waits until
+        /// the splash has sent it on; returns that page.
+        /// </summary>
+        public static async Task<Page> Start()
+        {
+            await OnMain(() =>
+            {
+                var activity = new QuareLix.Droid.MainActivity();
+                foreach (var (name, args) in new[] { ("OnCreate", new object[] { null }), ("OnResume", new object[0]) })
+                    typeof(QuareLix.Droid.MainActivity).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(activity, args);
+                return Task.FromResult(0);
+            });
+            return await Until<Page>(p => !(p is SplashPage));
+        }
+
+        /// <summary>The page on top of the app's current navigation stack.</summary>
+        public static Task<Page> Current() => OnMain(() => Task.FromResult(App.NavigationPage?.CurrentPage));
+
+        /// <summary>Waits until the app shows a page of type T (that meets the condition).</summary>
+        public static async Task<T> Until<T>(Func<T, bool> condition = null, int seconds = 20) where T : Page
+        {
+            var end = DateTime.UtcNow.AddSeconds(seconds);
+            while (true)
+            {
+                var page = await Current();
+                if (page is T found && (condition == null || await OnMain(() => Task.FromResult(condition(found))))) return found;
+                if (DateTime.UtcNow > end) throw new TimeoutException($"expected {typeof(T).Name}, the app shows {page?.GetType().Name ?? "nothing"}");
+                await Task.Delay(50);
+            }
         }
 
         /// <summary>Runs app code on the main thread, as the UI would, and waits for its result.</summary>
@@ -60,5 +95,7 @@ namespace QuareLix.Tests
             });
             return done.Task;
         }
+
+        public static Task OnMain(Action work) => OnMain(() => { work(); return Task.FromResult(0); });
     }
 }
