@@ -6,6 +6,9 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Linq;
+using System.Windows.Input;
+using QuareLix.DataModel.UserLayer;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Threading;
@@ -82,6 +85,38 @@ namespace QuareLix.Tests
                 if (DateTime.UtcNow > end) throw new TimeoutException($"expected {typeof(T).Name}, the app shows {page?.GetType().Name ?? "nothing"}");
                 await Task.Delay(50);
             }
+        }
+
+        /// <summary>The text of the popup the app shows on top, once it shows one.</summary>
+        public static async Task<string> Popup(int seconds = 20)
+        {
+            var end = DateTime.UtcNow.AddSeconds(seconds);
+            while (true)
+            {
+                var text = await OnMain(() => Task.FromResult(
+                    (Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack.LastOrDefault() as MOPopUp)?.FindByName<Label>("PopUpBodyLabel").Text));
+                if (text != null) return text;
+                if (DateTime.UtcNow > end) throw new TimeoutException("expected a popup");
+                await Task.Delay(50);
+            }
+        }
+
+        /// <summary>Taps a button of the page's view model (its command) on the main thread.</summary>
+        public static Task Tap(ICommand command, object parameter = null) => OnMain(() => command.Execute(parameter));
+
+        /// <summary>Sets the app's stored state before a start: first run or not, and no stored accounts.</summary>
+        public static async Task Reset(bool firstRun = false)
+        {
+            await Started;
+            await OnMain(async () =>
+            {
+                var users = Ioc.Resolve<IUserManager>();
+                foreach (var user in await users.GetAllUsers()) await users.RemoveUser(user);
+                users.ActiveUser = null;
+                return 0;
+            });
+            MOSetting.FirstRunApp.Save(firstRun);
+            MOSetting.Locale.Save(firstRun ? "" : "pl");
         }
 
         /// <summary>Runs app code on the main thread, as the UI would, and waits for its result.</summary>

@@ -14,6 +14,7 @@ namespace QuareLix.Tests
         [Fact]
         public async Task LoginAndPassword_GivesTheAccountsToken_WrongPassword_GivesTheAppsMessage()
         {
+            await Host.Started;
             var ok = await UserAuthentication.GetUserApiCredential("anna.kowalska", "Abonament1");
             Assert.Equal(AuthorizationResult.OK, ok.mResult);
             Assert.Equal("postpaid", AccountOf(ok));
@@ -27,6 +28,7 @@ namespace QuareLix.Tests
         [Fact]
         public async Task AutoLogin_OverTheMobileNetwork_LogsInTheNetworksLine()
         {
+            await Host.Started;
             var cred = await UserAuthentication.GetUserApiCredential();
             Assert.Equal(AuthorizationResult.OK, cred.mResult);
             Assert.Equal("prepaid", AccountOf(cred));
@@ -35,6 +37,7 @@ namespace QuareLix.Tests
         [Fact]
         public async Task UnrecognisedLine_FallsBackToSmsCode_WrongCodeRefused_RightCodeLogsIn()
         {
+            await Host.Started;
             var settings = Host.Server.State.Settings;
             var network = settings["networkMsisdn"];
             settings["networkMsisdn"] = "";
