@@ -116,8 +116,19 @@ namespace QuareLix.Tests
                 return 0;
             });
             MOSetting.FirstRunApp.Save(firstRun);
+            MOSetting.FirstLockPage.Save(false);
+            MOSetting.ShowConsentAdvertisingId.Save(false);
             MOSetting.Locale.Save(firstRun ? "" : "pl");
         }
+
+        /// <summary>A stored, logged-in account, as the login pages leave it (UserAuthentication, then UserManager).</summary>
+        public static Task<User> LogIn(string login, string password, bool remember = true) => OnMain(async () =>
+        {
+            var users = Ioc.Resolve<IUserManager>();
+            var user = await users.ResolveAndSaveNewUser(await UserAuthentication.GetUserApiCredential(login, password), !remember, LoginType.LOGIN_PASSWORD);
+            await users.SaveUser(user);
+            return user;
+        });
 
         /// <summary>Runs app code on the main thread, as the UI would, and waits for its result.</summary>
         public static Task<T> OnMain<T>(Func<Task<T>> work)

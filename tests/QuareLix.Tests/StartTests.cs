@@ -3,7 +3,10 @@ using System.Linq;
 using System.Threading.Tasks;
 using QuareLix.Utils;
 using QuareLix.View;
+using QuareLix.View.CommonPages;
 using QuareLix.View.Sys;
+using QuareLix.View.Sys.OffersPages;
+using QuareLix.ViewModel;
 using QuareLix.View.Sys.MOPages;
 using QuareLix.ViewModel.System;
 using QuareLix.ViewModel.System.MOPages;
@@ -27,6 +30,32 @@ namespace QuareLix.Tests
             await Host.Until<MOLoginTypePage>();
             Assert.False(MOSetting.FirstRunApp);
             Assert.Equal("pl", (string)MOSetting.Locale);
+        }
+
+        [Fact]
+        public async Task Blackout_ShowsTheServersNotice_TryAgainGoesOnOnceItIsOver()
+        {
+            await Host.Reset();
+            var blackout = Host.Server.State.Doc["blackout"];
+            blackout["active"] = true;
+            BlackoutPageViewModel vm;
+            try { vm = (BlackoutPageViewModel)((BlackoutPage)await Host.Start()).BindingContext; }
+            finally { blackout["active"] = false; }
+            Assert.Equal((string)blackout["text"], vm.Content);
+
+            await Host.Tap(vm.TryAgainCommand);
+            await Host.Until<MOLoginTypePage>();
+        }
+
+        [Fact]
+        public async Task StoredSession_IsRestored_MobileToDashboard_ProspectToOffers()
+        {
+            await Host.Reset();
+            await Host.LogIn("anna.kowalska", "Abonament1");
+            Assert.IsType<DashboardPage>(await Host.Start());
+
+            await Host.LogIn("marta.wojcik", "Nowa12345");
+            Assert.IsType<MOOffersProspectPage>(await Host.Start());
         }
     }
 }
