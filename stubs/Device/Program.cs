@@ -143,6 +143,9 @@ namespace QuareLix.Device
                     case NavigationPage n when n.CurrentPage != null: page = n.CurrentPage; continue;
                     case TabbedPage t when t.CurrentPage != null: page = t.CurrentPage; continue;
                     case CarouselPage c when c.CurrentPage != null: page = c.CurrentPage; continue;
+                    // The app's own root page (menu and detail drawn side by side) shows its detail.
+                    case MultiPage<Page> m when m.GetType().GetProperty("Detail")?.GetValue(m) is Page detail:
+                        page = (bool)(m.GetType().GetProperty("IsMasterPresented")?.GetValue(m) ?? false) ? (Page)m.GetType().GetProperty("Master").GetValue(m) : detail; continue;
                 }
                 return page;
             }

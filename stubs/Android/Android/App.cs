@@ -154,7 +154,7 @@ namespace Android.App
     /// </summary>
     public static class MainThread
     {
-        static readonly BlockingCollection<Action> Queue = new BlockingCollection<Action>();
+        static readonly BlockingCollection<(Action Run, bool Frame)> Queue = new BlockingCollection<(Action Run, bool Frame)>();
         static int _threadId;
 
         public static bool IsMainThread => Thread.CurrentThread.ManagedThreadId == _threadId;
@@ -165,7 +165,10 @@ namespace Android.App
             SynchronizationContext.SetSynchronizationContext(new LooperContext());
         }
 
-        public static void Post(Action action) => Queue.Add(action);
+        public static void Post(Action action) => Queue.Add((action, false));
+
+        /// <summary>An animation frame: it runs like other work but doesn't keep the looper from going quiet.</summary>
+        public static void PostFrame(Action action) => Queue.Add((action, true));
 
         /// <summary>
         /// Runs the queued work on the calling (main) thread until nothing has arrived for
@@ -175,23 +178,25 @@ namespace Android.App
         {
             if (_threadId == 0) Bind();
             var end = DateTime.UtcNow.AddMinutes(1);
-            while (DateTime.UtcNow < end && Queue.TryTake(out var action, quiet))
+            var calm = DateTime.UtcNow + quiet;
+            while (DateTime.UtcNow < end && DateTime.UtcNow < calm && Queue.TryTake(out var action, calm - DateTime.UtcNow))
             {
-                try { action(); }
+                if (!action.Frame) calm = DateTime.UtcNow + quiet;
+                try { action.Run(); }
                 catch (Exception e) { Console.Error.WriteLine("! unhandled on the main thread: " + e); }
             }
         }
 
         sealed class LooperContext : SynchronizationContext
         {
-            public override void Post(SendOrPostCallback d, object state) => Queue.Add(() => d(state));
+            public override void Post(SendOrPostCallback d, object state) => MainThread.Post(() => d(state));
 
             public override void Send(SendOrPostCallback d, object state)
             {
                 if (IsMainThread) { d(state); return; }
                 using (var done = new ManualResetEventSlim())
                 {
-                    Queue.Add(() => { try { d(state); } finally { done.Set(); } });
+                    MainThread.Post(() => { try { d(state); } finally { done.Set(); } });
                     done.Wait();
                 }
             }

@@ -97,7 +97,7 @@ namespace Xamarin.Forms
         {
             Timer _timer;
 
-            protected override void EnableTimer() => _timer = _timer ?? new Timer(_ => MainThread.Post(() => SendSignals()), null, 0, 16);
+            protected override void EnableTimer() => _timer = _timer ?? new Timer(_ => MainThread.PostFrame(() => SendSignals()), null, 0, 16);
 
             protected override void DisableTimer()
             {

@@ -52,13 +52,17 @@ namespace Xamarin.Forms.Platform.Android
         {
             if (!_started) return;
             foreach (var w in _watched) w.PropertyChanged -= OnShownPropertyChanged;
+            foreach (var w in _watched.OfType<Element>()) { w.ChildAdded -= OnShownChildren; w.ChildRemoved -= OnShownChildren; }
             _watched.Clear();
             _watched.Add(_application);
             _application.PropertyChanged += OnShownPropertyChanged;
 
             var modal = _application.NavigationProxy.ModalStack;
             var now = new List<Page>();
-            Collect(modal.Count > 0 ? modal[modal.Count - 1] : _application.MainPage, now);
+            var top = modal.Count > 0 ? modal[modal.Count - 1] : _application.MainPage;
+            // The window lays the page out to the screen (a 360x640 phone), as the page views do.
+            if (top != null && top.Bounds.Width <= 0) top.Layout(new Rectangle(0, 0, 360, 640));
+            Collect(top, now);
 
             foreach (var page in _shown.Where(p => !now.Contains(p)).Reverse().ToList())
                 page.SendDisappearing();
@@ -76,6 +80,8 @@ namespace Xamarin.Forms.Platform.Android
             {
                 _watched.Add(page);
                 page.PropertyChanged += OnShownPropertyChanged;
+                page.ChildAdded += OnShownChildren;
+                page.ChildRemoved += OnShownChildren;
             }
             switch (page)
             {
@@ -83,8 +89,12 @@ namespace Xamarin.Forms.Platform.Android
                 case FlyoutPage flyout: Collect(flyout.Flyout, into); Collect(flyout.Detail, into); break;
                 case TabbedPage tabs: Collect(tabs.CurrentPage, into); break;
                 case CarouselPage carousel: Collect(carousel.CurrentPage, into); break;
+                // Any other multi-page shows all its pages at once, each in its own page view.
+                case MultiPage<Page> multi: foreach (var child in multi.Children) Collect(child, into); break;
             }
         }
+
+        void OnShownChildren(object sender, ElementEventArgs e) => UpdateShownPages();
 
         void OnShownPropertyChanged(object sender, PropertyChangedEventArgs e)
         {

@@ -68,9 +68,10 @@ namespace QuareLix.View.CommonPages
 
 		static Grid WrapTile(Xamarin.Forms.View tile)
 		{
-			// An empty Binding binds to the BindingContext itself, so each tile's Entry is the
-			// whole data item the template is applied to, not one of its properties.
-			tile.SetBinding(DashTileBase.EntryProperty, new Binding());
+			// The "." path binds to the BindingContext itself, so each tile's Entry is the whole
+			// data item the template is applied to, not one of its properties. (A Binding with no
+			// path throws while the tile has no BindingContext yet.)
+			tile.SetBinding(DashTileBase.EntryProperty, new Binding("."));
 			// The tile sits in a fresh Grid for every item, because the DataTemplate factory runs
 			// once per item and a view cannot have two parents.
 			var grid = new Grid();
