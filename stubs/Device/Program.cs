@@ -216,7 +216,8 @@ namespace QuareLix.Device
                 var texts = string.Join(" ", inner.OfType<Label>().Where(l => l.IsVisible && !string.IsNullOrWhiteSpace(l.Text)).Select(l => l.Text.Trim()));
                 if (!inner.Any(d => Tappable(d) || d is InputView || d is Switch || d is Button || d is Picker))
                 {
-                    Line(el, $"<{texts}>");
+                    // A key drawn as an image shows its automation id (e.g. MOPinKeyboard5) instead.
+                    Line(el, $"<{(texts.Length > 0 ? texts : el.AutomationId)}>");
                     return;
                 }
                 Line(el, "(tap)");
