@@ -21,10 +21,16 @@ namespace QuareLix.Tests
 {
     public class RegistrationTests
     {
-        /// <summary>The login page of a fresh start (no stored accounts), reached with the full-login option.</summary>
+        /// <summary>The login-type page of a fresh start (no stored accounts), with no popup left open by earlier tests.</summary>
         private static async Task<MOLoginTypePageViewModel> LoginType()
         {
             await Host.Reset();
+            while (await Host.OnMain(async () =>
+            {
+                if (PopupNavigation.Instance.PopupStack.Count > 0) await PopupNavigation.Instance.PopAsync();
+                else PopUpHandler.MOPopUpsQueue.Clear();
+                return PopupNavigation.Instance.PopupStack.Count + PopUpHandler.MOPopUpsQueue.Count > 0;
+            })) await Task.Delay(50);
             return (MOLoginTypePageViewModel)(await Host.Start() as MOLoginTypePage).BindingContext;
         }
 
