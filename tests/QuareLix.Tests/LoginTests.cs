@@ -1,61 +1,180 @@
-// The ways of logging in (jobs 2-4) through DataModel/UserLayer/UserAuthentication against stubs/Server.
+// The ways of logging in (jobs 2-4) through the login pages' own view models as the app joins them:
+// MOLoginTypePage (full or automatic option), MOLoginPage (login + password, or number + SMS code),
+// SplashViewModel.StartAutoLogin, against stubs/Server.
+using System;
+using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
+using QuareLix.Controls;
 using QuareLix.DataModel.UserLayer;
 using QuareLix.Utils;
+using QuareLix.View.CommonPages;
+using QuareLix.View.Sys;
+using QuareLix.ViewModel.System;
+using Rg.Plugins.Popup.Services;
+using Xamarin.Forms;
 using Xunit;
 
 namespace QuareLix.Tests
 {
     public class LoginTests
     {
-        private static string AccountOf(UserApiCredential cred) =>
-            (string)Host.Server.State.Session(cred.mAccessTokens?.mAccessToken)?["account"];
-
         [Fact]
-        public async Task LoginAndPassword_GivesTheAccountsToken_WrongPassword_GivesTheAppsMessage()
+        public async Task LoginAndPassword_RememberMeYes_ReachesTheDashboard_WithTheUserKept()
         {
-            await Host.Started;
-            var ok = await UserAuthentication.GetUserApiCredential("anna.kowalska", "Abonament1");
-            Assert.Equal(AuthorizationResult.OK, ok.mResult);
-            Assert.Equal("postpaid", AccountOf(ok));
+            var login = await FullLoginPage();
+            await EnterLoginAndPassword(login, "anna.kowalska", "Abonament1");
+            Assert.Equal(Str.PAGE_LOGIN_REMEMBER_QUESTION.Value(), await Host.Popup());
+            await Answer(Str.Yes.Value());
 
-            var wrong = await UserAuthentication.GetUserApiCredential("anna.kowalska", "Abonament2");
-            Assert.Equal(AuthorizationResult.BAD_LOGIN_PASSWORD, wrong.mResult);
-            Assert.Equal(Str.vLPWrongUserOrPass.Value(), wrong.mInternalErrorDesc);
-            Assert.Null(wrong.mAccessTokens);
+            await Host.Until<DashboardPage>();
+            var user = await ActiveUser();
+            Assert.Equal((string)Host.Server.State.FindAccount("anna.kowalska")["techId"], user.mTechId);
+            Assert.Equal(LoginType.LOGIN_PASSWORD, user.mLoginType);
+            Assert.False(user.mTemporrary);
         }
 
         [Fact]
-        public async Task AutoLogin_OverTheMobileNetwork_LogsInTheNetworksLine()
+        public async Task LoginAndPassword_RememberMeNo_TemporaryUser_IsLoggedOffAfterTheIdleTime()
         {
-            await Host.Started;
-            var cred = await UserAuthentication.GetUserApiCredential();
-            Assert.Equal(AuthorizationResult.OK, cred.mResult);
-            Assert.Equal("prepaid", AccountOf(cred));
+            var login = await FullLoginPage();
+            await EnterLoginAndPassword(login, "piotr.nowak", "Karta12345");
+            Assert.Equal(Str.PAGE_LOGIN_REMEMBER_QUESTION.Value(), await Host.Popup());
+            await Answer(Str.No.Value());
+            await Host.Until<DashboardPage>();
+            var user = await ActiveUser();
+            Assert.Equal((string)Host.Server.State.FindAccount("piotr.nowak")["techId"], user.mTechId);
+            Assert.True(user.mTemporrary);
+
+            // the app's session timer finds the last activity older than the idle time
+            await Host.OnMain(() =>
+            {
+                const BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Static;
+                typeof(App).GetField("_lastActivity", hidden).SetValue(null, DateTime.Now.AddMinutes(-GlobalSettings.NonRememberUserSessionTime - 1));
+                typeof(App).GetMethod("NonRemeberUserSessionCheck", hidden).Invoke(null, null);
+            });
+            await Host.Until<MOLoginTypePage>();
+            Assert.Equal(Str.vLPAutoLogOffTileContent.Value(), await Host.Popup());
+            await Answer();
+            Assert.Equal(0, await Host.OnMain(() => Ioc.Resolve<IUserManager>().GetUserCount()));
         }
 
         [Fact]
-        public async Task UnrecognisedLine_FallsBackToSmsCode_WrongCodeRefused_RightCodeLogsIn()
+        public async Task LoginAndPassword_WrongPassword_ShowsTheAppsMessage()
         {
-            await Host.Started;
-            var settings = Host.Server.State.Settings;
-            var network = settings["networkMsisdn"];
-            settings["networkMsisdn"] = "";
-            UserApiCredential cred;
-            try { cred = await UserAuthentication.GetUserApiCredential(); }
-            finally { settings["networkMsisdn"] = network; }
-            Assert.Equal(AuthorizationResult.NET_AUTH_SMS, cred.mResult);
+            var login = await FullLoginPage();
+            await Host.OnMain(() => login.bIsRememberMe = true);
+            await EnterLoginAndPassword(login, "anna.kowalska", "Abonament2");
+            await Until(() => login.mIsErrorMessage);
+            Assert.Equal(Str.vLPWrongUserOrPass.Value(), login.bErrorMessageText);
+            Assert.IsType<MOLoginPage>(await Host.Current());
+        }
 
-            cred = await UserAuthentication.SendAuthSms("601000001", cred);
-            Assert.Equal(AuthorizationResult.OK, cred.mResult);
-            cred = await UserAuthentication.SmsAuth("000000", cred);
-            Assert.Equal(AuthorizationResult.WRONG_SMS_TOKEN, cred.mResult);
-            cred = await UserAuthentication.SmsAuth("111111", cred);
-            Assert.Equal(AuthorizationResult.OK, cred.mResult);
+        [Fact]
+        public async Task AutoLogin_OverTheMobileNetwork_LogsInTheLineTheNetworkSees()
+        {
+            var type = await LoginTypePage(Option.Left);
+            await Host.Tap(type.LoginOptionCmd);
 
-            cred = await UserAuthentication.GetUserApiCredential(cred);
-            Assert.Equal(AuthorizationResult.OK, cred.mResult);
-            Assert.Equal("postpaid", AccountOf(cred));
+            await Host.Until<DashboardPage>();
+            var user = await ActiveUser();
+            var line = Host.Server.State.FindAccount((string)Host.Server.State.Settings["networkMsisdn"]);
+            Assert.Equal((string)line["techId"], user.mTechId);
+            Assert.Equal(LoginType.AUTO, user.mLoginType);
+            Assert.True(user.mTemporrary);   // the stand-in phone gives no SIM id
+        }
+
+        [Fact]
+        public async Task AutoLogin_OnWifi_FallsBackToTheSmsCode_WhichLogsInTheNumbersAccount()
+        {
+            var sms = await SmsLoginPage();
+            await EnterNumber(sms, "601000001");
+            await Host.OnMain(() => sms.bPasswordText = (string)Host.Server.State.FindAccount("601000001")["smsCode"]);
+            await Host.Tap(sms.QuickLoginCodeComfirmCmd);
+
+            await Host.Until<DashboardPage>();
+            var user = await ActiveUser();
+            Assert.Equal((string)Host.Server.State.FindAccount("601000001")["techId"], user.mTechId);
+            Assert.Equal(LoginType.SMS, user.mLoginType);
+            Assert.Equal("601000001", ((string)MOSetting.AutologinNumberSaved).DecryptString());
+        }
+
+        [Fact]
+        public async Task SmsLogin_ShortNumberAndWrongCode_ShowTheAppsMessages()
+        {
+            var sms = await SmsLoginPage();
+            await Host.OnMain(() => sms.bLoginText = "60100");
+            await Host.Tap(sms.QuickLoginNumberComfirmCmd);
+            Assert.Equal(Str.WrongMsisdnOnAl.Value(), sms.bErrorMessageText);
+
+            await EnterNumber(sms, "601000001");
+            await Host.OnMain(() => sms.bPasswordText = "000000");
+            await Host.Tap(sms.QuickLoginCodeComfirmCmd);
+            await Until(() => sms.mIsErrorMessage);
+            Assert.Equal(InputStatus.ValidationNegative, sms.IsStatusType);
+            Assert.True(sms.bIsInsertSMSCode);   // still asks for the code
+            Assert.IsType<MOLoginPage>(await Host.Current());
+        }
+
+        // The start screen with the switch on the full (Right) or automatic (Left) option.
+        private static async Task<MOLoginTypePageViewModel> LoginTypePage(Option option)
+        {
+            await Host.Reset();
+            var page = (MOLoginTypePage)await Host.Start();
+            await Host.OnMain(() => page.FindByName<SwitchWithImage>("xSwitch").SetOption(option));
+            return (MOLoginTypePageViewModel)page.BindingContext;
+        }
+
+        private static async Task<MOLoginPageViewModel> FullLoginPage()
+        {
+            var type = await LoginTypePage(Option.Right);
+            await Host.Tap(type.LoginOptionCmd);
+            return (MOLoginPageViewModel)(await Host.Until<MOLoginPage>()).BindingContext;
+        }
+
+        // The automatic option with the phone on Wi-Fi: the app sends the user to the SMS login.
+        private static async Task<MOLoginPageViewModel> SmsLoginPage()
+        {
+            var type = await LoginTypePage(Option.Left);
+            Android.Net.NetworkInfo.Current = Android.Net.ConnectivityType.Wifi;
+            try { await Host.Tap(type.LoginOptionCmd); return (MOLoginPageViewModel)(await Host.Until<MOLoginPage>()).BindingContext; }
+            finally { Android.Net.NetworkInfo.Current = Android.Net.ConnectivityType.Mobile; }
+        }
+
+        private static async Task EnterLoginAndPassword(MOLoginPageViewModel vm, string login, string password)
+        {
+            await Host.OnMain(() => vm.bLoginText = login);
+            await Host.Tap(vm.FullLoginUserComfirmCmd);
+            await Host.OnMain(() => vm.bPasswordText = password);
+            await Host.Tap(vm.FullLoginPassComfirmCmd);
+        }
+
+        // Types the number, asks for the code and waits until the page has sent it.
+        private static async Task EnterNumber(MOLoginPageViewModel vm, string number)
+        {
+            await Host.OnMain(() => vm.bLoginText = number);
+            await Host.Tap(vm.QuickLoginNumberComfirmCmd);
+            await Until(() => vm.QuickLoginCodeComfirmCmd.CanExecute(null));
+        }
+
+        // Taps the popup's button with this text (its only/left button when none is given).
+        private static Task Answer(string button = null) => Host.OnMain(() =>
+        {
+            var popup = (MOPopUp)PopupNavigation.Instance.PopupStack.Last();
+            new[] { "FirstButton", "SecondButton" }.Select(name => popup.FindByName<MOButton>(name))
+                .First(b => button == null || b.Text == button).Command.Execute(null);
+        });
+
+        private static Task<User> ActiveUser() => Host.OnMain(() => Ioc.Resolve<IUserManager>().GetActiveUser());
+
+        private static async Task Until(Func<bool> condition, int seconds = 20)
+        {
+            var end = DateTime.UtcNow.AddSeconds(seconds);
+            while (!await Host.OnMain(() => Task.FromResult(condition())))
+            {
+                if (DateTime.UtcNow > end) throw new TimeoutException("the page did not get there");
+                await Task.Delay(50);
+            }
         }
     }
 }

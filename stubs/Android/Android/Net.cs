@@ -1,5 +1,5 @@
 // Stand-in for Mono.Android's Android.Net namespace: Uri, parsed with .NET's own URI rules, and
-// the connectivity service of the stand-in phone, which is on mobile data.
+// the connectivity service of the stand-in phone, which is on mobile data unless put on Wi-Fi.
 using System;
 
 namespace Android.Net
@@ -33,8 +33,11 @@ namespace Android.Net
 
     public partial class NetworkInfo : Java.Lang.Object
     {
+        /// <summary>The network the stand-in phone is on (mobile data, or Wi-Fi when switched to it).</summary>
+        public static ConnectivityType Current = ConnectivityType.Mobile;
+
         public bool IsConnected => true;
-        public ConnectivityType Type => ConnectivityType.Mobile;
+        public ConnectivityType Type => Current;
     }
 
     public partial class ConnectivityManager : Java.Lang.Object
