@@ -129,7 +129,9 @@ namespace QuareLix.Tests
         {
             var type = await LoginTypePage(Option.Right);
             await Host.Tap(type.LoginOptionCmd);
-            return (MOLoginPageViewModel)(await Host.Until<MOLoginPage>()).BindingContext;
+            var vm = (MOLoginPageViewModel)(await Host.Until<MOLoginPage>()).BindingContext;
+            await Until(() => vm.bIsInsertLogin);   // the page has appeared and shows the login field
+            return vm;
         }
 
         // The automatic option with the phone on Wi-Fi: the app sends the user to the SMS login.
@@ -137,8 +139,11 @@ namespace QuareLix.Tests
         {
             var type = await LoginTypePage(Option.Left);
             Android.Net.NetworkInfo.Current = Android.Net.ConnectivityType.Wifi;
-            try { await Host.Tap(type.LoginOptionCmd); return (MOLoginPageViewModel)(await Host.Until<MOLoginPage>()).BindingContext; }
+            MOLoginPageViewModel vm;
+            try { await Host.Tap(type.LoginOptionCmd); vm = (MOLoginPageViewModel)(await Host.Until<MOLoginPage>()).BindingContext; }
             finally { Android.Net.NetworkInfo.Current = Android.Net.ConnectivityType.Mobile; }
+            await Until(() => vm.bIsInsertNumber);   // the page has appeared and shows the number field
+            return vm;
         }
 
         private static async Task EnterLoginAndPassword(MOLoginPageViewModel vm, string login, string password)
