@@ -104,10 +104,16 @@ namespace QuareLix.Tests
         /// <summary>Taps a button of the page's view model (its command) on the main thread.</summary>
         public static Task Tap(ICommand command, object parameter = null) => OnMain(() => command.Execute(parameter));
 
-        /// <summary>Sets the app's stored state before a start: first run or not, and no stored accounts.</summary>
+        /// <summary>Sets the app's stored state before a start: first run or not, no stored accounts, no popup left open.</summary>
         public static async Task Reset(bool firstRun = false)
         {
             await Started;
+            while (await OnMain(async () =>
+            {
+                if (Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack.Count > 0) await Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopAsync();
+                else PopUpHandler.MOPopUpsQueue.Clear();
+                return Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack.Count + PopUpHandler.MOPopUpsQueue.Count > 0;
+            })) await Task.Delay(50);
             await OnMain(async () =>
             {
                 var users = Ioc.Resolve<IUserManager>();
@@ -117,6 +123,8 @@ namespace QuareLix.Tests
             });
             MOSetting.FirstRunApp.Save(firstRun);
             MOSetting.FirstLockPage.Save(false);
+            MOSetting.FirstRunDashboard.Save(false);
+            MOSetting.FirstRunDashboardEdit.Save(false);
             MOSetting.ShowConsentAdvertisingId.Save(false);
             MOSetting.Locale.Save(firstRun ? "" : "pl");
         }

@@ -31,8 +31,6 @@ namespace QuareLix.Tests
             await Host.Reset();
             await Host.LogIn("anna.kowalska", "Abonament1");
             MOSetting.FirstLockPage.Save(true);
-            MOSetting.FirstRunDashboard.Save(false); // the dashboard's own first-run tutorial would cover it
-            MOSetting.FirstRunDashboardEdit.Save(false);
             try
             {
                 // First start with a stored account: the lock settings, after their tutorial; the PIN switch starts the set mode.

@@ -21,16 +21,10 @@ namespace QuareLix.Tests
 {
     public class RegistrationTests
     {
-        /// <summary>The login-type page of a fresh start (no stored accounts), with no popup left open by earlier tests.</summary>
+        /// <summary>The login-type page of a fresh start (no stored accounts), (Host.Reset leaves no popup open).</summary>
         private static async Task<MOLoginTypePageViewModel> LoginType()
         {
             await Host.Reset();
-            while (await Host.OnMain(async () =>
-            {
-                if (PopupNavigation.Instance.PopupStack.Count > 0) await PopupNavigation.Instance.PopAsync();
-                else PopUpHandler.MOPopUpsQueue.Clear();
-                return PopupNavigation.Instance.PopupStack.Count + PopUpHandler.MOPopUpsQueue.Count > 0;
-            })) await Task.Delay(50);
             return (MOLoginTypePageViewModel)(await Host.Start() as MOLoginTypePage).BindingContext;
         }
 

@@ -39,8 +39,10 @@ namespace QuareLix.Tests
             var blackout = Host.Server.State.Doc["blackout"];
             blackout["active"] = true;
             BlackoutPageViewModel vm;
-            try { vm = (BlackoutPageViewModel)((BlackoutPage)await Host.Start()).BindingContext; }
+            try { await Host.Start(); }
             finally { blackout["active"] = false; }
+            // The notice's text is fetched once the page is shown.
+            vm = (BlackoutPageViewModel)(await Host.Until<BlackoutPage>(p => !string.IsNullOrEmpty(((BlackoutPageViewModel)p.BindingContext).Content))).BindingContext;
             Assert.Equal((string)blackout["text"], vm.Content);
 
             await Host.Tap(vm.TryAgainCommand);
