@@ -196,10 +196,12 @@ namespace QuareLix.View
         public virtual void OnViewRestoredFromStack()
         {
             // This mirrors OnNewViewOpenedOnStack. Restoring the page re-runs OnAppearing,
-            // including the view-model wiring, with the navigation parameters already cleared.
+            // including the view-model wiring, with the navigation parameters already cleared;
+            // raised through SendAppearing, so the platform's own appearing after the pop does not
+            // run it a second time.
             if (_viewModel != null && Device.RuntimePlatform != Device.iOS)
             {
-	            this.OnAppearing();
+	            this.SendAppearing();
             }
         }
 
