@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using QuareLix.DataModel.UserLayer;
 using QuareLix.Model.Menu;
 using QuareLix.Tiles;
+using QuareLix.Utils;
 using QuareLix.View;
 using QuareLix.View.CommonPages;
 using QuareLix.View.MOTemplates;
@@ -41,24 +42,33 @@ namespace QuareLix.Tests
         private static UserTileItem Tile(MOAccountsViewModel vm, string msisdn) =>
             vm.UserList.OfType<UserTileItem>().First(t => t.UserProducts.Any(p => p.SecondApiId == msisdn));
 
+        /// <summary>No stored accounts, and the dashboard's first-run tutorial already seen.</summary>
+        private static async Task Reset()
+        {
+            await Host.Reset();
+            MOSetting.FirstRunDashboard.Save(false);
+            MOSetting.FirstRunDashboardEdit.Save(false);
+        }
+
         private static string MsisdnOf(string login) => (string)Host.Server.State.FindAccount(login)["msisdn"];
 
         [Fact]
         public async Task AccountsPanel_ListsTheStoredLines_SwitchesRemovesAndAdds()
         {
-            await Host.Reset();
+            await Reset();
             await Host.LogIn("anna.kowalska", "Abonament1");
-            await Host.Start();
             await Host.LogIn("piotr.nowak", "Karta12345");
             await Host.Start();
             string anna = MsisdnOf("anna.kowalska"), piotr = MsisdnOf("piotr.nowak");
 
-            var panel = await Panel();
-            Assert.Equal(new[] { anna, piotr }, await Numbers(panel));
-            await Host.OnMain(async () => { await panel.ChangeActiveUserAccountOrProduct(Line(panel, anna)); return 0; });
+            var panel = await Panel();   // anna's line is not known yet: her tile offers to load it
+            Assert.Equal(new[] { "", piotr }, await Numbers(panel));
+            var annasTile = panel.UserList.OfType<UserTileItem>().Single(t => !t.UserItem.mIsResolved);
+            await Host.OnMain(async () => { await panel.ChangeActiveUserAccountOrProduct(annasTile.UserProducts[0]); return 0; });
             await Host.Until<DashboardPage>(_ => Ioc.Resolve<IUserManager>().ActiveUser?.mProductSecondApiId == anna);
 
             panel = await Panel();
+            Assert.Equal(new[] { anna, piotr }, await Numbers(panel));
             await Host.OnMain(async () => { await panel.DeleteAccount(Tile(panel, piotr)); return 0; });
             await Host.Popup();
             await Host.Tap(panel.RightButtonClicked);
@@ -72,21 +82,26 @@ namespace QuareLix.Tests
         }
 
         [Fact]
-        public async Task MenuLogout_RevokesTheTokenOnTheServer_AndShowsTheLoginTypePage()
+        public async Task MenuLogout_OfAMagnumLine_RevokesItsTokenOnTheServer_RemovesBothParts_ShowsTheLoginTypePage()
         {
-            await Host.Reset();
-            var user = await Host.LogIn("anna.kowalska", "Abonament1");
+            await Reset();
+            var anna = await Host.LogIn("anna.kowalska", "Abonament1");
+            var ewa = await Host.LogIn("ewa.zielinska", "Magnum1234");
             await Host.Start();
-            Assert.NotNull(Host.Server.State.Session(user.mAccessToken));
+            await Panel();   // the panel joins the magnum's fixed part as a second account
+            var users = Ioc.Resolve<IUserManager>();
+            Assert.Equal(new[] { UserType.MOBILE, UserType.FIX }, (await Host.OnMain(() => users.GetAllUsers()))
+                .Where(u => u.mId != anna.mId).Select(u => u.mUserType).OrderBy(t => t));
 
             var menu = await Menu();
             await Host.OnMain(() => menu.OnBtnLogoutPressed());
-            await Host.Popup();
+            Assert.Equal(Str.LogoutAlertInformationMagnum.Value(), await Host.Popup());
             await Host.Tap(menu.RightButtonClicked);
             await Host.Until<MOLoginTypePage>();
-            for (int i = 0; i < 100 && Host.Server.State.Session(user.mAccessToken) != null; i++) await Task.Delay(50);
-            Assert.Null(Host.Server.State.Session(user.mAccessToken));
-            Assert.Empty(await Host.OnMain(() => Ioc.Resolve<IUserManager>().GetAllUsers()));
+            for (int i = 0; i < 100 && Host.Server.State.Session(ewa.mAccessToken) != null; i++) await Task.Delay(50);
+            Assert.Null(Host.Server.State.Session(ewa.mAccessToken));
+            Assert.NotNull(Host.Server.State.Session(anna.mAccessToken));
+            Assert.Equal(new[] { anna.mId }, (await Host.OnMain(() => users.GetAllUsers())).Select(u => u.mId));
         }
     }
 }

@@ -271,7 +271,7 @@ namespace QuareLix.DataModel.UserLayer
             var userList = await _dataBase.ReadTable<User>();
             // A missing userId makes selectedUser null, and the next member access then throws.
             var selectedUser = userList.FirstOrDefault(item => item.mId == userId);
-            if(secondApiId != null)
+            if(!string.IsNullOrEmpty(secondApiId))
             {
                 selectedUser.mProductSecondApiId = secondApiId;
             }
