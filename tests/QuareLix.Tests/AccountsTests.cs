@@ -42,10 +42,11 @@ namespace QuareLix.Tests
         private static UserTileItem Tile(MOAccountsViewModel vm, string msisdn) =>
             vm.UserList.OfType<UserTileItem>().First(t => t.UserProducts.Any(p => p.SecondApiId == msisdn));
 
-        /// <summary>No stored accounts, and the dashboard's first-run tutorial already seen.</summary>
+        /// <summary>No stored accounts, no popup left open, and the dashboard's first-run tutorial already seen.</summary>
         private static async Task Reset()
         {
             await Host.Reset();
+            await Host.OnMain(async () => { await Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopAllAsync(false); return 0; });
             MOSetting.FirstRunDashboard.Save(false);
             MOSetting.FirstRunDashboardEdit.Save(false);
         }
