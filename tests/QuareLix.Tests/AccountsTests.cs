@@ -12,7 +12,6 @@ using QuareLix.View.MOTemplates;
 using QuareLix.View.Sys;
 using QuareLix.View.Sys.MOPages;
 using QuareLix.ViewModel.System;
-using Xamarin.Forms;
 using Xunit;
 
 namespace QuareLix.Tests
@@ -35,9 +34,6 @@ namespace QuareLix.Tests
 
         private static Task<string[]> Numbers(MOAccountsViewModel vm) => Host.OnMain(() => Task.FromResult(
             vm.UserList.OfType<UserTileItem>().SelectMany(t => t.UserProducts).Select(p => p.SecondApiId).OrderBy(n => n).ToArray()));
-
-        private static UserProductTileItem Line(MOAccountsViewModel vm, string msisdn) =>
-            vm.UserList.OfType<UserTileItem>().SelectMany(t => t.UserProducts).First(p => p.SecondApiId == msisdn);
 
         private static UserTileItem Tile(MOAccountsViewModel vm, string msisdn) =>
             vm.UserList.OfType<UserTileItem>().First(t => t.UserProducts.Any(p => p.SecondApiId == msisdn));
