@@ -38,21 +38,12 @@ namespace QuareLix.Tests
         private static UserTileItem Tile(MOAccountsViewModel vm, string msisdn) =>
             vm.UserList.OfType<UserTileItem>().First(t => t.UserProducts.Any(p => p.SecondApiId == msisdn));
 
-        /// <summary>No stored accounts, no popup left open, and the dashboard's first-run tutorial already seen.</summary>
-        private static async Task Reset()
-        {
-            await Host.Reset();
-            await Host.OnMain(async () => { await Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopAllAsync(false); return 0; });
-            MOSetting.FirstRunDashboard.Save(false);
-            MOSetting.FirstRunDashboardEdit.Save(false);
-        }
-
         private static string MsisdnOf(string login) => (string)Host.Server.State.FindAccount(login)["msisdn"];
 
         [Fact]
         public async Task AccountsPanel_ListsTheStoredLines_SwitchesRemovesAndAdds()
         {
-            await Reset();
+            await Host.Reset();
             await Host.LogIn("anna.kowalska", "Abonament1");
             await Host.LogIn("piotr.nowak", "Karta12345");
             await Host.Start();
@@ -81,7 +72,7 @@ namespace QuareLix.Tests
         [Fact]
         public async Task MenuLogout_OfAMagnumLine_RevokesItsTokenOnTheServer_RemovesBothParts_ShowsTheLoginTypePage()
         {
-            await Reset();
+            await Host.Reset();
             var anna = await Host.LogIn("anna.kowalska", "Abonament1");
             var ewa = await Host.LogIn("ewa.zielinska", "Magnum1234");
             await Host.Start();
