@@ -38,8 +38,10 @@ namespace QuareLix.Tests
             return await Host.Until(loaded);
         }
 
-        /// <summary>The account's stored reply, dates written out as the server sends them.</summary>
-        /// (Its names start with a capital, as the pages show them through FirstLetterToUpper.)
+        /// <summary>
+        /// The account's stored reply, dates written out as the server sends them (its names start
+        /// with a capital, as the pages show them through FirstLetterToUpper).
+        /// </summary>
         private static JObject Stored(string login, string family, string name) =>
             (JObject)State.Expand(Host.Server.State.FindAccount(login)[family][name]);
 
