@@ -524,7 +524,7 @@ namespace QuareLix.Server
                 var charge = oneClick == "CHARGE" || (oneClick == "T" && saved);
                 if (oneClick == "INIT" || (oneClick == "T" && !saved))
                 {
-                    quickPay["cardData"] = new JObject { ["mask"] = "**** **** **** 4242", ["issuer"] = "VISA" };
+                    quickPay["cardData"] = new JObject { ["mask"] = "4242", ["issuer"] = "VISA" };
                     quickPay["clientHashExists"] = true;
                 }
                 reply["status"] = "SUCCESS";

@@ -313,11 +313,11 @@ namespace QuareLix.ViewModel.CommonModel.Payments
 			ApiBaseObject apiBaseObject = await this._apiInterface.GetData(_setPaymentTransaction);
             _setPaymentTransaction = apiBaseObject as SetPaymentTransactionBase;
 			
-			// Error code 0 with PENDING hands over to CheckPaymentStatus, which turns the progress
+			// Error code 0 with SUCCESS hands over to CheckPaymentStatus, which turns the progress
 			// state off itself. That is why this branch returns early.
 			if (_setPaymentTransaction.ApiDataError.ErrorCode == 0)
 			{
-				if (_setPaymentTransaction.Status == PaymentStatusType.PENDING)
+				if (_setPaymentTransaction.Status == PaymentStatusType.SUCCESS)
 				{
 					this.CheckPaymentStatus(_setPaymentTransaction.PaymentId);
 					return;
@@ -374,10 +374,10 @@ namespace QuareLix.ViewModel.CommonModel.Payments
 			ApiBaseObject apiBaseObject = await this._apiInterface.GetData(_setPaymentTransaction);
 			_setPaymentTransaction = apiBaseObject as SetPaymentTransactionBase;
 			
-			// A link to open is needed as well as PENDING. Without it the page cannot be shown,
+			// A link to open is needed as well as SUCCESS. Without it the page cannot be shown,
 			// and the NO_URL_FAILURE content appears instead.
 			if (_setPaymentTransaction.ApiDataError.ErrorCode == 0 &&
-			    _setPaymentTransaction.Status == PaymentStatusType.PENDING &&
+			    _setPaymentTransaction.Status == PaymentStatusType.SUCCESS &&
 			    !string.IsNullOrEmpty(_setPaymentTransaction.PaymentLink))
 			{
 				string paymentUrl = _setPaymentTransaction.PaymentLink;
