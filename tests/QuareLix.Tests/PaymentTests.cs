@@ -137,7 +137,7 @@ namespace QuareLix.Tests
         {
             await Host.OnMain(() => App.ShowMainScreen<InvoicePage>());
             var invoices = (InvoicesMobViewModel)(await Host.Until<InvoicePage>()).BindingContext;
-            await Until(() => invoices.InvoiceGraphData != null && invoices.PayAllOnlineCommand.CanExecute(null));
+            await Until(() => invoices.DisplayPayOnlineBtn);   // the list has the unpaid invoice
             await Host.Tap(invoices.PayAllOnlineCommand);
             var payment = (PaymentCommonViewModel)(await Host.Until<PaymentInvoicesCommonPage>()).BindingContext;
             await Until(() => payment.LabeledPaymentData != null);
