@@ -1570,12 +1570,13 @@ namespace QuareLix.ViewModel.CommonModel
 			// Load Access Lock Status only when we're sure everything is ok. (M.CONTRACT.CALL)
 			if (apiDataType == ApiDataTypes.M_GET_CONTRACT_DATA && !_apiDataProcessedTmp.ContainsKey(ApiDataTypes.M_GET_LOCKS_STATUS))
 			{
-				// The flag is set before the await so that a second contract response arriving
-				// during LoadLocksStatus does not start another lock check. The invoice blocks
-				// below also use this key as "locks are known", so payment tiles are built with
-				// the final IsLocked and IsDebtPaymentDeclaration values.
-				_apiDataProcessedTmp[ApiDataTypes.M_GET_LOCKS_STATUS] = true;
+				// The key is added before the await so that a second contract response arriving
+				// during LoadLocksStatus does not start another lock check; it turns true once the
+				// locks are known, so the mobile payment tile is built with the final IsLocked and
+				// IsDebtPaymentDeclaration values.
+				_apiDataProcessedTmp[ApiDataTypes.M_GET_LOCKS_STATUS] = false;
 				await LoadLocksStatus();
+				_apiDataProcessedTmp[ApiDataTypes.M_GET_LOCKS_STATUS] = true;
 			}
 			// Show contract card if we're sure 
 			if (apiDataType == ApiDataTypes.M_GET_CONTRACT_DATA || apiDataType == ApiDataTypes.M_GET_DASHBOARD_DATA)
@@ -1600,7 +1601,7 @@ namespace QuareLix.ViewModel.CommonModel
 				// Cover pages and Magnum invoices both mark a single payment tile. Each block
 				// checks the other's key, so only the first one to become ready adds a payment
 				// tile.
-				if (_apiResponses.ContainsKey(ApiDataTypes.M_GET_COVER_PAGES) && _apiDataProcessedTmp.ContainsKey(ApiDataTypes.M_GET_LOCKS_STATUS)
+				if (_apiResponses.ContainsKey(ApiDataTypes.M_GET_COVER_PAGES) && _apiDataProcessedTmp.TryGetValue(ApiDataTypes.M_GET_LOCKS_STATUS, out var locksKnown) && locksKnown
 				    && !_apiDataProcessedTmp.ContainsKey(ApiDataTypes.M_GET_COVER_PAGES) && !_apiDataProcessedTmp.ContainsKey(ApiDataTypes.F_GET_INVOICES))
 				{
 					LoadInvoiceData();
