@@ -67,8 +67,7 @@ namespace QuareLix.ViewModel
             // or empty.
             Content = string.IsNullOrEmpty(_alert.mAlertInfo) ? _alert.mAlertShortInfo : _alert.mAlertInfo;
             // The action button shows for a link, or for any category other than MOBILE_NO_ACTION,
-            // even with no link. In that case the command does nothing beyond marking the alert
-            // read.
+            // even with no link. In that case the command opens the category's page.
             HasAction = !string.IsNullOrEmpty(_alert.mAlertLinkUrl) || (_alert.mAlertCategory != Alert.AlertCategory.MOBILE_NO_ACTION);
 
             // new Uri throws on a string that is not an absolute URI.
@@ -111,6 +110,10 @@ namespace QuareLix.ViewModel
                 {
                     await GoToNotificationUrl(alert.mAlertLinkUrl);
                 }
+            }
+            else
+            {
+                await Ioc.Resolve<IDeeplinksService>().Handle(alert.mAlertCategory.ToString(), NavigationService);
             }
         }
     }
