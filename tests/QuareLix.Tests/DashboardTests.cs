@@ -4,11 +4,13 @@
 // NotificationDetailsPageViewModel against stubs/Server.
 using System;
 using System.IO;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using QuareLix.Controls;
 using QuareLix.Controls.DashboardControls;
 using QuareLix.DataModel.Api.ApiAppObjects.Mob;
+using QuareLix.DataModel.DataBase;
 using QuareLix.DataModel.UserLayer;
 using QuareLix.Utils;
 using QuareLix.View;
@@ -46,15 +48,107 @@ namespace QuareLix.Tests
             Assert.Contains((string)ewa["getBallanceAPIOut"]["account"][0]["balance"]["value"], tiles.Single(t => t.ItemID == Str.MenuPageItemMobileInvoices.Value()).ValueBottom);
         }
 
+        [Fact]
+        public async Task EditMode_HidesATile_InTheStoredLayout_ResetShowsItAgain()
+        {
+            await Dashboard("anna.kowalska", "Abonament1");
+            var page = (DashboardPage)await Host.Current();
+            var vm = (DashboardViewModel)page.BindingContext;
+            var hidden = (string)Host.Server.State.FindAccount("anna.kowalska")["mob"]["getDashboardDataAPIOut"]["packageGroup"][0]["categoryName"];
+            await Host.Tap(vm.GoToEditModeCommand);
+            // the tile's delete button, then the editor's finish button
+            await Host.OnMain(() =>
+            {
+                var tile = Views(page.FindByName<DashboardView>("DashboardView")).OfType<Grid>().First(g => (g.BindingContext as SquareEntry)?.ItemID == hidden);
+                Tap(tile.Children.First(c => c.ClassId == "delete"));
+                Tap(page.FindByName<DashboardEditorView>("EditorView").FindByName<Xamarin.Forms.View>("FinishEditingButton"));
+            });
+            await Until(() => !vm.IsEditing);
+            while (!(await Stored()).Any(i => i.mItemTitle == hidden && !i.mIsVisible)) await Task.Delay(50);   // saved by the view model in the background
+
+            var tiles = await Dashboard(null, null);
+            Assert.True(tiles.Single(t => t.ItemID == hidden).IsInEditor);
+            vm = (DashboardViewModel)(await Host.Current()).BindingContext;
+            await Host.Tap(vm.ResetTilesCommand);
+            await Until(() => !vm.IsLoadingData && vm.Tiles.Any(t => t.ItemID == hidden));
+            Assert.False(await Host.OnMain(() => Task.FromResult(vm.Tiles.Single(t => t.ItemID == hidden).IsInEditor)));
+            Assert.Empty(await Stored());
+        }
+
+        [Fact]
+        public async Task NewerVersionOnTheServer_AsksToUpdate_UpdateOpensTheStore()
+        {
+            var settings = Host.Server.State.Settings;
+            var latest = settings["latestAppVersion"];
+            settings["latestAppVersion"] = "99.0";
+            try
+            {
+                await Dashboard("anna.kowalska", "Abonament1");
+                Assert.Equal(Str.INFO_NEW_VERSION_MESSAGE.Value(), await Host.Popup());
+            }
+            finally { settings["latestAppVersion"] = latest; }
+
+            var console = Console.Out;
+            var output = new StringWriter();
+            Console.SetOut(output);
+            try { await Answer(Str.INFO_NEW_VERSION_BUTTON.Value()); }
+            finally { Console.SetOut(console); }
+            Assert.Contains("market://details?id=", output.ToString());
+        }
+
+        [Fact]
+        public async Task Notifications_ListTheServersAlerts_DetailsOpenTheAlertsPage_RemovingDropsIt()
+        {
+            var anna = Host.Server.State.FindAccount("anna.kowalska");
+            GetAlerts.mAskForAlerts = true;
+            await Dashboard("anna.kowalska", "Abonament1");
+            await Host.OnMain(() => App.ShowMainScreen<NotificationsPage>());
+            var vm = (NotificationsPageViewModel)(await Host.Until<NotificationsPage>()).BindingContext;
+            await Until(() => vm.IsAlertsListVisible);
+            var names = await Host.OnMain(() => Task.FromResult(vm.Alerts.Select(a => a.SourceAlert.mAlertName).ToList()));
+            Assert.Superset(anna["mob"]["getAlertsAPIOut"]["alert"].Select(a => (string)a["alertName"]).Append((string)anna["notification"]["title"]).ToHashSet(), names.ToHashSet());
+
+            var first = anna["mob"]["getAlertsAPIOut"]["alert"][0];
+            var alert = await Host.OnMain(() => Task.FromResult(vm.Alerts.First(a => a.SourceAlert.mAlertName == (string)first["alertName"]).SourceAlert));
+            await Host.OnMain(() => vm.OpenAlertDetails(alert).ContinueWith(t => 0));
+            var details = (NotificationDetailsPageViewModel)(await Host.Until<NotificationDetailsPage>()).BindingContext;
+            await Until(() => details.Content == (string)first["alertInfo"]);
+            await Host.Tap(details.GoCommand);
+            await Host.Until<InvoicePage>();
+
+            await Host.OnMain(() => vm.RemoveAlert(alert, alert.mAlertName).ContinueWith(t => 0));
+            Assert.Equal(string.Format(Str.RemoveNotification.Value(), alert.mAlertName), await Host.Popup());
+            await Answer(Str.Remove.Value());
+            await Until(() => vm.Alerts.All(a => a.SourceAlert.mId != alert.mId));
+            Assert.DoesNotContain(await Host.OnMain(() => Ioc.Resolve<IDataBase>().ReadTable<Alert>()), a => a.mId == alert.mId);
+        }
+
         private static async Task<SquareEntry[]> Dashboard(string login, string password)
         {
-            await Host.Reset();
-            await Host.LogIn(login, password);
+            if (login != null)
+            {
+                await Host.Reset();
+                await Host.LogIn(login, password);
+            }
             var page = (DashboardPage)await Host.Start();
             var vm = (DashboardViewModel)page.BindingContext;
             await Until(() => !vm.IsLoadingData && vm.Tiles.Any());
             return await Host.OnMain(() => Task.FromResult(vm.Tiles.ToArray()));
         }
+
+        private static Task<System.Collections.Generic.List<DashboardItem>> Stored() => Host.OnMain(() => Ioc.Resolve<IDataBase>().ReadTable<DashboardItem>());
+
+        private static System.Collections.Generic.IEnumerable<Element> Views(Element root) =>
+            new[] { root }.Concat(((root as IViewContainer<Xamarin.Forms.View>)?.Children ?? (IEnumerable<Xamarin.Forms.View>)(root is ContentView cv && cv.Content != null ? new[] { cv.Content } : new Xamarin.Forms.View[0])).SelectMany(Views));
+
+        private static void Tap(Xamarin.Forms.View view) => ((TapGestureRecognizer)view.GestureRecognizers.First(g => g is TapGestureRecognizer)).SendTapped(view);
+
+        // Taps the popup's button with this text.
+        private static Task Answer(string button) => Host.OnMain(() =>
+        {
+            var popup = (MOPopUp)PopupNavigation.Instance.PopupStack.Last();
+            new[] { "FirstButton", "SecondButton" }.Select(name => popup.FindByName<MOButton>(name)).First(b => b.Text == button).Command.Execute(null);
+        });
 
         private static async Task Until(Func<bool> condition, int seconds = 20)
         {

@@ -23,6 +23,7 @@ namespace QuareLix.View.CommonPages
 		{
 			InitializeComponent();
 			DashboardView.ItemTemplate = new DashboardTileTemplateSelector { ProgressTileTemplate = LoadDataTemplate(), BigIconWithTextTemplate = LoadDataTemplate2(), ValueUpValueDownTemplate = LoadDataTemplate3(), ValueUpIconDownTemplate = LoadDataTemplate4(), BigIconWithTextAndValueTemplate = LoadDataTemplate5(), IconInTheMiddleTemplate = LoadDataTemplate6(), RechargeTemplate = LoadDataTemplate7() };
+			EditorView.ItemTemplate = DashboardView.ItemTemplate;
 			AlertsView.ItemTemplate = new DataTemplate(new InfoItemTemplate().LoadDataTemplate);
 			GaViewName = "strona główna";
 			_viewModel = new DashboardViewModel();
