@@ -141,7 +141,7 @@ namespace QuareLix.Tests
         private static System.Collections.Generic.IEnumerable<Element> Views(Element root) =>
             new[] { root }.Concat(((root as IViewContainer<Xamarin.Forms.View>)?.Children ?? (IEnumerable<Xamarin.Forms.View>)(root is ContentView cv && cv.Content != null ? new[] { cv.Content } : new Xamarin.Forms.View[0])).SelectMany(Views));
 
-        private static void Tap(Xamarin.Forms.View view) => ((TapGestureRecognizer)view.GestureRecognizers.First(g => g is TapGestureRecognizer)).SendTapped(view);
+        private static void Tap(Xamarin.Forms.View view) { foreach (var g in view.GestureRecognizers.OfType<TapGestureRecognizer>().ToList()) g.SendTapped(view); }
 
         // Taps the popup's button with this text.
         private static Task Answer(string button) => Host.OnMain(() =>
