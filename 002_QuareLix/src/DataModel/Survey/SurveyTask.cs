@@ -14,7 +14,7 @@ namespace QuareLix.DataModel.Survey
         public static bool ItIsTimeToShow()
         {
             var currentTimeTicks = DateTime.Now.Ticks;
-            var surveyTimeTicks = MOSetting.SurveyDate;
+            long surveyTimeTicks = MOSetting.SurveyDate;
 
             if (surveyTimeTicks < 0)
             {
