@@ -76,6 +76,8 @@ namespace QuareLix.Tests
             var transfer = await Shown<InvoiceBankTransferInfoPageMobile, InvoicesMobBankTransferInfoViewModel>(vm => vm.SecondTileElements.Count > 0);
             Assert.Contains(transfer.SecondTileElements, t => t.Value == (string)mob["getCoverPagesAPIOut"]["paymentMethod"]["bankAccount"]);
 
+            await Host.OnMain(() => App.NavigationService.PopAsync().ContinueWith(t => 0));
+            await Host.Until<InvoiceDetailsPage>();
             await Host.Tap(details.Invoices[0].TapCommand);
             var lines = (JArray)mob["getInvoiceLinesAPIOut"][(string)invoice["invoiceId"]]["invoiceLine"];
             var shown = await Shown<InvoiceDetailLinesPageMobile, InvoicesMobDetailLinesViewModel>(vm => vm.SecondTileElements.Count == lines.Count);
