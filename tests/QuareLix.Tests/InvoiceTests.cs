@@ -9,6 +9,9 @@ using QuareLix.Utils;
 using QuareLix.View;
 using QuareLix.View.CommonPages;
 using QuareLix.View.Mob;
+using QuareLix.ViewModel.CommonModel;
+using QuareLix.ViewModel.Fix;
+using QuareLix.ViewModel.Magnum;
 using QuareLix.ViewModel.Mob;
 using QuareLix.ViewModel.System;
 using Xamarin.Forms;
@@ -22,21 +25,37 @@ namespace QuareLix.Tests
             Host.Server.State.Doc["accounts"].OfType<JObject>().First(a => (string)a["login"] == login);
 
         /// <summary>An amount of the server's data as the app words it (on the main thread, in the phone's culture).</summary>
-        private static string Money(JToken amount) =>
-            Host.OnMain(() => Task.FromResult(Str.MiscCurrency.Value(decimal.Parse((string)amount, CultureInfo.InvariantCulture)))).Result;
+        private static string Money(JToken amount) => Currency(decimal.Parse((string)amount, CultureInfo.InvariantCulture));
+        private static string Currency(object amount) => Host.OnMain(() => Task.FromResult(Str.MiscCurrency.Value(amount))).Result;
 
         /// <summary>The account's start on the dashboard, then the menu entry tapped as the user does; the page once loaded.</summary>
         private static async Task<T> Open<T>(string login, string password, AppMenuItemId item) where T : Page
         {
             await Host.Reset();
             MOSetting.FirstRunInvoices.Save(false);
-            Host.Server.Log = System.Console.WriteLine; //DBG
             await Host.LogIn(login, password);
             Assert.IsType<DashboardPage>(await Host.Start());
             var menu = await Host.OnMain(() => Task.FromResult((MenuPageViewModel)App.RootPage.Master.BindingContext));
             await Host.Tap(menu.MenuItemClickedCommand, menu.MenuItems.First(i => i.Id == item));
-            try { return await Host.Until<T>(p => (bool)p.BindingContext.GetType().GetProperty("IsContentVisible").GetValue(p.BindingContext)); }
-            catch { var vm = (QuareLix.ViewModel.BaseViewModel)(await Host.Current()).BindingContext; System.Console.WriteLine($"DBG progress={vm.ProgressVisibility} error={vm.ErrorVisibility} auto={vm.AutoLogAccountTileVisibility}"); throw; }
+            return await Host.Until<T>(Loaded);
+        }
+
+        private static bool Loaded(Page p) => (bool)p.BindingContext.GetType().GetProperty("IsContentVisible").GetValue(p.BindingContext);
+
+        /// <summary>The file the app stored through IStorageManager (the phone's sdcard), once it is there.</summary>
+        private static async Task<string> Stored(string sdcard)
+        {
+            string pdf;
+            while ((pdf = Directory.GetFiles(sdcard, "*.pdf").SingleOrDefault()) == null) await Task.Delay(50);
+            await Task.Delay(200);
+            return await File.ReadAllTextAsync(pdf);
+        }
+
+        private static string Sdcard()
+        {
+            var sdcard = Android.OS.Environment.ExternalStorageDirectory.AbsolutePath;
+            foreach (var old in Directory.GetFiles(sdcard, "*.pdf")) File.Delete(old);
+            return sdcard;
         }
 
         /// <summary>The view model of the page of type T once the condition holds.</summary>
@@ -48,8 +67,7 @@ namespace QuareLix.Tests
         {
             var mob = Account("anna.kowalska")["mob"];
             var unpaid = mob["getCoverPagesAPIOut"]["coverPage"].First(p => (string)p["isPaid"] == "no");
-            var sdcard = Android.OS.Environment.ExternalStorageDirectory.AbsolutePath;
-            foreach (var old in Directory.GetFiles(sdcard, "*.pdf")) File.Delete(old);
+            var sdcard = Sdcard();
 
             var list = (InvoicesMobViewModel)(await Open<InvoicePage>("anna.kowalska", "Abonament1", AppMenuItemId.MobileInvoices)).BindingContext;
             var entry = Assert.Single(list.InvoicesUnpaid);
@@ -65,9 +83,7 @@ namespace QuareLix.Tests
             await Host.Tap(details.DownloadPdfCommand);
             Assert.Equal(Str.InvoiceMobDocumentStart.Value(), await Host.Popup());
             await Host.Tap(details.RightButtonClicked);
-            string pdf = null;
-            while ((pdf = Directory.GetFiles(sdcard, "*.pdf").SingleOrDefault()) == null) await Task.Delay(50);
-            var text = await File.ReadAllTextAsync(pdf);
+            var text = await Stored(sdcard);
             Assert.StartsWith("%PDF", text);
             Assert.Contains($"Faktura {unpaid["number"]}", text);
             Assert.Contains($"Do zaplaty: {unpaid["amount"]} zl", text);
@@ -82,6 +98,79 @@ namespace QuareLix.Tests
             var lines = (JArray)mob["getInvoiceLinesAPIOut"][(string)invoice["invoiceId"]]["invoiceLine"];
             var shown = await Shown<InvoiceDetailLinesPageMobile, InvoicesMobDetailLinesViewModel>(vm => vm.SecondTileElements.Count == lines.Count);
             Assert.Equal(lines.Select(l => (string)l["description"]), shown.SecondTileElements.Select(t => t.TariffPlanName));
+        }
+
+        [Fact]
+        public async Task FixedAndMagnumInvoices_ListDetailsAndZippedPdf_ShowTheServersInvoice()
+        {
+            foreach (var (login, password) in new[] { ("jan.wisniewski", "Domowy1234"), ("ewa.zielinska", "Magnum1234") })
+            {
+                var fix = Account(login)["fix"];
+                var unpaid = fix["getInvoicesAPIOut"]["invoices"].First(i => (string)i["invoice"]["paid"] == "UNPAID")["invoice"];
+                var sdcard = Sdcard();
+
+                var list = (InvoicesFixViewModel)(await Open<InvoicePage>(login, password, AppMenuItemId.FixInvoices)).BindingContext;
+                var entry = Assert.Single(list.InvoicesUnpaid);
+                Assert.Equal((string)unpaid["number"], entry.Data.mNumber);
+                Assert.Equal(Currency((string)fix["getBallanceAPIOut"]["account"][0]["balance"]["value"]), list.ValueEntries.Single().Value);
+
+                await Host.Tap(entry.TapCommand);
+                var details = (InvoicesFixDetailsViewModel)(await Host.Until<InvoiceDetailsPage>(Loaded)).BindingContext;
+                Assert.Equal(login == "ewa.zielinska", details is InvoicesMagnumDetailsViewModel);
+                Assert.Equal(Money(unpaid["grossAmount"]), details.Invoices[0].Value);
+
+                await Host.Tap(details.DownloadPdfCommand);
+                Assert.Equal(Str.InvoiceMobDocumentStart.Value(), await Host.Popup());
+                await Host.Tap(details.RightButtonClicked);
+                var text = await Stored(sdcard);
+                Assert.Contains($"Faktura {unpaid["number"]}", text);
+                Assert.Contains($"Kwota brutto: {unpaid["grossAmount"]} zl", text);
+            }
+        }
+
+        /// <summary>The e-invoice page from the invoices page's button, once loaded.</summary>
+        private static async Task<EInvoiceCommonViewModel> EInvoice(string login, string password, AppMenuItemId item)
+        {
+            var list = (InvoicesCommonViewModel)(await Open<InvoicePage>(login, password, item)).BindingContext;
+            await Host.Tap(((dynamic)list).EInvoiceTapCommand);
+            return (EInvoiceCommonViewModel)(await Host.Until<EInvoicePage>(Loaded)).BindingContext;
+        }
+
+        /// <summary>E-mail delivery chosen and the address typed, then the page's button.</summary>
+        private static async Task ByMail(EInvoiceCommonViewModel vm, string email)
+        {
+            await Host.OnMain(() =>
+            {
+                vm.RadioGroup.Select(EInvoiceRadioType.Email);
+                vm.EInvoiceEmail = email;
+                vm.OnEmailFieldTextChanged();
+            });
+            await Host.Tap(vm.EinvoiceCommand);
+        }
+
+        [Fact]
+        public async Task EInvoice_ByMail_MobileAndFixed_ServerChangesAndThePageShowsIt_BadAddressRefused()
+        {
+            var mobile = await EInvoice("anna.kowalska", "Abonament1", AppMenuItemId.MobileInvoices);
+            Assert.IsType<EInvoiceMobViewModel>(mobile);
+            var invoice = Account("anna.kowalska")["mob"]["getContractDataAPIOut"]["account"]["invoice"];
+            Assert.Equal((string)invoice["email"], mobile.InitialEmailText);
+            await ByMail(mobile, "anna.kowalska");
+            Assert.Equal(Str.MiscErrorEmailInvalid.Value(), mobile.EinvoiceEmailInfo);
+            await ByMail(mobile, "faktury.anna@example.com");
+            await Host.Until<EInvoicePage>(Loaded);
+            invoice = Account("anna.kowalska")["mob"]["getContractDataAPIOut"]["account"]["invoice"];
+            Assert.Equal(("faktury.anna@example.com", "5"), ((string)invoice["email"], (string)invoice["invoiceType"]));
+            mobile = await EInvoice("anna.kowalska", "Abonament1", AppMenuItemId.MobileInvoices);
+            Assert.Equal(("faktury.anna@example.com", EInvoiceRadioType.Email), (mobile.InitialEmailText, mobile.RadioGroup.Selected));
+
+            var fixedLine = await EInvoice("jan.wisniewski", "Domowy1234", AppMenuItemId.FixInvoices);
+            Assert.IsType<EInvoiceFixViewModel>(fixedLine);
+            Assert.Equal(Str.PageEInvoiceHeaderOff.Value(), fixedLine.EInvoiceHeader);
+            await ByMail(fixedLine, "jan.wisniewski@example.com");
+            await Host.Until<EInvoicePage>(p => ((EInvoiceCommonViewModel)p.BindingContext).EInvoiceHeader == Str.PageEInvoiceHeaderOn.Value());
+            Assert.Equal("jan.wisniewski@example.com", (string)Account("jan.wisniewski")["fix"]["getEDFStatusAPIOut"]["address"]);
+            Assert.Equal("jan.wisniewski@example.com", fixedLine.InitialEmailText);
         }
     }
 }
