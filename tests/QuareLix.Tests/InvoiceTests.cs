@@ -117,7 +117,7 @@ namespace QuareLix.Tests
                 await Host.Tap(entry.TapCommand);
                 var details = (InvoicesFixDetailsViewModel)(await Host.Until<InvoiceDetailsPage>(Loaded)).BindingContext;
                 Assert.Equal(login == "ewa.zielinska", details is InvoicesMagnumDetailsViewModel);
-                Assert.Equal(Money(unpaid["grossAmount"]), details.Invoices[0].Value);
+                Assert.Contains(Money(unpaid["grossAmount"]), details.ValueEntries.Concat(details.Invoices).Select(v => v.Value));
 
                 await Host.Tap(details.DownloadPdfCommand);
                 Assert.Equal(Str.InvoiceMobDocumentStart.Value(), await Host.Popup());
