@@ -63,7 +63,7 @@ namespace QuareLix.Tests
             (TVm)(await Host.Until<T>(p => p.BindingContext is TVm vm && ready(vm))).BindingContext;
 
         [Fact]
-        public async Task MobileInvoices_ListDetailsPdfBankTransferAndLines_ShowTheServersInvoice()
+        public async Task MobileInvoices_ListDetailsPdfBankTransferLinesAndInstalments_ShowTheServersInvoices()
         {
             var mob = Account("anna.kowalska")["mob"];
             var unpaid = mob["getCoverPagesAPIOut"]["coverPage"].First(p => (string)p["isPaid"] == "no");
@@ -98,6 +98,19 @@ namespace QuareLix.Tests
             var lines = (JArray)mob["getInvoiceLinesAPIOut"][(string)invoice["invoiceId"]]["invoiceLine"];
             var shown = await Shown<InvoiceDetailLinesPageMobile, InvoicesMobDetailLinesViewModel>(vm => vm.SecondTileElements.Count == lines.Count);
             Assert.Equal(lines.Select(l => (string)l["description"]), shown.SecondTileElements.Select(t => t.TariffPlanName));
+
+            // The instalments of the plan billed on an earlier (paid) statement: open ones remain, the rest are paid.
+            var plan = mob["getCoverPagesAPIOut"]["instalmentPlan"][0];
+            for (var back = 0; back < 2; back++) await Host.OnMain(() => App.NavigationService.PopAsync().ContinueWith(t => 0));
+            await Host.Until<InvoicePage>();
+            await Host.Tap(list.InvoicesPaid.First(e => e.Data.mInstalments.Any()).TapCommand);
+            details = await Shown<InvoiceDetailsPage, InvoicesMobDetailsViewModel>(vm => vm.Invoices.Count > 1);
+            await Host.Tap(details.Invoices.Last().TapCommand);
+            var installments = await Shown<InvoiceInstallmentsPageMobile, InvoicesMobInstallmentsViewModel>(vm => vm.bValueEntries.Count > 0);
+            var open = plan["instalment"].Where(i => decimal.Parse((string)i["openAmount"], CultureInfo.InvariantCulture) > 0).ToList();
+            Assert.Equal(open.Count, installments.bInstallmentsRemaining.Count);
+            Assert.Equal(plan["instalment"].Count() - open.Count, installments.bInstallmentsPaid.Count);
+            Assert.Equal(Currency(open.Sum(i => decimal.Parse((string)i["openAmount"], CultureInfo.InvariantCulture))), installments.bValueEntries[1].Text);
         }
 
         [Fact]
