@@ -128,7 +128,7 @@ namespace QuareLix.Tests
                 Assert.Equal(Currency((string)fix["getBallanceAPIOut"]["account"][0]["balance"]["value"]), list.ValueEntries.Single().Value);
 
                 await Host.Tap(entry.TapCommand);
-                var details = (InvoicesFixDetailsViewModel)(await Host.Until<InvoiceDetailsPage>(Loaded)).BindingContext;
+                var details = await Shown<InvoiceDetailsPage, InvoicesFixDetailsViewModel>(vm => vm.IsContentVisible && vm.ValueEntries.Count > 0);
                 Assert.Equal(login == "ewa.zielinska", details is InvoicesMagnumDetailsViewModel);
                 Assert.Contains(Money(unpaid["grossAmount"]), details.ValueEntries.Concat(details.Invoices).Select(v => v.Value));
 
