@@ -130,7 +130,12 @@ namespace QuareLix.Tests
                 await Host.Tap(entry.TapCommand);
                 var details = await Shown<InvoiceDetailsPage, InvoicesFixDetailsViewModel>(vm => vm.IsContentVisible && vm.ValueEntries.Count > 0);
                 Assert.Equal(login == "ewa.zielinska", details is InvoicesMagnumDetailsViewModel);
-                Assert.Contains(Money(unpaid["grossAmount"]), details.ValueEntries.Concat(details.Invoices).Select(v => v.Value));
+                var values = details.ValueEntries.Concat(details.Invoices).Select(v => v.Value).ToList();
+                Assert.Contains(Money(unpaid["grossAmount"]), values);
+                // Magnum: the mobile statements of the invoice's month are listed with it.
+                var mobile = Account(login)["mob"]?["getCoverPagesAPIOut"]?["coverPage"]?.SelectMany(p => p["invoice"]).ToList();
+                Assert.Equal(login == "ewa.zielinska", mobile?.Count > 0);
+                foreach (var i in mobile ?? new System.Collections.Generic.List<JToken>()) Assert.Contains(Money(i["amount"]), values);
 
                 await Host.Tap(details.DownloadPdfCommand);
                 Assert.Equal(Str.InvoiceMobDocumentStart.Value(), await Host.Popup());
