@@ -1,6 +1,7 @@
-// Stand-in for the Google Play services bindings (Android.Gms.*). The stand-in phone has no Play
-// services: availability answers "service missing", analytics hits go nowhere, and the text
-// recognizer is not operational, so no camera is opened.
+// Stand-in for the Google Play services bindings (Android.Gms.*). The stand-in phone's Play
+// services give an advertising id (one per phone, kept in the app's home folder as a phone keeps
+// it until reset); analytics hits go nowhere, and the text recognizer is not operational, so no
+// camera is opened.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -20,7 +21,7 @@ namespace Android.Gms.Common
     {
         public static GoogleApiAvailability Instance { get; } = new GoogleApiAvailability();
 
-        public int IsGooglePlayServicesAvailable(Context context) => ConnectionResult.ServiceMissing;
+        public int IsGooglePlayServicesAvailable(Context context) => ConnectionResult.Success;
     }
 
     public partial class GooglePlayServicesNotAvailableException : Java.Lang.Exception { }
@@ -39,10 +40,17 @@ namespace Android.Gms.Ads.Identifier
 {
     public partial class AdvertisingIdClient : Java.Lang.Object
     {
-        public static Info GetAdvertisingIdInfo(Context context) => throw new Android.Gms.Common.GooglePlayServicesNotAvailableException();
+        public static Info GetAdvertisingIdInfo(Context context)
+        {
+            var file = System.IO.Path.Combine(Context.Home, "advertising-id");
+            if (!System.IO.File.Exists(file)) System.IO.File.WriteAllText(file, Guid.NewGuid().ToString());
+            return new Info(System.IO.File.ReadAllText(file));
+        }
 
         public partial class Info : Java.Lang.Object
         {
+            internal Info(string id) { Id = id; }
+
             public string Id { get; }
         }
     }
