@@ -91,6 +91,7 @@ namespace QuareLix.Tests
         {
             await Host.Reset();
             await Host.LogIn("anna.kowalska", "Abonament1");
+            lock (Host.Server.State.Lock) Host.Server.State.FindAccount("anna.kowalska").Remove("devices");   // what other tests' dashboards sent
             var id = await DependencyService.Get<IPlatformUtils>().GetAdvertisingId();
             Assert.False(string.IsNullOrEmpty(id));
             foreach (var agree in new[] { false, true, false })   // a new user counts as agreeing until asked
