@@ -19,7 +19,6 @@ namespace QuareLix.Tests
         private static async Task<(InvoicesMobViewModel, AccountCodePageViewModel)> OpenInvoices()
         {
             await Host.Reset();
-            MOSetting.FirstRunInvoices.Save(false);
             await Host.LogIn("budex", "Firma12345");
             await Host.Start();
             var menu = await Host.OnMain(() => Task.FromResult((MenuPageViewModel)App.RootPage.Master.BindingContext));

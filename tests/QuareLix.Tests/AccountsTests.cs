@@ -70,7 +70,7 @@ namespace QuareLix.Tests
         }
 
         [Fact]
-        public async Task MenuLogout_OfAMagnumLine_RevokesItsTokenOnTheServer_RemovesBothParts_ShowsTheLoginTypePage()
+        public async Task MenuLogout_OfAMagnumLine_RevokesItsTokenOnTheServer_RemovesBothParts_ShowsTheAccountsLeft()
         {
             await Host.Reset();
             var anna = await Host.LogIn("anna.kowalska", "Abonament1");
@@ -85,7 +85,8 @@ namespace QuareLix.Tests
             await Host.OnMain(() => menu.OnBtnLogoutPressed());
             Assert.Equal(Str.LogoutAlertInformationMagnum.Value(), await Host.Popup());
             await Host.Tap(menu.RightButtonClicked);
-            await Host.Until<MOLoginTypePage>();
+            // The login type page (LOGOFF) sends on to the accounts page while accounts are left.
+            await Host.Until<MOAccountsPage>();
             for (int i = 0; i < 100 && Host.Server.State.Session(ewa.mAccessToken) != null; i++) await Task.Delay(50);
             Assert.Null(Host.Server.State.Session(ewa.mAccessToken));
             Assert.NotNull(Host.Server.State.Session(anna.mAccessToken));

@@ -124,7 +124,6 @@ namespace QuareLix.Tests
         {
             await Host.Reset();
             await Host.LogIn(login, password);
-            MOSetting.FirstRunAvatar.Save(false);   // no tutorial before the account page
             var start = (BaseContentPage)await Host.Start();
             await Host.Until<BaseContentPage>(p => p == start && ((BaseViewModel)p.BindingContext).IsAllLoaded);
             await Host.OnMain(() => typeof(BaseContentPage).GetMethod("OnAvatarImagePressed", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(start, null));

@@ -104,7 +104,7 @@ namespace QuareLix.Tests
         /// <summary>Taps a button of the page's view model (its command) on the main thread.</summary>
         public static Task Tap(ICommand command, object parameter = null) => OnMain(() => command.Execute(parameter));
 
-        /// <summary>Sets the app's stored state before a start: first run or not, no stored accounts, no popup left open.</summary>
+        /// <summary>Sets the app's stored state before a start: first run or not, no stored accounts, no popup left open, the pages' tutorials seen.</summary>
         public static async Task Reset(bool firstRun = false)
         {
             await Started;
@@ -123,8 +123,9 @@ namespace QuareLix.Tests
             });
             MOSetting.FirstRunApp.Save(firstRun);
             MOSetting.FirstLockPage.Save(false);
-            MOSetting.FirstRunDashboard.Save(false);
-            MOSetting.FirstRunDashboardEdit.Save(false);
+            // The pages' own first-run tutorials are taken as seen.
+            foreach (var seen in new[] { MOSetting.FirstRunDashboard, MOSetting.FirstRunDashboardEdit, MOSetting.FirstRunRecharge, MOSetting.FirstRunPiggyBank, MOSetting.FirstRunInvoices, MOSetting.FirstRunAvatar, MOSetting.FirstRunOcrScanner })
+                seen.Save(false);
             MOSetting.ShowConsentAdvertisingId.Save(false);
             MOSetting.Locale.Save(firstRun ? "" : "pl");
         }

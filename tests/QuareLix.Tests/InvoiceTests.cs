@@ -32,7 +32,6 @@ namespace QuareLix.Tests
         private static async Task<T> Open<T>(string login, string password, AppMenuItemId item) where T : Page
         {
             await Host.Reset();
-            MOSetting.FirstRunInvoices.Save(false);
             await Host.LogIn(login, password);
             Assert.IsType<DashboardPage>(await Host.Start());
             var menu = await Host.OnMain(() => Task.FromResult((MenuPageViewModel)App.RootPage.Master.BindingContext));

@@ -115,7 +115,6 @@ namespace QuareLix.Tests
             try
             {
                 await Host.Reset();
-                MOSetting.FirstRunInvoices.Save(false);
                 MOSetting.LastChosenPaymentWay.Save(string.Empty);
                 await Host.LogIn(login, (string)account["password"]);
                 await Host.Start();

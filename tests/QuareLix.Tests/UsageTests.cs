@@ -91,7 +91,6 @@ namespace QuareLix.Tests
         public async Task Tariff_FromTheAvatar_ShowsThePlanItsDescriptionAndTheBonuses()
         {
             var dashboard = await Dashboard("anna.kowalska", "Abonament1");
-            MOSetting.FirstRunAvatar.Save(false);
             await Host.Until<DashboardPage>(p => p.BindingContext is QuareLix.ViewModel.BaseViewModel vm && vm.IsAllLoaded);
             await Host.OnMain(() => typeof(BaseContentPage).GetMethod("OnAvatarImagePressed", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dashboard, null));
             var avatar = (AvatarViewModel)(await Host.Until<AvatarPage>()).BindingContext;
