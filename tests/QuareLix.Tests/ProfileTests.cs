@@ -5,7 +5,21 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using System.IO;
+using System.Reflection;
+using DLToolkit.Forms.Controls;
 using Newtonsoft.Json.Linq;
+using PCLStorage;
+using QuareLix.Controls;
+using QuareLix.DataModel.UserLayer;
+using QuareLix.Utils;
+using QuareLix.View.Sys.MOPages;
+using QuareLix.ViewModel.CommonModel;
+using QuareLix.ViewModel.System.MOPages;
+using Rg.Plugins.Popup.Services;
+using QuareLix.ViewModel;
+using SkiaSharp;
+using Xamarin.Forms;
 using QuareLix.Model.Menu;
 using QuareLix.View;
 using QuareLix.View.CommonPages;
@@ -41,6 +55,23 @@ namespace QuareLix.Tests
 
         private static async Task Back() =>
             await Host.OnMain(async () => ((BaseContentPage)await Host.Current()).CallBackButtonPressed());
+
+        /// <summary>The profile page, opened by the avatar of the page's navbar, once it shows the server's data.</summary>
+        private static async Task<AvatarViewModel> Profile()
+        {
+            MOSetting.FirstRunAvatar.Save(false);
+            var page = await Host.Until<BaseContentPage>(p => p.BindingContext is BaseViewModel vm && vm.IsAllLoaded);
+            await Host.OnMain(() => typeof(BaseContentPage).GetMethod("OnAvatarImagePressed", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null));
+            var avatar = (AvatarViewModel)(await Host.Until<AvatarPage>()).BindingContext;
+            await Until(() => avatar.IsContentVisible);
+            return avatar;
+        }
+
+        private static Task Answer(string button) => Host.OnMain(() =>
+        {
+            var popup = (MOPopUp)PopupNavigation.Instance.PopupStack.Last();
+            new[] { "FirstButton", "SecondButton" }.Select(name => popup.FindByName<MOButton>(name)).First(b => b.Text == button).Command.Execute(null);
+        });
 
         /// <summary>The service's details page, opened from the tile of a category's list.</summary>
         private static async Task<ServiceDetailsPageMobViewModel> Details(ServicesCategoryViewModel list, string name)
@@ -83,6 +114,51 @@ namespace QuareLix.Tests
             await Host.Tap(details.TurnOffServiceCommand);
             await Until(() => !details.IsTurnOffVisible && !details.IsModificationProgressVisible);
             Assert.Equal("d", (string)ServerProduct("anna.kowalska", "Internet 5 GB")["status"]);
+        }
+    
+
+        [Fact]
+        public async Task Profile_ShowsTheServersContractAndName_ANewPhotoIsCroppedAndStored()
+        {
+            await Host.Reset();
+            var user = await Host.LogIn("anna.kowalska", "Abonament1");
+            await Host.Start();
+            var avatar = await Profile();
+            var contract = Host.Server.State.FindAccount("anna.kowalska")["mob"]["getContractDataAPIOut"];
+            Assert.Equal((string)contract["contract"]["tariffModel"]["tariffName"], avatar.TariffTitle);
+            Assert.Equal((string)contract["contract"]["contractName"], avatar.PersonOfContract);
+            Assert.Equal((string)Host.Server.State.FindAccount("anna.kowalska")["mob"]["getAddressesAPIOut"]["address"][0]["addressName"], avatar.Name);
+
+            // a photo 400x200: red, green and blue thirds; the crop is its centre, 250x250
+            var photo = Path.Combine(Host.Home, "photo.png");
+            using (var bitmap = new SKBitmap(400, 200))
+            using (var canvas = new SKCanvas(bitmap))
+            {
+                canvas.Clear(SKColors.Lime);
+                canvas.DrawRect(0, 0, 133, 200, new SKPaint { Color = SKColors.Red });
+                canvas.DrawRect(267, 0, 133, 200, new SKPaint { Color = SKColors.Blue });
+                using (var file = File.Create(photo)) bitmap.Encode(file, SKEncodedImageFormat.Png, 100);
+            }
+            Environment.SetEnvironmentVariable("QUARELIX_PHOTO", photo);
+            try
+            {
+                await Host.Tap(avatar.SelectImageCommand);
+                await Host.Popup();
+                await Answer(Str.POPUP_ADD_IMAGE_FROM_GALLERY.Value());
+                var crop = await Host.Until<AvatarCropImagePage>();
+                await Host.Tap(((AvatarCropImagePageViewModel)crop.BindingContext).SaveCommand, crop.FindByName<ImageCropView>("cropView"));
+            }
+            finally { Environment.SetEnvironmentVariable("QUARELIX_PHOTO", null); }
+            await Host.Until<AvatarPage>();
+            await Until(() => avatar.BigUserImage is StreamImageSource);
+
+            var stored = await FileSystem.Current.LocalStorage.GetFileAsync(user.mProductSecondApiId);
+            using (var stream = await stored.OpenAsync(PCLStorage.FileAccess.Read))
+            using (var saved = SKBitmap.Decode(stream))
+            {
+                Assert.Equal((250, 250), (saved.Width, saved.Height));
+                Assert.True(saved.GetPixel(125, 125).Green > 200 && saved.GetPixel(5, 125).Red > 200 && saved.GetPixel(245, 125).Blue > 200);
+            }
         }
     }
 }

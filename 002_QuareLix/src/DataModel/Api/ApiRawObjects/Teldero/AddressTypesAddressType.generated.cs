@@ -23,6 +23,6 @@ namespace QuareLix.DataModel.Api.ApiRawObjects.Teldero
 		Item4,
 		
 		/// <remarks/>
-		ContractHolder,
+		ContractHolder = Item1,
 	}
 }
