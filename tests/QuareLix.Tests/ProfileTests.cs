@@ -13,8 +13,11 @@ using PCLStorage;
 using QuareLix.Controls;
 using QuareLix.DataModel.UserLayer;
 using QuareLix.Utils;
+using QuareLix.View.Mob;
 using QuareLix.View.Sys.MOPages;
 using QuareLix.ViewModel.CommonModel;
+using QuareLix.ViewModel.Fix;
+using QuareLix.ViewModel.Mob;
 using QuareLix.ViewModel.System.MOPages;
 using Rg.Plugins.Popup.Services;
 using QuareLix.ViewModel;
@@ -159,6 +162,46 @@ namespace QuareLix.Tests
                 Assert.Equal((250, 250), (saved.Width, saved.Height));
                 Assert.True(saved.GetPixel(125, 125).Green > 200 && saved.GetPixel(5, 125).Red > 200 && saved.GetPixel(245, 125).Blue > 200);
             }
+        }
+    
+
+        [Fact]
+        public async Task Address_TheCorrespondenceAddressIsChangedOnTheServer_FixedLineOnlyShowsItsAddresses()
+        {
+            await Host.Reset();
+            await Host.LogIn("anna.kowalska", "Abonament1");
+            await Host.Start();
+            await Host.Tap((await Profile()).OpenAddressCommand);
+            var addresses = (AddressesMobViewModel)(await Host.Until<MOAddressPage>()).BindingContext;
+            await Until(() => addresses.bAddresses?.Count > 0);
+            var correspondence = addresses.bAddresses.Single(a => a.bCanModifyAddress);
+            Assert.Equal(Str.PageAddressesMobileAddressTypeCorrespondence.Value(), correspondence.bType);
+
+            await Host.Tap(correspondence.bModifyAddressCommand);
+            var change = (await Host.Until<MoreChangeAddressPage>()).BindingContext;
+            await Until(() => (bool)change.GetType().GetProperty("IsDataVisible").GetValue(change));
+            await Host.OnMain(() =>
+            {
+                foreach (var (field, value) in new[] { ("Street", "Polna"), ("HomeNum", "3"), ("AppartmentNum", ""), ("PostCode", "31-100"), ("City", "Kraków") })
+                    change.GetType().GetProperty(field).SetValue(change, value);
+            });
+            await Host.Tap((System.Windows.Input.ICommand)change.GetType().GetProperty("SaveAddressCommand").GetValue(change));
+            Assert.Equal(Str.EAssentProcesFinishOK.Value(), await Host.Popup());
+            var stored = (JObject)Host.Server.State.FindAccount("anna.kowalska")["mob"]["getAddressesAPIOut"]["address"][0];
+            Assert.Equal(("Polna", "3", "31100", "Kraków"), ((string)stored["street"], (string)stored["house"], (string)stored["zip"], (string)stored["city"]));
+
+            // the fixed line: its profile data and legal addresses, none of them to change
+            await Host.Reset();
+            await Host.LogIn("jan.wisniewski", "Domowy1234");
+            await Host.Start();
+            var profile = await Profile();
+            await Host.Tap(profile.OpenAddressCommand);
+            var fix = (AddressesFixViewModel)(await Host.Until<MOAddressPage>()).BindingContext;
+            await Until(() => fix.bAddresses?.Count > 0);
+            var jan = Host.Server.State.FindAccount("jan.wisniewski")["fix"];
+            Assert.Equal(new[] { (string)jan["getProfileDataAPIOut"]["contact"]["phoneNumber"], (string)jan["getProfileDataAPIOut"]["contact"]["emailAddress"] }, fix.bProfileData.Select(e => e.Value));
+            Assert.Equal(new[] { Str.PageAddressesFixAddressTypeCorrespondence.Value() }, fix.bAddresses.Select(a => a.bType));
+            Assert.DoesNotContain(fix.bAddresses, a => a.bCanModifyAddress || a.bModifyAddressCommand != null);
         }
     }
 }

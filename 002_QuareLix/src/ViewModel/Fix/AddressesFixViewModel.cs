@@ -176,6 +176,7 @@ namespace QuareLix.ViewModel.Fix
             {
                 case "BUSINESS_ADDRESS":
                     return Str.PageAddressesFixAddressTypeMain.Value();
+                case "CORESPONDENCE_ADDRESS":
                 case "ECARE_CORRESPONDENCE_ADDRESS":
                     return Str.PageAddressesFixAddressTypeCorrespondence.Value();
                 case "INSTALLATION_ADDRESS_ADDITIONAL":
