@@ -2,33 +2,33 @@
 // ServicesPage → ServicesCategoryPage → ServiceDetailsPageMob), the profile (navbar avatar →
 // AvatarPage → photo → AvatarCropImagePage) and the correspondence address (AvatarPage →
 // MOAddressPage → MoreChangeAddressPage), against stubs/Server.
-using System;
-using System.Linq;
-using System.Threading.Tasks;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Threading.Tasks;
+using System;
 using DLToolkit.Forms.Controls;
 using Newtonsoft.Json.Linq;
 using PCLStorage;
 using QuareLix.Controls;
 using QuareLix.DataModel.UserLayer;
-using QuareLix.Utils;
-using QuareLix.View.Mob;
-using QuareLix.View.Sys.MOPages;
-using QuareLix.ViewModel.CommonModel;
-using QuareLix.ViewModel.Fix;
-using QuareLix.ViewModel.Mob;
-using QuareLix.ViewModel.System.MOPages;
-using Rg.Plugins.Popup.Services;
-using QuareLix.ViewModel;
-using SkiaSharp;
-using Xamarin.Forms;
 using QuareLix.Model.Menu;
-using QuareLix.View;
+using QuareLix.Utils;
 using QuareLix.View.CommonPages;
 using QuareLix.View.Mob.Services;
+using QuareLix.View.Mob;
+using QuareLix.View.Sys.MOPages;
+using QuareLix.View;
+using QuareLix.ViewModel.CommonModel;
+using QuareLix.ViewModel.Fix;
 using QuareLix.ViewModel.Mob.Services;
+using QuareLix.ViewModel.Mob;
+using QuareLix.ViewModel.System.MOPages;
 using QuareLix.ViewModel.System;
+using QuareLix.ViewModel;
+using Rg.Plugins.Popup.Services;
+using SkiaSharp;
+using Xamarin.Forms;
 using Xunit;
 
 namespace QuareLix.Tests
