@@ -62,7 +62,6 @@ namespace QuareLix.Tests
         /// <summary>The profile page, opened by the avatar of the page's navbar, once it shows the server's data.</summary>
         private static async Task<AvatarViewModel> Profile()
         {
-            MOSetting.FirstRunAvatar.Save(false);
             var page = await Host.Until<BaseContentPage>(p => p.BindingContext is BaseViewModel vm && vm.IsAllLoaded);
             await Host.OnMain(() => typeof(BaseContentPage).GetMethod("OnAvatarImagePressed", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null));
             var avatar = (AvatarViewModel)(await Host.Until<AvatarPage>()).BindingContext;
