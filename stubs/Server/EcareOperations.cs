@@ -296,7 +296,7 @@ namespace QuareLix.Server
 
         /// <summary>
         /// Service on/off/modify, top-ups (type recharge: the amount goes to the recipient's
-        /// balance and history) and the money box (PiggyBank: IN/OUT between balance and box).
+        /// balance and history) and the money box (PiggyBank: from the box to the balance or a promo account).
         /// </summary>
         private JObject ProductModificationOrder(Call c)
         {
@@ -326,14 +326,15 @@ namespace QuareLix.Server
             }
             if (id == "PiggyBank")
             {
+                // the amount leaves the box for the account PiggyBank:ACCOUNT names (MAIN: the balance)
                 var amount = State.Amount(parameters.GetValueOrDefault("PiggyBank:NUMBER"));
-                var inbound = parameters.GetValueOrDefault("PiggyBank:ACCOUNT") != "OUT";
-                var balance = (decimal?)vars["balance"] ?? 0m;
+                var to = parameters.GetValueOrDefault("PiggyBank:ACCOUNT");
                 var box = (decimal?)vars["piggy"] ?? 0m;
-                if (amount <= 0 || (inbound ? amount > balance : amount > box))
-                    return c.Fail(70, "Za mało środków na tę operację.");
-                vars["balance"] = inbound ? balance - amount : balance + amount;
-                vars["piggy"] = inbound ? box + amount : box - amount;
+                if (string.IsNullOrEmpty(to)) return c.Fail(70, "Wybierz konto.");
+                if (amount <= 0 || amount > box) return c.Fail(70, "Za mało środków na tę operację.");
+                var key = to == "MAIN" ? "balance" : to;
+                vars["piggy"] = box - amount;
+                vars[key] = ((decimal?)vars[key] ?? 0m) + amount;
                 c.State.Save();
                 return new JObject();
             }

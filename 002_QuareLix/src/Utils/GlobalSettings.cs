@@ -705,6 +705,7 @@ namespace QuareLix.Utils
             public override string OrangeUrlDomain => sLocalServer;
             public override string OAuthDomain => sLocalServer;
             public override string LoginSuggestions => sLocalServer + "ocp/gear/profile/login_checker?login={0}&format=json";
+            public override string RechargesPrepaid => sLocalServer + "mobi.form?order[0].phone={0}&order[0].email={1}&order[0].amount={2}00&order[0].operator=home";
         }
 
         private class ApiUrlConfigProd : ApiUrlConfig

@@ -69,8 +69,15 @@ namespace Android.Content
             }
         }
 
-        // No other app is installed to take the intent: it is shown on the console instead.
-        public virtual void StartActivity(Intent intent) => Console.WriteLine("[android] start activity: " + intent);
+        /// <summary>The intents the app has started, oldest first (no other app takes them here).</summary>
+        public static readonly List<Intent> StartedActivities = new List<Intent>();
+
+        // No other app is installed to take the intent: it is kept in StartedActivities and shown on the console instead.
+        public virtual void StartActivity(Intent intent)
+        {
+            lock (StartedActivities) StartedActivities.Add(intent);
+            Console.WriteLine("[android] start activity: " + intent);
+        }
     }
 
     public partial class ContextWrapper : Context

@@ -51,7 +51,8 @@ namespace Xamarin.Forms
             public SizeRequest GetNativeSize(VisualElement view, double widthConstraint, double heightConstraint) => new SizeRequest(Size.Zero);
             public IIsolatedStorageFile GetUserStoreForApplication() => new IsolatedStorage();
             public Task<Stream> GetStreamAsync(Uri uri, CancellationToken cancellationToken) => Http.GetStreamAsync(uri);
-            public void OpenUriAction(Uri uri) => Console.WriteLine("[android] open: " + uri);
+            // As Xamarin.Forms does on Android: an ACTION_VIEW intent for the URI, started from the activity.
+            public void OpenUriAction(Uri uri) => Context.StartActivity(new Intent(Intent.ActionView, Android.Net.Uri.Parse(uri.AbsoluteUri)));
             public void QuitApplication() => System.Environment.Exit(0);
 
             public string GetHash(string input) => GetMD5Hash(input);
