@@ -78,7 +78,7 @@ namespace QuareLix.Tests
             await Host.Popup();
             await Host.Tap(charge.LeftButtonClicked);
             var sms = await Started(opened);
-            Assert.Equal(Intent.ActionSendto, sms.Action);
+            Assert.Equal("smsto:555000111", sms.Data.ToString());
             Assert.Equal(code + " 601000001 601000001", sms.GetStringExtra("sms_body"));
         }
 
@@ -118,7 +118,7 @@ namespace QuareLix.Tests
             Assert.Equal(Str.PageRechargesOcrErrText.Value(), await Host.Popup());
         }
 
-        // A stored, logged-in account on its dashboard, with the first-run tutorials of these pages seen.
+        // A stored, logged-in account on its loaded dashboard, with the first-run tutorials of these pages seen.
         private static async Task Start(string login, string password)
         {
             await Host.Reset();
@@ -127,7 +127,7 @@ namespace QuareLix.Tests
             MOSetting.FirstRunPiggyBank.Save(false);
             await Host.LogIn(login, password);
             await Host.Start();
-            await Host.Until<DashboardPage>();
+            await Host.Until<DashboardPage>(p => ((DashboardViewModel)p.BindingContext).Tiles.Count > 0 && !((DashboardViewModel)p.BindingContext).ProgressVisibility);   // loaded
         }
 
         // The top-ups page (from the menu, or the one the app has just shown), once it has loaded its list.
