@@ -1,5 +1,7 @@
-// Stands in for Plugin.Share: the phone's share sheet. There is none here, so sharing shows
-// nothing and reports that the text was handed on.
+// Stands in for Plugin.Share: the phone's share sheet. There is none here, so sharing writes
+// what was shared to the console, as the Android stand-in does for an opened URL, and reports
+// that the text was handed on.
+using System;
 using System.Threading.Tasks;
 using Plugin.Share.Abstractions;
 
@@ -29,7 +31,11 @@ namespace Plugin.Share
 
         class SilentShare : IShare
         {
-            public Task<bool> Share(ShareMessage message, ShareOptions options = null) => Task.FromResult(true);
+            public Task<bool> Share(ShareMessage message, ShareOptions options = null)
+            {
+                Console.WriteLine("[android] share: " + message?.Title + ": " + message?.Text);
+                return Task.FromResult(true);
+            }
         }
     }
 }

@@ -676,9 +676,9 @@ namespace QuareLix.Utils
             /// </summary>
             public virtual string RechargesPrepaid => "https://doladowania.operator.example/mobi.form?order[0].phone={0}&order[0].email={1}&order[0].amount={2}00&order[0].operator=home";
 
-            public virtual string Privacy => "https://www.operator.example/ocp-http/PL/Binary2/2005928/4108141646.pdf";
+            public virtual string Privacy => OrangeUrlDomain + "ocp-http/PL/Binary2/2005928/4108141646.pdf";
 
-            public virtual string Rules => "https://www.operator.example/ocp-http/PL/Binary2/1978292/regulaminserwisu_4002392365.pdf?footerlink=true";
+            public virtual string Rules => OrangeUrlDomain + "ocp-http/PL/Binary2/1978292/regulaminserwisu_4002392365.pdf?footerlink=true";
             public virtual string RulesOneClick => "https://www.operator.example/ocp-http/PL/Binary2/2006164/4108624869.pdf";
 
             /// <summary>
