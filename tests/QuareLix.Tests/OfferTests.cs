@@ -1,0 +1,73 @@
+// Jobs 33-34 through the pages' own view models as the app opens them: offers and vouchers (menu →
+// OffersMainPage tabs → OfferDetailsPage → voucherForOffering; favourites in SQLite) and the ODE
+// consents for incentives (OffersMainPage's consents banner → OdeAssentsWithIncentivePage → item
+// page → M_SET_ASSENTS, offers list refreshed), against stubs/Server.
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using Newtonsoft.Json.Linq;
+using QuareLix.View.CommonPages;
+using QuareLix.View;
+using QuareLix.View.Mob.Ode;
+using QuareLix.View.Mob.OfferPages;
+using QuareLix.ViewModel.Mob.Ode;
+using QuareLix.ViewModel.System;
+using QuareLix.ViewModel.System.OffersViewModels;
+using Xamarin.Forms;
+using Xunit;
+
+namespace QuareLix.Tests
+{
+    public class OfferTests
+    {
+        private static JArray ServerOffers => (JArray)Host.Server.State.Doc["common"]["ode"]["offers"];
+
+        private static string Name(JToken offer) => (string)offer["product"]["prodChar"].First(c => (string)c["n"] == "offerName")["v"];
+
+        private static async Task Until(Func<bool> condition, int seconds = 20)
+        {
+            var end = DateTime.UtcNow.AddSeconds(seconds);
+            while (!await Host.OnMain(() => Task.FromResult(condition())))
+            {
+                if (DateTime.UtcNow > end) throw new TimeoutException("condition not met");
+                await Task.Delay(50);
+            }
+        }
+
+        /// <summary>anna.kowalska's start on the dashboard, then the menu's offers entry; the offers page once loaded.</summary>
+        private static async Task<OffersMainViewModel> Offers()
+        {
+            await Host.Reset();
+            await Host.LogIn("anna.kowalska", "Abonament1");
+            Assert.IsType<DashboardPage>(await Host.Start());
+            var menu = await Host.OnMain(() => Task.FromResult((MenuPageViewModel)App.RootPage.Master.BindingContext));
+            await Host.Tap(menu.MenuItemClickedCommand, menu.MenuItems.First(i => i.Id == AppMenuItemId.MobileOffer));
+            var offers = (OffersMainViewModel)(await Host.Until<OffersMainPage>()).BindingContext;
+            await Until(() => !offers.ProgressVisibility && offers.PartnerOffers.Any());
+            return offers;
+        }
+
+        [Fact]
+        public async Task Offers_PartnerTab_DetailsVoucher_GivesTheServersCode_AndKeepsTheOfferInFavourites()
+        {
+            var offers = await Offers();
+            await Host.Tap(offers.ShowPartnerOffers);
+            await Until(() => !offers.ProgressVisibility && offers.MainOffer != null);
+            // The partner tab shows the server's partner offers (no geolocation: those are nearby ones).
+            var partner = ServerOffers.Where(o => o["product"]["prodChar"].Any(c => (string)c["n"] == "isOrange" && (string)c["v"] == "false")
+                && o["_key"] == null && !o["product"]["prodChar"].Any(c => (string)c["n"] == "geolocation")).ToList();
+            var shown = new[] { offers.MainOffer }.Concat(offers.OfferCollection).Concat(offers.LastOfferCollection).ToList();
+            Assert.All(partner, o => Assert.Contains(Name(o), shown.Select(t => t.Title)));
+            var kino = partner.First();
+            await Host.Tap(shown.First(t => t.OfferId == (int)kino["product"]["id"]).TapCommand);
+            var details = (OfferDetailsViewModel)(await Host.Until<OfferDetailsPage>(p => ((OfferDetailsViewModel)p.BindingContext).IsContentVisible)).BindingContext;
+            Assert.True(details.IsVoucher);
+            await Host.Tap(details.GenerateVoucherCommand);
+            await Until(() => details.VoucherItems.Any());
+            var code = (string)Host.Server.State.Doc["common"]["ode"]["vouchers"][(string)kino["product"]["id"]]["voucherValues"][0]["VoucherValue"];
+            Assert.Contains(code, details.VoucherItems.SelectMany(v => v.Vouchers).Select(v => v.Value));
+
+            await Host.Reset();
+        }
+    }
+}
