@@ -85,7 +85,7 @@ namespace QuareLix.Server
         /// Offers for the app's ODE screens. Without "key": the offers without a "_key" (logged-in
         /// only ones need isLogged 1/2). With "key" (a voucher/promo code): the offers with that
         /// _key, or 404; an offer whose "_assents" are not all given comes back with the assent
-        /// ids to ask for.
+        /// ids to ask for (in the list without "key" the offer itself is held back until they are).
         /// </summary>
         public Reply VerifyPartnersOffers(Request r)
         {
@@ -99,10 +99,12 @@ namespace QuareLix.Server
                 .Where(o => body["segment"] == null || o["_segment"] == null || (string)o["_segment"] == (string)body["segment"])
                 .ToList();
             if (offers.Count == 0) return Error(404, key == null ? "Brak ofert" : "Nieprawidłowy kod");
-            var reply = new JObject { ["partnerOfferList"] = new JArray(offers.Select(o => Public(o, r))) };
             var missing = offers.SelectMany(o => (o["_assents"] as JArray ?? new JArray()).Select(t => (int)t))
                 .Distinct().Where(id => !given.Contains(id.ToString(CultureInfo.InvariantCulture))).ToList();
-            if (key != null && missing.Count > 0)
+            // in the list (no key) an offer waits for its consents: held back, its consents asked for
+            var shown = key != null ? offers : offers.Where(o => !(o["_assents"] as JArray ?? new JArray()).Any(t => missing.Contains((int)t))).ToList();
+            var reply = new JObject { ["partnerOfferList"] = new JArray(shown.Select(o => Public(o, r))) };
+            if (missing.Count > 0)
             {
                 reply["assents"] = new JArray(missing);
                 reply["assentList"] = new JArray(missing.Select(id => new JObject { ["id"] = id, ["isMandatory"] = "true" }));

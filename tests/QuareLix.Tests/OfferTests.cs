@@ -55,7 +55,7 @@ namespace QuareLix.Tests
             await Until(() => !offers.ProgressVisibility && offers.MainOffer != null);
             // The partner tab shows the server's partner offers (no geolocation: those are nearby ones).
             var partner = ServerOffers.Where(o => o["product"]["prodChar"].Any(c => (string)c["n"] == "isOrange" && (string)c["v"] == "false")
-                && o["_key"] == null && !o["product"]["prodChar"].Any(c => (string)c["n"] == "geolocation")).ToList();
+                && o["_key"] == null && o["_assents"] == null && !o["product"]["prodChar"].Any(c => (string)c["n"] == "geolocation")).ToList();
             var shown = new[] { offers.MainOffer }.Concat(offers.OfferCollection).Concat(offers.LastOfferCollection).ToList();
             Assert.All(partner, o => Assert.Contains(Name(o), shown.Select(t => t.Title)));
             var kino = partner.First();
@@ -67,7 +67,37 @@ namespace QuareLix.Tests
             var code = (string)Host.Server.State.Doc["common"]["ode"]["vouchers"][(string)kino["product"]["id"]]["voucherValues"][0]["VoucherValue"];
             Assert.Contains(code, details.VoucherItems.SelectMany(v => v.Vouchers).Select(v => v.Value));
 
-            await Host.Reset();
+            // The voucher kept the offer in favourites (SQLite): the favourites tab lists it.
+            await Host.OnMain(async () => ((BaseContentPage)await Host.Current()).CallBackButtonPressed());
+            await Host.Until<OffersMainPage>();
+            await Host.Tap(offers.ShowFavouriteOffers);
+            await Until(() => !offers.ProgressVisibility);
+            Assert.Equal(new[] { Name(kino) }, offers.LastOfferCollection.Select(t => t.Title));
+        }
+
+        [Fact]
+        public async Task OdeConsents_GrantedFromTheBanner_AreSetOnTheServer_AndUnlockTheHeldBackOffer()
+        {
+            var locked = ServerOffers.First(o => o["_key"] == null && o["_assents"] != null);
+            var assentId = (string)locked["_assents"][0];
+            var assent = Host.Server.State.FindAccount("anna.kowalska")["mob"]["getAssentsAPIOut"]["assent"].First(a => (string)a["assentId"] == assentId);
+            var offers = await Offers();
+            Assert.True(offers.IsAssentsBannerVisible);
+            Assert.DoesNotContain(Name(locked), offers.PartnerOffers.Select(t => t.Title));
+
+            await Host.Tap(offers.AssentsBannerTapCommand);
+            var consents = (OdeAssentsWithIncentiveViewModel)(await Host.Until<OdeAssentsWithIncentivePage>(p => ((OdeAssentsWithIncentiveViewModel)p.BindingContext).CanShowButtons)).BindingContext;
+            await Host.Tap(consents.ContinueCommand);
+            var item = (OdeAssentsWithIncentiveItemViewModel)(await Host.Until<OdeAssentsWithIncentiveItemPage>(p => ((OdeAssentsWithIncentiveItemViewModel)p.BindingContext).AssentTitle != "")).BindingContext;
+            Assert.Equal((string)assent["assentName"], item.AssentTitle);
+            await Host.Tap(item.ContinueCommand);
+
+            // Back on the offers: the consent is set on the server and the refreshed list has the offer.
+            await Host.Until<OffersMainPage>();
+            await Until(() => !offers.ProgressVisibility && offers.PartnerOffers.Any(t => t.Title == Name(locked)));
+            Assert.Equal("a", (string)assent["assentStatus"]);
+            Assert.False(offers.IsAssentsBannerVisible);
+            assent["assentStatus"] = "d";
         }
     }
 }
