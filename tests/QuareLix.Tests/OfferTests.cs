@@ -6,6 +6,7 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
+using QuareLix.Utils;
 using QuareLix.View.CommonPages;
 using QuareLix.View;
 using QuareLix.View.Mob.Ode;
@@ -98,6 +99,17 @@ namespace QuareLix.Tests
             Assert.Equal("a", (string)assent["assentStatus"]);
             Assert.False(offers.IsAssentsBannerVisible);
             assent["assentStatus"] = "d";
+        }
+
+        [Fact]
+        public async Task PromoCode_TheServerDoesNotKnow_ShowsTheAppsWrongCodeMessage()
+        {
+            var offers = await Offers();
+            await Host.Tap(offers.ShowCodeView);
+            await Host.OnMain(() => offers.ODEReverseTileKeyText = "BRAKKODU");
+            await Host.Tap(offers.ODEReverseCommand);
+            await Until(() => offers.ErrorMessageText != null);
+            Assert.Equal(Str.ODEReverseCodeError.Value(), offers.ErrorMessageText);
         }
     }
 }
