@@ -173,6 +173,13 @@ namespace QuareLix.Device
 
         static void Walk(Element el, int depth)
         {
+            // A web view (even before it has loaded) is shown as the URL it loads.
+            if (el is WebView web)
+            {
+                var url = Xamarin.Forms.Platform.Android.FormsAppCompatActivity.NativeWebView(web)?.Url ?? (web.Source as UrlWebViewSource)?.Url;
+                if (url != null) Console.WriteLine("    web " + url);
+                return;
+            }
             if (el is VisualElement ve && !ve.IsVisible) return;
             switch (el)
             {

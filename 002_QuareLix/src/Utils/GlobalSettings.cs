@@ -113,9 +113,9 @@ namespace QuareLix.Utils
 
         public const string OurOrangeUrlAutoLoggedUser = "https://community.operator.example/";
 
-        public const string OurOrangeCommunity = "https://community.operator.example/";
+        public static string OurOrangeCommunity { get { return LoadApiData(conf => conf.Community); } }
 
-        public const string OurOrangeFacilities = "https://www.operator.example/view/OraPosMapsComponentController/pos/getmap";
+        public static string OurOrangeFacilities { get { return LoadApiData(conf => conf.Facilities); } }
 
         public static string ApiAlertsUrl { get { return LoadApiData(conf => conf.AlertsUrl); } }
 
@@ -214,9 +214,9 @@ namespace QuareLix.Utils
         /// <summary>
         /// {0} must be filled with string.Format. Click2CallUrl uses the identical template.
         /// </summary>
-        public static string ChatUrl => "https://cdn.operator.example/ui/{0}/gwidget/widget.html";
+        public static string ChatUrl => LoadApiData(conf => conf.Chat);
 
-        public static string Click2CallUrl => "https://cdn.operator.example/ui/{0}/gwidget/widget.html";
+        public static string Click2CallUrl => LoadApiData(conf => conf.Click2Call);
 
         public static string SZOComplaintsEmail = "reklamacje@partner.example";
 
@@ -696,6 +696,10 @@ namespace QuareLix.Utils
             public virtual TimeSpan CardPaymentStatucCheckingTimeOut => TimeSpan.FromSeconds(15);
             public virtual string ApiOfferUrl => ApiDomain + "api2/endpoint/services";
             public virtual string LoginSuggestions => "http://operator.example/ocp/gear/profile/login_checker?login={0}&format=json";
+            public virtual string Chat => "https://cdn.operator.example/ui/{0}/gwidget/widget.html";
+            public virtual string Click2Call => "https://cdn.operator.example/ui/{0}/gwidget/widget.html";
+            public virtual string Community => "https://community.operator.example/";
+            public virtual string Facilities => "https://www.operator.example/view/OraPosMapsComponentController/pos/getmap";
         }
 
         private class ApiUrlConfigLocal : ApiUrlConfigProd
@@ -705,6 +709,10 @@ namespace QuareLix.Utils
             public override string OrangeUrlDomain => sLocalServer;
             public override string OAuthDomain => sLocalServer;
             public override string LoginSuggestions => sLocalServer + "ocp/gear/profile/login_checker?login={0}&format=json";
+            public override string Chat => sLocalServer + "ui/{0}/gwidget/widget.html";
+            public override string Click2Call => sLocalServer + "ui/{0}/gwidget/widget.html";
+            public override string Community => sLocalServer + "community/";
+            public override string Facilities => sLocalServer + "view/OraPosMapsComponentController/pos/getmap";
         }
 
         private class ApiUrlConfigProd : ApiUrlConfig

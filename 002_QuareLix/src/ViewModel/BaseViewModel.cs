@@ -764,7 +764,7 @@ namespace QuareLix.ViewModel
                 _analyticsService.TrackView($"kontakt {GaViewName}");
                 _analyticsService.TrackView($"kontakt wizyta {GaViewName}");
             }
-            await NavigationService.NavigateAsync<WebViewPage>(new WebViewBundle(Str.FABVisitFacility.Value(), "https://www.carrier.example/pos/getmap"));
+            await NavigationService.NavigateAsync<WebViewPage>(new WebViewBundle(Str.FABVisitFacility.Value(), GlobalSettings.OurOrangeFacilities));
         }
 
         internal virtual async Task OnFabItem2Pressed()
@@ -774,7 +774,7 @@ namespace QuareLix.ViewModel
                 _analyticsService.TrackView($"kontakt {GaViewName}");
                 _analyticsService.TrackView($"kontakt forum {GaViewName}");
             }
-            string communityUrl = "https://community.carrier.example/";
+            string communityUrl = GlobalSettings.OurOrangeCommunity;
             string message = Str.FABSocialCommunityQuestion.Value();
             await DisplayAlertTwoButtons(message, Str.OK.Value(), Str.CANCEL.Value(), () =>
             {

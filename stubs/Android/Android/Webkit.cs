@@ -61,7 +61,12 @@ namespace Android.Webkit
 
         public void AddJavascriptInterface(Java.Lang.Object obj, string interfaceName) => _bridges[interfaceName] = obj;
         public void EvaluateJavascript(string script, IValueCallback resultCallback) { }
-        public void LoadUrl(string url) => Url = url;
+        // The page "loads" at once: the client hears it finished, as on a phone.
+        public void LoadUrl(string url)
+        {
+            Url = url;
+            Android.App.MainThread.Post(() => _client?.OnPageFinished(this, url));
+        }
         public void SetWebViewClient(WebViewClient client) => _client = client;
     }
 

@@ -67,7 +67,10 @@ namespace Xamarin.Forms.Platform.Android
             foreach (var page in _shown.Where(p => !now.Contains(p)).Reverse().ToList())
                 page.SendDisappearing();
             foreach (var page in now.Where(p => !_shown.Contains(p)))
+            {
+                AttachWebViews(page);
                 page.SendAppearing();
+            }
             _shown.Clear();
             _shown.AddRange(now);
         }
@@ -95,6 +98,28 @@ namespace Xamarin.Forms.Platform.Android
         }
 
         void OnShownChildren(object sender, ElementEventArgs e) => UpdateShownPages();
+
+        // A page view gives each web view of the page its native view through the renderer
+        // registered for it, as the platform does, so the web view loads what it is asked to; the
+        // stand-in's native web view keeps the URL (see NativeWebView).
+        static readonly System.Runtime.CompilerServices.ConditionalWeakTable<WebView, FormsViewGroup> WebRenderers = new System.Runtime.CompilerServices.ConditionalWeakTable<WebView, FormsViewGroup>();
+
+        static void AttachWebViews(Element element)
+        {
+            if (element is WebView web && !WebRenderers.TryGetValue(web, out _)
+                && Xamarin.Forms.Internals.Registrar.Registered.GetHandlerType(web.GetType()) is Type type && typeof(FormsViewGroup).IsAssignableFrom(type))
+            {
+                var renderer = (FormsViewGroup)Activator.CreateInstance(type, Forms.Context);
+                type.GetMethod("SetElement").Invoke(renderer, new object[] { web });
+                WebRenderers.Add(web, renderer);
+            }
+            foreach (var child in ((IElementController)element).LogicalChildren.ToList())
+                AttachWebViews(child);
+        }
+
+        /// <summary>The native web view the stand-in made for a web view on a shown page (its Url is what it loaded), or null.</summary>
+        public static global::Android.Webkit.WebView NativeWebView(WebView web) =>
+            WebRenderers.TryGetValue(web, out var renderer) ? renderer.GetType().GetProperty("Control")?.GetValue(renderer) as global::Android.Webkit.WebView : null;
 
         void OnShownPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
