@@ -18,6 +18,7 @@ using QuareLix.View.Fix;
 using QuareLix.ViewModel;
 using QuareLix.ViewModel.CommonModel;
 using QuareLix.ViewModel.Fix;
+using QuareLix.ViewModel.System;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Xunit;
@@ -37,7 +38,7 @@ namespace QuareLix.Tests
             await Host.Tap(test.bHoDServiceTestStartCommand);
 
             var status = (HoDServiceStatusPageFixViewModel)(await Host.Until<HoDServiceStatusPageFix>()).BindingContext;
-            await Until(() => status.bIsContent);
+            await Until(() => status.bIsContent && status.bDamageTitle != "");
             Assert.Equal(2, (int)Fix()["hod"]["telediagnose"]["testResultType"]);   // the line is fine, the fault is the operator's: report it
             Assert.Equal(Str.HODSSPFFailureOrange.Value(), status.bDamageTitle);
             Assert.True(status.bButtonSend);

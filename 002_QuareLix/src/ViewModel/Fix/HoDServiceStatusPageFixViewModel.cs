@@ -295,11 +295,11 @@ namespace QuareLix.ViewModel.Fix
             GetDictionary lDicApiResponse = await _apiInterface.GetData(new GetDictionary(Dictionary.caseFaultServiceType.ToString())) as GetDictionary;
             if (lDicApiResponse != null && lDicApiResponse.ApiDataError.ErrorCode == 0)
             {
-                // Only Unknown and Biz are handled. Any other segment requests no symptom
-                // dictionary and leaves the customer type empty, so no fault types match and no
-                // symptoms are added.
+                // An individual customer (or one of unknown segment) gets the individual symptoms,
+                // a business customer the business ones.
                 switch (lClientSegment)
                 {
+                    case Segment.Ind:
                     case Segment.Unknown:
                         lRequestList.Add(new GetDictionary(Dictionary.caseFaultSymptomIndividual.ToString()));
                         lCustType = "individual";
