@@ -153,7 +153,7 @@ namespace QuareLix.Tests
                 Assert.StartsWith(Host.Server.BaseUrl, url);
                 await Host.Tap(command);
                 Assert.Equal(string.Format(Str.ODPGoToLink.Value(), url), await Host.Popup());
-                Assert.Contains("[android] open: " + new Uri(url), await Device(() => Answer(Str.OK.Value())));
+                Assert.Contains("act=android.intent.action.VIEW dat=" + new Uri(url).AbsoluteUri, await Device(() => Answer(Str.OK.Value())));
             }
 
             await Host.Tap(rules.GoToLicencesPageCommand);
