@@ -149,7 +149,7 @@ namespace QuareLix.Server
                 ["code"] = code,
                 ["codeStatus"] = "ACTIVE",
                 ["createDate"] = State.Today(),
-                ["validtyDate"] = DateTime.Today.AddDays(7).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture),
+                ["validtyDate"] = DateTime.Today.AddDays(7).ToString("dd.MM.yyyy HH:mm", CultureInfo.InvariantCulture),
             };
             lock (State.Lock)
             {

@@ -1422,6 +1422,12 @@ namespace QuareLix.ViewModel.System.OffersViewModels
 
 		public async Task GetData(string lAuthInfo = null)
 		{
+			if(cgf.Count == 0)
+			{
+				cgf.Add(new GetAssents(LastUsedProduct.mSecondApiId, getAssentsAPIInWithParams.no, true));
+			}
+			cgf = await _apiInterface.GetData(cgf);
+			await GetOfferForYou();
 			PrepareOdeRequest();
 			await _apiInterface.PostJsonData<ApiOdeRootObject>(GlobalSettings.JsonApiOdeVerifyPartensOffers, _jsonContent);
 		}

@@ -1,0 +1,67 @@
+// Jobs 35-37: the one-click offer (tariff, summary, order, result), the prospect's offers and the
+// SZO voucher of a fixed-line user, through the app's view models against stubs/Server.
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using QuareLix.DataModel.Api.ApiAppObjects;
+using QuareLix.Utils;
+using QuareLix.View;
+using QuareLix.View.CommonPages;
+using QuareLix.View.Fix;
+using QuareLix.View.Sys.OffersPages;
+using QuareLix.ViewModel.Fix;
+using QuareLix.ViewModel.System;
+using QuareLix.ViewModel.System.OffersViewModels;
+using Xunit;
+
+namespace QuareLix.Tests
+{
+    public class OneClickTests
+    {
+        [Fact]
+        public async Task Prospect_SeesTheServersOffersForHer()
+        {
+            await Host.Reset();
+            await Host.LogIn("marta.wojcik", "Nowa12345");
+            var page = (MOOffersProspectPage)await Host.Start();
+            var vm = (MOOffersProspectViewModel)page.BindingContext;
+            await Until(() => !vm.ProgressVisibility && vm.OrangeOffer != null && vm.OrangeOffer.Count > 0);
+            // the personal offer (O_GET_ECARE_OFFER_FOR_YOU) is the banner, the ODE offers for everyone (but the nearby ones) follow
+            var forYou = Host.Server.State.Doc["common"]["ocp"]["getOfferForYouAPIOut"]["eCareOffers"][0];
+            Assert.True(vm.MainOffer.IsOfferForYou);
+            Assert.Equal((int)forYou["bannerId"], vm.MainOffer.OfferId);
+            Assert.Equal((string)forYou["offerDescription"], ((GetOfferForYouAPI.OfferForYou)vm.MainOffer.SourceObject).mOfferDescription);
+            var ode = Host.Server.State.Doc["common"]["ode"]["offers"].Where(o => o["_key"] == null && o["_loggedOnly"] == null && !o["product"]["prodChar"].Any(c => (string)c["n"] == "geolocation"))
+                .Select(o => (string)o["product"]["prodChar"].First(c => (string)c["n"] == "offerName")["v"]);
+            Assert.Subset(ode.ToHashSet(), vm.OrangeOffer.Concat(vm.PartnerOffer).Select(t => t.Title).ToHashSet());
+        }
+
+        [Fact]
+        public async Task FixedLineUser_GetsAnSzoCode_FromTheServer()
+        {
+            await Host.Reset();
+            await Host.LogIn("jan.wisniewski", "Domowy1234");
+            Assert.IsType<DashboardPage>(await Host.Start());
+            var menu = await Host.OnMain(() => Task.FromResult((MenuPageViewModel)App.RootPage.Master.BindingContext));
+            await Host.Tap(menu.MenuItemClickedCommand, menu.MenuItems.First(i => i.Id == AppMenuItemId.FixOffer));
+            var offers = (OffersFixViewModel)(await Host.Until<OffersPageFix>(p => !((OffersFixViewModel)p.BindingContext).ProgressVisibility)).BindingContext;
+            await Host.Tap(offers.GoSrodyZOrangeCommand);
+            var szo = (SrodyZOrangeOfferViewModel)(await Host.Until<SrodyZOrangeOfferPage>(p => ((SrodyZOrangeOfferViewModel)p.BindingContext).IsContentVisible)).BindingContext;
+            await Host.Tap(szo.GenerateVoucherCommand);
+            Assert.Equal(await Host.OnMain(() => Task.FromResult(Str.SZOOVoucherIsDownloaded.Value())), await Host.Popup());
+            var issued = Host.Server.State.FindAccount("jan.wisniewski")["szoCodes"].Last();
+            Assert.Equal((string)issued["code"], szo.VoucherTile.Value);
+            Assert.True(szo.IsSaved);
+        }
+
+        private static async Task Until(Func<bool> condition, int seconds = 20)
+        {
+            var end = DateTime.UtcNow.AddSeconds(seconds);
+            while (!await Host.OnMain(() => Task.FromResult(condition())))
+            {
+                if (DateTime.UtcNow > end) throw new TimeoutException();
+                await Task.Delay(50);
+            }
+        }
+    }
+}
