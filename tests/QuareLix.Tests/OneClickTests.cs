@@ -33,7 +33,7 @@ namespace QuareLix.Tests
             Assert.Equal((string)forYou["offerDescription"], ((GetOfferForYouAPI.OfferForYou)vm.MainOffer.SourceObject).mOfferDescription);
             var ode = Host.Server.State.Doc["common"]["ode"]["offers"].Where(o => o["_key"] == null && o["_loggedOnly"] == null && !o["product"]["prodChar"].Any(c => (string)c["n"] == "geolocation"))
                 .Select(o => (string)o["product"]["prodChar"].First(c => (string)c["n"] == "offerName")["v"]);
-            Assert.Subset(ode.ToHashSet(), vm.OrangeOffer.Concat(vm.PartnerOffer).Select(t => t.Title).ToHashSet());
+            Assert.Superset(ode.ToHashSet(), vm.OrangeOffer.Concat(vm.PartnerOffer).Select(t => t.Title).ToHashSet());
         }
 
         [Fact]
