@@ -10,6 +10,12 @@ using QuareLix.View.CommonPages;
 using QuareLix.View.Fix;
 using QuareLix.View.Sys.OffersPages;
 using QuareLix.ViewModel.Fix;
+using QuareLix.ViewModel.CommonModel;
+using QuareLix.View.Mob.OfferPages;
+using QuareLix.Tiles;
+using QuareLix.Enums;
+using Newtonsoft.Json.Linq;
+using QuareLix.ViewModel.System.OffersViewModels.OneClickOffers;
 using QuareLix.ViewModel.System;
 using QuareLix.ViewModel.System.OffersViewModels;
 using Xunit;
@@ -18,6 +24,30 @@ namespace QuareLix.Tests
 {
     public class OneClickTests
     {
+        [Fact]
+        public async Task OneClickTariff_FromTheOffers_IsOrdered_TheServerRecordsTheOrder()
+        {
+            await Host.Reset();
+            await Host.LogIn("anna.kowalska", "Abonament1");
+            var dashboard = (DashboardViewModel)(await Host.Start()).BindingContext;
+            await Host.Tap(dashboard.GoToOffersCommand);
+            var offers = (OffersMainViewModel)(await Host.Until<OffersMainPage>(p => !((OffersMainViewModel)p.BindingContext).ProgressVisibility)).BindingContext;
+            var tile = await Host.OnMain(() => Task.FromResult(offers.OrangeOffers.Single(t => t.Type == OfferType.OneClickOfferTariff)));
+            await Host.Tap(tile.TapCommand);
+            var tariff = (OneClickOfferTariffViewModel)(await Host.Until<OneClickOfferTariffPage>()).BindingContext;
+            var parameters = JObject.Parse((string)Host.Server.State.Doc["common"]["ode"]["offers"].Single(o => (int)o["product"]["id"] == tile.OfferId)["product"]["prodChar"].Single(c => (string)c["n"] == "offerDetails4")["v"]);
+            await Host.Tap(tariff.AcceptWithoutDeviceCommand);
+            var summary = (OneClickOfferSummaryViewModel)(await Host.Until<OneClickOfferSummaryPage>()).BindingContext;
+            // the two consents the user ticks before ordering
+            await Host.OnMain(() => { summary.IsEmailAssentAccepted = summary.IsContactAssentAccepted = true; });
+            await Host.Tap(summary.AcceptCommand);
+            var result = (OneClickOfferResultPageViewModel)(await Host.Until<OneClickOfferResultPage>()).BindingContext;
+            Assert.NotEmpty(result.Elements);
+            var order = Host.Server.State.Doc["orders"].Last();
+            Assert.Equal((string)parameters["offerID"], (string)order["offerID"]);
+            Assert.Equal((string)Host.Server.State.FindAccount("anna.kowalska")["msisdn"], (string)order["msisdn"]);
+        }
+
         [Fact]
         public async Task Prospect_SeesTheServersOffersForHer()
         {
