@@ -56,12 +56,12 @@ namespace QuareLix.Tests
             var page = (MOOffersProspectPage)await Host.Start();
             var vm = (MOOffersProspectViewModel)page.BindingContext;
             await Until(() => !vm.ProgressVisibility && vm.OrangeOffer != null && vm.OrangeOffer.Count > 0);
-            // the personal offer (O_GET_ECARE_OFFER_FOR_YOU) is the banner, the ODE offers for everyone (but the nearby ones) follow
+            // the personal offer (O_GET_ECARE_OFFER_FOR_YOU) is the banner, the ODE offers for everyone (but the nearby ones and those waiting for her consents) follow
             var forYou = Host.Server.State.Doc["common"]["ocp"]["getOfferForYouAPIOut"]["eCareOffers"][0];
             Assert.True(vm.MainOffer.IsOfferForYou);
             Assert.Equal((int)forYou["bannerId"], vm.MainOffer.OfferId);
             Assert.Equal((string)forYou["offerDescription"], ((GetOfferForYouAPI.OfferForYou)vm.MainOffer.SourceObject).mOfferDescription);
-            var ode = Host.Server.State.Doc["common"]["ode"]["offers"].Where(o => o["_key"] == null && o["_loggedOnly"] == null && !o["product"]["prodChar"].Any(c => (string)c["n"] == "geolocation"))
+            var ode = Host.Server.State.Doc["common"]["ode"]["offers"].Where(o => o["_key"] == null && o["_loggedOnly"] == null && o["_assents"] == null && !o["product"]["prodChar"].Any(c => (string)c["n"] == "geolocation"))
                 .Select(o => (string)o["product"]["prodChar"].First(c => (string)c["n"] == "offerName")["v"]);
             Assert.Superset(ode.ToHashSet(), vm.OrangeOffer.Concat(vm.PartnerOffer).Select(t => t.Title).ToHashSet());
         }
