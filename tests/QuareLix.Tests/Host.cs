@@ -68,7 +68,7 @@ namespace QuareLix.Tests
                     typeof(QuareLix.Droid.MainActivity).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(activity, args);
                 return Task.FromResult(0);
             });
-            return await Until<Page>(p => !(p is SplashPage));
+            return await Until<Page>(p => !(p is SplashPage), 40);
         }
 
         /// <summary>The page on top of the app's current navigation stack.</summary>

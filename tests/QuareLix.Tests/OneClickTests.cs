@@ -41,7 +41,7 @@ namespace QuareLix.Tests
             // the two consents the user ticks before ordering
             await Host.OnMain(() => { summary.IsEmailAssentAccepted = summary.IsContactAssentAccepted = true; });
             await Host.Tap(summary.AcceptCommand);
-            var result = (OneClickOfferResultPageViewModel)(await Host.Until<OneClickOfferResultPage>()).BindingContext;
+            var result = (OneClickOfferResultPageViewModel)(await Host.Until<OneClickOfferResultPage>(p => ((OneClickOfferResultPageViewModel)p.BindingContext).Elements != null)).BindingContext;
             Assert.NotEmpty(result.Elements);
             var order = Host.Server.State.Doc["orders"].Last();
             Assert.Equal((string)parameters["offerID"], (string)order["offerID"]);
