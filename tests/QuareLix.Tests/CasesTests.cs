@@ -32,19 +32,19 @@ namespace QuareLix.Tests
         public async Task Cases_MobileListNewestFirst_DetailsWithComments_FixedLineList()
         {
             var list = (MoreCasesMobileViewModel)(await FromAccountPage<MoreCasesMobilePage>("anna.kowalska", "Abonament1", a => a.OpenCaseCommand)).BindingContext;
-            await Until(() => list.Cases.Count > 0 && !list.ProgressVisibility);
+            await Host.Until(() => list.Cases.Count > 0 && !list.ProgressVisibility);
             var cases = Data("anna.kowalska", "mob", "getCasesAPIOut", "cases");
             Assert.Equal(cases.OrderByDescending(c => (string)c["creationDate"]).Select(c => (string)c["caseId"]), list.Cases.Select(c => c.CaseItem.mId));
 
             var first = cases.OrderByDescending(c => (string)c["creationDate"]).First();
             await Host.OnMain(() => list.TileTapped(list.Cases[0]));
             var details = (CaseDetailsMobileViewModel)(await Host.Until<CaseDetailsMobilePage>()).BindingContext;
-            await Until(() => details.IsContent);
+            await Host.Until(() => details.IsContent);
             Assert.Equal((string)first["caseId"], details.AccentTileDescription.AccentTileTitleDesc);
             Assert.Equal(first["caseComment"].Select(c => (string)c["comment"]), details.CustomTiles.Select(t => t.Value));
 
             var fix = (MoreCasesFixPageViewModel)(await FromAccountPage<MoreCasesFixPage>("jan.wisniewski", "Domowy1234", a => a.OpenCaseCommand)).BindingContext;
-            await Until(() => fix.Cases.Count > 0 && !fix.ProgressVisibility);
+            await Host.Until(() => fix.Cases.Count > 0 && !fix.ProgressVisibility);
             Assert.Equal(Data("jan.wisniewski", "fix", "getCasesAPIOut", "cases").OrderByDescending(c => (string)c["date"]).Select(c => (string)c["number"]),
                 fix.Cases.Select(c => c.Number));
         }
@@ -53,14 +53,14 @@ namespace QuareLix.Tests
         public async Task FixedLineOrders_ListNewestFirst_DetailsOfTheTappedOrder()
         {
             var list = (MoreOrdersFixPageViewModel)(await FromAccountPage<MoreOrdersFixPage>("jan.wisniewski", "Domowy1234", a => a.OpenOrderCommand)).BindingContext;
-            await Until(() => list.bOrders.Count > 0 && !list.ProgressVisibility);
+            await Host.Until(() => list.bOrders.Count > 0 && !list.ProgressVisibility);
             var orders = Data("jan.wisniewski", "fix", "getOrdersAPIOut", "orders").OrderByDescending(o => (string)o["date"]).ToList();
             Assert.Equal(orders.Select(o => (string)o["number"]), list.bOrders.Select(o => o.OrderDetail.Number));
 
             await Host.OnMain(() => list.TileTapped(list.bOrders[0]));
             var details = (await Host.Until<OrderDetailsFixPage>()).BindingContext;
             var tile = (Func<AccentTileDescItem>)(() => (AccentTileDescItem)details.GetType().GetProperty("AccentTileDescription").GetValue(details));
-            await Until(() => tile() != null);
+            await Host.Until(() => tile() != null);
             Assert.Equal(new[] { (string)orders[0]["number"], (string)orders[0]["description"] }, tile().Entries.Skip(1).Select(e => e.Value));
         }
 
@@ -68,7 +68,7 @@ namespace QuareLix.Tests
         public async Task Consents_BusinessWithoutLegalForm_ChoosesItFirst_ThenChangesAConsentOnTheServer()
         {
             var loyal = (LoyalPageViewModel)(await FromAccountPage<LoyalPage>("budex", "Firma12345", a => a.OpenAssentsCommand)).BindingContext;
-            await Until(() => loyal.LegalForms?.Count > 0 && !loyal.ProgressVisibility);
+            await Host.Until(() => loyal.LegalForms?.Count > 0 && !loyal.ProgressVisibility);
             var forms = (JArray)Host.Server.State.Doc["common"]["mob"]["getLegalFormAPIOut"]["legalForms"];
             Assert.Equal(forms.Select(f => (string)f["legalFormName"]), loyal.LegalForms.Select(f => f.Value));
             await Host.OnMain(() => loyal.SelectedLegalForm = loyal.LegalForms[0].Id);
@@ -78,7 +78,7 @@ namespace QuareLix.Tests
 
             await Host.Tap(account.OpenAssentsCommand);
             var assents = (MoreAssentsMobileViewModel)(await Host.Until<MoreAssentsMobilePage>()).BindingContext;
-            await Until(() => assents.Assents.Count > 0 && !assents.ProgressVisibility);
+            await Host.Until(() => assents.Assents.Count > 0 && !assents.ProgressVisibility);
             var tile = assents.Assents.First(a => a.HasBaseAssentState == false);
             await Host.OnMain(() => { tile.IsAssentStateA = true; tile.IsAssentStateD = false; });
             await Host.Tap(tile.ChangeAssentCommand);
@@ -128,7 +128,7 @@ namespace QuareLix.Tests
             await Host.Until<BaseContentPage>(p => p == start && ((BaseViewModel)p.BindingContext).IsAllLoaded);
             await Host.OnMain(() => typeof(BaseContentPage).GetMethod("OnAvatarImagePressed", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(start, null));
             var account = (AvatarViewModel)(await Host.Until<AvatarPage>()).BindingContext;
-            await Until(() => !account.ProgressVisibility);
+            await Host.Until(() => !account.ProgressVisibility);
             await Host.Tap(button(account));
             return await Host.Until<T>();
         }
@@ -140,14 +140,5 @@ namespace QuareLix.Tests
             return token as JArray ?? new JArray(token);
         }
 
-        private static async Task Until(Func<bool> condition, int seconds = 20)
-        {
-            var end = DateTime.UtcNow.AddSeconds(seconds);
-            while (!await Host.OnMain(() => Task.FromResult(condition())))
-            {
-                if (DateTime.UtcNow > end) throw new TimeoutException("the page did not get there");
-                await Task.Delay(50);
-            }
-        }
     }
 }

@@ -63,14 +63,14 @@ namespace QuareLix.Tests
                 Tap(tile.Children.First(c => c.ClassId == "delete"));
                 Tap(page.FindByName<DashboardEditorView>("EditorView").FindByName<Xamarin.Forms.View>("FinishEditingButton"));
             });
-            await Until(() => !vm.IsEditing);
+            await Host.Until(() => !vm.IsEditing);
             while (!(await Stored()).Any(i => i.mItemTitle == hidden && !i.mIsVisible)) await Task.Delay(50);   // saved by the view model in the background
 
             var tiles = await Dashboard(null, null);
             Assert.True(tiles.Single(t => t.ItemID == hidden).IsInEditor);
             vm = (DashboardViewModel)(await Host.Current()).BindingContext;
             await Host.Tap(vm.ResetTilesCommand);
-            await Until(() => !vm.IsLoadingData && vm.Tiles.Any(t => t.ItemID == hidden));
+            await Host.Until(() => !vm.IsLoadingData && vm.Tiles.Any(t => t.ItemID == hidden));
             Assert.False(await Host.OnMain(() => Task.FromResult(vm.Tiles.Single(t => t.ItemID == hidden).IsInEditor)));
             Assert.Empty(await Stored());
         }
@@ -104,7 +104,7 @@ namespace QuareLix.Tests
             await Dashboard("anna.kowalska", "Abonament1");
             await Host.OnMain(() => App.ShowMainScreen<NotificationsPage>());
             var vm = (NotificationsPageViewModel)(await Host.Until<NotificationsPage>()).BindingContext;
-            await Until(() => vm.IsAlertsListVisible);
+            await Host.Until(() => vm.IsAlertsListVisible);
             var names = await Host.OnMain(() => Task.FromResult(vm.Alerts.Select(a => a.SourceAlert.mAlertName).ToList()));
             Assert.Superset(anna["mob"]["getAlertsAPIOut"]["alert"].Select(a => (string)a["alertName"]).Append((string)anna["notification"]["title"]).ToHashSet(), names.ToHashSet());
 
@@ -112,14 +112,14 @@ namespace QuareLix.Tests
             var alert = await Host.OnMain(() => Task.FromResult(vm.Alerts.First(a => a.SourceAlert.mAlertName == (string)first["alertName"]).SourceAlert));
             await Host.OnMain(() => vm.OpenAlertDetails(alert).ContinueWith(t => 0));
             var details = (NotificationDetailsPageViewModel)(await Host.Until<NotificationDetailsPage>()).BindingContext;
-            await Until(() => details.Content == (string)first["alertInfo"]);
+            await Host.Until(() => details.Content == (string)first["alertInfo"]);
             await Host.Tap(details.GoCommand);
             await Host.Until<InvoicePage>();
 
             await Host.OnMain(() => vm.RemoveAlert(alert, alert.mAlertName).ContinueWith(t => 0));
             Assert.Equal(string.Format(Str.RemoveNotification.Value(), alert.mAlertName), await Host.Popup());
             await Answer(Str.Remove.Value());
-            await Until(() => vm.Alerts.All(a => a.SourceAlert.mId != alert.mId));
+            await Host.Until(() => vm.Alerts.All(a => a.SourceAlert.mId != alert.mId));
             Assert.DoesNotContain(await Host.OnMain(() => Ioc.Resolve<IDataBase>().ReadTable<Alert>()), a => a.mId == alert.mId);
         }
 
@@ -132,7 +132,7 @@ namespace QuareLix.Tests
             }
             var page = (DashboardPage)await Host.Start();
             var vm = (DashboardViewModel)page.BindingContext;
-            await Until(() => !vm.IsLoadingData && vm.Tiles.Any());
+            await Host.Until(() => !vm.IsLoadingData && vm.Tiles.Any());
             return await Host.OnMain(() => Task.FromResult(vm.Tiles.ToArray()));
         }
 
@@ -150,14 +150,5 @@ namespace QuareLix.Tests
             new[] { "FirstButton", "SecondButton" }.Select(name => popup.FindByName<MOButton>(name)).First(b => b.Text == button).Command.Execute(null);
         });
 
-        private static async Task Until(Func<bool> condition, int seconds = 20)
-        {
-            var end = DateTime.UtcNow.AddSeconds(seconds);
-            while (!await Host.OnMain(() => Task.FromResult(condition())))
-            {
-                if (DateTime.UtcNow > end) throw new TimeoutException("the page did not get there");
-                await Task.Delay(50);
-            }
-        }
     }
 }

@@ -31,21 +31,21 @@ namespace QuareLix.Tests
         public async Task Hod_TestsTheLine_ShowsTheServersResult_EmptyReportIsRefused_ReportBecomesACase()
         {
             var hod = (HodFixViewModel)(await Open<HoDPageFix>(AppMenuItemId.FixHod)).BindingContext;
-            await Until(() => hod.ServiceList.Count > 0 && !hod.ProgressVisibility);
+            await Host.Until(() => hod.ServiceList.Count > 0 && !hod.ProgressVisibility);
             var internet = hod.ServiceList.First(s => s.FixFullProductItem.IsNEO());
             await Host.OnMain(() => hod.DamageServiceItemSelection(internet));
             var test = (HoDServiceTestPageFixViewModel)(await Host.Until<HoDServiceTestPageFix>()).BindingContext;
             await Host.Tap(test.bHoDServiceTestStartCommand);
 
             var status = (HoDServiceStatusPageFixViewModel)(await Host.Until<HoDServiceStatusPageFix>()).BindingContext;
-            await Until(() => status.bIsContent && status.bDamageTitle != "");
+            await Host.Until(() => status.bIsContent && status.bDamageTitle != "");
             Assert.Equal(2, (int)Fix()["hod"]["telediagnose"]["testResultType"]);   // the line is fine, the fault is the operator's: report it
             Assert.Equal(Str.HODSSPFFailureOrange.Value(), status.bDamageTitle);
             Assert.True(status.bButtonSend);
 
             await Host.Tap(status.bHoDServiceStatusSendCommand);
             var report = (HoDServiceReportPageFixViewModel)(await Host.Until<HoDServiceReportPageFix>()).BindingContext;
-            await Until(() => report.bIsFormVisible);
+            await Host.Until(() => report.bIsFormVisible);
             Assert.Equal((string)Fix()["getProfileDataAPIOut"]["contact"]["emailAddress"], report.bCaseContactEmail);
             await Host.Tap(report.bHoDServiceFormSendCommand);
             Assert.Equal(Str.PAGE_HODSERVICEREPORT_FIELD_IS_NULL_OR_EMPTY.Value(), await Host.Popup());
@@ -53,7 +53,7 @@ namespace QuareLix.Tests
 
             await Host.OnMain(() => { report.bCaseFaultDescription = "Internet zrywa się co kilka minut"; report.bCaseSymptomIndex = 0; });
             await Host.Tap(report.bHoDServiceFormSendCommand);
-            await Until(() => report.bIsCaseSend);
+            await Host.Until(() => report.bIsCaseSend);
             var created = Fix()["getCasesAPIOut"]["cases"][0];
             Assert.Equal((string)created["number"], report.bCaseNumber);
             Assert.Equal("Internet zrywa się co kilka minut", (string)created["description"]);
@@ -66,7 +66,7 @@ namespace QuareLix.Tests
             var tile = await Host.OnMain(() => Task.FromResult(((DashboardViewModel)dashboard.BindingContext).Tiles.Single(t => t.Title == Str.TVGoTitle.Value())));
             await Host.Tap(tile.PopTapCommand2);
             var tvGo = (OrangeTvGoFixViewModel)(await Host.Until<OrangeTvGoPage>()).BindingContext;
-            await Until(() => tvGo.PageVisiblity);
+            await Host.Until(() => tvGo.PageVisiblity);
             var attributes = State.Expand(Fix()["getServiceAttributesAPIOut"]).Children<JProperty>().Single().Value["attributes"]["attribute"];
             Assert.Equal((string)attributes.Single(a => (string)a["id"] == "TP_VID_AG2_1")["value"], tvGo.ServiceIdUser);
             Assert.Equal((string)attributes.Single(a => (string)a["id"] == "TP_VID_AG3_1")["value"], tvGo.ServiceCodeUser);
@@ -84,7 +84,7 @@ namespace QuareLix.Tests
                 var page = await Host.Until<Page>(p => p is WebViewPage || p is ChatPage || p is ContactToPage);
                 var web = await Host.OnMain(() => Task.FromResult(Descendants(page).OfType<WebView>().Single()));
                 string url = null;
-                await Until(() => (url = FormsAppCompatActivity.NativeWebView(web)?.Url ?? (web.Source as UrlWebViewSource)?.Url) != null);
+                await Host.Until(() => (url = FormsAppCompatActivity.NativeWebView(web)?.Url ?? (web.Source as UrlWebViewSource)?.Url) != null);
                 Assert.Equal(Host.Server.BaseUrl + expected, url);
                 Assert.IsType(entry == 1 ? typeof(WebViewPage) : entry == 3 ? typeof(ChatPage) : typeof(ContactToPage), page);
             }
@@ -100,7 +100,7 @@ namespace QuareLix.Tests
             await Host.LogIn("jan.wisniewski", "Domowy1234");
             var page = (DashboardPage)await Host.Start();
             var vm = (DashboardViewModel)page.BindingContext;
-            await Until(() => !vm.IsLoadingData && vm.Tiles.Any());
+            await Host.Until(() => !vm.IsLoadingData && vm.Tiles.Any());
             return page;
         }
 
@@ -116,14 +116,5 @@ namespace QuareLix.Tests
         private static System.Collections.Generic.IEnumerable<Element> Descendants(Element root) =>
             new[] { root }.Concat(((IElementController)root).LogicalChildren.SelectMany(Descendants));
 
-        private static async Task Until(Func<bool> condition, int seconds = 20)
-        {
-            var end = DateTime.UtcNow.AddSeconds(seconds);
-            while (!await Host.OnMain(() => Task.FromResult(condition())))
-            {
-                if (DateTime.UtcNow > end) throw new TimeoutException("the page did not get there");
-                await Task.Delay(50);
-            }
-        }
     }
 }

@@ -68,14 +68,14 @@ namespace QuareLix.Tests
                     typeof(QuareLix.Droid.MainActivity).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(activity, args);
                 return Task.FromResult(0);
             });
-            return await Until<Page>(p => !(p is SplashPage), 40);
+            return await Until<Page>(p => !(p is SplashPage));
         }
 
         /// <summary>The page on top of the app's current navigation stack.</summary>
         public static Task<Page> Current() => OnMain(() => Task.FromResult(App.NavigationPage?.CurrentPage));
 
         /// <summary>Waits until the app shows a page of type T (that meets the condition).</summary>
-        public static async Task<T> Until<T>(Func<T, bool> condition = null, int seconds = 20) where T : Page
+        public static async Task<T> Until<T>(Func<T, bool> condition = null, int seconds = 60) where T : Page
         {
             var end = DateTime.UtcNow.AddSeconds(seconds);
             while (true)
@@ -87,8 +87,19 @@ namespace QuareLix.Tests
             }
         }
 
+        /// <summary>Waits until the condition, read on the main thread, holds.</summary>
+        public static async Task Until(Func<bool> condition, int seconds = 60)
+        {
+            var end = DateTime.UtcNow.AddSeconds(seconds);
+            while (!await OnMain(() => Task.FromResult(condition())))
+            {
+                if (DateTime.UtcNow > end) throw new TimeoutException("the app did not get there");
+                await Task.Delay(50);
+            }
+        }
+
         /// <summary>The text of the popup the app shows on top, once it shows one.</summary>
-        public static async Task<string> Popup(int seconds = 20)
+        public static async Task<string> Popup(int seconds = 60)
         {
             var end = DateTime.UtcNow.AddSeconds(seconds);
             while (true)

@@ -65,7 +65,7 @@ namespace QuareLix.Tests
             var login = await FullLoginPage();
             await Host.OnMain(() => login.bIsRememberMe = true);
             await EnterLoginAndPassword(login, "anna.kowalska", "Abonament2");
-            await Until(() => login.mIsErrorMessage);
+            await Host.Until(() => login.mIsErrorMessage);
             Assert.Equal(Str.vLPWrongUserOrPass.Value(), login.bErrorMessageText);
             Assert.IsType<MOLoginPage>(await Host.Current());
         }
@@ -110,7 +110,7 @@ namespace QuareLix.Tests
             await EnterNumber(sms, "601000001");
             await Host.OnMain(() => sms.bPasswordText = "000000");
             await Host.Tap(sms.QuickLoginCodeComfirmCmd);
-            await Until(() => sms.mIsErrorMessage);
+            await Host.Until(() => sms.mIsErrorMessage);
             Assert.Equal(InputStatus.ValidationNegative, sms.IsStatusType);
             Assert.True(sms.bIsInsertSMSCode);   // still asks for the code
             Assert.IsType<MOLoginPage>(await Host.Current());
@@ -130,7 +130,7 @@ namespace QuareLix.Tests
             var type = await LoginTypePage(Option.Right);
             await Host.Tap(type.LoginOptionCmd);
             var vm = (MOLoginPageViewModel)(await Host.Until<MOLoginPage>()).BindingContext;
-            await Until(() => vm.bIsInsertLogin);   // the page has appeared and shows the login field
+            await Host.Until(() => vm.bIsInsertLogin);   // the page has appeared and shows the login field
             return vm;
         }
 
@@ -142,7 +142,7 @@ namespace QuareLix.Tests
             MOLoginPageViewModel vm;
             try { await Host.Tap(type.LoginOptionCmd); vm = (MOLoginPageViewModel)(await Host.Until<MOLoginPage>()).BindingContext; }
             finally { Android.Net.NetworkInfo.Current = Android.Net.ConnectivityType.Mobile; }
-            await Until(() => vm.bIsInsertNumber);   // the page has appeared and shows the number field
+            await Host.Until(() => vm.bIsInsertNumber);   // the page has appeared and shows the number field
             return vm;
         }
 
@@ -159,7 +159,7 @@ namespace QuareLix.Tests
         {
             await Host.OnMain(() => vm.bLoginText = number);
             await Host.Tap(vm.QuickLoginNumberComfirmCmd);
-            await Until(() => vm.QuickLoginCodeComfirmCmd.CanExecute(null));
+            await Host.Until(() => vm.QuickLoginCodeComfirmCmd.CanExecute(null));
         }
 
         // Taps the popup's button with this text (its only/left button when none is given).
@@ -172,14 +172,5 @@ namespace QuareLix.Tests
 
         private static Task<User> ActiveUser() => Host.OnMain(() => Ioc.Resolve<IUserManager>().GetActiveUser());
 
-        private static async Task Until(Func<bool> condition, int seconds = 20)
-        {
-            var end = DateTime.UtcNow.AddSeconds(seconds);
-            while (!await Host.OnMain(() => Task.FromResult(condition())))
-            {
-                if (DateTime.UtcNow > end) throw new TimeoutException("the page did not get there");
-                await Task.Delay(50);
-            }
-        }
     }
 }

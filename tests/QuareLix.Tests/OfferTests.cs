@@ -25,15 +25,6 @@ namespace QuareLix.Tests
 
         private static string Name(JToken offer) => (string)offer["product"]["prodChar"].First(c => (string)c["n"] == "offerName")["v"];
 
-        private static async Task Until(Func<bool> condition, int seconds = 20)
-        {
-            var end = DateTime.UtcNow.AddSeconds(seconds);
-            while (!await Host.OnMain(() => Task.FromResult(condition())))
-            {
-                if (DateTime.UtcNow > end) throw new TimeoutException("condition not met");
-                await Task.Delay(50);
-            }
-        }
 
         /// <summary>anna.kowalska's start on the dashboard, then the menu's offers entry; the offers page once loaded.</summary>
         private static async Task<OffersMainViewModel> Offers()
@@ -44,7 +35,7 @@ namespace QuareLix.Tests
             var menu = await Host.OnMain(() => Task.FromResult((MenuPageViewModel)App.RootPage.Master.BindingContext));
             await Host.Tap(menu.MenuItemClickedCommand, menu.MenuItems.First(i => i.Id == AppMenuItemId.MobileOffer));
             var offers = (OffersMainViewModel)(await Host.Until<OffersMainPage>()).BindingContext;
-            await Until(() => !offers.ProgressVisibility && offers.PartnerOffers.Any());
+            await Host.Until(() => !offers.ProgressVisibility && offers.PartnerOffers.Any());
             return offers;
         }
 
@@ -53,7 +44,7 @@ namespace QuareLix.Tests
         {
             var offers = await Offers();
             await Host.Tap(offers.ShowPartnerOffers);
-            await Until(() => !offers.ProgressVisibility && offers.MainOffer != null);
+            await Host.Until(() => !offers.ProgressVisibility && offers.MainOffer != null);
             // The partner tab shows the server's partner offers (no geolocation: those are nearby ones).
             var partner = ServerOffers.Where(o => o["product"]["prodChar"].Any(c => (string)c["n"] == "isOrange" && (string)c["v"] == "false")
                 && o["_key"] == null && o["_assents"] == null && !o["product"]["prodChar"].Any(c => (string)c["n"] == "geolocation")).ToList();
@@ -64,7 +55,7 @@ namespace QuareLix.Tests
             var details = (OfferDetailsViewModel)(await Host.Until<OfferDetailsPage>(p => ((OfferDetailsViewModel)p.BindingContext).IsContentVisible)).BindingContext;
             Assert.True(details.IsVoucher);
             await Host.Tap(details.GenerateVoucherCommand);
-            await Until(() => details.VoucherItems.Any());
+            await Host.Until(() => details.VoucherItems.Any());
             var code = (string)Host.Server.State.Doc["common"]["ode"]["vouchers"][(string)kino["product"]["id"]]["voucherValues"][0]["VoucherValue"];
             Assert.Contains(code, details.VoucherItems.SelectMany(v => v.Vouchers).Select(v => v.Value));
 
@@ -72,7 +63,7 @@ namespace QuareLix.Tests
             await Host.OnMain(async () => ((BaseContentPage)await Host.Current()).CallBackButtonPressed());
             await Host.Until<OffersMainPage>();
             await Host.Tap(offers.ShowFavouriteOffers);
-            await Until(() => !offers.ProgressVisibility);
+            await Host.Until(() => !offers.ProgressVisibility);
             Assert.Equal(new[] { Name(kino) }, offers.LastOfferCollection.Select(t => t.Title));
         }
 
@@ -95,7 +86,7 @@ namespace QuareLix.Tests
 
             // Back on the offers: the consent is set on the server and the refreshed list has the offer.
             await Host.Until<OffersMainPage>();
-            await Until(() => !offers.ProgressVisibility && offers.PartnerOffers.Any(t => t.Title == Name(locked)));
+            await Host.Until(() => !offers.ProgressVisibility && offers.PartnerOffers.Any(t => t.Title == Name(locked)));
             Assert.Equal("a", (string)assent["assentStatus"]);
             Assert.False(offers.IsAssentsBannerVisible);
             assent["assentStatus"] = "d";
@@ -108,7 +99,7 @@ namespace QuareLix.Tests
             await Host.Tap(offers.ShowCodeView);
             await Host.OnMain(() => offers.ODEReverseTileKeyText = "BRAKKODU");
             await Host.Tap(offers.ODEReverseCommand);
-            await Until(() => offers.ErrorMessageText != null);
+            await Host.Until(() => offers.ErrorMessageText != null);
             Assert.Equal(Str.ODEReverseCodeError.Value(), offers.ErrorMessageText);
         }
     }

@@ -55,7 +55,7 @@ namespace QuareLix.Tests
             await Host.LogIn("marta.wojcik", "Nowa12345");
             var page = (MOOffersProspectPage)await Host.Start();
             var vm = (MOOffersProspectViewModel)page.BindingContext;
-            await Until(() => !vm.ProgressVisibility && vm.OrangeOffer != null && vm.OrangeOffer.Count > 0);
+            await Host.Until(() => !vm.ProgressVisibility && vm.OrangeOffer != null && vm.OrangeOffer.Count > 0);
             // the personal offer (O_GET_ECARE_OFFER_FOR_YOU) is the banner, the ODE offers for everyone (but the nearby ones and those waiting for her consents) follow
             var forYou = Host.Server.State.Doc["common"]["ocp"]["getOfferForYouAPIOut"]["eCareOffers"][0];
             Assert.True(vm.MainOffer.IsOfferForYou);
@@ -84,14 +84,5 @@ namespace QuareLix.Tests
             Assert.True(szo.IsSaved);
         }
 
-        private static async Task Until(Func<bool> condition, int seconds = 20)
-        {
-            var end = DateTime.UtcNow.AddSeconds(seconds);
-            while (!await Host.OnMain(() => Task.FromResult(condition())))
-            {
-                if (DateTime.UtcNow > end) throw new TimeoutException();
-                await Task.Delay(50);
-            }
-        }
     }
 }

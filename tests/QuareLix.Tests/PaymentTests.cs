@@ -34,7 +34,7 @@ namespace QuareLix.Tests
             {
                 await PayOnlineWith(PaymentMethodType.BLIK);
                 var blik = (BlikPaymentCommonViewModel)(await Host.Until<BlikCommonPage>()).BindingContext;
-                await Until(() => blik.CodeContent);
+                await Host.Until(() => blik.CodeContent);
                 foreach (var digit in "12345") await Host.Tap(blik.KeyboardButtonCommand, digit - '0');
                 await Host.Tap(blik.PaymentButtonCommand);
                 Assert.Equal(Str.PAGE_BLIKCOMMON_INVALID_CODE.Value(), await Host.Popup());
@@ -42,7 +42,7 @@ namespace QuareLix.Tests
 
                 await Host.Tap(blik.KeyboardButtonCommand, 6);
                 await Host.Tap(blik.PaymentButtonCommand);
-                await Until(() => blik.SuccessContent, 40);   // the app polls the status after 10 s
+                await Host.Until(() => blik.SuccessContent, 40);   // the app polls the status after 10 s
                 Assert.Equal("yes", (string)Invoice("anna.kowalska")["isPaid"]);
                 Assert.True(await Host.OnMain(() => Task.FromResult(AppInvoice().mIsPaid)));
             });
@@ -56,11 +56,11 @@ namespace QuareLix.Tests
                 SaveCard("anna.kowalska");
                 await PayOnlineWith(PaymentMethodType.CARD);
                 var card = (CardPaymentCommonViewModel)(await Host.Until<CardCommonPage>()).BindingContext;
-                await Until(() => card.RememberCardContent);
+                await Host.Until(() => card.RememberCardContent);
                 Assert.Equal("**** **** **** 4242", card.CardNumberText);
 
                 await Host.Tap(card.PaymentButtonCommand);
-                await Until(() => card.SuccessContent, 30);
+                await Host.Until(() => card.SuccessContent, 30);
                 Assert.Equal("yes", (string)Invoice("anna.kowalska")["isPaid"]);
                 Assert.True(await Host.OnMain(() => Task.FromResult(AppInvoice().mIsPaid)));
             });
@@ -76,13 +76,13 @@ namespace QuareLix.Tests
                 var security = (MOMorePageSecurityViewModel)(await Host.Until<MOMorePageSecurity>()).BindingContext;
                 await Host.Tap(security.CardSettingsCommand);
                 var settings = (CardSettingsMobViewModel)(await Host.Until<CardSettingsPage>()).BindingContext;
-                await Until(() => settings.RememberCardContent);
+                await Host.Until(() => settings.RememberCardContent);
                 Assert.Equal("**** **** **** 4242", settings.CardNumberText);
 
                 await Host.Tap(settings.DeactivateCardCommand);
                 Assert.Equal(Str.PAGE_CARDCOMMON_DELETE_CARD_INFORMATION.Value(), await Host.Popup());
                 await Answer(Str.Yes.Value());
-                await Until(() => PopupText() == Str.PAGE_CARDCOMMON_DELETE_CARD_SUCCESS.Value());
+                await Host.Until(() => PopupText() == Str.PAGE_CARDCOMMON_DELETE_CARD_SUCCESS.Value());
                 Assert.Null(Host.Server.State.FindAccount("anna.kowalska")["quickPay"]["cardData"]);
             });
         }
@@ -94,7 +94,7 @@ namespace QuareLix.Tests
             {
                 var dashboard = (DashboardViewModel)(await Host.Until<DashboardPage>()).BindingContext;
                 SquareEntry tile = null;
-                await Until(() => (tile = dashboard.Tiles.FirstOrDefault(t => t.PopTap2Visible && t.PopTapCommand2 != null)) != null);
+                await Host.Until(() => (tile = dashboard.Tiles.FirstOrDefault(t => t.PopTap2Visible && t.PopTapCommand2 != null)) != null);
                 await Host.Tap(tile.PopTapCommand2);
                 var declaration = (LockServicesMobViewModel)(await Host.Until<LockServicesPageMobile>()).BindingContext;
                 Assert.Equal(tile.TemplateTitle, declaration.SubTitleValue);
@@ -136,10 +136,10 @@ namespace QuareLix.Tests
         {
             await Host.OnMain(() => App.ShowMainScreen<InvoicePage>());
             var invoices = (InvoicesMobViewModel)(await Host.Until<InvoicePage>()).BindingContext;
-            await Until(() => invoices.DisplayPayOnlineBtn);   // the list has the unpaid invoice
+            await Host.Until(() => invoices.DisplayPayOnlineBtn);   // the list has the unpaid invoice
             await Host.Tap(invoices.PayAllOnlineCommand);
             var payment = (PaymentCommonViewModel)(await Host.Until<PaymentInvoicesCommonPage>()).BindingContext;
-            await Until(() => payment.LabeledPaymentData != null);
+            await Host.Until(() => payment.LabeledPaymentData != null);
             await Host.Tap(payment.PaymentMethodDropDownCtx.FakeDropCommand);
             await Host.OnMain(() =>
             {
@@ -177,14 +177,5 @@ namespace QuareLix.Tests
                 .First(b => button == null || b.Text == button).Command.Execute(null);
         });
 
-        private static async Task Until(Func<bool> condition, int seconds = 20)
-        {
-            var end = DateTime.UtcNow.AddSeconds(seconds);
-            while (!await Host.OnMain(() => Task.FromResult(condition())))
-            {
-                if (DateTime.UtcNow > end) throw new TimeoutException("the page did not get there");
-                await Task.Delay(50);
-            }
-        }
     }
 }

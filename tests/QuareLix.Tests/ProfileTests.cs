@@ -38,15 +38,6 @@ namespace QuareLix.Tests
         private static JObject ServerProduct(string login, string name) =>
             Host.Server.State.FindAccount(login)["mob"]["getProductDataAPIOut"]["product"].OfType<JObject>().First(p => (string)p["productName"] == name);
 
-        private static async Task Until(Func<bool> condition, int seconds = 20)
-        {
-            var end = DateTime.UtcNow.AddSeconds(seconds);
-            while (!await Host.OnMain(() => Task.FromResult(condition())))
-            {
-                if (DateTime.UtcNow > end) throw new TimeoutException("condition not met");
-                await Task.Delay(50);
-            }
-        }
 
         /// <summary>Opens a page of the menu (the drawer's list) from the dashboard.</summary>
         private static async Task Menu(AppMenuItemId id)
@@ -65,7 +56,7 @@ namespace QuareLix.Tests
             var page = await Host.Until<BaseContentPage>(p => p.BindingContext is BaseViewModel vm && vm.IsAllLoaded);
             await Host.OnMain(() => typeof(BaseContentPage).GetMethod("OnAvatarImagePressed", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null));
             var avatar = (AvatarViewModel)(await Host.Until<AvatarPage>()).BindingContext;
-            await Until(() => avatar.IsContentVisible);
+            await Host.Until(() => avatar.IsContentVisible);
             return avatar;
         }
 
@@ -78,11 +69,11 @@ namespace QuareLix.Tests
         /// <summary>The service's details page, opened from the tile of a category's list.</summary>
         private static async Task<ServiceDetailsPageMobViewModel> Details(ServicesCategoryViewModel list, string name)
         {
-            await Until(() => list.ServicesList.Count > 0);
+            await Host.Until(() => list.ServicesList.Count > 0);
             var tile = list.ServicesList.SelectMany(g => g).First(t => t.ProductItem.mName == name);
             await Host.Tap(tile.ShowDetailsCommand, tile);
             var vm = (ServiceDetailsPageMobViewModel)(await Host.Until<ServiceDetailsPageMob>()).BindingContext;
-            await Until(() => vm.Title == name && !vm.ProgressVisibility);
+            await Host.Until(() => vm.Title == name && !vm.ProgressVisibility);
             return vm;
         }
 
@@ -94,7 +85,7 @@ namespace QuareLix.Tests
             await Host.Start();
             await Menu(AppMenuItemId.MobileServices);
             var services = (ServicesViewModel)(await Host.Until<ServicesPage>()).BindingContext;
-            await Until(() => services.HasCategories);
+            await Host.Until(() => services.HasCategories);
             Assert.Contains("Internet", services.CategoriesList.Select(c => c.Title));
 
             var internet = services.CategoriesList.First(c => c.Title == "Internet");
@@ -103,7 +94,7 @@ namespace QuareLix.Tests
             var details = await Details(category, "Internet 5 GB");
             Assert.True(details.IsTurnOnVisible);
             await Host.Tap(details.TurnOnServiceCommand);
-            await Until(() => !details.IsTurnOnVisible && !details.IsModificationProgressVisible);
+            await Host.Until(() => !details.IsTurnOnVisible && !details.IsModificationProgressVisible);
             Assert.Equal("a", (string)ServerProduct("anna.kowalska", "Internet 5 GB")["status"]);
 
             // back to the services: "my active services" now lists it; turned off there, the server has it off
@@ -114,7 +105,7 @@ namespace QuareLix.Tests
             var active = (ServicesCategoryViewModel)(await Host.Until<ServicesCategoryPage>(p => p.BindingContext != category)).BindingContext;
             details = await Details(active, "Internet 5 GB");
             await Host.Tap(details.TurnOffServiceCommand);
-            await Until(() => !details.IsTurnOffVisible && !details.IsModificationProgressVisible);
+            await Host.Until(() => !details.IsTurnOffVisible && !details.IsModificationProgressVisible);
             Assert.Equal("d", (string)ServerProduct("anna.kowalska", "Internet 5 GB")["status"]);
         }
     
@@ -152,7 +143,7 @@ namespace QuareLix.Tests
             }
             finally { Environment.SetEnvironmentVariable("QUARELIX_PHOTO", null); }
             await Host.Until<AvatarPage>();
-            await Until(() => avatar.BigUserImage is StreamImageSource);
+            await Host.Until(() => avatar.BigUserImage is StreamImageSource);
 
             var stored = await FileSystem.Current.LocalStorage.GetFileAsync(user.mProductSecondApiId);
             using (var stream = await stored.OpenAsync(PCLStorage.FileAccess.Read))
@@ -172,13 +163,13 @@ namespace QuareLix.Tests
             await Host.Start();
             await Host.Tap((await Profile()).OpenAddressCommand);
             var addresses = (AddressesMobViewModel)(await Host.Until<MOAddressPage>()).BindingContext;
-            await Until(() => addresses.bAddresses?.Count > 0);
+            await Host.Until(() => addresses.bAddresses?.Count > 0);
             var correspondence = addresses.bAddresses.Single(a => a.bCanModifyAddress);
             Assert.Equal(Str.PageAddressesMobileAddressTypeCorrespondence.Value(), correspondence.bType);
 
             await Host.Tap(correspondence.bModifyAddressCommand);
             var change = (await Host.Until<MoreChangeAddressPage>()).BindingContext;
-            await Until(() => (bool)change.GetType().GetProperty("IsDataVisible").GetValue(change));
+            await Host.Until(() => (bool)change.GetType().GetProperty("IsDataVisible").GetValue(change));
             await Host.OnMain(() =>
             {
                 foreach (var (field, value) in new[] { ("Street", "Polna"), ("HomeNum", "3"), ("AppartmentNum", ""), ("PostCode", "31-100"), ("City", "Kraków") })
@@ -196,7 +187,7 @@ namespace QuareLix.Tests
             var profile = await Profile();
             await Host.Tap(profile.OpenAddressCommand);
             var fix = (AddressesFixViewModel)(await Host.Until<MOAddressPage>()).BindingContext;
-            await Until(() => fix.bAddresses?.Count > 0);
+            await Host.Until(() => fix.bAddresses?.Count > 0);
             var jan = Host.Server.State.FindAccount("jan.wisniewski")["fix"];
             Assert.Equal(new[] { (string)jan["getProfileDataAPIOut"]["contact"]["phoneNumber"], (string)jan["getProfileDataAPIOut"]["contact"]["emailAddress"] }, fix.bProfileData.Select(e => e.Value));
             Assert.Equal(new[] { Str.PageAddressesFixAddressTypeCorrespondence.Value() }, fix.bAddresses.Select(a => a.bType));

@@ -154,10 +154,10 @@ namespace QuareLix.Tests
         private static async Task PickAmount(RechargeUserAccountChargeMobViewModel vm, string amount)
         {
             await Host.Tap(vm.RechargeValueSpinnerPressed);
-            await Until(() => PopupNavigation.Instance.PopupStack.LastOrDefault() is Controls.ListPopUp.ListPopUp);
+            await Host.Until(() => PopupNavigation.Instance.PopupStack.LastOrDefault() is Controls.ListPopUp.ListPopUp);
             await Host.OnMain(() => ((Controls.ListPopUp.ListPopUp)PopupNavigation.Instance.PopupStack.Last()).PopUpList
                 .First(i => i.Title == Str.MiscCurrency.Value(amount)).TapCommand.Execute(null));
-            await Until(() => PopupNavigation.Instance.PopupStack.Count == 0);
+            await Host.Until(() => PopupNavigation.Instance.PopupStack.Count == 0);
         }
 
         // The scan (the camera finds nothing here, so the user goes on and types the code) from the top-ups page.
@@ -185,7 +185,7 @@ namespace QuareLix.Tests
 
         private static async Task<Intent> Started(int before)
         {
-            await Until(() => Opened() > before);
+            await Host.Until(() => Opened() > before);
             lock (Context.StartedActivities) return Context.StartedActivities[before];
         }
 
@@ -193,14 +193,5 @@ namespace QuareLix.Tests
         private static T Get<T>(object vm, string name) => (T)vm.GetType().GetProperty(name).GetValue(vm);
         private static void Set(object vm, string name, object value) => vm.GetType().GetProperty(name).SetValue(vm, value);
 
-        private static async Task Until(Func<bool> condition, int seconds = 20)
-        {
-            var end = DateTime.UtcNow.AddSeconds(seconds);
-            while (!await Host.OnMain(() => Task.FromResult(condition())))
-            {
-                if (DateTime.UtcNow > end) throw new TimeoutException("the page did not get there");
-                await Task.Delay(50);
-            }
-        }
     }
 }

@@ -25,15 +25,6 @@ namespace QuareLix.Tests
 {
     public class SettingsTests
     {
-        private static async Task Until(Func<bool> condition, int seconds = 20)
-        {
-            var end = DateTime.UtcNow.AddSeconds(seconds);
-            while (!await Host.OnMain(() => Task.FromResult(condition())))
-            {
-                if (DateTime.UtcNow > end) throw new TimeoutException("condition not met");
-                await Task.Delay(50);
-            }
-        }
 
         /// <summary>Logs in, starts on the dashboard and opens an item of the menu (a big icon or the list); returns the page's view model.</summary>
         private static async Task<TViewModel> Open<TPage, TViewModel>(AppMenuItemId id) where TPage : Page
@@ -62,7 +53,7 @@ namespace QuareLix.Tests
             try
             {
                 await work();
-                await Until(() => output.ToString().Contains("[android] "));
+                await Host.Until(() => output.ToString().Contains("[android] "));
             }
             finally { Console.SetOut(console); }
             return output.ToString();
@@ -92,7 +83,7 @@ namespace QuareLix.Tests
                 await Host.OnMain(() => settings.MPSVibrationCheckBoxIsChecked = !vibration);
                 await Host.OnMain(() => App.ShowInitialScreen());
                 settings = await Menu<MOMorePageSettings, MOMorePageSettingsViewModel>(AppMenuItemId.MiscSettings);
-                await Until(() => settings.MPSVibrationCheckBoxIsChecked == !vibration);
+                await Host.Until(() => settings.MPSVibrationCheckBoxIsChecked == !vibration);
 
                 var shared = await Device(() => Host.Tap(settings.ShareCommand));
                 Assert.Contains($"share: {Str.vAppNameBoxText.Value()}: {GlobalSettings.ShareMOUrl}", shared);
@@ -123,7 +114,7 @@ namespace QuareLix.Tests
         public async Task Security_PushOffAndOn_TheDashboardRegistersTheNewDeviceTokenOnTheServer()
         {
             var security = await Open<MOMorePageSecurity, MOMorePageSecurityViewModel>(AppMenuItemId.Security);
-            await Until(() => security.bMPSNotificationsCheckBoxIsChecked);
+            await Host.Until(() => security.bMPSNotificationsCheckBoxIsChecked);
             var phone = DependencyService.Get<IPlatformUtils>();
             var old = await phone.GetDeviceToken();
             await Host.OnMain(() => security.bMPSNotificationsCheckBoxIsChecked = false);
@@ -135,7 +126,7 @@ namespace QuareLix.Tests
 
             // The dashboard's next load sends the new token (M_MANAGE_DEVICE_ID), replacing the old one.
             await Host.OnMain(() => App.ShowInitialScreen());
-            await Until(() =>
+            await Host.Until(() =>
             {
                 lock (Host.Server.State.Lock)
                     return Host.Server.State.FindAccount("anna.kowalska")["devices"]?.Where(d => (string)d["uniqueDataType"] == "android.gcm.token").Select(d => (string)d["uniqueId"]).SequenceEqual(new[] { token }) == true;
@@ -158,7 +149,7 @@ namespace QuareLix.Tests
 
             await Host.Tap(rules.GoToLicencesPageCommand);
             var licenses = (LicensesPageViewModel)(await Host.Until<LicensesPage>()).BindingContext;
-            await Until(() => licenses.Content != null);
+            await Host.Until(() => licenses.Content != null);
             Assert.Contains("Xamarin.Forms", licenses.Content);
             Assert.DoesNotContain("MO.Color", licenses.Content);
         }
