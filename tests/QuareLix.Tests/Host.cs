@@ -57,7 +57,7 @@ namespace QuareLix.Tests
 
         /// <summary>
         /// Starts the app as Android does (a new MainActivity: OnCreate, OnResume) and waits until
-        /// the splash has sent it on; returns that page.
+        /// the splash has sent it on (and a dashboard has loaded); returns that page.
         /// </summary>
         public static async Task<Page> Start()
         {
@@ -68,7 +68,11 @@ namespace QuareLix.Tests
                     typeof(QuareLix.Droid.MainActivity).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(activity, args);
                 return Task.FromResult(0);
             });
-            return await Until<Page>(p => !(p is SplashPage));
+            var page = await Until<Page>(p => !(p is SplashPage));
+            // A dashboard is used once it has loaded, as a user waits for it.
+            if (page is QuareLix.View.CommonPages.DashboardPage)
+                await Until(() => page.BindingContext is QuareLix.ViewModel.CommonModel.DashboardViewModel vm && vm.IsAllLoaded && !vm.IsLoadingData);
+            return page;
         }
 
         /// <summary>The page on top of the app's current navigation stack.</summary>
