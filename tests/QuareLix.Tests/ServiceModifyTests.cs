@@ -1,0 +1,71 @@
+// Job 26 "modify": the prepaid user's money box service (menu → ServicesPage → his active services →
+// ServiceDetailsPageMob) takes new parameters through its form and sends them to stubs/Server.
+using System.Linq;
+using System.Reflection;
+using System.Threading.Tasks;
+using System;
+using QuareLix.Controls;
+using QuareLix.Controls.ListPopUp;
+using QuareLix.Controls.MOControls;
+using QuareLix.Model.Menu;
+using QuareLix.Utils;
+using QuareLix.View.CommonPages;
+using QuareLix.View;
+using QuareLix.View.Mob.Services;
+using QuareLix.ViewModel.Mob.Services;
+using QuareLix.ViewModel.System;
+using Rg.Plugins.Popup.Services;
+using Xamarin.Forms;
+using Xunit;
+
+namespace QuareLix.Tests
+{
+    public class ServiceModifyTests
+    {
+        private static async Task Until(Func<bool> condition, int seconds = 20)
+        {
+            var end = DateTime.UtcNow.AddSeconds(seconds);
+            while (!await Host.OnMain(() => Task.FromResult(condition())))
+            {
+                if (DateTime.UtcNow > end) throw new TimeoutException("condition not met");
+                await Task.Delay(50);
+            }
+        }
+
+        [Fact]
+        public async Task MoneyBox_NewParametersAreSent_TheServerMovesTheAmount_TheAppSaysItsModified()
+        {
+            await Host.Reset();
+            await Host.LogIn("piotr.nowak", "Karta12345");
+            await Host.Start();
+            await Host.Until<DashboardPage>();
+            var menu = await Host.OnMain(() => Task.FromResult((MenuPageViewModel)App.RootPage.Master.BindingContext));
+            await Host.Tap(menu.MenuItemClickedCommand, menu.MenuItems.First(i => i.Id == AppMenuItemId.MobileServices));
+            var services = (ServicesViewModel)(await Host.Until<ServicesPage>()).BindingContext;
+            await Host.Tap(services.GoToMyActiveServicesCommand);
+            var active = (ServicesCategoryViewModel)(await Host.Until<ServicesCategoryPage>()).BindingContext;
+            await Until(() => active.ServicesList.Count > 0);
+            var tile = active.ServicesList.SelectMany(g => g).First(t => t.ProductItem.mName == "Skarbonka");
+            await Host.Tap(tile.ShowDetailsCommand, tile);
+            var page = await Host.Until<ServiceDetailsPageMob>();
+            var details = (ServiceDetailsPageMobViewModel)page.BindingContext;
+            await Until(() => details.IsModifyVisible && !details.ProgressVisibility);
+
+            // the form: "Przelej na" picked from its list, the amount typed in
+            await Host.Tap(details.ModifyServiceCommand);
+            var panel = page.ParamPanel.Children;
+            await Host.Tap(((FakeDropdownWithParamBindingContext)panel.OfType<FakeDropDown>().Single().BindingContext).FakeDropCommand);
+            await Until(() => PopupNavigation.Instance.PopupStack.LastOrDefault() is ListPopUp);
+            await Host.OnMain(() => ((ListPopUp)PopupNavigation.Instance.PopupStack.Last()).PopUpList.First(i => i.Title == "Konto promocyjne w sieci").TapCommand.Execute(null));
+            await Until(() => PopupNavigation.Instance.PopupStack.Count == 0);
+            await Host.OnMain(() => panel.OfType<MOTextInput>().Single().Text = "4");
+            await Host.Tap(details.SaveChangesCommand);
+            await Until(() => !details.IsModifyVisible && !details.IsModificationProgressVisible);
+
+            var vars = Host.Server.State.FindAccount("piotr.nowak")["vars"];
+            Assert.Equal((6m, 4m), ((decimal)vars["piggy"], (decimal)vars["PROMO_NETWORK"]));
+            var snackbar = (MOSnackbar)typeof(BaseContentPage).GetField("_snackbar", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
+            Assert.Equal(Str.ServiceMSuccess.Value(), await Host.OnMain(() => Task.FromResult(snackbar.FindByName<Label>("vText").Text)));
+        }
+    }
+}
