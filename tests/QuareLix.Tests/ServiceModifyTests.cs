@@ -42,6 +42,7 @@ namespace QuareLix.Tests
             var menu = await Host.OnMain(() => Task.FromResult((MenuPageViewModel)App.RootPage.Master.BindingContext));
             await Host.Tap(menu.MenuItemClickedCommand, menu.MenuItems.First(i => i.Id == AppMenuItemId.MobileServices));
             var services = (ServicesViewModel)(await Host.Until<ServicesPage>()).BindingContext;
+            await Until(() => services.HasCategories);
             await Host.Tap(services.GoToMyActiveServicesCommand);
             var active = (ServicesCategoryViewModel)(await Host.Until<ServicesCategoryPage>()).BindingContext;
             await Until(() => active.ServicesList.Count > 0);
