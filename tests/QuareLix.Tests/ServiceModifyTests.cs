@@ -52,19 +52,21 @@ namespace QuareLix.Tests
             var details = (ServiceDetailsPageMobViewModel)page.BindingContext;
             await Until(() => details.IsModifyVisible && !details.ProgressVisibility);
 
-            // the form: "Przelej na" picked from its list, the amount typed in
+            // the form: "Przelej na" picked from its list, the amount typed in; the amount leaves the box for that account
             await Host.Tap(details.ModifyServiceCommand);
             var panel = page.ParamPanel.Children;
             await Host.Tap(((FakeDropdownWithParamBindingContext)panel.OfType<FakeDropDown>().Single().BindingContext).FakeDropCommand);
             await Until(() => PopupNavigation.Instance.PopupStack.LastOrDefault() is ListPopUp);
             await Host.OnMain(() => ((ListPopUp)PopupNavigation.Instance.PopupStack.Last()).PopUpList.First(i => i.Title == "Konto promocyjne w sieci").TapCommand.Execute(null));
             await Until(() => PopupNavigation.Instance.PopupStack.Count == 0);
-            await Host.OnMain(() => panel.OfType<MOTextInput>().Single().Text = "4");
+            await Host.OnMain(() => panel.OfType<MOTextInput>().Single().Text = "1");
+            var vars = Host.Server.State.FindAccount("piotr.nowak")["vars"];
+            var before = ((decimal)vars["piggy"], (decimal?)vars["PROMO_NETWORK"] ?? 0m);
             await Host.Tap(details.SaveChangesCommand);
             await Until(() => !details.IsModifyVisible && !details.IsModificationProgressVisible);
 
-            var vars = Host.Server.State.FindAccount("piotr.nowak")["vars"];
-            Assert.Equal((6m, 4m), ((decimal)vars["piggy"], (decimal)vars["PROMO_NETWORK"]));
+            vars = Host.Server.State.FindAccount("piotr.nowak")["vars"];
+            Assert.Equal((before.Item1 - 1, before.Item2 + 1), ((decimal)vars["piggy"], (decimal)vars["PROMO_NETWORK"]));
             var snackbar = (MOSnackbar)typeof(BaseContentPage).GetField("_snackbar", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
             Assert.Equal(Str.ServiceMSuccess.Value(), await Host.OnMain(() => Task.FromResult(snackbar.FindByName<Label>("vText").Text)));
         }
