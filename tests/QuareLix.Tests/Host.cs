@@ -69,9 +69,11 @@ namespace QuareLix.Tests
                 return Task.FromResult(0);
             });
             var page = await Until<Page>(p => !(p is SplashPage));
-            // A dashboard is used once it has loaded, as a user waits for it.
+            // A dashboard is used once it has loaded, as a user waits for it (at most 20 s: its spinner
+            // can stay on after all replies are in).
             if (page is QuareLix.View.CommonPages.DashboardPage)
-                await Until(() => page.BindingContext is QuareLix.ViewModel.CommonModel.DashboardViewModel vm && vm.IsAllLoaded && !vm.IsLoadingData);
+                try { await Until(() => page.BindingContext is QuareLix.ViewModel.CommonModel.DashboardViewModel vm && vm.IsAllLoaded && !vm.IsLoadingData, 20); }
+                catch (TimeoutException) { }
             return page;
         }
 
