@@ -61,6 +61,7 @@ namespace QuareLix.Tests
         /// </summary>
         public static async Task<Page> Start()
         {
+            await Loaded(await Current());   // a restart waits for the dashboard left loading
             await OnMain(() =>
             {
                 var activity = new QuareLix.Droid.MainActivity();
@@ -69,12 +70,19 @@ namespace QuareLix.Tests
                 return Task.FromResult(0);
             });
             var page = await Until<Page>(p => !(p is SplashPage));
-            // A dashboard is used once it has loaded, as a user waits for it (at most 20 s: its spinner
-            // can stay on after all replies are in).
+            await Loaded(page);
+            return page;
+        }
+
+        /// <summary>
+        /// A dashboard is used once it has loaded, as a user waits for it (at most 20 s: its spinner
+        /// can stay on after all replies are in).
+        /// </summary>
+        private static async Task Loaded(Page page)
+        {
             if (page is QuareLix.View.CommonPages.DashboardPage)
                 try { await Until(() => page.BindingContext is QuareLix.ViewModel.CommonModel.DashboardViewModel vm && vm.IsAllLoaded && !vm.IsLoadingData, 20); }
                 catch (TimeoutException) { }
-            return page;
         }
 
         /// <summary>The page on top of the app's current navigation stack.</summary>
