@@ -91,7 +91,7 @@ namespace QuareLix.Tests
             var console = Console.Out;
             var output = new StringWriter();
             Console.SetOut(output);
-            try { await Answer(Str.INFO_NEW_VERSION_BUTTON.Value()); }
+            try { await Host.Answer(Str.INFO_NEW_VERSION_BUTTON.Value()); }
             finally { Console.SetOut(console); }
             Assert.Contains("market://details?id=", output.ToString());
         }
@@ -118,7 +118,7 @@ namespace QuareLix.Tests
 
             await Host.OnMain(() => vm.RemoveAlert(alert, alert.mAlertName).ContinueWith(t => 0));
             Assert.Equal(string.Format(Str.RemoveNotification.Value(), alert.mAlertName), await Host.Popup());
-            await Answer(Str.Remove.Value());
+            await Host.Answer(Str.Remove.Value());
             await Host.Until(() => vm.Alerts.All(a => a.SourceAlert.mId != alert.mId));
             Assert.DoesNotContain(await Host.OnMain(() => Ioc.Resolve<IDataBase>().ReadTable<Alert>()), a => a.mId == alert.mId);
         }
@@ -144,11 +144,6 @@ namespace QuareLix.Tests
         private static void Tap(Xamarin.Forms.View view) { foreach (var g in view.GestureRecognizers.OfType<TapGestureRecognizer>().ToList()) g.SendTapped(view); }
 
         // Taps the popup's button with this text.
-        private static Task Answer(string button) => Host.OnMain(() =>
-        {
-            var popup = (MOPopUp)PopupNavigation.Instance.PopupStack.Last();
-            new[] { "FirstButton", "SecondButton" }.Select(name => popup.FindByName<MOButton>(name)).First(b => b.Text == button).Command.Execute(null);
-        });
 
     }
 }

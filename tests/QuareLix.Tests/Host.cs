@@ -126,6 +126,14 @@ namespace QuareLix.Tests
             }
         }
 
+        /// <summary>Taps the top popup's button with that text (with none: its first button), as the user does.</summary>
+        public static Task Answer(string button = null) => OnMain(() =>
+        {
+            var popup = (MOPopUp)Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack.Last();
+            new[] { "FirstButton", "SecondButton" }.Select(name => popup.FindByName<QuareLix.Controls.MOButton>(name))
+                .First(b => button == null || b.Text == button).Command.Execute(null);
+        });
+
         /// <summary>Taps a button of the page's view model (its command) on the main thread.</summary>
         public static Task Tap(ICommand command, object parameter = null) => OnMain(() => command.Execute(parameter));
 

@@ -25,7 +25,7 @@ namespace QuareLix.Tests
             var login = await FullLoginPage();
             await EnterLoginAndPassword(login, "anna.kowalska", "Abonament1");
             Assert.Equal(Str.PAGE_LOGIN_REMEMBER_QUESTION.Value(), await Host.Popup());
-            await Answer(Str.Yes.Value());
+            await Host.Answer(Str.Yes.Value());
 
             await Host.Until<DashboardPage>();
             var user = await ActiveUser();
@@ -40,7 +40,7 @@ namespace QuareLix.Tests
             var login = await FullLoginPage();
             await EnterLoginAndPassword(login, "piotr.nowak", "Karta12345");
             Assert.Equal(Str.PAGE_LOGIN_REMEMBER_QUESTION.Value(), await Host.Popup());
-            await Answer(Str.No.Value());
+            await Host.Answer(Str.No.Value());
             await Host.Until<DashboardPage>();
             var user = await ActiveUser();
             Assert.Equal((string)Host.Server.State.FindAccount("piotr.nowak")["techId"], user.mTechId);
@@ -55,7 +55,7 @@ namespace QuareLix.Tests
             });
             await Host.Until<MOLoginTypePage>();
             Assert.Equal(Str.vLPAutoLogOffTileContent.Value(), await Host.Popup());
-            await Answer();
+            await Host.Answer();
             Assert.Equal(0, await Host.OnMain(() => Ioc.Resolve<IUserManager>().GetUserCount()));
         }
 
@@ -163,12 +163,6 @@ namespace QuareLix.Tests
         }
 
         // Taps the popup's button with this text (its only/left button when none is given).
-        private static Task Answer(string button = null) => Host.OnMain(() =>
-        {
-            var popup = (MOPopUp)PopupNavigation.Instance.PopupStack.Last();
-            new[] { "FirstButton", "SecondButton" }.Select(name => popup.FindByName<MOButton>(name))
-                .First(b => button == null || b.Text == button).Command.Execute(null);
-        });
 
         private static Task<User> ActiveUser() => Host.OnMain(() => Ioc.Resolve<IUserManager>().GetActiveUser());
 

@@ -38,7 +38,7 @@ namespace QuareLix.Tests
                 foreach (var digit in "12345") await Host.Tap(blik.KeyboardButtonCommand, digit - '0');
                 await Host.Tap(blik.PaymentButtonCommand);
                 Assert.Equal(Str.PAGE_BLIKCOMMON_INVALID_CODE.Value(), await Host.Popup());
-                await Answer();
+                await Host.Answer();
 
                 await Host.Tap(blik.KeyboardButtonCommand, 6);
                 await Host.Tap(blik.PaymentButtonCommand);
@@ -81,7 +81,7 @@ namespace QuareLix.Tests
 
                 await Host.Tap(settings.DeactivateCardCommand);
                 Assert.Equal(Str.PAGE_CARDCOMMON_DELETE_CARD_INFORMATION.Value(), await Host.Popup());
-                await Answer(Str.Yes.Value());
+                await Host.Answer(Str.Yes.Value());
                 await Host.Until(() => PopupText() == Str.PAGE_CARDCOMMON_DELETE_CARD_SUCCESS.Value());
                 Assert.Null(Host.Server.State.FindAccount("anna.kowalska")["quickPay"]["cardData"]);
             });
@@ -170,12 +170,6 @@ namespace QuareLix.Tests
             (PopupNavigation.Instance.PopupStack.LastOrDefault() as MOPopUp)?.FindByName<Label>("PopUpBodyLabel").Text;
 
         // Taps the popup's button with this text (its only/left button when none is given).
-        private static Task Answer(string button = null) => Host.OnMain(() =>
-        {
-            var popup = (MOPopUp)PopupNavigation.Instance.PopupStack.Last();
-            new[] { "FirstButton", "SecondButton" }.Select(name => popup.FindByName<MOButton>(name))
-                .First(b => button == null || b.Text == button).Command.Execute(null);
-        });
 
     }
 }

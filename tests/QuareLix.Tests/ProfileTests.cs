@@ -60,11 +60,6 @@ namespace QuareLix.Tests
             return avatar;
         }
 
-        private static Task Answer(string button) => Host.OnMain(() =>
-        {
-            var popup = (MOPopUp)PopupNavigation.Instance.PopupStack.Last();
-            new[] { "FirstButton", "SecondButton" }.Select(name => popup.FindByName<MOButton>(name)).First(b => b.Text == button).Command.Execute(null);
-        });
 
         /// <summary>The service's details page, opened from the tile of a category's list.</summary>
         private static async Task<ServiceDetailsPageMobViewModel> Details(ServicesCategoryViewModel list, string name)
@@ -137,7 +132,7 @@ namespace QuareLix.Tests
             {
                 await Host.Tap(avatar.SelectImageCommand);
                 await Host.Popup();
-                await Answer(Str.POPUP_ADD_IMAGE_FROM_GALLERY.Value());
+                await Host.Answer(Str.POPUP_ADD_IMAGE_FROM_GALLERY.Value());
                 var crop = await Host.Until<AvatarCropImagePage>();
                 await Host.Tap(((AvatarCropImagePageViewModel)crop.BindingContext).SaveCommand, crop.FindByName<ImageCropView>("cropView"));
             }

@@ -59,11 +59,6 @@ namespace QuareLix.Tests
             return output.ToString();
         }
 
-        private static Task Answer(string button) => Host.OnMain(() =>
-        {
-            var popup = (MOPopUp)PopupNavigation.Instance.PopupStack.Last();
-            new[] { "FirstButton", "SecondButton" }.Select(name => popup.FindByName<QuareLix.Controls.MOButton>(name)).First(b => b.Text == button).Command.Execute(null);
-        });
 
         private static Task<object> Resource(string key) => Host.OnMain(() => Task.FromResult(Application.Current.Resources[key]));
 
@@ -144,7 +139,7 @@ namespace QuareLix.Tests
                 Assert.StartsWith(Host.Server.BaseUrl, url);
                 await Host.Tap(command);
                 Assert.Equal(string.Format(Str.ODPGoToLink.Value(), url), await Host.Popup());
-                Assert.Contains("act=android.intent.action.VIEW dat=" + new Uri(url).AbsoluteUri, await Device(() => Answer(Str.OK.Value())));
+                Assert.Contains("act=android.intent.action.VIEW dat=" + new Uri(url).AbsoluteUri, await Device(() => Host.Answer(Str.OK.Value())));
             }
 
             await Host.Tap(rules.GoToLicencesPageCommand);
