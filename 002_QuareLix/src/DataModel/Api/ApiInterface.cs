@@ -401,14 +401,25 @@ namespace QuareLix.DataModel.Api
             return requestedData;
         }
 
+        /// <summary>
+        /// Answers with the fake data the developer chose for this type on DynamicFakeDataPage: the
+        /// embedded resource FakeXML.Dynamic.{type}.{entry}, as a 200 response.
+        /// </summary>
         private HttpResponseMessage HandleDynamicFakeData(ApiDataTypes type)
         {
-            return null;
+            return FakeDataResponse(type.ToString());
         }
 
         private HttpResponseMessage HandleDynamicFakeData(string jsonEndpointUrl)
         {
-            return null;
+            var tokens = jsonEndpointUrl.Split(new string[] { "service.example/" }, StringSplitOptions.RemoveEmptyEntries);
+            return FakeDataResponse(tokens[1].Replace('/', '_'));
+        }
+
+        private HttpResponseMessage FakeDataResponse(string type)
+        {
+            var resource = "QuareLix.DataModel.Api.FakeXML.Dynamic." + type + "." + (string)MOSetting.DevFakeData[type];
+            return new HttpResponseMessage(HttpStatusCode.OK) { Content = new StreamContent(typeof(App).Assembly.GetManifestResourceStream(resource)) };
         }
 
         private bool CanHandleDynamicFakeData(ApiDataTypes type)

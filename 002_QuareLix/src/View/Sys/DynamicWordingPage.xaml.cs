@@ -15,6 +15,7 @@ namespace QuareLix.View.Sys
         /// </summary>
         public DynamicWordingPage() : base(null, false)
         {
+            InitializeComponent();
         }
     }
 }
