@@ -173,14 +173,17 @@ namespace QuareLix.Device
 
         static void Walk(Element el, int depth)
         {
-            // A web view (even before it has loaded) is shown as the URL it loads.
+            // A web view (even before it has loaded) is shown as the URL it loads, or the text of the HTML it is given.
             if (el is WebView web)
             {
                 var url = Xamarin.Forms.Platform.Android.FormsAppCompatActivity.NativeWebView(web)?.Url ?? (web.Source as UrlWebViewSource)?.Url;
                 if (url != null) Console.WriteLine("    web " + url);
+                else if (web.Source is HtmlWebViewSource html) Console.WriteLine("    html " + System.Text.RegularExpressions.Regex.Replace(html.Html ?? "", "<(style|script)[\\s\\S]*?</\\1>|<[^>]*>|\\s+", " ").Trim());
                 return;
             }
             if (el is VisualElement ve && !ve.IsVisible) return;
+            // A drawn switch (On), checkbox (IsChecked) or two-way chooser (SelectedOption) shows its state.
+            if ((el.GetType().GetProperty("On")?.GetValue(el) ?? (el is CheckBox ? null : el.GetType().GetProperty("IsChecked")?.GetValue(el)) ?? el.GetType().GetProperty("SelectedOption", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.GetValue(el)) is object state) Console.WriteLine($"    state {state}");
             switch (el)
             {
                 case Label l:

@@ -1,6 +1,6 @@
 // Jobs 41-44 through the pages' own view models as the app opens them from the menu: personalise
 // (big icon MiscSettings → MOMorePageSettings: theme, a stored setting, dashboard reset, share,
-// LanguagePage), privacy and security (menu Security → MOMorePageSecurity: push off and on), terms
+// LanguagePage), privacy and security (menu Security → MOMorePageSecurity: push off and on, automatic calendar), terms
 // and licences (settings → RulesPage → browser, LicensesPage), against stubs/Server. Developer
 // tools stay out of reach: developer mode is off, and the menu doesn't offer them.
 using System;
@@ -126,6 +126,36 @@ namespace QuareLix.Tests
                 lock (Host.Server.State.Lock)
                     return Host.Server.State.FindAccount("anna.kowalska")["devices"]?.Where(d => (string)d["uniqueDataType"] == "android.gcm.token").Select(d => (string)d["uniqueId"]).SequenceEqual(new[] { token }) == true;
             });
+        }
+
+        /// <summary>Taps the button of the security popup (switch on / off), as the user does.</summary>
+        private static async Task SecurityAnswer()
+        {
+            await Host.Until(() => PopupNavigation.Instance.PopupStack.LastOrDefault() is QuareLix.Controls.MOControls.MOSecurityPopUp);
+            await Host.OnMain(() => ((QuareLix.Controls.MOControls.MOSecurityPopUp)PopupNavigation.Instance.PopupStack.Last()).FindByName<QuareLix.Controls.MOButton>("xButtonSecurity").Command.Execute(null));
+        }
+
+        [Fact]
+        public async Task Security_AutomaticCalendarOn_IsStoredAndShownOnTheNextVisit()
+        {
+            var security = await Open<MOMorePageSecurity, MOMorePageSecurityViewModel>(AppMenuItemId.Security);
+            bool saved = MOSetting.AutomaticCalendar;
+            try
+            {
+                MOSetting.AutomaticCalendar.Save(false);
+                await Host.Tap(security.CalendarCommand);
+                await SecurityAnswer();
+                await Host.Until(() => security.CalendarPermission);
+                await Host.Tap(security.AutomaticCalendarCommand);
+                await SecurityAnswer();
+                await Host.Until(() => security.AutomaticCalendarPermission);
+                Assert.True(MOSetting.AutomaticCalendar);
+
+                await Host.OnMain(() => App.ShowInitialScreen());
+                security = await Menu<MOMorePageSecurity, MOMorePageSecurityViewModel>(AppMenuItemId.Security);
+                Assert.True(security.AutomaticCalendarPermission);
+            }
+            finally { MOSetting.AutomaticCalendar.Save(saved); }
         }
 
         [Fact]

@@ -380,12 +380,13 @@ namespace QuareLix.ViewModel.System.MOPages
         {
             _analyticsService.TrackAction("Click", "Uprawnienia", "automatyczne wstawianie do kalendarza");
             ShowDialog(WordingExtension.Value(Str.LabelAutomaticCalendar), WordingExtension.Value(Str.PageSettingsAutomaticCalendar), "auto_calendar",
-                new Command(() => { AutomaticCalendarPermission = false; }),
+                new Command(() => { AutomaticCalendarPermission = false; MOSetting.AutomaticCalendar.Save(false); }),
                 new Command(async () =>
                 {
                     if (CalendarPermission)
                     {
                         AutomaticCalendarPermission = true;
+                        MOSetting.AutomaticCalendar.Save(true);
                     }
                     else
                     {
