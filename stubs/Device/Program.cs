@@ -220,7 +220,7 @@ namespace QuareLix.Device
             if (Tappable(el))
             {
                 var inner = Descendants(el).Skip(1).ToList();
-                var texts = string.Join(" ", inner.OfType<Label>().Where(l => l.IsVisible && !string.IsNullOrWhiteSpace(l.Text)).Select(l => l.Text.Trim()));
+                var texts = string.Join(" ", inner.OfType<Label>().Select(l => l.IsVisible ? (l.FormattedText != null ? string.Concat(l.FormattedText.Spans.Select(s => s.Text)) : l.Text) : null).Where(t => !string.IsNullOrWhiteSpace(t)).Select(t => t.Trim()));
                 if (!inner.Any(d => Tappable(d) || d is InputView || d is Switch || d is Button || d is Picker))
                 {
                     // A key drawn as an image shows its automation id (e.g. MOPinKeyboard5) instead.
