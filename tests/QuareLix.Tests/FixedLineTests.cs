@@ -12,7 +12,9 @@ using QuareLix.Controls;
 using QuareLix.Model.Menu;
 using QuareLix.Server;
 using QuareLix.Utils;
+using QuareLix.Tiles;
 using QuareLix.View;
+using QuareLix.View.MOTemplates;
 using QuareLix.View.CommonPages;
 using QuareLix.View.Fix;
 using QuareLix.ViewModel;
@@ -57,6 +59,39 @@ namespace QuareLix.Tests
             var created = Fix()["getCasesAPIOut"]["cases"][0];
             Assert.Equal((string)created["number"], report.bCaseNumber);
             Assert.Equal("Internet zrywa się co kilka minut", (string)created["description"]);
+        }
+
+        [Fact]
+        public async Task Hod_ProblemResolvedOnTheMagnumFibre_ShowsThePrequalifiedUpgradeOffer()
+        {
+            await Host.Reset();
+            await Host.LogIn("ewa.zielinska", "Magnum1234");
+            var dashboard = await Host.Start();
+            var menu = await Host.OnMain(() => Task.FromResult((MenuPageViewModel)App.RootPage.Master.BindingContext));
+            await Host.Tap(menu.MenuItemClickedCommand, menu.BigItems.First(i => i.Id == AppMenuItemId.MiscAccounts));
+            var panel = (MOAccountsViewModel)typeof(MOMainPage).GetField("_moAccountsViewModel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dashboard);
+            await Host.Until(() => panel.UserList?.Count > 0 && !panel.ProgressVisibility);   // the magnum's fixed part, then its HoD
+            var fixedPart = panel.UserList.OfType<MagnumUserTileItem>().SelectMany(m => m.Users).Single(u => u.UserItem.mUserType == DataModel.UserLayer.UserType.FIX);
+            await Host.OnMain(async () => { await panel.ChangeActiveUserAccountOrProduct(fixedPart.UserProducts[0]); return 0; });
+            await Host.Until<DashboardPage>(_ => Ioc.Resolve<DataModel.UserLayer.IUserManager>().ActiveUser?.mUserType == DataModel.UserLayer.UserType.FIX);
+            menu = await Host.OnMain(() => Task.FromResult((MenuPageViewModel)App.RootPage.Master.BindingContext));
+            await Host.Tap(menu.MenuItemClickedCommand, menu.MenuItems.First(i => i.Id == AppMenuItemId.FixHod));
+            var hod = (HodFixViewModel)(await Host.Until<HoDPageFix>()).BindingContext;
+            await Host.Until(() => hod.ServiceList.Count > 0 && !hod.ProgressVisibility);
+            await Host.OnMain(() => hod.DamageServiceItemSelection(hod.ServiceList.First(s => s.FixFullProductItem.IsNEO())));
+            await Host.Tap(((HoDServiceTestPageFixViewModel)(await Host.Until<HoDServiceTestPageFix>()).BindingContext).bHoDServiceTestStartCommand);
+
+            var status = (HoDServiceStatusPageFixViewModel)(await Host.Until<HoDServiceStatusPageFix>()).BindingContext;
+            await Host.Until(() => status.bIsContent && status.bButtonResolved);   // type 4: the line works again after the test
+            await Host.Tap(status.bHoDServiceStatusResolvedCommand);
+            var offer = (HoDServiceOfferPageFixViewModel)(await Host.Until<HoDServiceOfferPageFix>()).BindingContext;
+            await Host.Tap(offer.bHoDServiceOfferTestCommand);
+            var result = (HoDServiceOfferResultPageFixViewModel)(await Host.Until<HoDServiceOfferResultPageFix>()).BindingContext;
+            var offered = Host.Server.State.FindAccount("ewa.zielinska")["fix"]["hod"]["prequalification"]["offers"];
+            await Host.Until(() => result.Title != "");
+            Assert.Equal((string)offered["offerTitle"], result.Title);
+            Assert.Equal((string)offered["offerDesc"], result.Description);
+            Assert.True(result.bButtonCall);
         }
 
         [Fact]
