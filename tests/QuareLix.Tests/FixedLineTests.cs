@@ -1,5 +1,5 @@
 // Jobs 38-40 for the fixed-line user: home line diagnostics (menu FixHod: test, result, fault
-// report as a case on the server), the TV Go access data behind the dashboard's TV Go tile, and the
+// report as a case on the server; the upgrade offer after a "resolved" result on the Magnum fibre), the TV Go access data behind the dashboard's TV Go tile, and the
 // FAB's contact entries (shop map, chat, click-to-call), whose web widgets load from the app's
 // server setting, against stubs/Server.
 using System;
