@@ -162,12 +162,15 @@ namespace QuareLix.Server
             return Reply.Json(voucher);
         }
 
-        /// <summary>Line status, telediagnosis and upgrade pre-qualification from the account's fix.hod data.</summary>
+        /// <summary>Line status, telediagnosis and upgrade pre-qualification from the account's fix.hod data;
+        /// a list there holds one answer per tested service (its _productNumber), else the same for all.</summary>
         public Reply Hod(Request r, string part)
         {
             var (account, _) = _server.User(r);
             if (account == null) return Error(403, "Brak autoryzacji");
             var data = account["fix"]?["hod"]?[part];
+            if (data is JArray perService)
+                data = perService.FirstOrDefault(d => (string)d["_productNumber"] == (string)Body(r)["productNumber"]);
             if (data == null) return Reply.Json(new JObject { ["status"] = "Error", ["description"] = "Diagnostyka niedostępna dla tej usługi" });
             return Reply.Json(Public(data, r));
         }

@@ -1,5 +1,5 @@
 // Jobs 38-40 for the fixed-line user: home line diagnostics (menu FixHod: test, result, fault
-// report as a case on the server; the upgrade offer after a "resolved" result on the Magnum fibre), the TV Go access data behind the dashboard's TV Go tile, and the
+// report as a case on the server; the upgrade offer after a "resolved" result on the fibre), the TV Go access data behind the dashboard's TV Go tile, and the
 // FAB's contact entries (shop map, chat, click-to-call), whose web widgets load from the app's
 // server setting, against stubs/Server.
 using System;
@@ -12,9 +12,7 @@ using QuareLix.Controls;
 using QuareLix.Model.Menu;
 using QuareLix.Server;
 using QuareLix.Utils;
-using QuareLix.Tiles;
 using QuareLix.View;
-using QuareLix.View.MOTemplates;
 using QuareLix.View.CommonPages;
 using QuareLix.View.Fix;
 using QuareLix.ViewModel;
@@ -34,14 +32,14 @@ namespace QuareLix.Tests
         {
             var hod = (HodFixViewModel)(await Open<HoDPageFix>(AppMenuItemId.FixHod)).BindingContext;
             await Host.Until(() => hod.ServiceList.Count > 0 && !hod.ProgressVisibility);
-            var internet = hod.ServiceList.First(s => s.FixFullProductItem.IsNEO());
-            await Host.OnMain(() => hod.DamageServiceItemSelection(internet));
+            var phone = hod.ServiceList.First(s => s.FixFullProductItem.IsPSTN());
+            await Host.OnMain(() => hod.DamageServiceItemSelection(phone));
             var test = (HoDServiceTestPageFixViewModel)(await Host.Until<HoDServiceTestPageFix>()).BindingContext;
             await Host.Tap(test.bHoDServiceTestStartCommand);
 
             var status = (HoDServiceStatusPageFixViewModel)(await Host.Until<HoDServiceStatusPageFix>()).BindingContext;
             await Host.Until(() => status.bIsContent && status.bDamageTitle != "");
-            Assert.Equal(2, (int)Fix()["hod"]["telediagnose"]["testResultType"]);   // the line is fine, the fault is the operator's: report it
+            Assert.Equal(2, (int)Fix()["hod"]["telediagnose"][0]["testResultType"]);   // the phone line is fine, the fault is the operator's: report it
             Assert.Equal(Str.HODSSPFFailureOrange.Value(), status.bDamageTitle);
             Assert.True(status.bButtonSend);
 
@@ -62,21 +60,9 @@ namespace QuareLix.Tests
         }
 
         [Fact]
-        public async Task Hod_ProblemResolvedOnTheMagnumFibre_ShowsThePrequalifiedUpgradeOffer()
+        public async Task Hod_ProblemResolvedOnTheFibre_ShowsThePrequalifiedUpgradeOffer()
         {
-            await Host.Reset();
-            await Host.LogIn("ewa.zielinska", "Magnum1234");
-            var dashboard = await Host.Start();
-            var menu = await Host.OnMain(() => Task.FromResult((MenuPageViewModel)App.RootPage.Master.BindingContext));
-            await Host.Tap(menu.MenuItemClickedCommand, menu.BigItems.First(i => i.Id == AppMenuItemId.MiscAccounts));
-            var panel = (MOAccountsViewModel)typeof(MOMainPage).GetField("_moAccountsViewModel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dashboard);
-            await Host.Until(() => panel.UserList?.Count > 0 && !panel.ProgressVisibility);   // the magnum's fixed part, then its HoD
-            var fixedPart = panel.UserList.OfType<MagnumUserTileItem>().SelectMany(m => m.Users).Single(u => u.UserItem.mUserType == DataModel.UserLayer.UserType.FIX);
-            await Host.OnMain(async () => { await panel.ChangeActiveUserAccountOrProduct(fixedPart.UserProducts[0]); return 0; });
-            await Host.Until<DashboardPage>(_ => Ioc.Resolve<DataModel.UserLayer.IUserManager>().ActiveUser?.mUserType == DataModel.UserLayer.UserType.FIX);
-            menu = await Host.OnMain(() => Task.FromResult((MenuPageViewModel)App.RootPage.Master.BindingContext));
-            await Host.Tap(menu.MenuItemClickedCommand, menu.MenuItems.First(i => i.Id == AppMenuItemId.FixHod));
-            var hod = (HodFixViewModel)(await Host.Until<HoDPageFix>()).BindingContext;
+            var hod = (HodFixViewModel)(await Open<HoDPageFix>(AppMenuItemId.FixHod)).BindingContext;
             await Host.Until(() => hod.ServiceList.Count > 0 && !hod.ProgressVisibility);
             await Host.OnMain(() => hod.DamageServiceItemSelection(hod.ServiceList.First(s => s.FixFullProductItem.IsNEO())));
             await Host.Tap(((HoDServiceTestPageFixViewModel)(await Host.Until<HoDServiceTestPageFix>()).BindingContext).bHoDServiceTestStartCommand);
@@ -87,7 +73,7 @@ namespace QuareLix.Tests
             var offer = (HoDServiceOfferPageFixViewModel)(await Host.Until<HoDServiceOfferPageFix>()).BindingContext;
             await Host.Tap(offer.bHoDServiceOfferTestCommand);
             var result = (HoDServiceOfferResultPageFixViewModel)(await Host.Until<HoDServiceOfferResultPageFix>()).BindingContext;
-            var offered = Host.Server.State.FindAccount("ewa.zielinska")["fix"]["hod"]["prequalification"]["offers"];
+            var offered = Fix()["hod"]["prequalification"]["offers"];
             await Host.Until(() => result.Title != "");
             Assert.Equal((string)offered["offerTitle"], result.Title);
             Assert.Equal((string)offered["offerDesc"], result.Description);
