@@ -181,12 +181,13 @@ namespace QuareLix.View
         /// </summary>
         public virtual void OnNewViewOpenedOnStack()
         {
-            // Outside iOS, covering this page with a pushed one does not fire the lifecycle by
-            // itself, so OnDisappearing is forwarded by hand. This also unsubscribes the theme
-            // handler and notifies the view model.
+            // Outside iOS, covering this page with a pushed one is forwarded by hand. This also
+            // unsubscribes the theme handler and notifies the view model; raised through
+            // SendDisappearing, so the platform's own disappearing after the push does not run it
+            // a second time.
             if (_viewModel != null && Device.RuntimePlatform != Device.iOS)
             {
-                this.OnDisappearing();
+                this.SendDisappearing();
             }
         }
 

@@ -520,6 +520,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
             set
             {
                 SetProperty(ref _errorMessageText, value);
+                OnPropertyChanged("IsErrorMessage");
             }
         }
 
@@ -1854,8 +1855,10 @@ namespace QuareLix.ViewModel.System.OffersViewModels
             }
 
             IsODEReversedLoading = false;
-            // Clears the input after any finished attempt, including failures.
+            // Clears the input and the code kept for a retry after any finished attempt, including
+            // failures.
             ODEReverseTileKeyText = string.Empty;
+            _lastKey = null;
         }
 
         public static byte[] ReadFully(Stream input)
