@@ -2594,6 +2594,8 @@ namespace QuareLix.ViewModel.System.OffersViewModels
             // Reached when offers were built, and also when there was no ODE data at all. In that
             // case the default error is shown over empty lists.
             await base.ReloadData();
+            this._offertTabItem = OffertTabItem.ORANGE;
+            this.SetTabStatus();
             await SelectOrangeOffers();
 
             if (_navigationOfferId.HasValue)
