@@ -93,6 +93,42 @@ namespace QuareLix.Tests
         }
 
         [Fact]
+        public async Task InsuranceNearbyAndCalendarTabs_ShowWhatTheServersOffersAndTheCalendarImply()
+        {
+            var offers = await Offers();
+            // Insurance: the server has no offer traded as insurance, so the tab shows the app's empty-insurance texts.
+            Assert.DoesNotContain(ServerOffers, o => ((string)o["product"]["prodChar"].FirstOrDefault(c => (string)c["n"] == "offerTrade")?["v"])?.ToLower() == "ubezpieczenia");
+            await Host.Tap(offers.ShowInsuranceOffers);
+            await Host.Until(() => offers.IsInsuranceActive && !offers.ProgressVisibility);
+            Assert.Equal((Str.PAGE_OFFERSMAIN_INSURANCE_EMPTY_TITLE.Value(), Str.PAGE_OFFERSMAIN_INSURANCE_EMPTY_DESCRIPTION.Value()), (offers.NoDataTitle, offers.NoDataDesc));
+
+            // Nearby: the offers with a point within its radius of the stand-in's position.
+            var here = await Plugin.Geolocator.CrossGeolocator.Current.GetPositionAsync(null);
+            var near = ServerOffers.Where(o => o["_key"] == null && o["_assents"] == null && o["product"]["prodChar"].Any(c => (string)c["n"] == "geolocation"
+                && c["v"]["geolocation"].Any(g => offers.DistanceTo(here.Latitude, here.Longitude, (double)g["x"], (double)g["y"]) < (int)g["r"]))).Select(Name).ToList();
+            Assert.NotEmpty(near);
+            await Host.Tap(offers.ShowNearOffers);
+            await Host.Until(() => offers.IsNearestActive && !offers.ProgressVisibility && offers.LastOfferCollection.Any());
+            Assert.Equal(near, offers.LastOfferCollection.Select(t => t.Title));
+
+            // Calendar: empty at first, then the partner offer added to the calendar from its details page.
+            await Host.Tap(offers.ShowOffersInCalendar);
+            await Host.Until(() => offers.IsCalendarActive && !offers.ProgressVisibility);
+            Assert.Equal((Str.CalendarTabTitle.Value(), Str.CalendarTabDescription.Value()), (offers.NoDataTitle, offers.NoDataDesc));
+            var tile = offers.PartnerOffers.First(t => ServerOffers.Select(Name).Contains(t.Title));
+            await Host.Tap(tile.TapCommand);
+            var details = (OfferDetailsViewModel)(await Host.Until<OfferDetailsPage>(p => ((OfferDetailsViewModel)p.BindingContext).IsContentVisible)).BindingContext;
+            await Host.Tap(details.CalendarCommand);
+            Assert.Equal(Str.CalendarPopUp.Value(), await Host.Popup());
+            await Host.Answer(Str.OK.Value());
+            await Host.Until(() => details.IsInCalendar);
+            await Host.OnMain(async () => ((BaseContentPage)await Host.Current()).CallBackButtonPressed());
+            await Host.Until<OffersMainPage>();
+            await Host.Until(() => offers.LastOfferCollection.Any());
+            Assert.Equal(new[] { tile.Title }, offers.LastOfferCollection.Select(t => t.Title));
+        }
+
+        [Fact]
         public async Task PromoCode_TheServerDoesNotKnow_ShowsTheAppsWrongCodeMessage()
         {
             var offers = await Offers();

@@ -89,7 +89,8 @@ namespace QuareLix.ViewModel.System.OffersViewModels
 		public Action<List<OfferTile>> UpdateHeightOfListView;
 
 		public static string LastKey = null;
-		public static bool? AdditionalParameter = null;
+		// The consents pages pass their result back through OffersMainViewModel.AdditionalParameter.
+		public static bool? AdditionalParameter { get => OffersMainViewModel.AdditionalParameter; set => OffersMainViewModel.AdditionalParameter = value; }
 
 		#region ICommand
 
@@ -486,6 +487,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
 			set
 			{
 				SetProperty(ref _errorMessageText, value);
+				OnPropertyChanged("mIsErrorMessage");
 			}
 		}
 
