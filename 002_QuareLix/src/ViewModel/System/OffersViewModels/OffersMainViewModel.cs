@@ -520,6 +520,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
             set
             {
                 SetProperty(ref _errorMessageText, value);
+                OnPropertyChanged("IsErrorMessage");
             }
         }
 
@@ -1854,8 +1855,10 @@ namespace QuareLix.ViewModel.System.OffersViewModels
             }
 
             IsODEReversedLoading = false;
-            // Clears the input after any finished attempt, including failures.
+            // Clears the input and the code kept for a retry after any finished attempt, including
+            // failures.
             ODEReverseTileKeyText = string.Empty;
+            _lastKey = null;
         }
 
         public static byte[] ReadFully(Stream input)
@@ -2591,6 +2594,8 @@ namespace QuareLix.ViewModel.System.OffersViewModels
             // Reached when offers were built, and also when there was no ODE data at all. In that
             // case the default error is shown over empty lists.
             await base.ReloadData();
+            this._offertTabItem = OffertTabItem.ORANGE;
+            this.SetTabStatus();
             await SelectOrangeOffers();
 
             if (_navigationOfferId.HasValue)
