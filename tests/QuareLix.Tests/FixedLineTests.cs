@@ -91,6 +91,15 @@ namespace QuareLix.Tests
             var attributes = State.Expand(Fix()["getServiceAttributesAPIOut"]).Children<JProperty>().Single().Value["attributes"]["attribute"];
             Assert.Equal((string)attributes.Single(a => (string)a["id"] == "TP_VID_AG2_1")["value"], tvGo.ServiceIdUser);
             Assert.Equal((string)attributes.Single(a => (string)a["id"] == "TP_VID_AG3_1")["value"], tvGo.ServiceCodeUser);
+
+            // Back on the dashboard, its refresh shows each tile once.
+            var vm = (DashboardViewModel)dashboard.BindingContext;
+            var before = vm.Tiles.Select(t => t.Title).OrderBy(t => t).ToList();
+            var refreshed = false;
+            vm.Tiles.CollectionChanged += (s, e) => refreshed |= e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Reset;
+            await Host.OnMain(async () => ((BaseContentPage)await Host.Current()).CallBackButtonPressed());
+            await Host.Until(() => refreshed && !vm.IsLoadingData);
+            Assert.Equal(before, vm.Tiles.Select(t => t.Title).OrderBy(t => t).ToList());
         }
 
         [Fact]

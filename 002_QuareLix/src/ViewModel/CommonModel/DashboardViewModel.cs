@@ -1653,9 +1653,9 @@ namespace QuareLix.ViewModel.CommonModel
 			// Show VALSABEX FIX tile
 			if (apiDataType == ApiDataTypes.F_GET_PRODUCT_DATA || apiDataType == ApiDataTypes.F_GET_BALLANCE)
 			{
-				// This block has no processed flag. Every later product-data or balance response,
-				// once both are present, adds the period tile and fixed-line tile again.
-				if (_apiResponses.ContainsKey(ApiDataTypes.F_GET_PRODUCT_DATA) && _apiResponses.ContainsKey(ApiDataTypes.F_GET_BALLANCE))
+				// Both must be processed in this refresh (responses of an earlier refresh stay in
+				// _apiResponses), so the tiles are added once, when the second of them arrives.
+				if (_apiDataProcessedTmp.ContainsKey(ApiDataTypes.F_GET_PRODUCT_DATA) && _apiDataProcessedTmp.ContainsKey(ApiDataTypes.F_GET_BALLANCE))
 				{
 					SquareEntry tile;
 
