@@ -39,6 +39,7 @@ namespace QuareLix.Server
             On(T, "getRechargeHistoryAPIIn", c => Where(c.Data(), "recharge", e => Between((string)e["rechargeDate"], c.V("startDate"), c.V("endDate"))) ?? c.NoData());
             On(T, "getCoverPagesAPIIn", c => Where(c.Data(), "coverPage", e => Between((string)e["documentDate"], c.V("dateFrom"), c.V("dateTo"))) ?? c.NoData());
             On(T, "getUsagesAPIIn", MobileUsages);
+            On(T, "getAlertsAPIIn", Alerts);
 
             // mobile changes
             On(T, "productModificationOrderAPIIn", ProductModificationOrder);
@@ -375,6 +376,20 @@ namespace QuareLix.Server
             }
             c.State.Save();
             return new JObject();
+        }
+
+        /// <summary>The alerts feed hands each alert out once: what it returns moves to the account's deliveredAlerts.</summary>
+        private JObject Alerts(Call c)
+        {
+            var data = c.Data() ?? c.NoData();
+            if (c.Account?[c.Section]?["getAlertsAPIOut"]?["alert"] is JArray pending && pending.Count > 0)
+            {
+                var delivered = c.Account[c.Section]["deliveredAlerts"] as JArray ?? (JArray)(c.Account[c.Section]["deliveredAlerts"] = new JArray());
+                foreach (var alert in pending) delivered.Add(alert);
+                pending.Clear();
+                c.State.Save();
+            }
+            return data;
         }
 
         private JObject SetAssent(Call c)

@@ -53,9 +53,12 @@ namespace QuareLix.Server
 
         public Reply Notification(Request r)
         {
+            // handed out once, as the alerts are; it stays on the account as deliveredNotification
             var account = State.FindAccount(r.Query["msisdn"]);
             var notification = account?["notification"];
             if (notification == null) return Error(404, "Brak powiadomień");
+            lock (State.Lock) { notification.Parent.Remove(); account["deliveredNotification"] = notification; }
+            State.Save();
             return Reply.Json(new JObject { ["notification"] = Public(notification, r) });
         }
 

@@ -106,9 +106,10 @@ namespace QuareLix.Tests
             var vm = (NotificationsPageViewModel)(await Host.Until<NotificationsPage>()).BindingContext;
             await Host.Until(() => vm.IsAlertsListVisible);
             var names = await Host.OnMain(() => Task.FromResult(vm.Alerts.Select(a => a.SourceAlert.mAlertName).ToList()));
-            Assert.Superset(anna["mob"]["getAlertsAPIOut"]["alert"].Select(a => (string)a["alertName"]).Append((string)anna["notification"]["title"]).ToHashSet(), names.ToHashSet());
+            // The server hands each alert out once; the app keeps them.
+            Assert.Superset(anna["mob"]["deliveredAlerts"].Select(a => (string)a["alertName"]).Append((string)anna["deliveredNotification"]["title"]).ToHashSet(), names.ToHashSet());
 
-            var first = anna["mob"]["getAlertsAPIOut"]["alert"][0];
+            var first = anna["mob"]["deliveredAlerts"][0];
             var alert = await Host.OnMain(() => Task.FromResult(vm.Alerts.First(a => a.SourceAlert.mAlertName == (string)first["alertName"]).SourceAlert));
             await Host.OnMain(() => vm.OpenAlertDetails(alert).ContinueWith(t => 0));
             var details = (NotificationDetailsPageViewModel)(await Host.Until<NotificationDetailsPage>()).BindingContext;
