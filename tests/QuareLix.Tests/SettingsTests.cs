@@ -74,6 +74,9 @@ namespace QuareLix.Tests
                 await Host.Tap(settings.StyleChangedCommand, AppTheme.Light);
                 Assert.Equal(new ThemedLight()["ColorThemeBackground"], await Resource("ColorThemeBackground"));
                 Assert.False(MOSetting.Nightstyle);
+                await Host.Tap(settings.ShortcutItems.Single(t => t.Label == Str.vMPSGoToStyleText.Value()).TapCommand);
+                await Host.Until<MOMorePageStyle>();
+                await Host.OnMain(async () => ((BaseContentPage)await Host.Current()).CallBackButtonPressed());
 
                 await Host.OnMain(() => settings.MPSVibrationCheckBoxIsChecked = !vibration);
                 await Host.OnMain(() => App.ShowInitialScreen());

@@ -169,6 +169,7 @@ namespace QuareLix.ViewModel.System.MOPages
             ShortcutItems = new List<TileWithCommand>
             {
                 new TileWithCommand(Str.vMPSGoToLanguagePageText.Value(), string.Empty, LanguagePageCommand),
+                new TileWithCommand(Str.vMPSGoToStyleText.Value(), string.Empty, new Command(async () => { await NavigationService.NavigateAsync<MOMorePageStyle>(); })),
                 new TileWithCommand(Str.vMPSGoToMainPageText.Value(), string.Empty, MainPageCommand)
             };
         }
