@@ -23,8 +23,9 @@ namespace QuareLix.Tests
             await Host.Start();
             var menu = await Host.OnMain(() => Task.FromResult((MenuPageViewModel)App.RootPage.Master.BindingContext));
             await Host.Tap(menu.MenuItemClickedCommand, menu.MenuItems.First(i => i.Id == AppMenuItemId.MobileInvoices));
-            var invoices = (InvoicesMobViewModel)(await Host.Until<InvoicePage>()).BindingContext;
-            return (invoices, (AccountCodePageViewModel)(await Host.Until<AccountCodePage>()).BindingContext);
+            // The invoices page can be covered by the code page before a look at the screen sees it.
+            var code = (AccountCodePageViewModel)(await Host.Until<AccountCodePage>()).BindingContext;
+            return (await Host.OnMain(() => Task.FromResult((InvoicesMobViewModel)App.NavigationPage.Navigation.NavigationStack.OfType<InvoicePage>().Single().BindingContext)), code);
         }
 
         [Fact]
