@@ -7,6 +7,7 @@ using System.IO;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Newtonsoft.Json.Linq;
 using QuareLix.Controls;
 using QuareLix.Controls.DashboardControls;
 using QuareLix.DataModel.Api.ApiAppObjects.Mob;
@@ -99,17 +100,21 @@ namespace QuareLix.Tests
         [Fact]
         public async Task Notifications_ListTheServersAlerts_DetailsOpenTheAlertsPage_RemovingDropsIt()
         {
+            // The server hands each alert out once: anna's go back to it, so this start gets them.
             var anna = Host.Server.State.FindAccount("anna.kowalska");
+            var pending = (JArray)anna["mob"]["getAlertsAPIOut"]["alert"];
+            foreach (var delivered in (anna["mob"]["deliveredAlerts"] ?? new JArray()).ToList()) { delivered.Remove(); pending.Add(delivered); }
+            anna["notification"] = anna["notification"] ?? anna["deliveredNotification"];
+            var sent = pending.Select(a => (string)a["alertName"]).Append((string)anna["notification"]["title"]).ToHashSet();
+            var first = pending[0];
             GetAlerts.mAskForAlerts = true;
             await Dashboard("anna.kowalska", "Abonament1");
             await Host.OnMain(() => App.ShowMainScreen<NotificationsPage>());
             var vm = (NotificationsPageViewModel)(await Host.Until<NotificationsPage>()).BindingContext;
             await Host.Until(() => vm.IsAlertsListVisible);
             var names = await Host.OnMain(() => Task.FromResult(vm.Alerts.Select(a => a.SourceAlert.mAlertName).ToList()));
-            // The server hands each alert out once; the app keeps them.
-            Assert.Superset(anna["mob"]["deliveredAlerts"].Select(a => (string)a["alertName"]).Append((string)anna["deliveredNotification"]["title"]).ToHashSet(), names.ToHashSet());
+            Assert.Superset(sent, names.ToHashSet());
 
-            var first = anna["mob"]["deliveredAlerts"][0];
             var alert = await Host.OnMain(() => Task.FromResult(vm.Alerts.First(a => a.SourceAlert.mAlertName == (string)first["alertName"]).SourceAlert));
             await Host.OnMain(() => vm.OpenAlertDetails(alert).ContinueWith(t => 0));
             var details = (NotificationDetailsPageViewModel)(await Host.Until<NotificationDetailsPage>()).BindingContext;
