@@ -1,0 +1,13 @@
+// From OneClickOfferTariffPage.2.xaml.cs (first commit), unchanged; left out of the build: a constructor
+// taking the offer model, which nothing calls; OneClickOfferTariffPage.xaml.cs holds the built one.
+namespace QuareLix.View.Mob.OfferPages
+{
+	[XamlCompilation(XamlCompilationOptions.Compile)]
+	public partial class OneClickOfferTariffPage : BaseContentPage
+	{
+		public OneClickOfferTariffPage (OneClickOfferTariff model)
+		{
+			InitializeComponent ();
+		}
+	}
+}
