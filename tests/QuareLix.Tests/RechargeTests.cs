@@ -1,9 +1,12 @@
 // Jobs 23-25 through the pages the app opens: top-ups (RechargesPageMobile → RechargeUserAccountChargeMobPage by
-// API or web form, saved recipients, history), the scratch-card code (OCRContentPage → RechargeOcrNumberMobPage →
-// RechargeOcrChargeMobPage: USSD or SMS, kept by the Android stand-in) and the money box (the piggy-bank tile →
+// API or web form, saved recipients, history), the scratch-card code (OCRContentPage, whose camera view reads a card's
+// picture → RechargeOcrNumberMobPage → RechargeOcrChargeMobPage: USSD or SMS, kept by the Android stand-in) and the
+// money box (the piggy-bank tile →
 // MoneyBoxPage), against stubs/Server.
 using System;
+using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Android.Content;
 using QuareLix.DataModel.UserLayer;
@@ -17,6 +20,7 @@ using QuareLix.ViewModel.Mob.Services;
 using QuareLix.ViewModel.CommonModel;
 using QuareLix.ViewModel.System;
 using Rg.Plugins.Popup.Services;
+using SkiaSharp;
 using Xamarin.Forms;
 using Xunit;
 
@@ -60,7 +64,7 @@ namespace QuareLix.Tests
         }
 
         [Fact]
-        public async Task ScratchCard_CodeTypedAfterTheScan_IsDialledAsUssd_OrSentBySms()
+        public async Task ScratchCard_CodeReadByTheScan_IsDialledAsUssd_OrSentBySms()
         {
             const string code = "12345678901234";
             var charge = await ScratchCode(code);
@@ -112,7 +116,7 @@ namespace QuareLix.Tests
             Assert.Equal(Str.RechargeValidateToShort.Value(), await Host.Popup());
 
             await Start("piotr.nowak", "Karta12345");
-            var number = await ScannedNumberPage(await Recharges());
+            var number = await ScannedNumberPage(await Recharges(), "12345678901234");
             await Host.OnMain(() => Set(number, "OcrNumber", "1234"));
             await Host.Tap(Get<System.Windows.Input.ICommand>(number, "NextWindowCommand"));
             Assert.Equal(Str.PageRechargesOcrErrText.Value(), await Host.Popup());
@@ -160,22 +164,38 @@ namespace QuareLix.Tests
             await Host.Until(() => PopupNavigation.Instance.PopupStack.Count == 0);
         }
 
-        // The scan (the camera finds nothing here, so the user goes on and types the code) from the top-ups page.
-        private static async Task<object> ScannedNumberPage(RechargesMobViewModel list)
+        // The scan from the top-ups page: the camera (QUARELIX_SCAN) sees a card with the code printed in groups, the
+        // scan page's view reads it, and its Next (shown once a number is read) opens the number page.
+        private static async Task<object> ScannedNumberPage(RechargesMobViewModel list, string code)
         {
-            await Host.Tap(list.OcrCommand);
-            await Host.Popup();
-            await Host.Tap(list.LeftButtonClicked);
-            var scan = (await Host.Until<OCRContentPage>()).BindingContext;
-            await Host.Tap(Get<System.Windows.Input.ICommand>(scan, "NextPageCommand"));
+            var card = Path.Combine(Path.GetTempPath(), "quarelix-card.png");
+            using (var bitmap = new SKBitmap(480, 120))
+            using (var canvas = new SKCanvas(bitmap))
+            using (var font = new SKFont(SKTypeface.Default, 40))
+            using (var paint = new SKPaint { Color = SKColors.Black })
+            {
+                canvas.Clear(SKColors.White);
+                canvas.DrawText(Regex.Replace(code, "(.{4})(?!$)", "$1 "), 20, 75, SKTextAlign.Left, font, paint);
+                using (var png = bitmap.Encode(SKEncodedImageFormat.Png, 100)) File.WriteAllBytes(card, png.ToArray());
+            }
+            Environment.SetEnvironmentVariable("QUARELIX_SCAN", card);
+            try
+            {
+                await Host.Tap(list.OcrCommand);
+                await Host.Popup();
+                await Host.Tap(list.LeftButtonClicked);
+                var scan = (await Host.Until<OCRContentPage>(p => Get<bool>(p.BindingContext, "IsNumberFounded"))).BindingContext;
+                await Host.Tap(Get<System.Windows.Input.ICommand>(scan, "NextPageCommand"));
+            }
+            finally { Environment.SetEnvironmentVariable("QUARELIX_SCAN", null); }
             return (await Host.Until<RechargeOcrNumberMobPage>()).BindingContext;
         }
 
         private static async Task<RechargeOcrChargeMobViewModel> ScratchCode(string code)
         {
             await Start("piotr.nowak", "Karta12345");
-            var number = await ScannedNumberPage(await Recharges());
-            await Host.OnMain(() => Set(number, "OcrNumber", code));
+            var number = await ScannedNumberPage(await Recharges(), code);
+            Assert.Equal(code, Get<string>(number, "OcrNumber"));
             await Host.Tap(Get<System.Windows.Input.ICommand>(number, "NextWindowCommand"));
             return (RechargeOcrChargeMobViewModel)(await Host.Until<RechargeOcrChargeMobPage>()).BindingContext;
         }

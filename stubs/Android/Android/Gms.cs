@@ -1,13 +1,20 @@
 // Stand-in for the Google Play services bindings (Android.Gms.*). The stand-in phone's Play
 // services give an advertising id (one per phone, kept in the app's home folder as a phone keeps
-// it until reset); analytics hits go nowhere, and the text recognizer is not operational, so no
-// camera is opened.
+// it until reset); analytics hits go nowhere. There is no camera: the camera source's picture is
+// the file named in QUARELIX_SCAN (as for the barcode scanner), and the text recognizer reads it
+// with the served RapidOcrNet and the models its package ships.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using Path = System.IO.Path;
+using System.Linq;
+using System.Threading.Tasks;
 using Android.Content;
 using Android.Graphics;
 using Android.Util;
 using Android.Views;
+using RapidOcrNet;
+using SkiaSharp;
 
 namespace Android.Gms.Common
 {
@@ -115,6 +122,12 @@ namespace Android.Gms.Vision
 
         public void SetProcessor(IProcessor processor) => _processor = processor;
 
+        // What the detector finds in a camera frame; a plain detector finds nothing.
+        internal virtual SparseArray Detect(SKBitmap frame) => new SparseArray();
+
+        // A camera frame: what is found in it goes to the processor, on the camera's thread.
+        internal void ReceiveFrame(SKBitmap frame) => _processor?.ReceiveDetections(new Detections { DetectedItems = Detect(frame) });
+
         public partial interface IProcessor
         {
             void ReceiveDetections(Detections detections);
@@ -123,24 +136,42 @@ namespace Android.Gms.Vision
 
         public partial class Detections : Java.Lang.Object
         {
-            public SparseArray DetectedItems { get; } = new SparseArray();
+            public SparseArray DetectedItems { get; internal set; } = new SparseArray();
         }
     }
 
     public partial class CameraSource : Java.Lang.Object
     {
+        readonly Detector _detector;
+
+        CameraSource(Detector detector) { _detector = detector; }
+
         public Android.Gms.Common.Images.Size PreviewSize { get; } = new Android.Gms.Common.Images.Size();
 
-        public CameraSource Start(ISurfaceHolder surfaceHolder) => this;
+        // The camera sees the picture named in QUARELIX_SCAN and hands it to its detector as a
+        // frame, off the main thread; with no picture it sees nothing.
+        public CameraSource Start(ISurfaceHolder surfaceHolder)
+        {
+            var path = Environment.GetEnvironmentVariable("QUARELIX_SCAN");
+            var frame = string.IsNullOrEmpty(path) || !File.Exists(path) ? null : SKBitmap.Decode(path);
+            if (frame == null) return this;
+            PreviewSize.Width = frame.Width;
+            PreviewSize.Height = frame.Height;
+            Task.Run(() => { using (frame) _detector.ReceiveFrame(frame); });
+            return this;
+        }
+
         public void Stop() { }
 
         public partial class Builder : Java.Lang.Object
         {
-            public Builder(Context context, Detector detector) { }
+            readonly Detector _detector;
+
+            public Builder(Context context, Detector detector) { _detector = detector; }
 
             public Builder SetFacing(CameraFacing facing) => this;
             public Builder SetAutoFocusEnabled(bool autoFocusEnabled) => this;
-            public CameraSource Build() => new CameraSource();
+            public CameraSource Build() => new CameraSource(_detector);
         }
     }
 }
@@ -162,7 +193,43 @@ namespace Android.Gms.Vision.Texts
 
     public partial class TextRecognizer : Android.Gms.Vision.Detector
     {
-        public bool IsOperational => false;
+        // The models load once (models/v5 beside the program); without them the recognizer is not operational.
+        static readonly Lazy<RapidOcr> Engine = new Lazy<RapidOcr>(() =>
+        {
+            try
+            {
+                var models = Path.Combine(AppContext.BaseDirectory, "models", "v5");
+                var ocr = new RapidOcr();
+                ocr.InitModels(Path.Combine(models, "ch_PP-OCRv5_mobile_det.onnx"), Path.Combine(models, "ch_PP-LCNet_x0_25_textline_ori_cls_mobile.onnx"),
+                    Path.Combine(models, "latin_PP-OCRv5_rec_mobile_infer.onnx"), Path.Combine(models, "ppocrv5_latin_dict.txt"));
+                return ocr;
+            }
+            catch (Exception e)
+            {
+                Console.Error.WriteLine("[android] text recognizer: " + e.GetBaseException().Message);
+                return null;
+            }
+        });
+
+        public bool IsOperational => Engine.Value != null;
+
+        // Each line of text read in the frame is a text block, with its box in the frame's pixels.
+        internal override SparseArray Detect(SKBitmap frame)
+        {
+            OcrResult result;
+            lock (Engine) result = Engine.Value.Detect(frame, RapidOcrOptions.Default);
+            var found = new SparseArray();
+            for (var i = 0; i < result.TextBlocks.Length; i++)
+            {
+                var points = result.TextBlocks[i].BoxPoints;
+                found.Put(i, new TextBlock
+                {
+                    Value = result.TextBlocks[i].Text,
+                    BoundingBox = { Left = points.Min(p => p.X), Top = points.Min(p => p.Y), Right = points.Max(p => p.X), Bottom = points.Max(p => p.Y) }
+                });
+            }
+            return found;
+        }
 
         public partial class Builder : Java.Lang.Object
         {

@@ -17,6 +17,7 @@ namespace Android.Util
 
         public int Size() => _items.Count;
         public Java.Lang.Object ValueAt(int index) => new List<Java.Lang.Object>(_items.Values)[index];
+        internal void Put(int key, Java.Lang.Object value) => _items[key] = value;
     }
 
     public partial interface IAttributeSet { }

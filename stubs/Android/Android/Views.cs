@@ -1,7 +1,13 @@
 // Stand-in for Mono.Android's Android.Views and Android.Views.InputMethods namespaces. Views keep
-// their state (size, layout, focus, children) but nothing is drawn or touched on this machine.
+// their state (size, layout, focus, children) but nothing is drawn or touched on this machine; the
+// app's layouts are inflated from their XML.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using Path = System.IO.Path;
+using System.Linq;
+using System.Reflection;
+using System.Xml.Linq;
 using Android.Content;
 using Android.Graphics;
 using Android.Graphics.Drawables;
@@ -149,18 +155,42 @@ namespace Android.Views
         }
     }
 
-    /// <summary>The stand-in ships no compiled layouts: every inflation gives an empty view.</summary>
+    /// <summary>
+    /// Inflates the app's layout XML (Resources/layout beside the program, named as in the app's
+    /// Resource class): each element is made a view of its class, with its id. A layout the app
+    /// doesn't ship gives an empty view.
+    /// </summary>
     public partial class LayoutInflater : Java.Lang.Object
     {
+        static readonly XNamespace AndroidNs = "http://schemas.android.com/apk/res/android";
         readonly Context _context;
         internal LayoutInflater(Context context) { _context = context; }
 
         public View Inflate(int resource, ViewGroup root, bool attachToRoot)
         {
-            var view = new ViewGroup(_context) { Id = resource };
+            var name = ResourceFields("Layout").FirstOrDefault(f => (int)f.GetValue(null) == resource)?.Name;
+            var file = Path.Combine(AppContext.BaseDirectory, "Resources", "layout", name + ".axml");
+            var view = name != null && File.Exists(file) ? Create(XElement.Load(file)) : new ViewGroup(_context) { Id = resource };
             if (attachToRoot) root?.AddView(view);
             return view;
         }
+
+        View Create(XElement element)
+        {
+            var name = element.Name.LocalName;
+            var type = name.Contains('.') ? AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(name)).First(t => t != null)
+                : new[] { "Android.Widget.", "Android.Views.", "Android.Webkit." }.Select(ns => typeof(View).Assembly.GetType(ns + name)).First(t => t != null);
+            var view = (View)(type.GetConstructor(new[] { typeof(Context), typeof(IAttributeSet) }) is ConstructorInfo withAttributes
+                ? withAttributes.Invoke(new object[] { _context, null }) : Activator.CreateInstance(type, _context));
+            var id = (string)element.Attribute(AndroidNs + "id");
+            if (id != null) view.Id = (int)ResourceFields("Id").First(f => f.Name == id.Substring(id.IndexOf('/') + 1)).GetValue(null);
+            foreach (var child in element.Elements()) ((ViewGroup)view).AddView(Create(child));
+            return view;
+        }
+
+        // The app's Resource class (Resource.Designer.cs) holds its layout and view ids.
+        IEnumerable<FieldInfo> ResourceFields(string kind) => _context.GetType().Assembly.GetTypes()
+            .Where(t => t.Name == kind && t.DeclaringType?.Name == "Resource").SelectMany(t => t.GetFields());
     }
 
     public enum MeasureSpecMode { Unspecified = 0, Exactly = 0x40000000, AtMost = unchecked((int)0x80000000) }
@@ -207,7 +237,12 @@ namespace Android.Views
 
         public ISurfaceHolder Holder => this;
 
-        public void AddCallback(ISurfaceHolderCallback callback) => _callbacks.Add(callback);
+        // The surface is made once the view is on screen, after the work at hand on the main thread.
+        public void AddCallback(ISurfaceHolderCallback callback)
+        {
+            _callbacks.Add(callback);
+            Android.App.MainThread.Post(() => callback.SurfaceCreated(this));
+        }
     }
 
     public partial class ViewConfiguration : Java.Lang.Object

@@ -1,7 +1,8 @@
 // Stand-in for Xamarin.Forms.Platform.Android: FormsAppCompatActivity (LoadApplication and the
 // app lifecycle: start, sleep, resume; pages are told when they appear and disappear, as the Android
 // platform's page views do), the renderer and effect bases the Android head subclasses, and
-// ColorExtensions. No native view is created for a page here: renderers exist to be registered.
+// ColorExtensions. No native view is created for a page here: renderers exist to be registered,
+// and only a shown page's web views and plain views get theirs (see AttachRenderers).
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -68,7 +69,7 @@ namespace Xamarin.Forms.Platform.Android
                 page.SendDisappearing();
             foreach (var page in now.Where(p => !_shown.Contains(p)))
             {
-                AttachWebViews(page);
+                AttachRenderers(page);
                 page.SendAppearing();
             }
             _shown.Clear();
@@ -99,27 +100,28 @@ namespace Xamarin.Forms.Platform.Android
 
         void OnShownChildren(object sender, ElementEventArgs e) => UpdateShownPages();
 
-        // A page view gives each web view of the page its native view through the renderer
-        // registered for it, as the platform does, so the web view loads what it is asked to; the
-        // stand-in's native web view keeps the URL (see NativeWebView).
-        static readonly System.Runtime.CompilerServices.ConditionalWeakTable<WebView, FormsViewGroup> WebRenderers = new System.Runtime.CompilerServices.ConditionalWeakTable<WebView, FormsViewGroup>();
+        // A page view gives each web view of the page, and each view with no Forms look of its own
+        // (a plain View subclass, such as a camera view), its native view through the renderer
+        // registered for it, as the platform does, so the view does its work: a web view loads
+        // what it is asked to (the stand-in's native web view keeps the URL, see NativeWebView).
+        static readonly System.Runtime.CompilerServices.ConditionalWeakTable<View, FormsViewGroup> Renderers = new System.Runtime.CompilerServices.ConditionalWeakTable<View, FormsViewGroup>();
 
-        static void AttachWebViews(Element element)
+        static void AttachRenderers(Element element)
         {
-            if (element is WebView web && !WebRenderers.TryGetValue(web, out _)
-                && Xamarin.Forms.Internals.Registrar.Registered.GetHandlerType(web.GetType()) is Type type && typeof(FormsViewGroup).IsAssignableFrom(type))
+            if ((element is WebView || element.GetType().BaseType == typeof(View)) && !Renderers.TryGetValue((View)element, out _)
+                && Xamarin.Forms.Internals.Registrar.Registered.GetHandlerType(element.GetType()) is Type type && typeof(FormsViewGroup).IsAssignableFrom(type))
             {
                 var renderer = (FormsViewGroup)Activator.CreateInstance(type, Forms.Context);
-                type.GetMethod("SetElement").Invoke(renderer, new object[] { web });
-                WebRenderers.Add(web, renderer);
+                type.GetMethod("SetElement").Invoke(renderer, new object[] { element });
+                Renderers.Add((View)element, renderer);
             }
             foreach (var child in ((IElementController)element).LogicalChildren.ToList())
-                AttachWebViews(child);
+                AttachRenderers(child);
         }
 
         /// <summary>The native web view the stand-in made for a web view on a shown page (its Url is what it loaded), or null.</summary>
         public static global::Android.Webkit.WebView NativeWebView(WebView web) =>
-            WebRenderers.TryGetValue(web, out var renderer) ? renderer.GetType().GetProperty("Control")?.GetValue(renderer) as global::Android.Webkit.WebView : null;
+            Renderers.TryGetValue(web, out var renderer) ? renderer.GetType().GetProperty("Control")?.GetValue(renderer) as global::Android.Webkit.WebView : null;
 
         void OnShownPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
