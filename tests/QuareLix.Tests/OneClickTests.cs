@@ -37,7 +37,10 @@ namespace QuareLix.Tests
             var tariff = (OneClickOfferTariffViewModel)(await Host.Until<OneClickOfferTariffPage>()).BindingContext;
             var parameters = JObject.Parse((string)Host.Server.State.Doc["common"]["ode"]["offers"].Single(o => (int)o["product"]["id"] == tile.OfferId)["product"]["prodChar"].Single(c => (string)c["n"] == "offerDetails4")["v"]);
             await Host.Tap(tariff.AcceptWithoutDeviceCommand);
-            var summary = (OneClickOfferSummaryViewModel)(await Host.Until<OneClickOfferSummaryPage>()).BindingContext;
+            var summaryPage = await Host.Until<OneClickOfferSummaryPage>();
+            var summary = (OneClickOfferSummaryViewModel)summaryPage.BindingContext;
+            Assert.Equal(Str.PAGE_ONECLICKOFFER_BUTTON_SEND_OFFER.Value(),
+                await Host.OnMain(() => Task.FromResult(Descendants(summaryPage).OfType<QuareLix.Controls.MOButton>().Single(b => b.Command == summary.AcceptCommand).Text)));
             // the two consents the user ticks before ordering
             await Host.OnMain(() => { summary.IsEmailAssentAccepted = summary.IsContactAssentAccepted = true; });
             await Host.Tap(summary.AcceptCommand);
@@ -76,13 +79,20 @@ namespace QuareLix.Tests
             await Host.Tap(menu.MenuItemClickedCommand, menu.MenuItems.First(i => i.Id == AppMenuItemId.FixOffer));
             var offers = (OffersFixViewModel)(await Host.Until<OffersPageFix>(p => !((OffersFixViewModel)p.BindingContext).ProgressVisibility)).BindingContext;
             await Host.Tap(offers.GoSrodyZOrangeCommand);
-            var szo = (SrodyZOrangeOfferViewModel)(await Host.Until<SrodyZOrangeOfferPage>(p => ((SrodyZOrangeOfferViewModel)p.BindingContext).IsContentVisible)).BindingContext;
+            var szoPage = await Host.Until<SrodyZOrangeOfferPage>(p => ((SrodyZOrangeOfferViewModel)p.BindingContext).IsContentVisible);
+            var szo = (SrodyZOrangeOfferViewModel)szoPage.BindingContext;
             await Host.Tap(szo.GenerateVoucherCommand);
             Assert.Equal(await Host.OnMain(() => Task.FromResult(Str.SZOOVoucherIsDownloaded.Value())), await Host.Popup());
             var issued = Host.Server.State.FindAccount("jan.wisniewski")["szoCodes"].Last();
             Assert.Equal((string)issued["code"], szo.VoucherTile.Value);
+            // the page shows the code's validity date as the server sent it
+            var until = DateTime.ParseExact((string)issued["validtyDate"], "dd.MM.yyyy HH:mm", System.Globalization.CultureInfo.InvariantCulture).ToString("dd.MM.yyyy, HH:mm");
+            Assert.Contains(await Host.OnMain(() => Task.FromResult(Descendants(szoPage).OfType<Xamarin.Forms.Label>().Select(l => l.Text).ToList())), t => t?.Contains(until) == true);
             Assert.True(szo.IsSaved);
         }
+
+        private static System.Collections.Generic.IEnumerable<Xamarin.Forms.Element> Descendants(Xamarin.Forms.Element root) =>
+            new[] { root }.Concat(((Xamarin.Forms.IElementController)root).LogicalChildren.SelectMany(Descendants));
 
     }
 }
