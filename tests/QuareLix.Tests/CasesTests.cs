@@ -36,12 +36,18 @@ namespace QuareLix.Tests
             var cases = Data("anna.kowalska", "mob", "getCasesAPIOut", "cases");
             Assert.Equal(cases.OrderByDescending(c => (string)c["creationDate"]).Select(c => (string)c["caseId"]), list.Cases.Select(c => c.CaseItem.mId));
 
-            var first = cases.OrderByDescending(c => (string)c["creationDate"]).First();
-            await Host.OnMain(() => list.TileTapped(list.Cases[0]));
-            var details = (CaseDetailsMobileViewModel)(await Host.Until<CaseDetailsMobilePage>()).BindingContext;
-            await Host.Until(() => details.IsContent);
-            Assert.Equal((string)first["caseId"], details.AccentTileDescription.AccentTileTitleDesc);
-            Assert.Equal(first["caseComment"].Select(c => (string)c["comment"]), details.CustomTiles.Select(t => t.Value));
+            // each case's details show its own comments only; back on the list, both cases stay
+            foreach (var (asked, row) in cases.OrderByDescending(c => (string)c["creationDate"]).Select((c, i) => (c, i)))
+            {
+                await Host.OnMain(() => list.TileTapped(list.Cases[row]));
+                var details = (CaseDetailsMobileViewModel)(await Host.Until<CaseDetailsMobilePage>()).BindingContext;
+                await Host.Until(() => details.IsContent);
+                Assert.Equal((string)asked["caseId"], details.AccentTileDescription.AccentTileTitleDesc);
+                Assert.Equal(asked["caseComment"].Select(c => (string)c["comment"]), details.CustomTiles.Select(t => t.Value));
+                await Host.OnMain(() => App.NavigationService.PopAsync().ContinueWith(t => 0));
+                await Host.Until<MoreCasesMobilePage>();
+                await Host.Until(() => list.Cases.Count == cases.Count && !list.ProgressVisibility);
+            }
 
             var fix = (MoreCasesFixPageViewModel)(await FromAccountPage<MoreCasesFixPage>("jan.wisniewski", "Domowy1234", a => a.OpenCaseCommand)).BindingContext;
             await Host.Until(() => fix.Cases.Count > 0 && !fix.ProgressVisibility);

@@ -90,7 +90,9 @@ namespace QuareLix.ViewModel.Mob
 		public override async Task ReloadData()
         {
             await Task.FromResult(false);
-            var casesData = _apiInterface.LoadData(ApiDataTypes.M_GET_CASES) as GetCases;
+            // Its own request's answer: a case's details page, which asks for one case, leaves
+            // that case in the session's slot of this type.
+            var casesData = cgf.FirstOrDefault() as GetCases;
             var tempCases = new List<SecondTitleMobile>();
 
             // Cleared first, so an error without cached data leaves an empty list.

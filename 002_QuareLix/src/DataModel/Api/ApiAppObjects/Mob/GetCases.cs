@@ -21,7 +21,7 @@ namespace QuareLix.DataModel.Api.ApiAppObjects.Mob
         public GetCases(string lMsisdn, string aCaseId = null) : base(QuareLix.Utils.GlobalSettings.AppVersionForApi, lMsisdn)
         {
             _apiDataType = ApiDataTypes.M_GET_CASES;
-            ApiDataConfiguration = new ApiConfiguration();
+            ApiDataConfiguration = new ApiConfiguration { UniqueKeyPerReq = aCaseId };
 
             var lApiRawObject = new getCasesAPIIn
             {
