@@ -113,8 +113,10 @@ namespace QuareLix.Device
                 if (tap != null)
                 {
                     var view = (View)v;
-                    typeof(TapGestureRecognizer).GetMethod("SendTapped", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-                        .Invoke(tap, new object[] { view });
+                    // The tap reaches each of the view's tap recognizers, as Android's tap handler sends it.
+                    foreach (var each in view.GestureRecognizers.OfType<TapGestureRecognizer>().ToList())
+                        typeof(TapGestureRecognizer).GetMethod("SendTapped", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                            .Invoke(each, new object[] { view });
                     return;
                 }
                 if (v is Layout && v.Parent is CollectionView cv) { cv.SelectedItem = v.BindingContext; return; }
