@@ -39,6 +39,8 @@ namespace QuareLix.Server
             On(T, "getRechargeHistoryAPIIn", c => Where(c.Data(), "recharge", e => Between((string)e["rechargeDate"], c.V("startDate"), c.V("endDate"))) ?? c.NoData());
             On(T, "getCoverPagesAPIIn", c => Where(c.Data(), "coverPage", e => Between((string)e["documentDate"], c.V("dateFrom"), c.V("dateTo"))) ?? c.NoData());
             On(T, "getUsagesAPIIn", MobileUsages);
+            On(T, "getPackagesAPIIn", c => ShownAmounts(c.Data()) ?? c.NoData());
+            On(T, "getDashboardDataAPIIn", c => ShownAmounts(c.Data()) ?? c.NoData());
             On(T, "getAlertsAPIIn", Alerts);
 
             // mobile changes
@@ -82,11 +84,29 @@ namespace QuareLix.Server
             return data;
         }
 
-        /// <summary>Data stored per key (invoice id, product id, dictionary name): {"key": {...}}.</summary>
+        /// <summary>
+        /// Data stored per key (invoice id, product id, dictionary name): {"key": {...}}, the
+        /// account's own entry, else the common one.
+        /// </summary>
         private static JObject Keyed(Call c, string key)
         {
-            var data = c.Data();
-            return key != null && data?[key] is JObject one ? one : c.NoData();
+            var one = key == null ? null : new[] { c.Account?[c.Section]?[c.OutName], c.State.Doc["common"]?[c.Section]?[c.OutName] }
+                .Select(d => d?[key] as JObject).FirstOrDefault(d => d != null);
+            return one != null ? (JObject)State.Expand(one, c.Account?["vars"] as JObject, c.Http.BaseUrl) : c.NoData();
+        }
+
+        /// <summary>
+        /// Package groups: the app shows usedUnitCurrency, remainedPackageCurrency and
+        /// aboveSubscriptionCurrency as the amount's text ("6.4 GB"); the data keeps the amount
+        /// (…Value) and its unit (…Currency) apart, and the reply joins them.
+        /// </summary>
+        private static JObject ShownAmounts(JObject data)
+        {
+            foreach (var g in (data?["packageGroup"] as JArray ?? new JArray()).OfType<JObject>())
+                foreach (var f in new[] { "usedUnit", "remainedPackage", "aboveSubscription" })
+                    if (!string.IsNullOrEmpty((string)g[f + "Value"]) && g[f + "Currency"] != null)
+                        g[f + "Currency"] = (string)g[f + "Value"] + " " + (string)g[f + "Currency"];
+            return data;
         }
 
         /// <summary>True when a date text ("yyyy-MM-dd[ HH:mm:ss]") lies in [from, to]; open ends match.</summary>
