@@ -78,6 +78,7 @@ namespace QuareLix.ViewModel.CommonModel
 		private string _errorContent;
 		private int _totalRequestsCount;
 		private int _totalResponsesReceived;
+		private Task _backgroundLoad = Task.CompletedTask;
 		private FixProduct _fixProduct;
 		private FixProduct _tvGoProduct;
 		private FixFullProduct _fixFullProduct;
@@ -280,8 +281,9 @@ namespace QuareLix.ViewModel.CommonModel
 				}
 				MOSetting.FirstRunDashboard.Save(false);
 				MOSetting.FirstRunDashboardEdit.Save(false);
-				// Not awaited, so the data loads while the tutorial page is opening.
-				RefreshMainDataInBackground();
+				// Not awaited, so the data loads while the tutorial page is opening; the next
+				// refresh waits for it, as only that refresh stores the alerts it fetched.
+				_backgroundLoad = RefreshMainDataInBackground();
 				await NavigationService.NavigateAsync<TutorialPage>(new TutorialBundle(tutType));
 			}
 			else
@@ -402,6 +404,7 @@ namespace QuareLix.ViewModel.CommonModel
 		/// </summary>
 		private async Task RefreshMainData(string authInfo = null)
 		{
+			await _backgroundLoad;
 			List<ApiBaseObject> apiCallList = _dashboardService.GetDataRequests(_pendingErrors, authInfo);
 			_totalRequestsCount = apiCallList.Count;
 			_totalResponsesReceived = 0;
