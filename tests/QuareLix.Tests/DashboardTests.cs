@@ -16,8 +16,10 @@ using QuareLix.DataModel.UserLayer;
 using QuareLix.Utils;
 using QuareLix.View;
 using QuareLix.View.CommonPages;
+using QuareLix.View.Sys;
 using QuareLix.ViewModel;
 using QuareLix.ViewModel.CommonModel;
+using QuareLix.ViewModel.System;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
 using Xunit;
@@ -27,7 +29,7 @@ namespace QuareLix.Tests
     public class DashboardTests
     {
         [Fact]
-        public async Task Tiles_AreBuiltFromTheServersData_ForMobileFixedAndMagnumUsers()
+        public async Task Tiles_AreBuiltFromTheServersData_ForPostpaidPrepaidFixedAndMagnumUsers()
         {
             var anna = Host.Server.State.FindAccount("anna.kowalska");
             var tiles = await Dashboard("anna.kowalska", "Abonament1");
@@ -37,6 +39,12 @@ namespace QuareLix.Tests
             Assert.Equal((double)internet["usedUnitValue"], tile.MaxValue, 2);
             var unpaid = anna["mob"]["getCoverPagesAPIOut"]["coverPage"].Where(p => (string)p["isPaid"] == "no").Sum(p => (decimal)p["openAmount"]);
             Assert.Contains(unpaid.ToString(System.Globalization.CultureInfo.InvariantCulture), tiles.Single(t => t.ItemID == Str.MenuPageItemMobileInvoices.Value()).ValueBottom);
+
+            // the prepaid main account: the server's group with the balance it keeps
+            var piotr = Host.Server.State.FindAccount("piotr.nowak");
+            tiles = await Dashboard("piotr.nowak", "Karta12345");
+            var main = piotr["mob"]["getDashboardDataAPIOut"]["packageGroup"].Single(g => (string)g["apiCode"] == "kontoGlowne");
+            Assert.Equal((double)piotr["vars"]["balance"], tiles.Single(t => t.Title == (string)main["categoryName"]).Value, 2);
 
             var jan = Host.Server.State.FindAccount("jan.wisniewski")["fix"];
             tiles = await Dashboard("jan.wisniewski", "Domowy1234");
@@ -104,16 +112,26 @@ namespace QuareLix.Tests
             var anna = Host.Server.State.FindAccount("anna.kowalska");
             var pending = (JArray)anna["mob"]["getAlertsAPIOut"]["alert"];
             foreach (var delivered in (anna["mob"]["deliveredAlerts"] ?? new JArray()).ToList()) { delivered.Remove(); pending.Add(delivered); }
-            anna["notification"] = anna["notification"] ?? anna["deliveredNotification"];
-            var sent = pending.Select(a => (string)a["alertName"]).Append((string)anna["notification"]["title"]).ToHashSet();
+            var sent = pending.Select(a => (string)a["alertName"]).ToHashSet();
             var first = pending[0];
-            GetAlerts.mAskForAlerts = true;
-            await Dashboard("anna.kowalska", "Abonament1");
+
+            // her first start on a new phone: the dashboard loads behind its tutorial, and the alerts come in late (a slow network)
+            await Host.Reset();
+            await Host.OnMain(async () => { var db = Ioc.Resolve<IDataBase>(); await db.Remove(await db.ReadTable<Alert>()); return 0; });
+            await Host.LogIn("anna.kowalska", "Abonament1");
+            MOSetting.FirstRunDashboard.Save(true);
+            Host.Server.Log = line => { if (line.Contains("getAlertsAPIIn")) System.Threading.Thread.Sleep(1500); };
+            try
+            {
+                await Host.Start();
+                await Host.Tap(((TutorialPageViewModel)(await Host.Until<TutorialPage>()).BindingContext).Command);
+                await Host.Until<DashboardPage>(p => p.BindingContext is DashboardViewModel d && !d.IsLoadingData && d.Tiles.Any());
+            }
+            finally { Host.Server.Log = null; }
             await Host.OnMain(() => App.ShowMainScreen<NotificationsPage>());
             var vm = (NotificationsPageViewModel)(await Host.Until<NotificationsPage>()).BindingContext;
             await Host.Until(() => vm.IsAlertsListVisible);
-            var names = await Host.OnMain(() => Task.FromResult(vm.Alerts.Select(a => a.SourceAlert.mAlertName).ToList()));
-            Assert.Superset(sent, names.ToHashSet());
+            Assert.Superset(sent, await Host.OnMain(() => Task.FromResult(vm.Alerts.Select(a => a.SourceAlert.mAlertName).ToHashSet())));
 
             var alert = await Host.OnMain(() => Task.FromResult(vm.Alerts.First(a => a.SourceAlert.mAlertName == (string)first["alertName"]).SourceAlert));
             await Host.OnMain(() => vm.OpenAlertDetails(alert).ContinueWith(t => 0));

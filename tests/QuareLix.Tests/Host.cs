@@ -76,12 +76,12 @@ namespace QuareLix.Tests
 
         /// <summary>
         /// A dashboard is used once it has loaded, as a user waits for it (at most 20 s: its spinner
-        /// can stay on after all replies are in).
+        /// can stay on after all replies are in), or once a page covers it (the first run's tutorial).
         /// </summary>
         private static async Task Loaded(Page page)
         {
             if (page is QuareLix.View.CommonPages.DashboardPage)
-                try { await Until(() => page.BindingContext is QuareLix.ViewModel.CommonModel.DashboardViewModel vm && vm.IsAllLoaded && !vm.IsLoadingData, 20); }
+                try { await Until(() => page.BindingContext is QuareLix.ViewModel.CommonModel.DashboardViewModel vm && vm.IsAllLoaded && !vm.IsLoadingData || App.NavigationPage?.CurrentPage != page, 20); }
                 catch (TimeoutException) { }
         }
 

@@ -89,6 +89,8 @@ namespace QuareLix.Tests
             var vars = Host.Server.State.FindAccount("piotr.nowak")["vars"];
             decimal box = (decimal)vars["piggy"], balance = (decimal)vars["balance"];
             var dashboard = await Host.Until<DashboardPage>(p => ((DashboardViewModel)p.BindingContext).Tiles.Any(t => t.Title == "Skarbonka"));
+            var balanceInfo = await Host.OnMain(() => Task.FromResult(((DashboardViewModel)dashboard.BindingContext).Tiles.First(t => t.Title == "Skarbonka").PopInfoList.Single(i => i.Label == Str.BALANCE.Value()).Value));
+            Assert.Equal(await Host.OnMain(() => Task.FromResult(((double)box).ToString("#0.##") + " zł")), balanceInfo);
             await Host.OnMain(() => ((DashboardViewModel)dashboard.BindingContext).Tiles.First(t => t.Title == "Skarbonka").PopTapCommand.Execute(null));
             var vm = (MoneyBoxViewModel)(await Host.Until<MoneyBoxPage>(p => ((MoneyBoxViewModel)p.BindingContext).IsMainScrollVisiblity)).BindingContext;
             Assert.Equal(box + " zł", vm.AmountLabel);

@@ -1,5 +1,6 @@
 // Job 26 "modify": the prepaid user's money box service (menu → ServicesPage → his active services →
-// ServiceDetailsPageMob) takes new parameters through its form and sends them to stubs/Server.
+// ServiceDetailsPageMob) shows the server's description, price and parameters, takes new parameters
+// through its form and sends them to stubs/Server.
 using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
@@ -51,6 +52,15 @@ namespace QuareLix.Tests
             var page = await Host.Until<ServiceDetailsPageMob>();
             var details = (ServiceDetailsPageMobViewModel)page.BindingContext;
             await Until(() => details.IsModifyVisible && !details.ProgressVisibility);
+
+            // its description, price and parameters, from the server's data file
+            var common = Host.Server.State.Doc["common"]["mob"];
+            Assert.Equal(((string)common["getDescriptionAPIOut"]["PiggyBank"]["desc"]).StripHTML(), details.Description);
+            var prices = common["getPricesAPIOut"]["PiggyBank"]["prices"];
+            Assert.Equal(await Host.OnMain(() => Task.FromResult(prices.Select(p => ((string)p["description"], (double)p["grossAmount"] + " " + Str.PlnLabel.Value())).ToList())),
+                details.PricesTile.Entries.Select(e => (e.Label, e.Value)));
+            Assert.Equal(Host.Server.State.FindAccount("piotr.nowak")["mob"]["getParametersAPIOut"]["PiggyBank"]["parameters"].Select(p => (string)p["paramDefinition"]["paramComment"]),
+                details.ParametersReadOnlyItems.Select(i => i.Label));
 
             // the form: "Przelej na" picked from its list, the amount typed in; the amount leaves the box for that account
             await Host.Tap(details.ModifyServiceCommand);

@@ -45,6 +45,9 @@ namespace QuareLix.Tests
         private static JObject Stored(string login, string family, string name) =>
             (JObject)State.Expand(Host.Server.State.FindAccount(login)[family][name]);
 
+        /// <summary>A group's amount with its unit ("6.4 GB"), from the data's …Value and …Currency.</summary>
+        private static string Shown(JObject group, string field) => (string)group[field + "Value"] + " " + (string)group[field + "Currency"];
+
         [Fact]
         public async Task Packages_ShowTheServersGroups_AGroupsDetailsShowItsValuesAndUsage()
         {
@@ -54,11 +57,14 @@ namespace QuareLix.Tests
                 .Where(g => g["usedUnitName"] != null).OrderBy(g => (int)g["boxOrder"]).ToList();
             Assert.Equal(groups.Select(g => (string)g["categoryName"]).Append(Str.PagePackagesDetailsLabelTitle.Value()),
                 packages.SecondTileElements.Select(t => t.Label));
+            // the amount used, with its unit, as the server's data gives it
+            Assert.Equal(groups.Select(g => Str.PagePackagesAgregateLabelDescription.Value() + " " + Shown(g, "usedUnit")),
+                packages.SecondTileElements.Take(groups.Count).Select(t => t.Value));
 
             var internet = groups.First(g => g["remainedPackageName"] != null);
             await Host.Tap(packages.SecondTileElements[groups.IndexOf(internet)].TapCommand);
             var details = (PackageDetailsMobileViewModel)(await Host.Until<PackageDetailsPageMobile>(p => ((PackageDetailsMobileViewModel)p.BindingContext).IsContentVisible)).BindingContext;
-            Assert.Equal(new[] { ((string)internet["usedUnitName"], (string)internet["usedUnitCurrency"]), ((string)internet["remainedPackageName"], (string)internet["remainedPackageCurrency"]) },
+            Assert.Equal(new[] { ((string)internet["usedUnitName"], Shown(internet, "usedUnit")), ((string)internet["remainedPackageName"], Shown(internet, "remainedPackage")) },
                 details.bValueEntries.Select(e => (e.Title, e.Value)));
             var usage = Stored("anna.kowalska", "mob", "getUsagesAPIOut")["aggregatedData"].OfType<JObject>().Where(a => (string)a["apiCode"] == (string)internet["apiCode"]).ToList();
             Assert.NotEmpty(usage);
