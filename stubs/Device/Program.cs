@@ -1,7 +1,8 @@
 // Stand-in for the phone: a console program that starts the app as Android does
 // (MainActivity.OnCreate -> Forms.Init -> new App() -> LoadApplication, then OnResume), shows the
 // current page as numbered text and takes typed commands. It brings up stubs/Server first and points
-// the app at it through the app's server setting.
+// the app at it through the app's server setting. It is the phone's browser too: an http(s) address the
+// app opens with a VIEW intent is fetched.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -36,6 +37,7 @@ namespace QuareLix.Device
                     try { Do(parts); }
                     catch (Exception e) { Console.WriteLine("! " + e.GetBaseException().Message); }
                     Pump();
+                    Browse();
                     Show();
                 }
                 Call(activity, "OnPause", new object[0]);
@@ -96,8 +98,9 @@ namespace QuareLix.Device
                 case Button b: ((IButtonController)b).SendClicked(); return;
                 case Switch s: s.IsToggled = !s.IsToggled; return;
                 case Cell c when c.Parent is ListView lv:
-                    var items = ((ITemplatedItemsView<Cell>)lv).TemplatedItems;
-                    lv.NotifyRowTapped(0, items.IndexOf(c), c);
+                    var groups = Groups(lv);
+                    var g = groups.FindIndex(rows => rows.IndexOf(c) >= 0);
+                    lv.NotifyRowTapped(g, groups[g].IndexOf(c), c);
                     return;
             }
             for (var v = el; v != null; v = v.Parent)
@@ -121,6 +124,28 @@ namespace QuareLix.Device
             }
             Console.WriteLine("! nothing to tap there");
         }
+
+        static readonly System.Net.Http.HttpClient Browser = new System.Net.Http.HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+        static int _browsed;
+
+        // The phone's browser: an http(s) address the app opened with a VIEW intent is loaded, as the browser would.
+        static void Browse()
+        {
+            List<Android.Content.Intent> started;
+            lock (Android.Content.Context.StartedActivities) started = Android.Content.Context.StartedActivities.Skip(_browsed).ToList();
+            _browsed += started.Count;
+            foreach (var url in started.Where(i => i.Action == Android.Content.Intent.ActionView && (i.Data?.Scheme == "http" || i.Data?.Scheme == "https")).Select(i => i.Data.ToString()))
+            {
+                try
+                {
+                    var page = Browser.GetStringAsync(url).GetAwaiter().GetResult();
+                    Console.WriteLine($"[browser] {url}: " + Text(page));
+                }
+                catch (Exception e) { Console.WriteLine($"[browser] {url}: " + e.GetBaseException().Message); }
+            }
+        }
+
+        static string Text(string html) => System.Text.RegularExpressions.Regex.Replace(html, "<(style|script)[\\s\\S]*?</\\1>|<[^>]*>|\\s+", " ").Trim();
 
         static void Back()
         {
@@ -178,7 +203,7 @@ namespace QuareLix.Device
             {
                 var url = Xamarin.Forms.Platform.Android.FormsAppCompatActivity.NativeWebView(web)?.Url ?? (web.Source as UrlWebViewSource)?.Url;
                 if (url != null) Console.WriteLine("    web " + url);
-                else if (web.Source is HtmlWebViewSource html) Console.WriteLine("    html " + System.Text.RegularExpressions.Regex.Replace(html.Html ?? "", "<(style|script)[\\s\\S]*?</\\1>|<[^>]*>|\\s+", " ").Trim());
+                else if (web.Source is HtmlWebViewSource html) Console.WriteLine("    html " + Text(html.Html ?? ""));
                 return;
             }
             if (el is VisualElement ve && !ve.IsVisible) return;
@@ -198,11 +223,15 @@ namespace QuareLix.Device
                 case CheckBox cb: Console.WriteLine($"    checkbox {(cb.IsChecked ? "on" : "off")}"); return;
                 case Picker p: Line(p, $"picker {p.SelectedItem} of [{string.Join(", ", p.Items)}]"); return;
                 case ListView lv:
-                    foreach (var cell in ((ITemplatedItemsView<Cell>)lv).TemplatedItems)
+                    foreach (var rows in Groups(lv))
                     {
-                        Line(cell, "row");
-                        if (cell is ViewCell vc && vc.View != null) Walk(vc.View, depth + 1);
-                        else if (cell is TextCell tc) Console.WriteLine($"    {tc.Text} {tc.Detail}");
+                        // A grouped list shows each group's header, then its rows.
+                        if (lv.IsGroupingEnabled) { Console.WriteLine("    group"); WalkCell(rows.HeaderContent, depth + 1); }
+                        foreach (var cell in rows)
+                        {
+                            Line(cell, "row");
+                            WalkCell(cell, depth + 1);
+                        }
                     }
                     return;
                 case ItemsView iv when iv.ItemsSource != null:
@@ -234,6 +263,19 @@ namespace QuareLix.Device
             }
             foreach (var child in ((IElementController)el).LogicalChildren.ToList())
                 Walk(child, depth + 1);
+        }
+
+        static void WalkCell(Cell cell, int depth)
+        {
+            if (cell is ViewCell vc && vc.View != null) Walk(vc.View, depth);
+            else if (cell is TextCell tc) Console.WriteLine($"    {tc.Text} {tc.Detail}");
+        }
+
+        // A list's rows: one section, or a grouped list's groups (each with its header).
+        static List<ITemplatedItemsList<Cell>> Groups(ListView lv)
+        {
+            var items = ((ITemplatedItemsView<Cell>)lv).TemplatedItems;
+            return lv.IsGroupingEnabled ? Enumerable.Range(0, items.Count).Select(items.GetGroup).ToList() : new List<ITemplatedItemsList<Cell>> { items };
         }
 
         static bool Tappable(Element el) =>
