@@ -1,9 +1,11 @@
 // Jobs 18, 19 and 22 through the pages' own view models as the app opens them: paying the unpaid
-// invoice online (BLIK, card with the saved card), the saved one-click card in the security
-// settings, and the payment declaration that lifts a debt lock; against stubs/Server.
+// invoice online (BLIK, bank transfer up to the payment page it opens in the browser, card with the
+// saved card), the saved one-click card in the security settings, and the payment declaration that
+// lifts a debt lock; against stubs/Server.
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using Android.Content;
 using QuareLix.Controls;
 using QuareLix.Controls.ListPopUp;
 using QuareLix.DataModel.Api;
@@ -49,10 +51,26 @@ namespace QuareLix.Tests
         }
 
         [Fact]
-        public async Task Card_WithTheSavedCard_PaysTheInvoice_AfterTheStatusPolling()
+        public async Task BankTransfer_OpensTheServersPaymentPage_Card_WithTheSavedCard_PaysTheInvoice_AfterTheStatusPolling()
         {
             await WithAccount("anna.kowalska", async () =>
             {
+                // the transfer: confirmed, the app opens the server's payment page in the browser, where the payment waits
+                int opened;
+                lock (Context.StartedActivities) opened = Context.StartedActivities.Count;
+                await PayOnlineWith(PaymentMethodType.BANK_TRANSFER);
+                Assert.Equal(Str.InvoicePaymentTransactionPopupTitle.Value(), await Host.Popup());
+                await Host.Answer(Str.OK.Value());
+                await Host.Until(() => { lock (Context.StartedActivities) return Context.StartedActivities.Count > opened; });
+                Intent browser;
+                lock (Context.StartedActivities) browser = Context.StartedActivities[opened];
+                Assert.Equal(Intent.ActionView, browser.Action);
+                var url = new Uri(browser.Data.ToString());
+                Assert.Equal("/payment/card", url.AbsolutePath);
+                var transfer = Host.Server.State.Doc["payments"][url.Query.Split('=')[1]];
+                Assert.Equal(("PENDING", "FV/2001/01"), ((string)transfer["status"], (string)transfer["invoices"].Single()));
+                await Host.Until<InvoicePage>();   // the payment page closes
+
                 SaveCard("anna.kowalska");
                 await PayOnlineWith(PaymentMethodType.CARD);
                 var card = (CardPaymentCommonViewModel)(await Host.Until<CardCommonPage>()).BindingContext;
@@ -147,6 +165,7 @@ namespace QuareLix.Tests
                 list.OnSelectCommand.Execute(PaymentMethodManager.GetAvailablePaymentMethods().First(m => m.Method == method));
             });
             await Host.Tap(payment.PaymentButtonCommand);
+            if (method == PaymentMethodType.BANK_TRANSFER) return;   // the transfer asks no terms
             var terms = (PaymentRegulationsViewModel)(await Host.Until<PaymentRegulationsPage>()).BindingContext;
             await Host.Tap(terms.AcceptRegulationCommand);
             await Host.Tap(terms.PaymentButtonCommand);
