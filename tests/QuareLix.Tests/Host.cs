@@ -107,7 +107,7 @@ namespace QuareLix.Tests
             var end = DateTime.UtcNow.AddSeconds(seconds);
             while (!await OnMain(() => Task.FromResult(condition())))
             {
-                if (DateTime.UtcNow > end) throw new TimeoutException("the app did not get there");
+                if (DateTime.UtcNow > end) throw new TimeoutException("the app did not get there: " + await OnMain(() => Task.FromResult(State())));
                 await Task.Delay(50);
             }
         }
@@ -182,6 +182,17 @@ namespace QuareLix.Tests
                 catch (Exception e) { done.SetException(e); }
             });
             return done.Task;
+        }
+
+        /// <summary>What the app shows, for a timeout's message: the page, its popups and a dashboard's load.</summary>
+        private static string State()
+        {
+            var page = App.NavigationPage?.CurrentPage;
+            var popups = Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack
+                .Select(p => p.GetType().Name + " " + (p as MOPopUp)?.FindByName<Label>("PopUpBodyLabel")?.Text);
+            var state = $"page {page?.GetType().Name}, popups [{string.Join(", ", popups)}], queued {PopUpHandler.MOPopUpsQueue.Count}, user {Ioc.Resolve<IUserManager>().ActiveUser?.mId}";
+            return page?.BindingContext is QuareLix.ViewModel.CommonModel.DashboardViewModel vm
+                ? state + $", loading {vm.IsLoadingData}, all loaded {vm.IsAllLoaded}, tiles {vm.Tiles.Count}" : state;
         }
 
         public static Task OnMain(Action work) => OnMain(() => { work(); return Task.FromResult(0); });
