@@ -513,7 +513,7 @@ namespace QuareLix.Server
         }
 
         private static Bill FindBill(List<Bill> bills, string id) =>
-            bills.FirstOrDefault(b => b.Id == id || (string)b.Entry["invoice"]?["id"] == id ||
+            bills.FirstOrDefault(b => b.Id == id || (string)(b.Entry["invoice"] as JObject)?["id"] == id ||
                 ((b.Entry["invoice"] as JArray)?.Any(i => (string)i["invoiceId"] == id) ?? false));
 
         /// <summary>

@@ -61,12 +61,13 @@ namespace QuareLix.Server
         public JObject Session(string accessToken) =>
             accessToken == null ? null : Doc["sessions"][accessToken] as JObject;
 
-        private static readonly Regex Macro = new Regex(@"\$(d|m)\(([-+]?\d+)(?:,(\d+|L))?(?:,(\d\d:\d\d))?\)");
+        private static readonly Regex Macro = new Regex(@"\$(d|m|D|M)\(([-+]?\d+)(?:,(\d+|L))?(?:,(\d\d:\d\d))?\)");
 
         /// <summary>
         /// Dates in the data file are written relative to today, so the screens always have
         /// current data: $d(-3) = 3 days ago, $d(-3,14:05) with a time, $m(-1,10) = the 10th of
-        /// last month, $m(0,L) = the last day of this month, $m(0,1,00:00) with a time.
+        /// last month, $m(0,L) = the last day of this month, $m(0,1,00:00) with a time; each as
+        /// yyyy-MM-dd, or as dd.MM.yyyy when the letter is a capital ($D(5), $M(2,L)).
         /// Values that requests change (balances) live in the account's "vars" and are written
         /// {name} (as 12.50) or {name,} (as 12,50); {base} is this server's URL.
         /// </summary>
@@ -76,7 +77,7 @@ namespace QuareLix.Server
             foreach (var v in (copy is JContainer all ? all.DescendantsAndSelf() : new[] { copy }).OfType<JValue>().Where(v => v.Type == JTokenType.String).ToList())
             {
                 var s = (string)v.Value;
-                if (s.Contains("$d(") || s.Contains("$m("))
+                if (s.Contains("$"))
                     s = Macro.Replace(s, m => Date(m));
                 if (baseUrl != null) s = s.Replace("{base}", baseUrl);
                 if (vars != null && s.Contains("{"))
@@ -106,7 +107,7 @@ namespace QuareLix.Server
         {
             var n = int.Parse(m.Groups[2].Value, CultureInfo.InvariantCulture);
             DateTime d;
-            if (m.Groups[1].Value == "d")
+            if (m.Groups[1].Value.ToLowerInvariant() == "d")
             {
                 d = DateTime.Today.AddDays(n);
             }
@@ -117,9 +118,8 @@ namespace QuareLix.Server
                 d = day == "L" || day == "" ? first.AddMonths(1).AddDays(-1) : first.AddDays(int.Parse(day, CultureInfo.InvariantCulture) - 1);
             }
             var time = m.Groups[4].Value;
-            return time.Length > 0
-                ? d.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + " " + time + ":00"
-                : d.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+            var date = d.ToString(char.IsUpper(m.Groups[1].Value[0]) ? "dd.MM.yyyy" : "yyyy-MM-dd", CultureInfo.InvariantCulture);
+            return time.Length > 0 ? date + " " + time + ":00" : date;
         }
 
         public static string Now() => DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);

@@ -10,6 +10,7 @@ using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
 using QuareLix.Controls;
 using QuareLix.Controls.DashboardControls;
+using QuareLix.Server;
 using QuareLix.DataModel.Api.ApiAppObjects.Mob;
 using QuareLix.DataModel.DataBase;
 using QuareLix.DataModel.UserLayer;
@@ -45,6 +46,11 @@ namespace QuareLix.Tests
             tiles = await Dashboard("piotr.nowak", "Karta12345");
             var main = piotr["mob"]["getDashboardDataAPIOut"]["packageGroup"].Single(g => (string)g["apiCode"] == "kontoGlowne");
             Assert.Equal((double)piotr["vars"]["balance"], tiles.Single(t => t.Title == (string)main["categoryName"]).Value, 2);
+            // the validity tile: days left to receive and to make calls, the dates in its popup
+            var dates = ((JArray)State.Expand(piotr["mob"]["getDashboardDataAPIOut"]["accountDates"])).ToDictionary(d => (string)d["apiCode"], d => (string)d["value"]);
+            var validity = tiles.Single(t => t.Title == Str.vCPFDefaultTitle.Value());
+            Assert.Equal(new[] { dates["odbieracDo"], dates["dzwonicDo"] }.Select(d => DaysTo(d).ToString()), new[] { validity.ValueTop, validity.ValueBottom });
+            Assert.Equal(new[] { dates["odbieracDo"], dates["dzwonicDo"] }.Select(d => string.Format(Str.PrepaidCallsInfoFormat.Value(), DaysTo(d), d)), validity.PopInfoList.Select(i => i.Value));
 
             var jan = Host.Server.State.FindAccount("jan.wisniewski")["fix"];
             tiles = await Dashboard("jan.wisniewski", "Domowy1234");
@@ -159,6 +165,10 @@ namespace QuareLix.Tests
             await Host.Until(() => !vm.IsLoadingData && vm.Tiles.Any());
             return await Host.OnMain(() => Task.FromResult(vm.Tiles.ToArray()));
         }
+
+        // Whole days from today to a date in dd.MM.yyyy.
+        private static int DaysTo(string date) =>
+            (DateTime.ParseExact(date, "dd.MM.yyyy", System.Globalization.CultureInfo.InvariantCulture) - DateTime.Today).Days;
 
         private static Task<System.Collections.Generic.List<DashboardItem>> Stored() => Host.OnMain(() => Ioc.Resolve<IDataBase>().ReadTable<DashboardItem>());
 

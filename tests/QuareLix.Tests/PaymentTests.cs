@@ -68,7 +68,7 @@ namespace QuareLix.Tests
                 var url = new Uri(browser.Data.ToString());
                 Assert.Equal("/payment/card", url.AbsolutePath);
                 var transfer = Host.Server.State.Doc["payments"][url.Query.Split('=')[1]];
-                Assert.Equal(("PENDING", "FV/2001/01"), ((string)transfer["status"], (string)transfer["invoices"].Single()));
+                Assert.Equal(("PENDING", "FV/2001/01 FV/2001/02"), ((string)transfer["status"], string.Join(" ", transfer["invoices"])));
                 await Host.Until<InvoicePage>();   // the payment page closes
 
                 SaveCard("anna.kowalska");
@@ -79,8 +79,13 @@ namespace QuareLix.Tests
 
                 await Host.Tap(card.PaymentButtonCommand);
                 await Host.Until(() => card.SuccessContent, 30);
-                Assert.Equal("yes", (string)Invoice("anna.kowalska")["isPaid"]);
-                Assert.True(await Host.OnMain(() => Task.FromResult(AppInvoice().mIsPaid)));
+                Assert.Equal(("yes", "yes"), ((string)Invoice("anna.kowalska")["isPaid"], (string)Invoice("anna.kowalska", "FV/2001/02")["isPaid"]));
+                Assert.True(await Host.OnMain(() => Task.FromResult(AppInvoice("FV/2001/02").mIsPaid)));
+            }, anna =>
+            {
+                // the second invoice in the list is unpaid too
+                var second = anna["mob"]["getCoverPagesAPIOut"]["coverPage"][1];
+                (second["isPaid"], second["openAmount"], second["onlinePayment"]["onlinePaymentAvailable"]) = ("no", second["amount"], true);
             });
         }
 
@@ -123,13 +128,14 @@ namespace QuareLix.Tests
             });
         }
 
-        // Logs the account in and starts the app on its dashboard; the account's server data is put
-        // back afterwards, so the other tests still find it unpaid/locked.
-        private static async Task WithAccount(string login, Func<Task> test)
+        // Logs the account in (its server data changed first, where given) and starts the app on its
+        // dashboard; the account's server data is put back afterwards, so the other tests still find
+        // it unpaid/locked.
+        private static async Task WithAccount(string login, Func<Task> test, Action<JObject> change = null)
         {
             var account = Host.Server.State.FindAccount(login);
             JObject saved;
-            lock (Host.Server.State.Lock) saved = (JObject)account.DeepClone();
+            lock (Host.Server.State.Lock) { saved = (JObject)account.DeepClone(); change?.Invoke(account); }
             try
             {
                 await Host.Reset();
@@ -178,12 +184,12 @@ namespace QuareLix.Tests
                 Host.Server.State.FindAccount(login)["quickPay"] = new JObject { ["cardData"] = new JObject { ["mask"] = "4242", ["issuer"] = "VISA" } };
         }
 
-        private static JObject Invoice(string login) =>
-            (JObject)Host.Server.State.FindAccount(login)["mob"]["getCoverPagesAPIOut"]["coverPage"].First(p => (string)p["number"] == "FV/2001/01");
+        private static JObject Invoice(string login, string number = "FV/2001/01") =>
+            (JObject)Host.Server.State.FindAccount(login)["mob"]["getCoverPagesAPIOut"]["coverPage"].First(p => (string)p["number"] == number);
 
         // The invoice as the app holds it after the payment refreshed its cover pages.
-        private static GetCoverPages.CoverPageDetail AppInvoice() =>
-            ((GetCoverPages)Ioc.Resolve<IApiInterface>().LoadData(ApiDataTypes.M_GET_COVER_PAGES)).CoverPages.First(p => p.mNumber == "FV/2001/01");
+        private static GetCoverPages.CoverPageDetail AppInvoice(string number = "FV/2001/01") =>
+            ((GetCoverPages)Ioc.Resolve<IApiInterface>().LoadData(ApiDataTypes.M_GET_COVER_PAGES)).CoverPages.First(p => p.mNumber == number);
 
         private static string PopupText() =>
             (PopupNavigation.Instance.PopupStack.LastOrDefault() as MOPopUp)?.FindByName<Label>("PopUpBodyLabel").Text;

@@ -72,7 +72,7 @@ namespace QuareLix.Tests
             await Host.Tap(charge.ChargeCommand);
             Assert.Equal(Str.PageRechargeOcrPopUpPhone.Value(), await Host.Popup());
             await Host.Tap(charge.LeftButtonClicked);
-            Assert.Equal("tel:*125*" + code + "#", Uri.UnescapeDataString((await Started(opened)).Data.ToString()));
+            Assert.Equal("tel:*125*" + code + "%23", (await Started(opened)).Data.ToString());
             await Host.Until<DashboardPage>();
 
             charge = await ScratchCode(code);

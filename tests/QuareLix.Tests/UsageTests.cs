@@ -60,6 +60,9 @@ namespace QuareLix.Tests
             // the amount used, with its unit, as the server's data gives it
             Assert.Equal(groups.Select(g => Str.PagePackagesAgregateLabelDescription.Value() + " " + Shown(g, "usedUnit")),
                 packages.SecondTileElements.Take(groups.Count).Select(t => t.Value));
+            // the cost over the subscription, where the server gives one
+            Assert.Equal(groups.Select(g => Str.vIDPMOverAmount.Value() + " " + (g["aboveSubscriptionValue"] != null ? Shown(g, "aboveSubscription") : "0 zł")),
+                packages.SecondTileElements.Take(groups.Count).Select(t => t.TextAbove));
 
             var internet = groups.First(g => g["remainedPackageName"] != null);
             await Host.Tap(packages.SecondTileElements[groups.IndexOf(internet)].TapCommand);

@@ -20,7 +20,9 @@ namespace Android.Net
 
         public static Uri Parse(string uriString) => new StringUri(uriString);
         public static Uri FromFile(Java.IO.File file) => new StringUri(new System.Uri(file.AbsolutePath).AbsoluteUri);
-        public static string Encode(string s) => s == null ? null : System.Uri.EscapeDataString(s);
+        /// <summary>Percent-encodes all but letters, digits and the marks _-!.~'()*, as Android does.</summary>
+        public static string Encode(string s) => s == null ? null
+            : System.Text.RegularExpressions.Regex.Replace(System.Uri.EscapeDataString(s), "%(21|27|28|29|2A)", m => System.Uri.UnescapeDataString(m.Value));
         public static Uri WithAppendedPath(Uri baseUri, string pathSegment) => new StringUri(baseUri._text.TrimEnd('/') + "/" + pathSegment);
 
         public override string ToString() => _text;
