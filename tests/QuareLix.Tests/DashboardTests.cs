@@ -48,9 +48,10 @@ namespace QuareLix.Tests
             Assert.Equal((double)piotr["vars"]["balance"], tiles.Single(t => t.Title == (string)main["categoryName"]).Value, 2);
             // the validity tile: days left to receive and to make calls, the dates in its popup
             var dates = ((JArray)State.Expand(piotr["mob"]["getDashboardDataAPIOut"]["accountDates"])).ToDictionary(d => (string)d["apiCode"], d => (string)d["value"]);
+            var receiveAndCall = new[] { dates["odbieracDo"], dates["dzwonicDo"] };
             var validity = tiles.Single(t => t.Title == Str.vCPFDefaultTitle.Value());
-            Assert.Equal(new[] { dates["odbieracDo"], dates["dzwonicDo"] }.Select(d => DaysTo(d).ToString()), new[] { validity.ValueTop, validity.ValueBottom });
-            Assert.Equal(new[] { dates["odbieracDo"], dates["dzwonicDo"] }.Select(d => string.Format(Str.PrepaidCallsInfoFormat.Value(), DaysTo(d), d)), validity.PopInfoList.Select(i => i.Value));
+            Assert.Equal(receiveAndCall.Select(d => DaysTo(d).ToString()), new[] { validity.ValueTop, validity.ValueBottom });
+            Assert.Equal(receiveAndCall.Select(d => string.Format(Str.PrepaidCallsInfoFormat.Value(), DaysTo(d), d)), validity.PopInfoList.Select(i => i.Value));
 
             var jan = Host.Server.State.FindAccount("jan.wisniewski")["fix"];
             tiles = await Dashboard("jan.wisniewski", "Domowy1234");
