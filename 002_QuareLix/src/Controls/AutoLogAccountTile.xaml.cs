@@ -16,9 +16,9 @@ namespace QuareLix.Controls
 		{
 			if (propertyName == "Show")
 			{
-				// Children copy the tile's own IsVisible at the moment Show changes, not the Show
-				// value; all start hidden in XAML.
-				this.ErrorImage.IsVisible = this.AutoLogAccountTileTitle.IsVisible = this.AutoLogAccountInfo.IsVisible = this.CreateAccountButton.IsVisible = this.LoginButton.IsVisible = this.IsVisible;
+				// Children copy the Show value at the moment Show changes;
+				// all start hidden in XAML.
+				this.ErrorImage.IsVisible = this.AutoLogAccountTileTitle.IsVisible = this.AutoLogAccountInfo.IsVisible = this.CreateAccountButton.IsVisible = this.LoginButton.IsVisible = (bool)this.GetValue(ShowProperty);
 			}
 			base.OnPropertyChanged(propertyName);
 		}
