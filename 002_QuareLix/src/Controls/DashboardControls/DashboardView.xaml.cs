@@ -83,8 +83,8 @@ namespace QuareLix.Controls.DashboardControls
             if (newCollection != null)
             {
                 newCollection.CollectionChanged += reorderView.Items_CollectionChanged;
-                // Builds the grid views straight from the new collection. _dashboardItems is not
-                // refilled here.
+                // Builds the grid views from the new collection and refills _dashboardItems to
+                // match it.
                 reorderView.ProcessItems(newCollection);
             }
         }
@@ -327,6 +327,14 @@ namespace QuareLix.Controls.DashboardControls
         {
             this.WrapLayout.Children.Clear();
 
+            _dashboardItems.CollectionChanged -= DashboardItems_CollectionChanged;
+            _dashboardItems.Clear();
+            foreach (var item in items.Where(i => !i.IsInEditor))
+            {
+                _dashboardItems.Add(item);
+            }
+            _dashboardItems.CollectionChanged += DashboardItems_CollectionChanged;
+
             foreach (var item in items)
             {
                 AddItem(item);
@@ -396,7 +404,7 @@ namespace QuareLix.Controls.DashboardControls
             // The default index of -1 appends the tile to the end.
             if (index >= 0)
             {
-                this.WrapLayout.Children.Insert(index, view);
+                this.WrapLayout.Children.Insert(Math.Min(index, this.WrapLayout.Children.Count), view);
             }
             else
             {
@@ -427,9 +435,13 @@ namespace QuareLix.Controls.DashboardControls
         private void SetEditMode(bool isEditMode)
         {
             // Keeps the property in sync when the change comes from a long press or the editor.
-            // Setting the same value again does not raise propertyChanged, so this does not
-            // recurse.
-            IsInEditMode = isEditMode;
+            // Setting a new value raises propertyChanged, which calls back into this method to
+            // apply the mode, so the work is done only once.
+            if (IsInEditMode != isEditMode)
+            {
+                IsInEditMode = isEditMode;
+                return;
+            }
             // Entering or leaving edit mode always cancels a pending drag until the next long
             // press.
             _canDrag = false;
@@ -748,9 +760,9 @@ namespace QuareLix.Controls.DashboardControls
                         }
                         if (scroll_down)
                         {
-                            // Scrolling down stops once ScrollY reaches the scroll view's own
-                            // height minus 10.
-                            if (_parentScrollView.ScrollY < _parentScrollView.Bounds.Height - 10)
+                            // Scrolling down stops once ScrollY is within 10 of the end of the
+                            // content.
+                            if (_parentScrollView.ScrollY < _parentScrollView.ContentSize.Height - _parentScrollView.Bounds.Height - 10)
                             {
                                 view.Layout(new Rectangle(x, y + 10, view.Bounds.Width, view.Bounds.Height));
                                 _parentScrollView.ScrollToAsync(0, _parentScrollView.ScrollY + 10, false);
@@ -762,12 +774,11 @@ namespace QuareLix.Controls.DashboardControls
 
                     _movePoint = new Point(_startCenterX + args.TotalX, _startCenterY + args.TotalY);
 
-                    // Snaps the drop preview to a grid cell. The cell index uses SquareSize alone
-                    // as the divisor, and the position uses the tile plus its gap. For example,
-                    // with size 168 and spacing 8, a centre X of 250 gives cell 1 and a preview X
-                    // of 176.
-                    x = Math.Floor(_movePoint.X / this.SquareSize) * (this.SquareSize + ColumnSpace);
-                    y = Math.Floor(_movePoint.Y / this.SquareSize) * (this.SquareSize + ColumnSpace);
+                    // Snaps the drop preview to a grid cell. The cell index and the position both
+                    // use the tile plus its gap, as the drop does. For example, with size 168 and
+                    // spacing 8, a centre X of 250 gives cell 1 and a preview X of 176.
+                    x = Math.Floor(_movePoint.X / (this.SquareSize + ColumnSpace)) * (this.SquareSize + ColumnSpace);
+                    y = Math.Floor(_movePoint.Y / (this.SquareSize + ColumnSpace)) * (this.SquareSize + ColumnSpace);
 
                     this.WrapLayout.DragMove(new Rectangle(x, y, this.SquareSize, this.SquareSize));
 
@@ -784,8 +795,8 @@ namespace QuareLix.Controls.DashboardControls
                     // The final cell uses size plus gap as the divisor. With size 168 and spacing
                     // 8, a centre X of 250 gives column 1, and a centre Y of 400 gives row 2, so
                     // with 2 columns the index is 5.
-                    startColumn = (int)(Math.Floor(_movePoint.X / (this.SquareSize + ColumnSpace)));
-                    startRow = (int)Math.Floor(_movePoint.Y / (this.SquareSize + ColumnSpace));
+                    startColumn = Math.Max(0, (int)(Math.Floor(_movePoint.X / (this.SquareSize + ColumnSpace))));
+                    startRow = Math.Max(0, (int)Math.Floor(_movePoint.Y / (this.SquareSize + ColumnSpace)));
                     // Clamps so that a drop below the last row lands on the last index instead of
                     // running past the children.
                     moveIndex = (int)Math.Min(startColumn + startRow * ColumnCount, this.WrapLayout.Children.Count - 1);
@@ -794,7 +805,7 @@ namespace QuareLix.Controls.DashboardControls
 
                     // Dropped on its own cell, so nothing is reordered and the layout only
                     // restores the tile's slot.
-                    if (moveIndex == movingViewIndex)
+                    if (moveIndex == movingViewIndex && moveIndex == _startIndex)
                     {
                         this.WrapLayout.RefreshLayout();
                     }
