@@ -91,11 +91,14 @@ namespace QuareLix.Controls
 					{
 						for(var i=0; i<e.OldItems.Count; i++)
 						{
-							// Each removed view is looked up by adding the loop counter to
-							// OldStartingIndex. This relies on ItemsLayout.Children holding one
-							// view per entry, in the same order as _items.
-							var square = ItemsLayout.Children[i + e.OldStartingIndex];
-							RemoveItemView(square);
+							// Each removed view is looked up through its BindingContext, so views
+							// that are still animating out do not shift the lookup.
+							var oldItem = e.OldItems[i];
+							var square = ItemsLayout.Children.FirstOrDefault(v => v.BindingContext == oldItem);
+							if(square != null)
+							{
+								RemoveItemView(square);
+							}
 						}
 					}
 					break;
@@ -203,8 +206,7 @@ namespace QuareLix.Controls
 			}
 
 			// The view is removed only after the scale-out animation ends. Until then it stays in
-			// Children, so a later remove event that looks views up by position still finds it in
-			// place.
+			// Children; remove events find views by their entry rather than by position.
 			ItemsLayout.Children.Remove(view);
 			UpdateItemsLayoutVisibility();
 		}
