@@ -43,6 +43,9 @@ namespace QuareLix.Controls
 
         public void OnDatasetChanged()
         {
+            Children.Clear();
+            _entries.Clear();
+
             // Without a dataset nothing is built, so the canvas stays empty until one is set.
             if (_parent?.InternalDataset == null)
             {
