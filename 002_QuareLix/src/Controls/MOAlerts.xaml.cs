@@ -356,11 +356,11 @@ namespace QuareLix.Controls
                 }
 
                 // A drag of more than 30 units from the touch start counts as a swipe; it is then
-                // judged by where the finger ends relative to half the card's width, not by the
-                // card's offset.
+                // judged by its direction and by where the finger ends relative to half the card's
+                // width, not by the card's offset.
                 if (Math.Abs(wholeDistance) > VIEW_TOTAL_DIST_REQUIRED_TO_TREAT_AS_SWIPE)
                 {
-                    if (endPoint >= view.Width / 2)
+                    if (wholeDistance > 0 && endPoint >= view.Width / 2)
                         RemoveAlert();
                     else
                         BackToStartWithAlert();
