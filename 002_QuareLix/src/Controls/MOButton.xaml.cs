@@ -193,9 +193,9 @@ namespace QuareLix.Controls
         }
 
         public static readonly BindableProperty TextStyleProperty = BindableProperty.Create( nameof( TextStyle ), typeof( Style ), typeof( MOButton ), null, propertyChanged: OnTexStyleChanged );
-        public double TextStyle
+        public Style TextStyle
         {
-            get { return (double) GetValue( TextStyleProperty ); }
+            get { return (Style) GetValue( TextStyleProperty ); }
             set { SetValue( TextStyleProperty, value ); }
         }
         static void OnTexStyleChanged( BindableObject bindable, object oldValue, object newValue )
