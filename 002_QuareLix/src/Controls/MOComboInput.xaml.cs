@@ -433,9 +433,12 @@ namespace QuareLix.Controls
                 })
             });
 
-            // This subscribes to a static App event, so App holds a reference to each constructed
-            // control through this handler.
-            App.OnCurrentThemeChangedEvent += App_OnCurrentThemeChangedEvent;
+            // The static App event holds this control only weakly, so a closed page's control can
+            // be collected; the handler then removes itself on the next theme change.
+            var control = new WeakReference<MOComboInput>(this);
+            App.ThemeChangedEventHandler handler = null;
+            handler = () => { if (control.TryGetTarget(out var target)) target.App_OnCurrentThemeChangedEvent(); else App.OnCurrentThemeChangedEvent -= handler; };
+            App.OnCurrentThemeChangedEvent += handler;
 
             // Applies the initial idle colours and label size from the property values known at
             // construction.
