@@ -48,7 +48,7 @@ namespace QuareLix.Controls.MOControls
 				}
 				else
 				{
-					Entries = new System.Collections.ObjectModel.ObservableCollection<QuareLix.Tiles.TileBase>(_entry.PopInfoList);
+					Entries = new System.Collections.ObjectModel.ObservableCollection<QuareLix.Tiles.TileBase>(_entry.PopInfoList ?? Enumerable.Empty<QuareLix.Tiles.TileBase>());
 				}
 
 				// Entries is read here even when PopInfoList was null on the templated path, so it
