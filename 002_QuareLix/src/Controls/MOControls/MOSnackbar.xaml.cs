@@ -22,6 +22,7 @@ namespace QuareLix.Controls.MOControls
         public delegate void SnackbarEventHandler(bool isShowed, double snackHeight);
 
         private Timer mTimer;
+        private EventHandler mPendingShow;
 
         public MOSnackbar()
         {
@@ -50,10 +51,15 @@ namespace QuareLix.Controls.MOControls
             // yet. The animation waits for a size to arrive.
             if (Height < 0)
             {
-                SizeChanged += (sender, args) =>
+                if (mPendingShow != null)
+                    SizeChanged -= mPendingShow;
+                mPendingShow = (sender, args) =>
                 {
+                    SizeChanged -= mPendingShow;
+                    mPendingShow = null;
                     StartShowAnim(duration);
                 };
+                SizeChanged += mPendingShow;
             }
             else
                 StartShowAnim(duration);
