@@ -13,7 +13,13 @@ namespace QuareLix.Controls
 
         public static readonly BindableProperty SelectionColorProperty =
             BindableProperty.Create("SelectionColor", typeof(Color), typeof(MODashItemSelector), Color.Transparent, BindingMode.OneWay,
-            null, (bindable, oldValue, newValue) => (bindable as MODashItemSelector).SelectionColor = (Color)newValue);
+            null, (bindable, oldValue, newValue) =>
+            {
+                var view = bindable as MODashItemSelector;
+                view.SelectionColor = (Color)newValue;
+                view.xLeftPart.BackgroundColor = view.IsLeftSelection ? view.SelectionColor : Color.Transparent;
+                view.xRightPart.BackgroundColor = view.IsRightSelection ? view.SelectionColor : Color.Transparent;
+            });
 
         public Color SelectionColor
         {
@@ -29,8 +35,8 @@ namespace QuareLix.Controls
             var view = bindable as MODashItemSelector;
             view.IsLeftSelection = (bool)newValue;
 
-            // The half takes SelectionColor as it stands at this moment, so a later colour change
-            // only shows after the flag goes false and back to true.
+            // The half takes SelectionColor as it stands at this moment; a later colour change
+            // is applied by the SelectionColor callback.
             view.xLeftPart.BackgroundColor = view.IsLeftSelection ? view.SelectionColor : Color.Transparent;
         }
 
@@ -48,8 +54,8 @@ namespace QuareLix.Controls
             var view = bindable as MODashItemSelector;
             view.IsRightSelection = (bool)newValue;
 
-            // The colour is read only here, when the flag changes; with the default Transparent
-            // colour, selecting leaves the half invisible.
+            // The colour is read here when the flag changes and again by the SelectionColor
+            // callback; with the default Transparent colour, selecting leaves the half invisible.
             view.xRightPart.BackgroundColor = view.IsRightSelection ? view.SelectionColor : Color.Transparent;
         }
 
