@@ -133,7 +133,7 @@ namespace QuareLix.Controls
 
         private static void OnPasswordChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            if (oldValue.Equals(newValue))
+            if (Equals(oldValue, newValue))
                 return;
 
             var pinCode = (MOPinCode)bindable;
@@ -197,8 +197,7 @@ namespace QuareLix.Controls
 
         private void Init()
         {
-            if (_pinBoxes == null)
-                _pinBoxes = new List<PinBox>();
+            _pinBoxes = new List<PinBox>();
 
             // Rebuilding drops any digits already shown; callers that need them call SetMOPinCode
             // afterwards.
@@ -224,7 +223,7 @@ namespace QuareLix.Controls
 
             _pinBoxes[0].IsActive = true;
 
-            // The same list instance is cleared, refilled and assigned back to PinBoxes.
+            // A new list instance is filled and assigned to PinBoxes.
             PinBoxes = _pinBoxes;
         }
 
@@ -232,7 +231,7 @@ namespace QuareLix.Controls
         {
             // The number of characters entered is also the index of the next box to fill. For
             // example, "12" with Length 4 shows digits in boxes 0 and 1 and highlights box 2.
-            var index = Password.Length;
+            var index = Password?.Length ?? 0;
 
             // Clear every box first so that digits removed from Password vanish and only one box
             // stays highlighted.
@@ -246,7 +245,7 @@ namespace QuareLix.Controls
 
             if (index > 0)
             {
-                for (int i = 0; i < Password.Length; i++)
+                for (int i = 0; i < Password.Length && i < _pinBoxes.Count; i++)
                 {
                     _pinBoxes[i].Digit = Password[i].ToString();
                 }
