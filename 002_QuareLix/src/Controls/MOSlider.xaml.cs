@@ -146,7 +146,7 @@ namespace QuareLix.Controls
                 // 0, Maximum 100, Step 5 and width 200, x = 73 gives 0.365 * 100 / 5 = 7.3, which
                 // rounds to 7, so Value = 35. Math.Round rounds halves to even: 7.5 gives 8, 6.5
                 // gives 6.
-                var lNewValue = (Math.Round((((mOSlider.Maximum - mOSlider.Minimum) * (lCalcValue)) / (mOSlider.Step))) * mOSlider.Step) + mOSlider.Minimum;
+                var lNewValue = Math.Min((Math.Round((((mOSlider.Maximum - mOSlider.Minimum) * (lCalcValue)) / (mOSlider.Step))) * mOSlider.Step) + mOSlider.Minimum, mOSlider.Maximum);
                 if (lNewValue != mOSlider.Value)
                 {
                     mOSlider.Value = lNewValue;
