@@ -249,11 +249,15 @@ namespace QuareLix.Controls
                 control.vGrid.IsVisible = false;
                 control.vGridForSwitchOnly.IsVisible = true;
                 control.vDescLabelForSwitchOnly.Text = control.Description;
+                if (control.vSwitchOnly.On != control.Toggled)
+                    control.vSwitchOnly.On = control.Toggled;
             }
             else
             {
                 control.vGrid.IsVisible = true;
                 control.vGridForSwitchOnly.IsVisible = false;
+                if (control.vSwitch.On != control.Toggled)
+                    control.vSwitch.On = control.Toggled;
             }
         }
         #endregion
