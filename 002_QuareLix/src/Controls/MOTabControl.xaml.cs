@@ -47,7 +47,14 @@ namespace QuareLix.Controls
             get { return (string)GetValue(ContentPropertyPathProperty); }
             set { SetValue(ContentPropertyPathProperty, value); }
         }
-        static void ContentPropertyPathChanged(BindableObject bindable, object oldValue, object newValue) { }
+        static void ContentPropertyPathChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            var tabControl = bindable as MOTabControl;
+            if (tabControl != null && newValue != null && tabControl._selectedTabIndex > -1
+                && tabControl._selectedTabIndex < (tabControl.ItemsSource?.Count ?? 0))
+                tabControl.ContentView.SetBinding(BindingContextProperty,
+                    new Binding((string)newValue, source: tabControl.ItemsSource[tabControl._selectedTabIndex]));
+        }
         public static readonly BindableProperty AdditionalContentPropertyPathProperty =
             BindableProperty.Create("AdditionalContentPropertyPath", typeof(string), typeof(MOTabControl), null,
                 BindingMode.OneWay, null, AdditionalContentPropertyPathChanged);
@@ -81,8 +88,8 @@ namespace QuareLix.Controls
             var tabControl = bindable as MOTabControl;
             if (tabControl == null)
                 return;
-            // Negative values are ignored, leaving the current tab selected.
-            if ((int)newValue > -1)
+            // Negative or out-of-range values are ignored, leaving the current tab selected.
+            if ((int)newValue > -1 && (int)newValue < tabControl.TabsGrid.Children.Count)
                 tabControl.SelectTab((int)newValue);
         }
         public event EventHandler<int> TabSelected;
@@ -140,8 +147,9 @@ namespace QuareLix.Controls
                 })
             });
             // The title binds to TabTitlePropertyPath on the item set as the tab's BindingContext.
-            tab.Children.OfType<Label>().FirstOrDefault()
-                .SetBinding(Label.TextProperty, TabTitlePropertyPath);
+            if (TabTitlePropertyPath != null)
+                tab.Children.OfType<Label>().FirstOrDefault()
+                    .SetBinding(Label.TextProperty, TabTitlePropertyPath);
             TabsGrid.ColumnDefinitions.Add(new ColumnDefinition());
             // Each tab takes the column just added, so tabs share the width equally in list order.
             Grid.SetColumn(tab, TabsGrid.ColumnDefinitions.Count - 1);
@@ -161,7 +169,7 @@ namespace QuareLix.Controls
             if (_selectedTabIndex > -1 && _selectedTabIndex < TabsGrid.Children.Count)
                 DeselectTab(_selectedTabIndex);
             // Index is not range-checked here; callers pass 0 after tabs exist, a tapped tab's own
-            // position, or any non-negative SelectedTabIndex value.
+            // position, or an in-range SelectedTabIndex value.
             var selectedTab = TabsGrid.Children[index] as Grid;
             // Forces layout so the tab's X is current before the underline moves to it.
             selectedTab.ForceLayout();
@@ -174,8 +182,9 @@ namespace QuareLix.Controls
             // Content is read from ItemsSource by the same index, so tab order must match the list
             // order built in ProcessItems.
             var content = ItemsSource[index];
-            ContentView.SetBinding(BindingContextProperty,
-                new Binding(ContentPropertyPath, source: content));
+            if (ContentPropertyPath != null)
+                ContentView.SetBinding(BindingContextProperty,
+                    new Binding(ContentPropertyPath, source: content));
             ContentView.Content = GetContentView();
 
             // Extra content is shown only for items of this view model type with AdditionalContent
