@@ -290,10 +290,12 @@ namespace QuareLix.Controls
             var element = (bindable as MOTextInput);
             element.UpdateLayout();
 
-            // Disabled also makes the entry read-only. Leaving Disabled does not clear IsReadOnly
+            // Disabled also makes the entry read-only. Leaving Disabled clears IsReadOnly again
             // here.
             if (element.Status == InputStatus.Disabled)
                 element.IsReadOnly = true;
+            else if (oldValue is InputStatus previous && previous == InputStatus.Disabled)
+                element.IsReadOnly = false;
         }
 
         public InputStatus Status
@@ -505,7 +507,12 @@ namespace QuareLix.Controls
                 })
             });
 
-            App.OnCurrentThemeChangedEvent += App_OnCurrentThemeChangedEvent;
+            // The static App event holds this control only weakly, so a closed page's control can
+            // be collected; the handler then removes itself on the next theme change.
+            var control = new WeakReference<MOTextInput>(this);
+            App.ThemeChangedEventHandler handler = null;
+            handler = () => { if (control.TryGetTarget(out var target)) target.App_OnCurrentThemeChangedEvent(); else App.OnCurrentThemeChangedEvent -= handler; };
+            App.OnCurrentThemeChangedEvent += handler;
 
             UpdateLayout();
             // The property-changed callback does not run for the default CanPeek value, so the
