@@ -80,7 +80,6 @@ namespace QuareLix.Controls
                 if (IsLoadingMore != value)
                 {
                     SetValue(IsLoadingMoreProperty, value);
-                    LoadingMoreChanged?.Invoke(this, new GenericValueChangedEventsArgs<bool>(value));
                 }
             }
         }
@@ -100,7 +99,8 @@ namespace QuareLix.Controls
 
         private static void OnIsLoadingMoreChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            ((NativeListView) bindable).IsLoadingMore = (bool) newValue;
+            var view = (NativeListView) bindable;
+            view.LoadingMoreChanged?.Invoke(view, new GenericValueChangedEventsArgs<bool>((bool) newValue));
         }
     }
 }
