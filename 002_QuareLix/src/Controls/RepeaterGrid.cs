@@ -113,6 +113,17 @@ namespace QuareLix.Controls
         {
             var isLayoutUpdateRequired = false;
 
+            if (e.Action == NotifyCollectionChangedAction.Reset)
+            {
+                Children.Clear();
+                foreach (var item in ItemsSource)
+                {
+                    var view = CreateChildViewFor(item as IRepeaterGridChild);
+                    Children.Add(view);
+                    OnItemCreated(view);
+                }
+                isLayoutUpdateRequired = true;
+            }
             if (e.OldItems != null)
             {
                 Children.RemoveAt(e.OldStartingIndex);
