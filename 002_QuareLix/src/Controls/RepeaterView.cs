@@ -105,6 +105,21 @@ namespace QuareLix.Controls
 		{
 			var relayout = false;
 
+			if (e.Action == NotifyCollectionChangedAction.Reset)
+			{
+				Children.Clear();
+				if (ItemsSource != null)
+				{
+					foreach (var item in ItemsSource)
+					{
+						var resetView = CreateChildViewFor(item);
+						Children.Add(resetView);
+						OnItemCreated(resetView);
+					}
+				}
+				relayout = true;
+			}
+
 			if (e.OldItems != null)
 			{
 				// A Replace event has both lists: child 2 is removed here, then the new view is
