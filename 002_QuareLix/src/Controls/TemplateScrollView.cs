@@ -214,12 +214,13 @@ namespace QuareLix.Controls
 							{
 								var OldAnchorX = cell.View.AnchorX;
 								var OldAnchorY = cell.View.AnchorY;
+								var OldOpacity = cell.View.Opacity;
 
 								cell.View.AnchorX = 0.48;
 								cell.View.AnchorY = 0.48;
 
 								// Press effect: shrink to 0.8, grow back, then fade out. The view
-								// is left at opacity 0 after this.
+								// gets its previous opacity back afterwards.
 								await cell.View.MoScaleTo(0.8, 50);
 								await Task.Delay(50);
 
@@ -232,11 +233,11 @@ namespace QuareLix.Controls
 								cell.View.AnchorY = OldAnchorY;
 
 								await Task.Delay(100);
+								cell.View.Opacity = OldOpacity;
 							}
 							OnItemTapped(item);
-							// The command is executed with null; the parameter chosen above is set
-							// only on the gesture recognizer.
-							command?.Execute(null);
+							// The command is executed with the parameter chosen above.
+							command?.Execute(parameter);
 							IsAction = false;
 						}
 						catch (Exception e)
