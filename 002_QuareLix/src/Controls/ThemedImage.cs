@@ -1,3 +1,4 @@
+using System;
 using QuareLix.Enums;
 using QuareLix.Utils;
 using Xamarin.Forms;
@@ -41,7 +42,29 @@ namespace QuareLix.Controls
 
         public ThemedImage()
         {
-            App.OnCurrentThemeChangedEvent += OnThemeChanged;
+            App.OnCurrentThemeChangedEvent += new ThemeChangedRelay(this).Invoke;
+        }
+
+        private sealed class ThemeChangedRelay
+        {
+            private readonly WeakReference<ThemedImage> _target;
+
+            public ThemeChangedRelay(ThemedImage target)
+            {
+                _target = new WeakReference<ThemedImage>(target);
+            }
+
+            public void Invoke()
+            {
+                if (_target.TryGetTarget(out var image))
+                {
+                    image.OnThemeChanged();
+                }
+                else
+                {
+                    App.OnCurrentThemeChangedEvent -= Invoke;
+                }
+            }
         }
 
         private void OnThemeChanged()
