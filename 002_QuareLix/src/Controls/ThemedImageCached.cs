@@ -36,8 +36,12 @@ namespace QuareLix.Controls
 
         public ThemedImageCached()
         {
-            // Subscribes to the app-wide theme event for as long as the control exists.
-            App.OnCurrentThemeChangedEvent += OnThemeChanged;
+            // Subscribes to the app-wide theme event holding this control only weakly, so a closed
+            // page's image can be collected; the handler then removes itself.
+            var image = new System.WeakReference<ThemedImageCached>(this);
+            App.ThemeChangedEventHandler handler = null;
+            handler = () => { if (image.TryGetTarget(out var target)) target.OnThemeChanged(); else App.OnCurrentThemeChangedEvent -= handler; };
+            App.OnCurrentThemeChangedEvent += handler;
         }
 
         private void OnThemeChanged()
