@@ -59,7 +59,7 @@ namespace QuareLix.Controls
             var control = (TutorialControl)bindable;
             // The order below matters. Pages are rebuilt first, and dots exist only for
             // non-WELCOME tutorials with more than one page.
-            if (oldValue != newValue && control.ItemsSource.Any())
+            if (oldValue != newValue && control.ItemsSource != null && control.ItemsSource.Any())
             {
                 control.CreateTutorial();
                 if (control.TypeTutorialPage != TutorialType.WELCOME && control._content.Count > 1)
