@@ -1,6 +1,7 @@
 namespace QuareLix.Controls
 {
     using Xamarin.Forms;
+    using System;
     using System.Runtime.CompilerServices;
 
     /// <summary>
@@ -15,7 +16,22 @@ namespace QuareLix.Controls
         {
             // On a theme change, span defaults and the binding context are applied again from this
             // label.
-            App.OnCurrentThemeChangedEvent += UpdateFormattedTextBindingContext;
+            // The static App event holds this label only weakly; once the label is collected, the
+            // handler removes itself on the next theme change.
+            var weakSelf = new WeakReference<XLabel>(this);
+            App.ThemeChangedEventHandler handler = null;
+            handler = () =>
+            {
+                if (weakSelf.TryGetTarget(out var label))
+                {
+                    label.UpdateFormattedTextBindingContext();
+                }
+                else
+                {
+                    App.OnCurrentThemeChangedEvent -= handler;
+                }
+            };
+            App.OnCurrentThemeChangedEvent += handler;
         }
 
         /// <summary>
