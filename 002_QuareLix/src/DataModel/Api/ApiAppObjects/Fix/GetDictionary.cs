@@ -141,9 +141,8 @@ namespace QuareLix.DataModel.Api.ApiAppObjects.Fix
         {
             if (DictionarySymptomItems != null)
             {
-                // An item with no parentLabel throws here, since Equals is called on a null
-                // reference.
-                return DictionarySymptomItems.Where(dictItem => dictItem.mParentLabel.Equals(aProductName)).OrderBy(dictItem => dictItem.mSequence).ToList();
+                // Items with no parentLabel are dropped.
+                return DictionarySymptomItems.Where(dictItem => dictItem.mParentLabel != null && dictItem.mParentLabel.Equals(aProductName)).OrderBy(dictItem => dictItem.mSequence).ToList();
             }
             return null;
         }
