@@ -12,8 +12,7 @@ namespace QuareLix.DataModel.Api.ApiAppObjects.Fix
         private getOrdersAPIOut mOutRawObject;
 
         /// <summary>
-        /// The filter is only checked for null. When one is given, an empty filter is sent, not its
-        /// contents.
+        /// The filter is only checked for null. When one is given, it is sent with its contents.
         /// </summary>
         public GetOrders(string lAccountId, filter lFilter = null) : base(GlobalSettings.AppVersionForApi)
         {
@@ -28,7 +27,7 @@ namespace QuareLix.DataModel.Api.ApiAppObjects.Fix
             apiIn.accountId = lAccountId;
             if (lFilter != null)
             {
-                apiIn.filter = new QuareLix.DataModel.Api.ApiRawObjects.Ptp.filter();
+                apiIn.filter = lFilter;
             }           
 
             _apiDataIn = apiIn;
