@@ -182,6 +182,11 @@ namespace QuareLix.DataModel.Api.ApiAppObjects.Fix
 
             foreach (account account in _outRawObject.account)
             {
+                if (account.relatedService == null)
+                {
+                    continue;
+                }
+
                 foreach (relatedService relatedService in account.relatedService)
                 {
                     if (relatedService.instanceId.ToLower().Equals(instanceId.ToLower()))
