@@ -1,6 +1,7 @@
 using QuareLix.DataModel.Api.ApiRawObjects.Ptp;
 using QuareLix.DataModel.Payments;
 using QuareLix.Utils;
+using System.Globalization;
 namespace QuareLix.DataModel.Api.ApiAppObjects.Fix
 {
     class ManageQuickPayStatus : ManageQuickPayStatusBase
@@ -13,14 +14,18 @@ namespace QuareLix.DataModel.Api.ApiAppObjects.Fix
         {
             get
             {
-                // -1 means no commission was given, or it failed to parse, since TryParse leaves 0
-                // rather than -1 on failure.
+                // -1 means no commission was given, or it failed to parse; a failed TryParse leaves
+                // -1 in place.
                 decimal lTariffValue = -1.0m;
                 if (_outRawObject != null && !string.IsNullOrEmpty(_outRawObject.commissionValueBm))
                 {
-                    // The parse uses the current culture, so the decimal separator in
-                    // commissionValueBm must match the device locale.
-                    decimal.TryParse(_outRawObject.commissionValueBm, out lTariffValue);
+                    // The parse uses the invariant culture, so commissionValueBm is read with a dot
+                    // as the decimal separator whatever the device locale.
+                    decimal parsedValue;
+                    if (decimal.TryParse(_outRawObject.commissionValueBm, NumberStyles.Number, CultureInfo.InvariantCulture, out parsedValue))
+                    {
+                        lTariffValue = parsedValue;
+                    }
                 }
                 return lTariffValue;
             }
