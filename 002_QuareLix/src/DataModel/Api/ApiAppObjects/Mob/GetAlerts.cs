@@ -116,8 +116,8 @@ namespace QuareLix.DataModel.Api.ApiAppObjects.Mob
         {
             get
             {
-                string result = string.IsNullOrEmpty(mAlertShortInfo) ? mAlertInfo : mAlertShortInfo;
-                // Cut to 70 characters plus "..." for short display; this throws if both info
+                string result = (string.IsNullOrEmpty(mAlertShortInfo) ? mAlertInfo : mAlertShortInfo) ?? string.Empty;
+                // Cut to 70 characters plus "..." for short display; gives empty text if both info
                 // texts are null.
                 if (result.Length > 70)
                 {
