@@ -51,10 +51,9 @@ namespace QuareLix.DataModel.Api.ApiAppObjects.Mob
                 // "123,45 PLN" the match is "123,45". A string that starts with other text matches
                 // empty, and the decimal parse then throws.
                 const string decimalRegExpresion = @"[\-\+]?[0-9]*([.,][0-9]+)?";
-                // Unlike mAmount, the comma is not swapped for a dot here. Under invariant
-                // culture, "10,50" is therefore read with the comma as a group separator, not as
-                // 10.50.
-                var decAmount = decimal.Parse(Regex.Match(aCoverPage.openAmount, decimalRegExpresion).Value, CultureInfo.InvariantCulture);
+                // As for mAmount, the comma is swapped for a dot here, so under invariant
+                // culture "10,50" is read as 10.50.
+                var decAmount = decimal.Parse(Regex.Match(aCoverPage.openAmount, decimalRegExpresion).Value.Replace(",", "."), CultureInfo.InvariantCulture);
                 mIsPaid = aCoverPage.isPaid == getCoverPagesAPIOutIsPaid.yes;
                 mOpenAmount = decAmount;
                 mPaymentDate = DateTime.Parse(aCoverPage.dueDate, CultureInfo.InvariantCulture);
@@ -81,7 +80,7 @@ namespace QuareLix.DataModel.Api.ApiAppObjects.Mob
                         // An amount that cannot be parsed throws, and the caller then drops the
                         // whole cover page, not just this invoice.
                         mInvoices.Add(new InvoiceDetail(invoiceRaw.invoiceId, invoiceRaw.documentDesc, invoiceRaw.documentType,
-                            decimal.Parse(Regex.Match(invoiceRaw.amount, decimalRegExpresion).Value, CultureInfo.InvariantCulture),
+                            decimal.Parse(Regex.Match(invoiceRaw.amount, decimalRegExpresion).Value.Replace(",", "."), CultureInfo.InvariantCulture),
                             dueDate
                         ));
                     }
@@ -107,9 +106,9 @@ namespace QuareLix.DataModel.Api.ApiAppObjects.Mob
                         }
 
                         mInstalments.Add(new InstalmentDetail(instalment.documentDesc,
-                                                                       decimal.Parse(Regex.Match(instalment.amount, decimalRegExpresion).Value, CultureInfo.InvariantCulture),
+                                                                       decimal.Parse(Regex.Match(instalment.amount, decimalRegExpresion).Value.Replace(",", "."), CultureInfo.InvariantCulture),
                                                                        dueDate,
-                                                                       decimal.Parse(Regex.Match(instalment.openAmount, decimalRegExpresion).Value, CultureInfo.InvariantCulture),
+                                                                       decimal.Parse(Regex.Match(instalment.openAmount, decimalRegExpresion).Value.Replace(",", "."), CultureInfo.InvariantCulture),
                                                                        instalmentNumber,
                                                                        instalment.instalmentPlanId));
                     }
@@ -311,8 +310,8 @@ namespace QuareLix.DataModel.Api.ApiAppObjects.Mob
                                     // amount fails to parse is dropped, and the other instalments
                                     // of the plan are kept.
                                     DateTime dueDate = DateTime.Parse(instalment.dueDate, CultureInfo.InvariantCulture);
-                                    var amount = decimal.Parse(Regex.Match(instalment.amount, decimalRegExpresion).Value, CultureInfo.InvariantCulture);
-                                    var openAmount = decimal.Parse(Regex.Match(instalment.openAmount, decimalRegExpresion).Value, CultureInfo.InvariantCulture);
+                                    var amount = decimal.Parse(Regex.Match(instalment.amount, decimalRegExpresion).Value.Replace(",", "."), CultureInfo.InvariantCulture);
+                                    var openAmount = decimal.Parse(Regex.Match(instalment.openAmount, decimalRegExpresion).Value.Replace(",", "."), CultureInfo.InvariantCulture);
                                     long instalmentNumber = 0;
                                     if (instalment.numberSpecified)
                                     {
