@@ -153,7 +153,7 @@ public class MainPackageData
 
                 foreach (Api.ApiRawObjects.Teldero.packageValue item in lRawPackage.values)
                 {
-                    if (mPackageValue.Length != 0)
+                    if (!string.IsNullOrEmpty(mPackageValue))
                     {
                         mPackageValue = string.Concat(mPackageValue, " / ", item.value);
                     }
