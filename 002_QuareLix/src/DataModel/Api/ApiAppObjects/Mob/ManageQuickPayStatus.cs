@@ -1,6 +1,7 @@
 using QuareLix.DataModel.Api.ApiRawObjects.Teldero;
 using QuareLix.DataModel.Payments;
 using QuareLix.Utils;
+using System.Globalization;
 
 namespace QuareLix.DataModel.Api.ApiAppObjects.Mob
 {
@@ -15,13 +16,17 @@ namespace QuareLix.DataModel.Api.ApiAppObjects.Mob
             get
             {
                 // -1 means no value, either because there is no response, the field is empty, or
-                // it is not a number; TryParse writes 0 on failure, which overwrites -1.
+                // it is not a number; a failed TryParse leaves -1 in place.
                 decimal returnValue = -1.0m;
                 if (_outRawObject != null && !string.IsNullOrEmpty(_outRawObject.commitionValuesBm))
                 {
-                    // TryParse uses the current culture, so the decimal separator depends on the
-                    // device settings.
-                    decimal.TryParse(_outRawObject.commitionValuesBm, out returnValue);
+                    // TryParse uses the invariant culture, so commitionValuesBm is read with a dot
+                    // as the decimal separator whatever the device locale.
+                    decimal parsedValue;
+                    if (decimal.TryParse(_outRawObject.commitionValuesBm, NumberStyles.Number, CultureInfo.InvariantCulture, out parsedValue))
+                    {
+                        returnValue = parsedValue;
+                    }
                 }
                 return returnValue;
             }
