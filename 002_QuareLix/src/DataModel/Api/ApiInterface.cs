@@ -132,7 +132,7 @@ namespace QuareLix.DataModel.Api
                             // The OAuth timestamp is in whole seconds since the Unix epoch. For
                             // example, 1 500 000 000 123 ms becomes "1500000000".
                             DateTime unixEpoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
-                            TimeSpan timeSpan = (DateTime.Now - unixEpoch);
+                            TimeSpan timeSpan = (DateTime.UtcNow - unixEpoch);
                             int timeStamp = (int)(timeSpan.TotalMilliseconds / 1000.0);
                             string timeStampString = timeStamp.ToString();
                             // The nonce is the timestamp followed by a new GUID, so two requests
@@ -589,7 +589,7 @@ namespace QuareLix.DataModel.Api
         {
             //prepare tokens for authorization
             DateTime unixEpoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
-            TimeSpan timeSpan = (DateTime.Now - unixEpoch);
+            TimeSpan timeSpan = (DateTime.UtcNow - unixEpoch);
             int timeStamp = (int)(timeSpan.TotalMilliseconds / 1000.0);
             string timeStampString = timeStamp.ToString();
             string nonce = timeStampString + Guid.NewGuid().ToString();
