@@ -55,8 +55,8 @@ namespace QuareLix.DataModel.UserLayer
                     else
                     {
                         // For other types, the preferred product is the one whose second id equals
-                        // its main id; this throws if any product has a null mSecondApiId.
-                        var product = mProductsList.FirstOrDefault(item => item.mSecondApiId.Equals(item.mMainApiId));
+                        // its main id; products with a null mSecondApiId are skipped.
+                        var product = mProductsList.FirstOrDefault(item => item.mSecondApiId != null && item.mSecondApiId.Equals(item.mMainApiId));
 
                         if (product == null)
                             product = mProductsList[0];
