@@ -434,7 +434,7 @@ namespace QuareLix.DataModel.UserLayer
 
             HttpResponseMessage response = null;
             request.Content =
-                new StringContent("msisdn=" + msisdn + "&request_token=" + userApiCred.mRequestTokens.mRequestToken,
+                new StringContent("msisdn=" + WebUtility.UrlEncode(msisdn) + "&request_token=" + userApiCred.mRequestTokens.mRequestToken,
                     Encoding.UTF8, "application/x-www-form-urlencoded");
             try
             {
