@@ -551,7 +551,7 @@ namespace QuareLix.DataModel.UserLayer
 
                     await _dataBase.Remove(productList);
                 }
-                else
+                else if (productMobData.Count > 0)
                 {
                     var loginProduct = productMobData.FirstOrDefault(item => item.mLogged);
                     if (loginProduct != null)
@@ -604,7 +604,7 @@ namespace QuareLix.DataModel.UserLayer
 
                 var productList = await _dataBase.ReadTable<UserProduct>();
 
-                // Rows are matched by main id only, across all users. With an empty list, only
+                // Rows are matched by main id across all users, plus this user's own rows. With an empty list, only
                 // this user's own rows are replaced.
                 if (productFixData.Count > 0)
                 {
@@ -614,7 +614,7 @@ namespace QuareLix.DataModel.UserLayer
                     {
                         removeProdSet.AddRange(productList.Where(item2 => item2.mMainApiId == item).ToList());
                     }
-                    productList = removeProdSet;
+                    productList = removeProdSet.Union(productList.Where(item2 => item2.mUserId == user.mId)).ToList();
                 }
                 else
                 {
