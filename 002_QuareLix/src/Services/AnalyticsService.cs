@@ -98,8 +98,10 @@ namespace QuareLix.Services
 
         public void TrackNotification(string title, bool isInApp, Dictionary<string, string> parameters)
         {
-            // Notifications are tracked even when data collection is off; this is the only Track
-            // method without the DataCollecion check.
+            if (!MOSetting.DataCollecion)
+            {
+                return;
+            }
             foreach (var handler in _analyticsHandlers)
             {
                 handler.TrackNotification(title, isInApp, parameters);
