@@ -24,9 +24,9 @@ namespace QuareLix.Utils
 
 			var strStreetLine = string.Join(" ", streetLine).Trim();
 			// A ", " goes in only when the street line is over 9 characters and zip or city is
-			// present. Otherwise the two parts are joined with no separator.
+			// present. A shorter non-empty street line is separated from them by a space.
 			return strStreetLine +
-			       (strStreetLine.Length > 9 && string.Join(" ", addressLine).Trim().Length > 0 ? ", " : string.Empty) +
+			       (strStreetLine.Length > 0 && string.Join(" ", addressLine).Trim().Length > 0 ? (strStreetLine.Length > 9 ? ", " : " ") : string.Empty) +
 			       string.Join(" ", addressLine).Trim();
 		}
 	}
