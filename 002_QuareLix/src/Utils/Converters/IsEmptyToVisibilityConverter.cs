@@ -27,8 +27,8 @@ namespace QuareLix.Utils.Converters
 
 			if (value is string)
 			{
-				// Inverted mode always shows a string, even a blank one.
-				return (!string.IsNullOrWhiteSpace((string)value)) | reverseVisibility;
+				// A blank string counts as empty.
+				return (!string.IsNullOrWhiteSpace((string)value)) ^ reverseVisibility;
 			}
 
 			if (value is IList)
