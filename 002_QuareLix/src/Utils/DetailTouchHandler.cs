@@ -99,9 +99,11 @@ namespace QuareLix.Utils
         {
             if (_masterDetail.IsMasterPresented || touchSource != DrawerTouchSource.Detail) return false;
 
+            bool wasDragging = _dragging;
+
             Cleanup();
 
-            return _dragging;
+            return wasDragging;
         }
 
         public bool TryToAcceptTheTouch(Point p)
