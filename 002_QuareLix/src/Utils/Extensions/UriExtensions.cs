@@ -20,10 +20,10 @@ namespace QuareLix.Utils.Extensions
 			return uri.Query.TrimStart('?')
 				.Split(new[] { '&', ';' }, StringSplitOptions.RemoveEmptyEntries)
 				.Select(parameter => parameter.Split(new[] { '=' }, StringSplitOptions.RemoveEmptyEntries))
-				.GroupBy(parts => parts[0],
-					parts => parts.Length > 2
+				.GroupBy(parts => Uri.UnescapeDataString(parts[0]),
+					parts => Uri.UnescapeDataString(parts.Length > 2
 						 ? string.Join("=", parts, 1, parts.Length - 1)
-						 : (parts.Length > 1 ? parts[1] : ""))
+						 : (parts.Length > 1 ? parts[1] : "")))
 				.ToDictionary(grouping => grouping.Key,
 					grouping => string.Join(",", grouping));
 		}
