@@ -22,7 +22,7 @@ namespace QuareLix.Utils
 
 			// Every record is read; if none blocks, all of them are deleted before returning true.
 			var transactions = await dataBase.ReadTable<OneClickOfferTransaction>();
-			if (transactions.Any(t => (t.Date - DateTime.Now).TotalDays <= 3))
+			if (transactions.Any(t => (DateTime.Now - t.Date).TotalDays <= 3))
 			{
 				return false;
 			}
@@ -96,7 +96,7 @@ namespace QuareLix.Utils
 		public static async Task<bool> CanShowAcquisitionWithInternet(IApiInterface apiInterface, IDataBase dataBase)
 		{
 			var dataAcquisitionContract = await dataBase.ReadTable<OneClickOfferAcquisitionTransaction>();
-			if (dataAcquisitionContract.Any(t => (t.Date - DateTime.Now).TotalDays <= 3 && t.CheckDate))
+			if (dataAcquisitionContract.Any(t => (DateTime.Now - t.Date).TotalDays <= 3 && t.CheckDate))
 			{ return false; }
 
 			return true;
