@@ -31,7 +31,7 @@ namespace QuareLix.Utils
 			// throws ArgumentNullException from IsMatch.
 			var pattern = @"[a-z0-9!#$%&'*+/=?^_`{|}~-]+(?:\.[a-z0-9!#$%&'*+/=?^_`{|}~-]+)*@(?:[a-z0-9](?:[a-z0-9-]*[a-z0-9])?\.)+[a-z0-9](?:[a-z0-9-]*[a-z0-9])?";
 				
-			return new Regex(pattern).IsMatch(email);
+			return new Regex(pattern, RegexOptions.IgnoreCase).IsMatch(email);
 		}
 
 		public static string StripHtmlTags(this string source)
