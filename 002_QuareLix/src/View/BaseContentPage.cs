@@ -305,7 +305,7 @@ namespace QuareLix.View
         {
             // An expanded FAB is collapsed first and that press goes no further, so one back press
             // closes the FAB and a second one navigates.
-            if (_fab != null && _viewModel.HasFAB && _viewModel.IsExpandedFAB)
+            if (_fab != null && _viewModel != null && _viewModel.HasFAB && _viewModel.IsExpandedFAB)
             {
                 _viewModel.IsExpandedFAB = false;
                 _fab.ToggleFab();
