@@ -50,7 +50,7 @@ namespace QuareLix.View.Sys
         /// </summary>
         public void OnItem_Tapped (object sender, EventArgs args)
         {
-            var layoutBoundContext = (sender as MOLayoutBoundContext);
+            var layoutBoundContext = (sender as BindableObject);
             // Rows whose binding context is not an MOAccountMode are ignored, so only real account
             // rows open the picker.
             if (null == layoutBoundContext || !(layoutBoundContext.BindingContext is MOAccountMode))
