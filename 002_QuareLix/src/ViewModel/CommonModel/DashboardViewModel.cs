@@ -988,7 +988,7 @@ namespace QuareLix.ViewModel.CommonModel
 								List<OneClickOfferTransaction> lastOfferTransaction = await _dataBase.ReadTable<OneClickOfferTransaction>();
 								// A one-click transaction recorded within the last three days, or
 								// any future-dated one, hides the loyalty-end tile.
-								if (lastOfferTransaction.Any(t => (t.Date - DateTime.Now).TotalDays <= 3))
+								if (lastOfferTransaction.Any(t => (DateTime.Now - t.Date).TotalDays <= 3))
 								{
 									// Do not show end-of-loyalty tile
 								}
@@ -1513,6 +1513,7 @@ namespace QuareLix.ViewModel.CommonModel
 						return;
 					}
 
+					_infoSummary.Clear();
 					FixEvidenceProduct mainProduct = dataApi.UserProductList.FirstOrDefault(item => item.mMainApiId.Equals(LastUsedProduct.mMainApiId));
 					if (mainProduct != null)
 					{
@@ -1537,7 +1538,7 @@ namespace QuareLix.ViewModel.CommonModel
 					}
 
 					// Get products usage
-					_fixFullProduct = dataApi.GetFullProduct(_fixProduct.mSecondApiId);
+					_fixFullProduct = _fixProduct != null ? dataApi.GetFullProduct(_fixProduct.mSecondApiId) : null;
 				}
 				else
 				{
@@ -1670,8 +1671,11 @@ namespace QuareLix.ViewModel.CommonModel
 						AddTile(tile, _lastPosition++);
 					}
 
-					tile = _tileProcessor.ProcessFixedDashboardItems(_fixFullProduct, _fixProduct, _infoSummary, _subsDuration);
-					AddTile(tile, _lastPosition++);
+					if (_fixFullProduct != null)
+					{
+						tile = _tileProcessor.ProcessFixedDashboardItems(_fixFullProduct, _fixProduct, _infoSummary, _subsDuration);
+						AddTile(tile, _lastPosition++);
+					}
 
 					// Add TV GO tile
 					if (_tvGoProduct != null)
@@ -2021,12 +2025,8 @@ namespace QuareLix.ViewModel.CommonModel
 			{
 				if (item.OfferId == offerInCalendar.OfferId)
 				{
-					item.IsInCalendar = true;
+					item.IsInCalendar = false;
 					await _dataBase.SaveChangesInTable(item);
-				}
-				else
-				{
-					await _dataBase.Remove(item);
 				}
 			}
 		}
