@@ -139,10 +139,10 @@ namespace QuareLix.ViewModel.CommonModel
                 // progress indicator is toggled.
                 if (contractData != null && contractData.Customer != null)
                 {
-                    // The request is built only once. On a retry after an authorization prompt,
+                    // The request is built on each Next tap. On a retry after an authorization prompt,
                     // the same request object is authorized and sent again instead of being
                     // rebuilt.
-                    if (_modifyRequest == null)
+                    if (_modifyRequest == null || authInfo == null)
                     {
                         _modifyRequest = new SetContractData(LastUsedProduct.mSecondApiId, SelectedLegalForm,
                             contractData.Customer.segment, contractData.Customer.customerId);
