@@ -433,7 +433,8 @@ namespace QuareLix.ViewModel.CommonModel.Payments
                 // The source cancels itself once the configured status-checking timeout elapses,
                 // so the loop below ends on success, cancellation by the bank, or timeout,
                 // whichever comes first.
-                this.CancellationToken = new CancellationTokenSource(GlobalSettings.BlikPaymentStatusCheckingTimeOut.Value);
+                CancellationTokenSource tokenSource = new CancellationTokenSource(GlobalSettings.BlikPaymentStatusCheckingTimeOut.Value);
+                this.CancellationToken = tokenSource;
                 // The first status query waits ten seconds, giving the customer time to open the
                 // bank app before polling starts.
                 await Task.Delay(10000);
@@ -477,8 +478,11 @@ namespace QuareLix.ViewModel.CommonModel.Payments
 
                 // Reached only when the timeout fires without a final status. Balances are
                 // refreshed without the success screen, because the outcome is still unknown.
-                this.CancellationToken = null;
-                await this.CheckingPaymentStatusTimeOut();
+                if (this.CancellationToken == tokenSource)
+                {
+                    this.CancellationToken = null;
+                    await this.CheckingPaymentStatusTimeOut();
+                }
             }
             this.ChangeViewProgressState(false);
         }
@@ -559,6 +563,8 @@ namespace QuareLix.ViewModel.CommonModel.Payments
 
         public override bool HardwareButtons_BackPressed()
         {
+            this.CancellationToken?.Cancel();
+            this.CancellationToken = null;
             // Once the payment has succeeded, going back would reopen the payment flow, so the
             // invoice page is shown instead.
             if (this.SuccessContent)
