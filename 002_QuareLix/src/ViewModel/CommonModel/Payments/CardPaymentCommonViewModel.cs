@@ -295,6 +295,7 @@ namespace QuareLix.ViewModel.CommonModel.Payments
 			// the account code, so SetAccountCode sends a code to this method only for that
 			// request.
 			_isCardOneClickRequestAuthorize = false;
+			_isPayByCardRequestAuthorize = false;
             if (_setPaymentTransaction == null)
 			{
 				if (_userManager.ActiveUser.IsFixPaymentService)
@@ -349,6 +350,7 @@ namespace QuareLix.ViewModel.CommonModel.Payments
 		{
 			this.ChangeViewProgressState(true);
 			_isPayByCardRequestAuthorize = false;
+			_isCardOneClickRequestAuthorize = false;
 			if (string.IsNullOrEmpty(authInfo))
 			{
 				if (_setPaymentTransaction != null)
