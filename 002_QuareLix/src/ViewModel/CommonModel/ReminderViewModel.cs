@@ -143,9 +143,10 @@ namespace QuareLix.ViewModel.CommonModel
                     break;
             }
 
-            // If no ICalendarAlarmUtil is registered, the null-conditional yields null. That null
+            // If no ICalendarAlarmUtil is registered, the result is null. That null
             // is shown as a failure rather than treated as success.
-            bool? result = await DependencyService.Get<ICalendarAlarmUtil>()?.CreateAlarm(date, Title, paymentFrequently);
+            var calendarAlarmUtil = DependencyService.Get<ICalendarAlarmUtil>();
+            bool? result = calendarAlarmUtil == null ? (bool?)null : await calendarAlarmUtil.CreateAlarm(date, Title, paymentFrequently);
             if (!result.HasValue || (result.HasValue && !result.Value))
                 await DisplayAlert(messageFailure);
             else
