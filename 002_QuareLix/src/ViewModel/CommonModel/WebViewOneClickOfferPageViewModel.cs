@@ -138,6 +138,7 @@ namespace QuareLix.ViewModel.CommonModel
                 {
                     if (ShouldGoBack)
                     {
+                        ShouldGoBack = false;
                         Device.BeginInvokeOnMainThread(async () =>
                         {
                             Log.d(this, "Fallback Closing the one click offer view manually");
