@@ -83,7 +83,7 @@ namespace QuareLix.ViewModel.Fix
                 // empty one.
                 if (profileData.ApiDataError.ErrorCode == 0 || profileData.ApiDataError.CachedData)
                 {
-                    string phoneNumber = profileData.Contact.phoneNumber;
+                    string phoneNumber = profileData.Contact?.phoneNumber;
                     if (!string.IsNullOrEmpty(phoneNumber))
                     {
                         // The formatting variant depends only on the active user's flag; an empty
@@ -97,7 +97,7 @@ namespace QuareLix.ViewModel.Fix
                     {
                         BigUserImage = await DependencyService.Get<IPlatformUtils>().GetUserPictureAsync(phoneNumber, false, true);
                     }
-                    var individual = profileData.Party.individual;
+                    var individual = profileData.Party?.individual;
                     if (individual != null)
                     {
                         string[] personName = { individual.firstName, individual.lastName };
@@ -109,7 +109,7 @@ namespace QuareLix.ViewModel.Fix
                     {
                         // Organizations are used only when no individual is present; a missing
                         // legal name yields an empty name.
-                        var organization = profileData.Party.organization;
+                        var organization = profileData.Party?.organization;
                         if (organization != null)
                         {
                             var orgNameToSplit = string.Empty;
@@ -124,10 +124,11 @@ namespace QuareLix.ViewModel.Fix
             }
             ShowError(profileData);
 
-            // Without products there is no plan to show, so this returns before the snackbar and
-            // progress reset below.
+            // Without products there is no plan to show, so this stops the progress and returns
+            // before the snackbar below.
             if (!_userManager.ActiveUser.mProductsList.Any())
             {
+                ChangeViewProgressState(false);
                 return;
             }
 
