@@ -83,9 +83,8 @@ namespace QuareLix.ViewModel.Fix
                 return;
 
             ProgressVisibility = true;
-            // Resets to an empty filter list, the same list the "all" entry produces, before the
-            // first load.
-            CreateCallFilter(0);
+            // Builds the filter from the entry that is still selected, before the first load.
+            CreateCallFilter(Filters.FirstOrDefault(y => y.IsSelected)?.Filter ?? -1);
             await RefreshData();
         }
 
@@ -129,7 +128,7 @@ namespace QuareLix.ViewModel.Fix
             ConnectionsSourceList.Clear();
 
             var data = _apiInterface.LoadData(ApiDataTypes.F_GET_USAGES) as GetUsages;
-            if (data?.ApiDataError.ErrorCode == 0 || data?.ApiDataError.CachedData != null)
+            if (data?.ApiDataError.ErrorCode == 0 || data?.ApiDataError.CachedData == true)
             {
                 var list = data.GetConnectionsList(mCallFilter);
 
