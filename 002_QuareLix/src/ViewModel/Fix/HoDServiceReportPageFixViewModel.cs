@@ -442,8 +442,8 @@ namespace QuareLix.ViewModel.Fix
             if (!IsBack) {
                 var GetProductDataResult = _apiInterface.LoadData (ApiDataTypes.F_GET_PRODUCT_DATA) as GetProductData;
                 if (GetProductDataResult != null && GetProductDataResult.ApiDataError.ErrorCode == 0) {
-                    // mFullProd stays null when product data failed to load, and SendForm and
-                    // GetCaseSubtype read it without a check.
+                    // mFullProd stays null when product data failed to load, and SendForm then
+                    // shows the form again without sending.
                     mFullProd = GetProductDataResult.GetFullProduct (mTestCase.UserProductItem.mSecondApiId);
                 }
 
@@ -761,7 +761,7 @@ namespace QuareLix.ViewModel.Fix
             ChangeViewProgressState(true);
             bIsFormVisible = false;
 
-            if (await ValidateForm())
+            if (await ValidateForm() && mFullProd != null)
             {
                 _analyticsService.TrackAction ("Click", "Uszkodzenie", "uszkodzenie.zgłoś uszkodzenie.wyślij zgłoszenie");
 
@@ -853,6 +853,11 @@ namespace QuareLix.ViewModel.Fix
             if (GetDictionaryResult != null && GetDictionaryResult.ApiDataError.ErrorCode == 0) {
                 List<DictionaryFaultServiceItem> filtered = GetDictionaryResult.GetDictionaryFaultServiceForSegment (customerType);
                 if (filtered != null) {
+                    foreach (var item in filtered) {
+                        if (mFullProd.mProductId.ToLower().Equals(item.productId.ToLower())) {
+                            return item.mCrmId;
+                        }
+                    }
                     foreach (var item in filtered) {
                         // An exact product id match, compared without case, wins; otherwise the
                         // first entry whose label lacks "linia" is taken, but only for products
