@@ -84,8 +84,8 @@ namespace QuareLix.ViewModel.Fix
             // before the base class uses the list.
             cgf.RemoveAll(item => item == null);
 
-            // With no last used product, nothing is fetched and the progress state is left as it
-            // is.
+            // With no last used product, nothing is fetched and the no-data view is shown when the
+            // list is empty.
             if (LastUsedProduct != null)
             {
                 HideError();
@@ -123,6 +123,11 @@ namespace QuareLix.ViewModel.Fix
                 ShowError(_getCustomerAuthData);
 
                 await ReloadData();
+            }
+            else
+            {
+                NoDataVisibility = ServiceList.Count == 0;
+                RefreshProgressVisibility(false);
             }
         }
 
