@@ -169,6 +169,7 @@ namespace QuareLix.ViewModel.Fix
                 InvoicesUnpaid = new ObservableCollection<InvoiceEntry<InvoiceDetails>>(unpaidEntries);
                 AllInvoicesPaid = InvoicesUnpaid.Count == 0;
 
+                _unpaidAmount = decimal.Zero;
                 var balance = _apiInterface.LoadData(ApiDataTypes.F_GET_BALLANCE) as GetBallance;
                 if (balance != null && 
                     (balance.ApiDataError.ErrorCode == 0 || balance.ApiDataError.CachedData))
