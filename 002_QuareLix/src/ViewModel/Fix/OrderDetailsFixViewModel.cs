@@ -84,8 +84,8 @@ namespace QuareLix.ViewModel.Fix
         /// </summary>
         public OrderDetailsFixViewModel()
         {
-            // Stays empty in the shown code, yet RefreshData indexes cgf[0] when authInfo is
-            // given.
+            // Stays empty in the shown code; RefreshData authorizes cgf[0] only when the list
+            // holds an element.
             cgf = new List<ApiBaseObject>();
 
             // Tags the page under the "more" section for base-class handling.
@@ -157,7 +157,7 @@ namespace QuareLix.ViewModel.Fix
             OnPropertyChanged("bIsContent");
 
             // jeśli mamy uwierzytelnienie to użytj go
-            if (authInfo != null)
+            if (authInfo != null && cgf.Count > 0)
             {
                 cgf[0].Authorize(authInfo);
             }
@@ -187,8 +187,8 @@ namespace QuareLix.ViewModel.Fix
             // fewer rows; an order with none gives an empty tile, which still counts as content.
             if (!string.IsNullOrEmpty(_order.Date)) { accentTile.Entries.Add(new TileBase(WordingExtension.Value(Str.vOrderDateFix), _order.Date, "")); };
             if (!string.IsNullOrEmpty(_order.Number)) { accentTile.Entries.Add(new TileBase(WordingExtension.Value(Str.vOrderStateFix), _order.Number, "")); };
-            // Gated on mState but shows Description under the description label.
-            if (!string.IsNullOrEmpty(_order.mState)) { accentTile.Entries.Add(new TileBase(WordingExtension.Value(Str.vOrderDescriptionFix), _order.Description, "")); };
+            // Gated on Description and shows Description under the description label.
+            if (!string.IsNullOrEmpty(_order.Description)) { accentTile.Entries.Add(new TileBase(WordingExtension.Value(Str.vOrderDescriptionFix), _order.Description, "")); };
 
             #endregion
 
