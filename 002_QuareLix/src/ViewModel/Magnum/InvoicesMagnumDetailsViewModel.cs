@@ -117,17 +117,17 @@ namespace QuareLix.ViewModel.Magnum
         }
 
         /// <summary>
-        /// A null issue date means Prepare never ran with a valid bundle. The method then returns
-        /// before progress is cleared.
+        /// If Prepare never ran with a valid bundle, the method returns before progress is cleared.
+        /// A null issue date skips the cover pages.
         /// </summary>
         public async override Task RefreshData(string authInfo = null)
         {
-            if (!_invoiceDate.HasValue)
+            if (_sourceInfo == null)
                 return;
 
             // Corrective invoices fetch no cover pages, and UpdateUI lists only the services entry
             // for them.
-            if (_sourceInfo.mType != CORRECTIVE_INVOICE)
+            if (_sourceInfo.mType != CORRECTIVE_INVOICE && _invoiceDate.HasValue)
             {
                 var invoiceDate = _invoiceDate.Value;
                 // Asks for the whole calendar month of the issue date. For example, an issue date
