@@ -143,7 +143,7 @@ namespace QuareLix.ViewModel.Mob
 					foreach (var connection in connectionsList)
 					{
 						var group =
-							tmpConnectionsList.FirstOrDefault(item => item.Key.Equals(connection.mConnectionTimeStampString));
+							tmpConnectionsList.FirstOrDefault(item => item.Key.Equals(connection.mConnectionTimeStampString ?? "_"));
 
 						if (group == null && connection != null)
 						{
@@ -281,11 +281,12 @@ namespace QuareLix.ViewModel.Mob
 				spinnerEntry.IsSelected = false;
 			selected.IsSelected = true;
 			OnPropertyChanged(nameof(SelectedCategory));
-			FilterId = selected.Filter;
+			FilterId = selected.Filter < 0 ? 0 : selected.Filter;
 			// Resetting the request, page and list makes the new filter start again at page 1 of
 			// the current month window.
 			cgf.Clear();
 			_pageNumber = 1;
+			_monthNumnber = 0;
 			ConnectionsSourceList.Clear();
 			await RefreshData(null);
 		}
