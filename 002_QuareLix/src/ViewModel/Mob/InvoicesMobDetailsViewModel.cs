@@ -90,7 +90,7 @@ namespace QuareLix.ViewModel.Mob
         public ICommand PayAllOnlineCommand { get; protected set; }
 
         /// <summary>
-        /// Set only by shown code to false; while true and an auth code arrives, RefreshData
+        /// Set to true when the account code is requested; while true and an auth code arrives, RefreshData
         /// repeats the PDF request with that code instead of rebuilding the page.
         /// </summary>
         private bool _refreshFromAccountCodeFlow; //disables the assignment of the only invoice to _invoiceWithPdf before the _invoiceWithPdf is updated with an OTP code
@@ -144,7 +144,10 @@ namespace QuareLix.ViewModel.Mob
                     // Error codes 11 and 12 ask the user for the account code; 12 adds the
                     // wrong-code message, 11 shows the prompt with no message.
                     if (apiResponse != null && (apiResponse.ApiDataError?.ErrorCode == 11 || apiResponse.ApiDataError?.ErrorCode == 12))
+                    {
+                        _refreshFromAccountCodeFlow = true;
                         await ShowAccountCodeQuestion(true, LastUsedProduct.mSecondApiId, apiResponse.ApiDataError?.ErrorCode == 12? WordingExtension.Value(Str.LoadErrorAccountCodeWrongPass) : string.Empty);
+                    }
                     else
                         await DisplayAlert(WordingExtension.Value(Str.UnknowError), string.Empty, WordingExtension.Value(Str.OK));
                 }
@@ -299,7 +302,10 @@ namespace QuareLix.ViewModel.Mob
                     // Same code handling as in RefreshData; when the prompt is shown the method
                     // continues to the end and re-enables the button.
                     if (apiResponse != null && (apiResponse.ApiDataError?.ErrorCode == 11 || apiResponse.ApiDataError?.ErrorCode == 12))
+                    {
+                        _refreshFromAccountCodeFlow = true;
                         await ShowAccountCodeQuestion(true, LastUsedProduct.mSecondApiId, apiResponse.ApiDataError?.ErrorCode == 12? WordingExtension.Value(Str.LoadErrorAccountCodeWrongPass) : string.Empty);
+                    }
                     else
                     {
                         await DisplayAlert(WordingExtension.Value(Str.UnknowError), string.Empty, WordingExtension.Value(Str.OK));
