@@ -134,6 +134,8 @@ namespace QuareLix.ViewModel.Mob
 
                             //find asset item
                             var obj = assenInfo.AssentList.Find(_ => _.assentId == assentItem.assentRelatedId);
+                            if (obj == null)
+                                continue;
                             AddAssent(tempAssent, obj, true, true);
                             allAssetObjects.Remove(obj);
                         }
@@ -317,6 +319,7 @@ namespace QuareLix.ViewModel.Mob
 
                 ChangeDataAfterOk(_assent.assentId, _assent.assentStatus);
 
+                _modifyAssent = null;
                 return false;
             }
 
