@@ -165,6 +165,7 @@ namespace QuareLix.ViewModel.Mob.Ode
             else if (skip && !AssentRequired)
             {
                 //We skip only not required assents
+                _modifyAssent = null;
                 if (CurrentAssent != null)
                 {
                     _analyticsService.TrackAction(
