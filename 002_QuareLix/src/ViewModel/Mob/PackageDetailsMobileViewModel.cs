@@ -261,9 +261,8 @@ namespace QuareLix.ViewModel.Mob
             if (_apiCode != null && cgf.Count == 0)
                 cgf.Add(new GetUsages(LastUsedProduct.mSecondApiId, _apiCode, _billingCycleStart));
 
-            // Requires cgf to be non-empty; with no api code cgf stays empty and this index fails
-            // when authInfo is given.
-            if (authInfo != null)
+            // With no api code cgf stays empty, and then nothing is authorized.
+            if (authInfo != null && cgf.Count > 0)
                 cgf[0].Authorize(authInfo);
 
             cgf = await _apiInterface.GetData(cgf);
@@ -276,7 +275,7 @@ namespace QuareLix.ViewModel.Mob
         {
             detailsHeader = _apiInterface.LoadData(ApiDataTypes.M_GET_USAGES) as GetUsages;
             // Cached data is accepted even when the latest call reported an error.
-            if (detailsHeader?.ApiDataError.ErrorCode == 0 || detailsHeader?.ApiDataError.CachedData != null)
+            if (detailsHeader?.ApiDataError.ErrorCode == 0 || detailsHeader?.ApiDataError.CachedData == true)
             {
                 //start loading
                 if (_apiCode != null)
@@ -303,6 +302,7 @@ namespace QuareLix.ViewModel.Mob
             // Without Contacts permission no contact manager is fetched and titles stay as
             // returned.
             var contactManager = _isPermissionsGranted ? DependencyService.Get<IContactManager>() : null;
+            _aggregatedDataSource.Clear();
             foreach (var data in aggregatedDataList)
             {
                 var section = new AggregatedDataSection { Title = data.tableHeader,  Parent = this};
@@ -326,14 +326,14 @@ namespace QuareLix.ViewModel.Mob
                     }
                     section.AddDataElement(agregatedTile);
                 }
-                // Sections are added to the existing collection, so each reload appends to what is
-                // already there.
+                // Sections are added to the collection, which is cleared at the start of each
+                // reload.
                 _aggregatedDataSource.Add(section);
             }
         }
 
 		private bool IsResolvable(string title) {
-            return RegexIsPossiblyAPhoneNumber.IsMatch(title);
+            return title != null && RegexIsPossiblyAPhoneNumber.IsMatch(title);
         }
 
         internal override async Task OnAppearing(object navigationInParams)
