@@ -765,7 +765,12 @@ namespace QuareLix.ViewModel.Mob
                 float amount = GetAmount();
                 // The amount is stored as float text. Example: 25 becomes "25".
                 mUserToRecharge.mDefaultAmount = amount.ToString();
-                mUserToRecharge.mUserNumber = CleanPhoneFormat(bRUUserNumberBoxText);
+                string typedNumber = CleanPhoneFormat(bRUUserNumberBoxText);
+                if (CleanPhoneFormat(mUserToRecharge.mUserNumber) != typedNumber)
+                {
+                    mUserToRecharge.mUserName = null;
+                }
+                mUserToRecharge.mUserNumber = typedNumber;
 
                 // e-mail
                 if (RadioGroup.Selected == RechargeType.Web ||
