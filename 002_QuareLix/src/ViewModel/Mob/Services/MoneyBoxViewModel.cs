@@ -504,9 +504,9 @@ namespace QuareLix.ViewModel.Mob.Services
         {
             GetParameters getParameters = _apiInterface.LoadData(ApiDataTypes.M_GET_PARAMETERS) as GetParameters;
             // FindLast returns the last matching parameter if the server sends duplicates.
-            Parameter piggyParam = getParameters.Parameters.FindLast(p => p.mParamId.Equals(ACCOUNT_PARAM));
+            Parameter piggyParam = getParameters?.Parameters.FindLast(p => p.mParamId.Equals(ACCOUNT_PARAM));
 
-            if (piggyParam.mParamValuesList != null && piggyParam.mParamValuesList.Count == ORANGE_INDEX_COUNT)
+            if (piggyParam != null && piggyParam.mParamValuesList != null && piggyParam.mParamValuesList.Count == ORANGE_INDEX_COUNT)
             {
                 // The option name comes from the index chosen with the radio group, and the amount
                 // is the text as entered.
