@@ -512,9 +512,10 @@ namespace QuareLix.ViewModel.Mob.Services
             }
 
 
-            // The read-only list is rebuilt from scratch on each load, but editors are appended to
-            // ParamPanel, which is not cleared here.
+            // The read-only list and the editors in ParamPanel are rebuilt from scratch on each
+            // load.
             ParametersReadOnlyItems = new ObservableCollection<TileBase>();
+            CastedPageInstance.ParamPanel.Children.Clear();
 
             // Parameters are only shown when the product offers at least one operation.
             if (_product.mAvailableOperation != null && _product.mAvailableOperation.Any())
@@ -977,7 +978,7 @@ namespace QuareLix.ViewModel.Mob.Services
                 BindingContext = parameter
             };
             // The date is taken from the clock time in the string, and its offset is dropped.
-            if (parameter.mCurrentValue != null)
+            if (!string.IsNullOrEmpty(parameter.mCurrentValue))
                 createdPIcker.Date = new DateTime(
                     DateTimeOffset.Parse((parameter.mCurrentValue)).Ticks);
 
@@ -1001,7 +1002,7 @@ namespace QuareLix.ViewModel.Mob.Services
                 BindingContext = parameter
             };
 
-            if (parameter.mCurrentValue != null)
+            if (!string.IsNullOrEmpty(parameter.mCurrentValue))
             {
                 // The value must match this exact pattern, for example "2000-01-01 14:30:00" gives
                 // 14:30:00. Any other form throws FormatException.
