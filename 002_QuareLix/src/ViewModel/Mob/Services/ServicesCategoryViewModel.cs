@@ -87,10 +87,9 @@ namespace QuareLix.ViewModel.Mob.Services
                             var group =
                                 ServicesList.FirstOrDefault(item => item.Key.Equals(package.Key.mName));
 
-                            // A category without a group yet and with no products is skipped;
-                            // without this check the loop below would throw on a null product
-                            // list.
-                            if (group == null && (package.Value == null || !package.Value.Any()))
+                            // A category with no products is skipped; without this check the loop
+                            // below would throw on a null product list.
+                            if (package.Value == null || !package.Value.Any())
                                 continue;
 
                             if (group == null)
