@@ -249,7 +249,7 @@ namespace QuareLix.ViewModel.Mob.Services
                 int oldIndex = CategoriesList.IndexOf(item);
                 var category = CategoriesList[oldIndex];
                 CategoriesList.RemoveAt(oldIndex);
-                CategoriesList.Insert(newIndex, category);
+                CategoriesList.Insert(Math.Min(newIndex, CategoriesList.Count), category);
             }
         }
     }
