@@ -728,11 +728,10 @@ namespace QuareLix.ViewModel
 
                     showMainPage = true;
                 }
-
                 // A user who was resolved before can still enter with the products already stored
                 // even if this refresh failed. A first-time user has nothing to show and goes back
                 // to login.
-                if (_userManager.ActiveUser.mIsResolved)
+                else if (_userManager.ActiveUser.mIsResolved)
                 {
                     showMainPage = true;
                     Log.d(this, "Can't refresh product list for user");
@@ -908,7 +907,7 @@ namespace QuareLix.ViewModel
                         }
                     }
 
-                    if (!isPolicyInDb && newPolicy.DateTo < DateTime.Today)
+                    if (!isPolicyInDb && newPolicy.DateTo >= DateTime.Today)
                     {
                         await _dataBase.SaveNewInTable(newPolicy);
                     }
