@@ -32,6 +32,7 @@ namespace QuareLix.ViewModel.System
         /// Set while the page is hidden. LoadUserList checks it to stop building tiles.
         /// </summary>
         private bool _onLeaveState = false;
+        private bool _userListLoadInterrupted = false;
         private bool _isUserListEmpty = false;
 
         private ObservableCollection<BaseUserTileItem> _userList;
@@ -102,9 +103,13 @@ namespace QuareLix.ViewModel.System
             }
 
             // Navigating back, or opening the page without a login bundle, keeps the list as it
-            // is.
+            // is, unless an earlier load was cut short.
             if (IsBack || _pageNavigationType == null)
             {
+                if (_userListLoadInterrupted)
+                {
+                    await LoadUserList();
+                }
                 return;
             }
 
@@ -301,6 +306,7 @@ namespace QuareLix.ViewModel.System
 
         internal async Task LoadUserList()
         {
+            _userListLoadInterrupted = false;
             ChangeViewProgressState(true);
 
             // The collection is replaced before loading, so a bound view shows an empty list while
@@ -316,6 +322,7 @@ namespace QuareLix.ViewModel.System
                 // collection set above.
                 if (_onLeaveState)
                 {
+                    _userListLoadInterrupted = true;
                     return;
                 }
 
@@ -389,6 +396,7 @@ namespace QuareLix.ViewModel.System
                         // Same early exit as above, checked once per product group.
                         if (_onLeaveState)
                         {
+                            _userListLoadInterrupted = true;
                             return;
                         }
 
@@ -423,8 +431,9 @@ namespace QuareLix.ViewModel.System
                         {
                             tile.Name = Str.MobUserlTileLabel.Value();
                             // The number shown is the contract id of the product whose second id
-                            // equals its main id. If no such product exists, Number stays null.
-                            UserProduct product = products.FirstOrDefault(item => item.mSecondApiId.Equals(item.mMainApiId));
+                            // equals its main id; products with a null mSecondApiId are skipped. If no such
+                            // product exists, Number stays null.
+                            UserProduct product = products.FirstOrDefault(item => item.mSecondApiId != null && item.mSecondApiId.Equals(item.mMainApiId));
                             if (product != null)
                             {
                                 MobProduct mobProduct = new MobProduct(product.mExtraData);
@@ -438,6 +447,7 @@ namespace QuareLix.ViewModel.System
                             // Same early exit as above, checked once per product.
                             if (_onLeaveState)
                             {
+                                _userListLoadInterrupted = true;
                                 return;
                             }
 
@@ -818,6 +828,10 @@ namespace QuareLix.ViewModel.System
                 if (accountHierarchy.ApiDataError.ErrorCode == (int)ApiErrorCode.ERROR_CODE_SUCCESS)
                 {
                     GetContractData contractData = _apiInterface.LoadData(ApiDataTypes.M_GET_CONTRACT_DATA) as GetContractData;
+                    if (contractData == null)
+                    {
+                        contractData = new GetContractData(LastUsedProduct.mSecondApiId);
+                    }
                     await _apiInterface.GetData(contractData);
 
                     List<MobProduct> productList = accountHierarchy.MobProductsList;
