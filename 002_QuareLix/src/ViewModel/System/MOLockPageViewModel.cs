@@ -86,6 +86,7 @@ namespace QuareLix.ViewModel.System
                 // The Next command uses this flag as its CanExecute, so a PIN can only be
                 // submitted once all four digits are in.
                 IsNextButtonEnabled = _pin.Length == MAX_PIN_LENGTH;
+                (NextButtonCommand as Command)?.ChangeCanExecute();
             }
         }
 
@@ -452,7 +453,10 @@ namespace QuareLix.ViewModel.System
                                  result.Status != FingerprintAuthenticationResultStatus.ConfiguraitonInvalid &&
                                  result.Status != FingerprintAuthenticationResultStatus.PublicKeyInvalid)
                         {
-                            await MakeSensorRead();
+                            if (!IsSet)
+                                PINButtonCommand.Execute(null);
+                            else
+                                await GoBack();
                         }
                     }
                 }
