@@ -60,7 +60,13 @@ namespace QuareLix.ViewModel.System.MOPages
 
             VerifyCustomerNumber result = await SendClientVeryfication(NumberToRegister);
 
-            // A null result or ApiDataError would throw here, leaving the page in progress.
+            // A null result or ApiDataError restores the idle state without navigating.
+            if (result?.ApiDataError == null)
+            {
+                SetPageStep(PageStep.SUCCESS);
+                return;
+            }
+
             if (result.ApiDataError.ErrorCode == 0)
             {
                 SetPageStep(PageStep.SUCCESS);
