@@ -1159,7 +1159,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
 			// Status 200 means the voucher is valid. A logged-in user whose voucher lists assents
 			// goes through assent checking. Anyone else gets the voucher's offers saved straight
 			// to favourites.
-			if (lApiOdeRootVoucher.HttpStatus == 200)// Lenient option - voucher is valid - proceed and navigate to assents    
+			if (lApiOdeRootVoucher != null && lApiOdeRootVoucher.HttpStatus == 200)// Lenient option - voucher is valid - proceed and navigate to assents    
 			{
 				if (lApiOdeRootVoucher.assents != null && lApiOdeRootVoucher.assents.Length > 0 && IsLoggedUser())
 				{
@@ -1185,6 +1185,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
 					if (lAssents == null || (lAssents.ApiDataError != null && lAssents.ApiDataError.ErrorCode != 0))
 					{
 						ExtendedChangeViewProgressState(false);
+						IsODEReversedLoading = false;
 						return;
 					}
 
@@ -1211,6 +1212,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
 						if (hasNeededAssent)
 						{
 							ShowVoucherReveredError(1);
+							IsODEReversedLoading = false;
 							return;
 						}
 					}
@@ -1263,7 +1265,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
 					}
 				}
 			}
-			else if(lApiOdeRootVoucher.HttpStatus == 404)
+			else if(lApiOdeRootVoucher != null && lApiOdeRootVoucher.HttpStatus == 404)
 			{
 				ShowVoucherReveredError(0);
 			}
@@ -1814,7 +1816,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
 
 			// Both lists must be present. Orange and partner offers are merged and sorted by
 			// descending priority before filtering by distance.
-			if (lMainOfferItems.partnerOfferList != null && lMainOfferItems.OrangeList != null)
+			if (lMainOfferItems != null && lMainOfferItems.partnerOfferList != null && lMainOfferItems.OrangeList != null)
 			{
 				var mergedCollection = lMainOfferItems.OrangeList.ToList();
 
