@@ -542,9 +542,9 @@ namespace QuareLix.ViewModel.System.OffersViewModels
             {
                 ShowMessage(WordingExtension.Value(Str.LoadErrorDefaultContent));
             }
-            else if (!string.IsNullOrWhiteSpace(result.Description) && result.HttpStatus != 200)
+            else if (result.HttpStatus != 200)
             {
-                ShowMessage(result.Description);
+                ShowMessage(string.IsNullOrWhiteSpace(result.Description) ? WordingExtension.Value(Str.LoadErrorDefaultContent) : result.Description);
             }
             else
             {
@@ -729,13 +729,17 @@ namespace QuareLix.ViewModel.System.OffersViewModels
 
         internal override async Task OnFabItem4Pressed(bool isOffer = false, string code = "")
         {
-            // Finds the first voucher group that contains an anticost tile, but then passes that
-            // group's first tile value, which is not always the anticost one.
+            // A tapped anticost tile passes its own code; otherwise the first voucher group that
+            // contains an anticost tile passes that anticost tile's value.
             var anticost = VoucherItems.Select(x => x.Vouchers).Where(y => y.Any(p => p.IsAnticost))
                 .FirstOrDefault();
-            if (anticost != null && anticost.Count > 0)
+            if (!string.IsNullOrEmpty(code))
             {
-                await base.OnFabItem4Pressed(true, anticost.First().Value);
+                await base.OnFabItem4Pressed(true, code);
+            }
+            else if (anticost != null && anticost.Count > 0)
+            {
+                await base.OnFabItem4Pressed(true, anticost.First(p => p.IsAnticost).Value);
             }
             else
             {
@@ -1319,7 +1323,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
                 string source = Banner;
                 if (source.StartsWith("http://") || source.StartsWith("https://") || source.StartsWith("www."))
                 {
-                    var urlAddress = new Uri(source, UriKind.Absolute);
+                    var urlAddress = new Uri(source.StartsWith("www.") ? "http://" + source : source, UriKind.Absolute);
                     _image = ImageSource.FromUri(urlAddress);
                 }
                 else
