@@ -697,10 +697,14 @@ namespace QuareLix.ViewModel.System.OffersViewModels
 
         internal override async Task OnFabItem4Pressed(bool isOffer = false, string code = "")
         {
-            var antiVoucher = VoucherItems.Where(x => x.Vouchers.Any(p => p.IsAnticost)).Select(x => x.Vouchers).FirstOrDefault();
-            if (antiVoucher != null && antiVoucher.Count > 0)
+            var antiVoucher = VoucherItems.SelectMany(x => x.Vouchers).FirstOrDefault(p => p.IsAnticost);
+            if (!string.IsNullOrEmpty(code))
             {
-                await base.OnFabItem4Pressed(true, antiVoucher.First().Value);
+                await base.OnFabItem4Pressed(true, code);
+            }
+            else if (antiVoucher != null)
+            {
+                await base.OnFabItem4Pressed(true, antiVoucher.Value);
             }
             else
             {
