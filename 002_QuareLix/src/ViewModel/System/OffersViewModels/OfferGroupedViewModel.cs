@@ -137,6 +137,9 @@ namespace QuareLix.ViewModel.System.OffersViewModels
             else
                 ShowError(Str.ODEReverseOtherError.Value(), null);
 
+            OffersList.Clear();
+            GroupedOffersList.Clear();
+
             foreach (var item in offersList.Where(o => !o.IsGrouped))
             {
                 OffersList.Add(item);
