@@ -1474,7 +1474,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
 
             // 2 - check activation number
             var transactions = await this._dataBase.ReadTable<OneClickOfferTransaction>();
-            if (transactions.Any(t => (t.Date - DateTime.Now).TotalDays <= 3)) return false;
+            if (transactions.Any(t => (DateTime.Now - t.Date).TotalDays <= 3)) return false;
 
             // 3 - check visibility
             if (offers.Any()) return false;
@@ -1742,9 +1742,8 @@ namespace QuareLix.ViewModel.System.OffersViewModels
             await GetVoucherRData(key);
 
             var odeItem = (ApiOdeRootObjectVoucher)_apiInterface.LoadData<ApiOdeRootObjectVoucher>();
-            // The status is checked before the null-conditional below, so odeItem must be non-null
-            // here.
-            if (odeItem.HttpStatus == 200)
+            // A missing reply takes neither branch.
+            if (odeItem != null && odeItem.HttpStatus == 200)
             {
                 // Consents are checked only for logged-in users. Anonymous users go straight to
                 // the saved-offer branch.
@@ -1768,6 +1767,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
                         ( assents.ApiDataError != null && assents.ApiDataError.ErrorCode != 0 ))
                     {
                         this.ExtendedChangeViewProgressState(false);
+                        IsODEReversedLoading = false;
                         return;
                     }
                     else if (assents?.AssentList != null && assents.AssentList.Any())
@@ -1800,6 +1800,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
                         if (unsupported)
                         {
                             this.ShowVoucherReveredError(1);
+                            IsODEReversedLoading = false;
                             return;
                         }
                     }
@@ -1845,7 +1846,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
                     }
                 }
             }
-            else if (odeItem.HttpStatus == 404)
+            else if (odeItem != null && odeItem.HttpStatus == 404)
             {
                 this.ShowVoucherReveredError(0);
             }
@@ -2906,7 +2907,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
 
             // Both the orange and partner lists are needed. Together they are sorted by priority
             // and filtered by distance.
-            if (mainOfferItems.partnerOfferList != null && mainOfferItems.OrangeList != null)
+            if (mainOfferItems != null && mainOfferItems.partnerOfferList != null && mainOfferItems.OrangeList != null)
             {
                 var offerList = mainOfferItems.OrangeList.ToList();
                 var partnerList = mainOfferItems.PartnerList.ToList();
