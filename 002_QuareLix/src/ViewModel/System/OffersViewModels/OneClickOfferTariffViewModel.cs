@@ -128,8 +128,8 @@ namespace QuareLix.ViewModel.System.OffersViewModels
 
 			await _apiInterface.GetData(_data);
 
-			// The error flag is only ever set to true here, never reset, so a retry that succeeds
-			// leaves the error still visible.
+			// The error flag is set from the special-offers check on every load, so a retry that
+			// succeeds hides the error again.
 			CheckShowError();
 		}
 
@@ -138,6 +138,10 @@ namespace QuareLix.ViewModel.System.OffersViewModels
 			if (!OffersHelper.CanShowSpecialOffers(_apiInterface, _dataBase))
 			{
 				IsErrorVisible = true;
+			}
+			else
+			{
+				IsErrorVisible = false;
 			}
 		}
 
