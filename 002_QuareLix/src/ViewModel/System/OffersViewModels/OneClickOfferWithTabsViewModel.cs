@@ -372,14 +372,11 @@ namespace QuareLix.ViewModel.System.OffersViewModels
         }
 
         /// <summary>
-        /// The flag is only switched on, so a later successful retry does not hide the error view.
+        /// The flag follows the latest result, so a later successful retry hides the error view.
         /// </summary>
         private void CheckShowError()
         {
-            if (!OffersHelper.CanShowSpecialOffers(_apiInterface, _dataBase))
-            {
-                IsErrorVisible = true;
-            }
+            IsErrorVisible = !OffersHelper.CanShowSpecialOffers(_apiInterface, _dataBase);
         }
 
     }
