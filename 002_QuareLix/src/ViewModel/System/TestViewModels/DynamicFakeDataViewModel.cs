@@ -105,6 +105,7 @@ namespace QuareLix.ViewModel.System.TestViewModels
                 map[type].Add(name.Substring(index + 1));
             }
 
+            _dataset.Clear();
             foreach (var type in map.Keys)
             {
                 var data = map[type];
