@@ -52,6 +52,7 @@ namespace QuareLix.ViewModels
         {           
 
             var result = new TaskCompletionSource<bool>(false);
+            result.SetResult(false);
 
             return result.Task;
         }
