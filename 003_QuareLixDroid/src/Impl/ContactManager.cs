@@ -67,7 +67,7 @@ namespace QuareLix.Droid.Impl
             {
                 try
                 {
-                    var stream = Android.App.Application.Context.ContentResolver.OpenInputStream(Android.Net.Uri.Parse(result.mImg));
+                    using (var stream = Android.App.Application.Context.ContentResolver.OpenInputStream(Android.Net.Uri.Parse(result.mImg)))
                     if(stream != null)
                     {
                         byte[] bytes = ReadFully(stream);
