@@ -309,7 +309,7 @@ namespace QuareLix.Droid.Impl
             var shareIntent = new Intent(Intent.ActionSend);
             shareIntent.SetType("image/text/plain");
             Intent offerShareIntent;
-            if ((int)Build.VERSION.SdkInt < 25)
+            if ((int)Build.VERSION.SdkInt < 24)
             {
                 Java.IO.File image = new Java.IO.File(pathName);
                 shareIntent.PutExtra(Intent.ExtraStream, Android.Net.Uri.FromFile(image));
