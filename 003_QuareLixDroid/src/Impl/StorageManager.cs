@@ -180,6 +180,8 @@ namespace QuareLix.Droid.Impl
                 {
                     Android.Net.Uri uri = data.Data;
 
+                    try
+                    {
                     using (var reader = new BufferedReader(new InputStreamReader(activity.ContentResolver.OpenInputStream(uri))))
                     {
                         var stringBuilder = new System.Text.StringBuilder();
@@ -193,6 +195,11 @@ namespace QuareLix.Droid.Impl
                         }
 
                         _complete.TrySetResult(stringBuilder.ToString());
+                    }
+                    }
+                    catch (Exception e)
+                    {
+                        _complete.TrySetException(e);
                     }
                 }
             }
