@@ -45,7 +45,8 @@ namespace QuareLix.Droid.Renderer
         {
             // Script URLs and pages under the element's base URL stay in this view; anything else
             // leaves it below.
-            if (url.StartsWith("javascript") || url.StartsWith(_elementC2C?.mBaseUrl))
+            var baseUrl = _elementC2C?.mBaseUrl;
+            if (url.StartsWith("javascript") || (baseUrl != null && url.StartsWith(baseUrl)))
             {
                 return base.ShouldOverrideUrlLoading(view, url);
             }
