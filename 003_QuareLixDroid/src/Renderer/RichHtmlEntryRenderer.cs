@@ -18,15 +18,26 @@ namespace QuareLix.Droid.Renderer
     {
         public RichHtmlEntryRenderer(Context context) : base(context)
         {
-            // This subscription is never removed, so the event keeps the renderer alive; the
+            // This subscription is removed in Dispose; the
             // handler checks Element because it can fire after detach.
-            App.OnCurrentThemeChangedEvent += () =>
+            App.OnCurrentThemeChangedEvent += OnThemeChanged;
+        }
+
+        private void OnThemeChanged()
+        {
+            if (Element != null)
             {
-                if (Element != null)
-                {
-                    Control?.SetText(HtmlTagHandler.FromHtml(Element.Text), TextView.BufferType.Spannable);
-                }
-            };
+                Control?.SetText(HtmlTagHandler.FromHtml(Element.Text), TextView.BufferType.Spannable);
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                App.OnCurrentThemeChangedEvent -= OnThemeChanged;
+            }
+            base.Dispose(disposing);
         }
 
         protected override void OnElementChanged(ElementChangedEventArgs<Xamarin.Forms.Label> e)
