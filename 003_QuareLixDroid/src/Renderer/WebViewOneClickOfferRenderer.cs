@@ -228,16 +228,15 @@ namespace QuareLix.Droid.Renderer
 
         public override bool ShouldOverrideUrlLoading(Android.Webkit.WebView view, Android.Webkit.IWebResourceRequest request)
         {
-            // The URL is lowercased before the checks, so an external link receives the lowercased
-            // form.
-            var url = request.Url.ToString().ToLower();
+            // The checks ignore case, and an external link receives the URL in its original form.
+            var url = request.Url.ToString();
             // PDF links always go out, even when they lie under the base URL.
-            if (url.EndsWith(".pdf"))
+            if (url.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase))
             {
                 _webView?.RequestOpeningExternalLink(url);
                 return true;
             }
-            else if (url.StartsWith("javascript") || url.StartsWith(_webView?.BaseUrl) || request.Url.Host.StartsWith(_webView?.BaseUrl))
+            else if (url.StartsWith("javascript", StringComparison.OrdinalIgnoreCase) || url.StartsWith(_webView?.BaseUrl, StringComparison.OrdinalIgnoreCase) || request.Url.Host?.StartsWith(_webView?.BaseUrl, StringComparison.OrdinalIgnoreCase) == true)
             {
                 return base.ShouldOverrideUrlLoading(view, request);
             }
