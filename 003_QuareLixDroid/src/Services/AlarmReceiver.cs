@@ -35,7 +35,19 @@ namespace QuareLix.Droid.Services
                     MessagingCenter.Send(new StartTokenTimestampService(), nameof(StartTokenTimestampService));
                     break;
                 case "displayNormalNotifications":
-                    await DisplayNotification();
+                    var pendingResult = GoAsync();
+                    try
+                    {
+                        await DisplayNotification();
+                    }
+                    catch (System.Exception e)
+                    {
+                        Log.d(null, "Failed to display notification from receiver: " + e);
+                    }
+                    finally
+                    {
+                        pendingResult.Finish();
+                    }
                     break;
                 case "displayTokensNotification":
                     var accounts = intent.GetStringExtra("accounts");

@@ -160,6 +160,14 @@ namespace Android.Content
     public abstract partial class BroadcastReceiver : Java.Lang.Object
     {
         public BroadcastReceiver() { }
+
+        // No system waits on a receiver here, so the result holds nothing to finish.
+        public PendingResult GoAsync() => new PendingResult();
+
+        public partial class PendingResult : Java.Lang.Object
+        {
+            public void Finish() { }
+        }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
