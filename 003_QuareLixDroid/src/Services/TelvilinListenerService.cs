@@ -76,11 +76,17 @@ namespace QuareLix.Droid.Services
 
 
             var messageContent = message.Data["content"];
-            // The "content" value is parsed as JSON; a missing notification.title or
-            // notification.body makes the lines below throw.
+            // The "content" value is parsed as JSON; a message missing notification.title or
+            // notification.body is ignored.
             JObject notificationJson = JsonConvert.DeserializeObject<JObject>(messageContent);
-            var notificationTitle = notificationJson.SelectToken("notification.title").Value<String>();
-            var notificationContent = notificationJson.SelectToken("notification.body").Value<String>();
+            var notificationTitleToken = notificationJson?.SelectToken("notification.title");
+            var notificationBodyToken = notificationJson?.SelectToken("notification.body");
+
+            if (notificationTitleToken == null || notificationBodyToken == null)
+                return;
+
+            var notificationTitle = notificationTitleToken.Value<String>();
+            var notificationContent = notificationBodyToken.Value<String>();
 
             ApiAlert alert = new ApiAlert
             {
