@@ -70,6 +70,7 @@ namespace Com.Telvilin.Sdk.Injector.Net.Model.Inject.Page.Pages
 				SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
 				_members.InstanceMethods.FinishCreateInstance ("(Landroid/os/Parcel;)V", this, __args);
 			} finally {
+				global::System.GC.KeepAlive (@in);
 			}
 		}
 
@@ -148,6 +149,7 @@ namespace Com.Telvilin.Sdk.Injector.Net.Model.Inject.Page.Pages
 			// A null pageData reaches Java as null; what happens then is up to the Java from
 			// method.
 			var __rm = _members.StaticMethods.InvokeObjectMethod ("from.(Lcom/telvilin/sdk/injector/net/model/inject/page/NetGenericPageData;)Lcom/telvilin/sdk/injector/net/model/inject/page/pages/ColorAsBackgroundPage;", __args);
+			global::System.GC.KeepAlive (pageData);
 			// A null Java result comes back as a null managed page.
 			return global::Java.Lang.Object.GetObject<global::Com.Telvilin.Sdk.Injector.Net.Model.Inject.Page.Pages.ColorAsBackgroundPage> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 		}
