@@ -68,6 +68,7 @@ namespace Com.Telvilin.Sdk.Injector.Net.Model.Inject.Page.Pages
 				SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
 				_members.InstanceMethods.FinishCreateInstance ("(Landroid/os/Parcel;)V", this, __args);
 			} finally {
+				global::System.GC.KeepAlive (@in);
 			}
 		}
 
@@ -83,6 +84,7 @@ namespace Com.Telvilin.Sdk.Injector.Net.Model.Inject.Page.Pages
 			// Builds the page through the Java from method; nothing here checks that the data
 			// describes an image-as-background page.
 			var __rm = _members.StaticMethods.InvokeObjectMethod ("from.(Lcom/telvilin/sdk/injector/net/model/inject/page/NetGenericPageData;)Lcom/telvilin/sdk/injector/net/model/inject/page/pages/ImageAsBackgroundPage;", __args);
+			global::System.GC.KeepAlive (pageData);
 			return global::Java.Lang.Object.GetObject<global::Com.Telvilin.Sdk.Injector.Net.Model.Inject.Page.Pages.ImageAsBackgroundPage> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 		}
 
