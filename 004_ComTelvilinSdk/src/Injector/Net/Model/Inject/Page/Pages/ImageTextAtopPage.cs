@@ -64,6 +64,7 @@ namespace Com.Telvilin.Sdk.Injector.Net.Model.Inject.Page.Pages
 				SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
 				_members.InstanceMethods.FinishCreateInstance ("(Landroid/os/Parcel;)V", this, __args);
 			} finally {
+				global::System.GC.KeepAlive (@in);
 			}
 		}
 
@@ -139,6 +140,7 @@ namespace Com.Telvilin.Sdk.Injector.Net.Model.Inject.Page.Pages
 			__args [0] = new JniArgumentValue (((object) pageData) == null ? IntPtr.Zero : ((global::Java.Lang.Object) pageData).Handle);
 			// A null pageData is sent as null; any check of the page data happens in Java.
 			var __rm = _members.StaticMethods.InvokeObjectMethod ("from.(Lcom/telvilin/sdk/injector/net/model/inject/page/NetGenericPageData;)Lcom/telvilin/sdk/injector/net/model/inject/page/pages/ImageTextAtopPage;", __args);
+			global::System.GC.KeepAlive (pageData);
 			return global::Java.Lang.Object.GetObject<global::Com.Telvilin.Sdk.Injector.Net.Model.Inject.Page.Pages.ImageTextAtopPage> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 		}
 
