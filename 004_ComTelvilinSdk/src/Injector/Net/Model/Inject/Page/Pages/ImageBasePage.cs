@@ -60,6 +60,7 @@ namespace Com.Telvilin.Sdk.Injector.Net.Model.Inject.Page.Pages
 				SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
 				_members.InstanceMethods.FinishCreateInstance ("(Landroid/os/Parcel;)V", this, __args);
 			} finally {
+				global::System.GC.KeepAlive (@in);
 			}
 		}
 
