@@ -35,6 +35,7 @@ namespace Com.Telvilin.Sdk.Injector.Net.Model.Inject.Page {
 				// has just been bound.
 				_members.InstanceMethods.FinishCreateInstance (__id, this, __args);
 			} finally {
+				global::System.GC.KeepAlive (@in);
 			}
 		}
 
