@@ -209,9 +209,9 @@ namespace QuareLix.Droid.Renderer
 		public override bool ShouldOverrideUrlLoading(Android.Webkit.WebView view, string url)
 		{
 			// Script URLs and URLs under the element's base URL load inside the WebView; anything
-			// else is handed to the element to open externally and is blocked here. A null base
-			// URL makes StartsWith throw.
-			if (url.StartsWith("javascript") || url.StartsWith(_element?.mBaseUrl))
+			// else is handed to the element to open externally and is blocked here. Without an
+			// element or base URL only script URLs stay.
+			if (url.StartsWith("javascript") || (_element?.mBaseUrl != null && url.StartsWith(_element.mBaseUrl)))
 			{
 				return base.ShouldOverrideUrlLoading(view, url);
 			}
@@ -225,7 +225,7 @@ namespace QuareLix.Droid.Renderer
 		public override bool ShouldOverrideUrlLoading(Android.Webkit.WebView view, IWebResourceRequest request)
 		{
 			var url = request.Url.ToString();
-			if (url.StartsWith("javascript") || url.StartsWith(_element?.mBaseUrl))
+			if (url.StartsWith("javascript") || (_element?.mBaseUrl != null && url.StartsWith(_element.mBaseUrl)))
 			{
 				return base.ShouldOverrideUrlLoading(view, request);
 			}
