@@ -138,5 +138,29 @@ namespace QuareLix.Tests
             await Host.Until(() => offers.ErrorMessageText != null);
             Assert.Equal(Str.ODEReverseCodeError.Value(), offers.ErrorMessageText);
         }
+
+        [Fact]
+        public async Task PromoCode_NeedingAConsentTheUserLacks_ShowsTheAppsError_AndStopsLoading()
+        {
+            var assents = (JArray)Host.Server.State.FindAccount("anna.kowalska")["mob"]["getAssentsAPIOut"]["assent"];
+            var lato = (string)ServerOffers.First(o => (string)o["_key"] == "LATO50")["_assents"][0];
+            var assent = assents.First(a => (string)a["assentId"] == lato);
+            var index = assents.IndexOf(assent);
+            assent.Remove();
+            try
+            {
+                var offers = await Offers();
+                await Host.Tap(offers.ShowCodeView);
+                await Host.OnMain(() => offers.ODEReverseTileKeyText = "LATO50");
+                await Host.Tap(offers.ODEReverseCommand);
+                await Host.Until(() => offers.ErrorMessageText != null);
+                Assert.Equal(Str.ODEReverseOtherError.Value(), offers.ErrorMessageText);
+                Assert.False(offers.IsODEReversedLoading);
+            }
+            finally
+            {
+                assents.Insert(index, assent);
+            }
+        }
     }
 }
