@@ -80,5 +80,32 @@ namespace QuareLix.Tests
             var snackbar = (MOSnackbar)typeof(BaseContentPage).GetField("_snackbar", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
             Assert.Equal(Str.ServiceMSuccess.Value(), await Host.OnMain(() => Task.FromResult(snackbar.FindByName<Label>("vText").Text)));
         }
+
+        [Fact]
+        public async Task MoneyBox_DetailsLoadedAgain_ShowEachParametersEditorOnce()
+        {
+            await Host.Reset();
+            await Host.LogIn("piotr.nowak", "Karta12345");
+            await Host.Start();
+            await Host.Until<DashboardPage>();
+            var menu = await Host.OnMain(() => Task.FromResult((MenuPageViewModel)App.RootPage.Master.BindingContext));
+            await Host.Tap(menu.MenuItemClickedCommand, menu.MenuItems.First(i => i.Id == AppMenuItemId.MobileServices));
+            var services = (ServicesViewModel)(await Host.Until<ServicesPage>()).BindingContext;
+            await Until(() => services.HasCategories);
+            await Host.Tap(services.GoToMyActiveServicesCommand);
+            var active = (ServicesCategoryViewModel)(await Host.Until<ServicesCategoryPage>()).BindingContext;
+            await Until(() => active.ServicesList.Count > 0);
+            var tile = active.ServicesList.SelectMany(g => g).First(t => t.ProductItem.mName == "Skarbonka");
+            await Host.Tap(tile.ShowDetailsCommand, tile);
+            var page = await Host.Until<ServiceDetailsPageMob>();
+            var details = (ServiceDetailsPageMobViewModel)page.BindingContext;
+            await Until(() => details.IsModifyVisible && !details.ProgressVisibility);
+
+            // loaded again, as after an account code: the form keeps one editor per parameter
+            await Host.OnMain(async () => { await details.RefreshData(); return 0; });
+            await Until(() => details.IsModifyVisible && !details.ProgressVisibility);
+            Assert.Single(page.ParamPanel.Children.OfType<FakeDropDown>());
+            Assert.Single(page.ParamPanel.Children.OfType<MOTextInput>());
+        }
     }
 }
