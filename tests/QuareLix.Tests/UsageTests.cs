@@ -77,6 +77,23 @@ namespace QuareLix.Tests
         }
 
         [Fact]
+        public async Task PackageDetails_RefreshedAgain_ShowEachUsageTableOnce()
+        {
+            await Dashboard("anna.kowalska", "Abonament1");
+            var packages = (PackagesMobViewModel)(await FromMenu<PackagesPageMobile>(AppMenuItemId.MobilePackages, p => ((PackagesMobViewModel)p.BindingContext).bIsContent)).BindingContext;
+            var internet = Stored("anna.kowalska", "mob", "getPackagesAPIOut")["packageGroup"].OfType<JObject>()
+                .Where(g => g["usedUnitName"] != null).OrderBy(g => (int)g["boxOrder"]).ToList();
+            await Host.Tap(packages.SecondTileElements[internet.FindIndex(g => g["remainedPackageName"] != null)].TapCommand);
+            var details = (PackageDetailsMobileViewModel)(await Host.Until<PackageDetailsPageMobile>(p => ((PackageDetailsMobileViewModel)p.BindingContext).IsContentVisible)).BindingContext;
+            var tables = details.bAggregatedDataSource.Select(s => s.Title).ToList();
+            Assert.NotEmpty(tables);
+
+            // pulled to refresh: the same tables, each once
+            await Host.OnMain(async () => { await details.RefreshData(); return 0; });
+            Assert.Equal(tables, details.bAggregatedDataSource.Select(s => s.Title));
+        }
+
+        [Fact]
         public async Task UsageHistory_ListsTheLastMonthsUsage_PrepaidMobileAndFixedLine()
         {
             await Dashboard("piotr.nowak", "Karta12345");
