@@ -3,7 +3,9 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using QuareLix.DataModel;
 using QuareLix.DataModel.Api.ApiAppObjects;
+using QuareLix.DataModel.DataBase;
 using QuareLix.Utils;
 using QuareLix.View;
 using QuareLix.View.CommonPages;
@@ -49,6 +51,24 @@ namespace QuareLix.Tests
             var order = Host.Server.State.Doc["orders"].Last();
             Assert.Equal((string)parameters["offerID"], (string)order["offerID"]);
             Assert.Equal((string)Host.Server.State.FindAccount("anna.kowalska")["msisdn"], (string)order["msisdn"]);
+        }
+
+        [Fact]
+        public async Task OneClickOrder_TenDaysOld_TheDashboardsOfferCheckDropsItsRecord()
+        {
+            await Host.Reset();
+            var user = await Host.LogIn("anna.kowalska", "Abonament1");
+            await Host.OnMain(async () =>
+            {
+                var db = Ioc.Resolve<IDataBase>();
+                await db.Remove(await db.ReadTable<OneClickOfferTransaction>());
+                await db.SaveNewInTable(new OneClickOfferTransaction { UserId = user.mId, Date = DateTime.Now.AddDays(-10), Type = OfferType.OneClickOfferTariff });
+                return 0;
+            });
+            // the dashboard's offer check lets the offers through and drops the old record
+            var dashboard = (DashboardViewModel)(await Host.Start()).BindingContext;
+            await Host.Until(() => dashboard.OfferTile != null);
+            Assert.Empty(await Host.OnMain(() => Ioc.Resolve<IDataBase>().ReadTable<OneClickOfferTransaction>()));
         }
 
         [Fact]
