@@ -113,6 +113,28 @@ namespace QuareLix.Tests
         }
 
         [Fact]
+        public async Task MobileInvoices_AmountsWithADecimalComma_AreShownAsTheServerMeansThem()
+        {
+            var account = Account("anna.kowalska");
+            var saved = (JObject)account.DeepClone();
+            var unpaid = account["mob"]["getCoverPagesAPIOut"]["coverPage"].First(p => (string)p["isPaid"] == "no");
+            var amount = unpaid["openAmount"];
+            lock (Host.Server.State.Lock) unpaid["openAmount"] = unpaid["invoice"][0]["amount"] = ((string)amount).Replace('.', ',');
+            try
+            {
+                var list = (InvoicesMobViewModel)(await Open<InvoicePage>("anna.kowalska", "Abonament1", AppMenuItemId.MobileInvoices)).BindingContext;
+                Assert.Equal(Money(amount), list.ValueEntries.First(v => v.Title == Str.PageInvoicesEntryRemaining.Value()).Value);
+                await Host.Tap(Assert.Single(list.InvoicesUnpaid).TapCommand);
+                var details = await Shown<InvoiceDetailsPage, InvoicesMobDetailsViewModel>(vm => vm.Invoices.Count > 0);
+                Assert.Equal(Money(amount), details.Invoices[0].Value);
+            }
+            finally
+            {
+                lock (Host.Server.State.Lock) account["mob"] = saved["mob"];
+            }
+        }
+
+        [Fact]
         public async Task FixedAndMagnumInvoices_ListDetailsAndZippedPdf_ShowTheServersInvoice()
         {
             foreach (var (login, password) in new[] { ("jan.wisniewski", "Domowy1234"), ("ewa.zielinska", "Magnum1234") })
