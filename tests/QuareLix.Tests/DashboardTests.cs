@@ -92,6 +92,27 @@ namespace QuareLix.Tests
         }
 
         [Fact]
+        public async Task LongPressOnATile_GivesEachTileOneDeleteButton_FinishingRemovesThem()
+        {
+            await Dashboard("anna.kowalska", "Abonament1");
+            var page = (DashboardPage)await Host.Current();
+            var vm = (DashboardViewModel)page.BindingContext;
+            Func<Task<int[]>> deleteButtons = () => Host.OnMain(() => Task.FromResult(Views(page.FindByName<DashboardView>("DashboardView")).OfType<Grid>()
+                .Where(g => g.GetValue(QuareLix.Controls.Effects.Gesture.LongPressCommandProperty) != null).Select(g => g.Children.Count(c => c.ClassId == "delete")).ToArray()));
+            await Host.OnMain(() =>
+            {
+                var tile = Views(page.FindByName<DashboardView>("DashboardView")).OfType<Grid>().First(g => g.GetValue(QuareLix.Controls.Effects.Gesture.LongPressCommandProperty) != null);
+                ((System.Windows.Input.ICommand)tile.GetValue(QuareLix.Controls.Effects.Gesture.LongPressCommandProperty)).Execute(null);
+            });
+            await Host.Until(() => vm.IsEditing);
+            Assert.All(await deleteButtons(), n => Assert.Equal(1, n));
+
+            await Host.OnMain(() => Tap(page.FindByName<DashboardEditorView>("EditorView").FindByName<Xamarin.Forms.View>("FinishEditingButton")));
+            await Host.Until(() => !vm.IsEditing);
+            Assert.All(await deleteButtons(), n => Assert.Equal(0, n));
+        }
+
+        [Fact]
         public async Task NewerVersionOnTheServer_AsksToUpdate_UpdateOpensTheStore()
         {
             var settings = Host.Server.State.Settings;
