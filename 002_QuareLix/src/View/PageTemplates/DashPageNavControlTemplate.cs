@@ -65,9 +65,12 @@ namespace QuareLix.View.PageTemplates
             _individualUser.RowDefinitions.Add(new RowDefinition { Height = new GridLength(1, GridUnitType.Star) });
 
             _boxView = new BoxView { BackgroundColor = Common.GetResources<Color>("ColorThemeBox"), HeightRequest = 10 };
-            // The handler keeps this box in step with theme changes. The app-level event holds a
-            // reference to the box for as long as the handler stays subscribed.
-            App.OnCurrentThemeChangedEvent += delegate () { _boxView.BackgroundColor = Common.GetResources<Color>("ColorThemeBox"); };
+            // The handler keeps this box in step with theme changes. It holds the box only weakly,
+            // so a closed page can be collected, and then removes itself.
+            var box = new WeakReference<BoxView>(_boxView);
+            App.ThemeChangedEventHandler onThemeChanged = null;
+            onThemeChanged = delegate () { if (box.TryGetTarget(out var b)) b.BackgroundColor = Common.GetResources<Color>("ColorThemeBox"); else App.OnCurrentThemeChangedEvent -= onThemeChanged; };
+            App.OnCurrentThemeChangedEvent += onThemeChanged;
 
             _individualUser.Children.Add(_boxView);
 
