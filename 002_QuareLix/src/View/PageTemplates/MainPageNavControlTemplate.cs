@@ -46,9 +46,12 @@ namespace QuareLix.View.PageTemplates
             userLayout.RowDefinitions.Add(new RowDefinition { Height = new GridLength(1, GridUnitType.Star) });
             {
                 _boxView = new BoxView { BackgroundColor = Common.GetResources<Color>("ColorThemeBox"), HeightRequest = 10 };
-                // The strip reads its colour once, so this handler repaints it on theme change;
-                // the handler is never removed, so it lasts as long as the app event.
-                App.OnCurrentThemeChangedEvent += () => _boxView.BackgroundColor = Common.GetResources<Color>("ColorThemeBox");
+                // The strip reads its colour once, so this handler repaints it on theme change; it
+                // holds the strip only weakly, so a closed page can be collected, and then removes itself.
+                var box = new WeakReference<BoxView>(_boxView);
+                App.ThemeChangedEventHandler onThemeChanged = null;
+                onThemeChanged = () => { if (box.TryGetTarget(out var b)) b.BackgroundColor = Common.GetResources<Color>("ColorThemeBox"); else App.OnCurrentThemeChangedEvent -= onThemeChanged; };
+                App.OnCurrentThemeChangedEvent += onThemeChanged;
                 userLayout.Children.Add(_boxView);
 
 
