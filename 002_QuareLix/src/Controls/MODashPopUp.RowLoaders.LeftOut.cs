@@ -1,6 +1,6 @@
-// From MODashPopUp.2.xaml.cs (first commit), unchanged; left out of the build: InitializeComponent's
-// entry and packet row loaders, whose loader classes exist nowhere (the built code uses
-// CreateLabelValueTemplate and CreateItemView there).
+// From MODashPopUp.2.xaml.cs (first commit; now MODashPopUp.Layout.cs), unchanged; left out of the
+// build: InitializeComponent's entry and packet row loaders, whose loader classes exist nowhere (the
+// built code uses CreateLabelValueTemplate and CreateItemView there).
 namespace QuareLix.Controls
 {
     public partial class MODashPopUp : PopupPage
