@@ -1,5 +1,6 @@
-// From OfferDetailsPage.3.xaml.cs (first commit), unchanged; left out of the build: a XAML loader nothing
-// calls; the page's layout is built in code (OfferDetailsPage.2), and the page has no LoadFromXaml member.
+// From OfferDetailsPage.3.xaml.cs (first commit; now OfferDetailsPage.DetailsItemTemplate.cs), unchanged;
+// left out of the build: a XAML loader nothing calls; the page's layout is built in code
+// (OfferDetailsPage.Layout.cs), and the page has no LoadFromXaml member.
 namespace QuareLix.View.Mob.OfferPages
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]

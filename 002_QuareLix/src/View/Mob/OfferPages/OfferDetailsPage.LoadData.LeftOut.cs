@@ -1,6 +1,7 @@
-// From OfferDetailsPage.6.xaml.cs (first commit), unchanged; left out of the build: another app's
-// constructor and LoadData (Offer, GetPageData, DSLogic, ISocialNetwork, NavigationCommand, BannerAd and
-// named buttons no file here holds); the built constructor is OfferDetailsPage.xaml.cs's.
+// From OfferDetailsPage.6.xaml.cs (first commit; now OfferDetailsPage.LinkItemTemplate.cs), unchanged;
+// left out of the build: another app's constructor and LoadData (Offer, GetPageData, DSLogic,
+// ISocialNetwork, NavigationCommand, BannerAd and named buttons no file here holds); the built
+// constructor is OfferDetailsPage.xaml.cs's.
 namespace QuareLix.View.Mob.OfferPages
 {
 	[XamlCompilation (XamlCompilationOptions.Compile)]

@@ -1,6 +1,6 @@
-// From OfferDetailsPage.2.xaml.cs (first commit), unchanged; left out of the build: a constructor and
-// back/close/resize handlers of another offer page (GaltaNixViewModel, WStrat, StatusChangedCallback,
-// LImage, Multiple), which no file here holds.
+// From OfferDetailsPage.2.xaml.cs (first commit; now OfferDetailsPage.Layout.cs), unchanged; left out of
+// the build: a constructor and back/close/resize handlers of another offer page (GaltaNixViewModel,
+// WStrat, StatusChangedCallback, LImage, Multiple), which no file here holds.
 namespace QuareLix.View.Mob.OfferPages
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
