@@ -1,5 +1,6 @@
-// From OfferExtraPage.5.xaml.cs (first commit), unchanged; left out of the build: a second Translate
-// with the same name and parameters as OfferExtraPage.2's, which is the one built.
+// From OfferExtraPage.5.xaml.cs (first commit; now OfferExtraPage.VoucherItemTemplate.cs), unchanged;
+// left out of the build: a second Translate with the same name and parameters as
+// OfferExtraPage.Layout.cs's, which is the one built.
 namespace QuareLix.View.Mob.OfferPages
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]

@@ -1,7 +1,8 @@
-// From OfferExtraPage.2.xaml.cs (first commit), unchanged; left out of the build: a second constructor
-// (OfferExtraPage.xaml.cs holds the built one), a view-model factory of another app (populateViewModelFunc,
-// OfferService, SL), and InitializeComponent's details and link row loaders, whose loader classes exist
-// nowhere (the built InitializeComponent uses CreateExtraItemTemplate and CreateLinkTemplate there).
+// From OfferExtraPage.2.xaml.cs (first commit; now OfferExtraPage.Layout.cs), unchanged; left out of the
+// build: a second constructor (OfferExtraPage.xaml.cs holds the built one), a view-model factory of
+// another app (populateViewModelFunc, OfferService, SL), and InitializeComponent's details and link row
+// loaders, whose loader classes exist nowhere (the built InitializeComponent uses CreateExtraItemTemplate
+// and CreateLinkTemplate there).
 namespace QuareLix.View.Mob.OfferPages
 {
 	[XamlCompilation(XamlCompilationOptions.Compile)]
