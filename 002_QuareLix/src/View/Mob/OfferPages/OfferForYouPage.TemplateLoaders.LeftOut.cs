@@ -1,7 +1,7 @@
-// From OfferForYouPage.2.xaml.cs (first commit), unchanged; left out of the build: a second constructor
-// (OfferForYouPage.xaml.cs holds the built one), and InitializeComponent's carousel and parameter
-// template loaders, whose loader classes exist nowhere (the built code uses CreateOfferBannerView and
-// CreateSpecialValueView there).
+// From OfferForYouPage.2.xaml.cs (first commit; now OfferForYouPage.Layout.cs), unchanged; left out of
+// the build: a second constructor (OfferForYouPage.xaml.cs holds the built one), and InitializeComponent's
+// carousel and parameter template loaders, whose loader classes exist nowhere (the built code uses
+// CreateOfferBannerView and CreateSpecialValueView there).
 namespace QuareLix.View.Mob.OfferPages
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]

@@ -1,5 +1,6 @@
-// From OfferForYouPage.3.xaml.cs (first commit), unchanged; left out of the build: a XAML loader nothing
-// calls; the page has no XAML, its layout is built in code (OfferForYouPage.2), which sets these fields.
+// From OfferForYouPage.3.xaml.cs (first commit; now OfferForYouPage.ItemViews.cs), unchanged; left out
+// of the build: a XAML loader nothing calls; the page has no XAML, its layout is built in code
+// (OfferForYouPage.Layout.cs), which sets these fields.
 namespace QuareLix.View.Mob.OfferPages
 {
     using FFImageLoading.Forms;
