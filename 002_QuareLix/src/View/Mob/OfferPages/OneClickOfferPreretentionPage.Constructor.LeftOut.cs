@@ -1,5 +1,6 @@
-// From OneClickOfferPreretentionPage.4.xaml.cs (first commit), unchanged; left out of the build: a
-// second parameterless constructor; OneClickOfferPreretentionPage.xaml.cs holds the built one.
+// From OneClickOfferPreretentionPage.4.xaml.cs (first commit; now
+// OneClickOfferPreretentionPage.DetailsItemTemplate.cs), unchanged; left out of the build: a second
+// parameterless constructor; OneClickOfferPreretentionPage.xaml.cs holds the built one.
 namespace QuareLix.View.Mob.OfferPages
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]

@@ -1,5 +1,6 @@
-// From OneClickOfferPreretentionPage.5.xaml.cs (first commit), unchanged; left out of the build: a
-// second FindResource with the same parameters as OneClickOfferPreretentionPage.2's, the one built.
+// From OneClickOfferPreretentionPage.5.xaml.cs (first commit; now
+// OneClickOfferPreretentionPage.CustomerDataItemTemplate.cs), unchanged; left out of the build: a second
+// FindResource with the same parameters as OneClickOfferPreretentionPage.Layout.cs's, the one built.
 namespace QuareLix.View.Mob.OfferPages
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
