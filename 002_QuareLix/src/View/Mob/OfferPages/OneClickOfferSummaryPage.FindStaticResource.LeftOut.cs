@@ -1,5 +1,7 @@
-// From OneClickOfferSummaryPage.4.xaml.cs (first commit), unchanged; left out of the build: a second
-// FindStaticResource with the same parameters as OneClickOfferSummaryPage.2's, the one built.
+// From OneClickOfferSummaryPage.4.xaml.cs (first commit; now
+// OneClickOfferSummaryPage.TitleValueRowTemplate.cs), unchanged; left out of the build: a second
+// FindStaticResource with the same parameters as OneClickOfferSummaryPage.SubtitleRowTemplate.cs's, the
+// one built.
 namespace QuareLix.View.Mob.OfferPages
 {
 	public partial class OneClickOfferSummaryPage : BaseContentPage
