@@ -1,6 +1,6 @@
-// From MOAccountsView.2.xaml.cs (first commit), unchanged; left out of the build: a second constructor
-// (MOAccountsView.xaml.cs holds the built one) that sets view ids from OurParsItems and ViewsId, which no
-// file here holds.
+// From MOAccountsView.2.xaml.cs (first commit; now MOAccountsView.Layout.cs), unchanged; left out of the
+// build: a second constructor (MOAccountsView.xaml.cs holds the built one) that sets view ids from
+// OurParsItems and ViewsId, which no file here holds.
 namespace QuareLix.View.Sys
 {
 	[XamlCompilation(XamlCompilationOptions.Compile)]
