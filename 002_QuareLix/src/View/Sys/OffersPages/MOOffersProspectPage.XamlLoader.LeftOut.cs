@@ -1,5 +1,6 @@
-// From MOOffersProspectPage.2.xaml.cs (first commit), unchanged; left out of the build: a copy of the
-// XAML build's generated loader, which the build writes itself; it sets FabSpace, which the page lacks.
+// From MOOffersProspectPage.2.xaml.cs (first commit; now MOOffersProspectPage.OfferItemView.cs),
+// unchanged; left out of the build: a copy of the XAML build's generated loader, which the build writes
+// itself; it sets FabSpace, which the page lacks.
 #pragma warning disable 1591
 
 namespace QuareLix.View.Sys.OffersPages
