@@ -82,7 +82,7 @@ namespace QuareLix.View.Sys
             productsRepeater.SetBinding(RepeaterView.ItemsSourceProperty, "UserProducts");
             // Each product row is built by the same kind of factory method, so every item gets its
             // own fresh view tree.
-            productsRepeater.SetValue(RepeaterView.ItemTemplateProperty, new DataTemplate(new cz.dc { root = this, parentValues = new object[0] }.LoadDataTemplate));
+            productsRepeater.SetValue(RepeaterView.ItemTemplateProperty, new DataTemplate(new AccountItemTemplate.UserProductTemplate { root = this, parentValues = new object[0] }.LoadDataTemplate));
 
             var productsStack = new StackLayout
             {

@@ -8,9 +8,9 @@ namespace QuareLix.View.Sys
 {
 	public partial class MOAccountsView : ContentView
 	{
-		private sealed partial class cz
+		private sealed partial class AccountItemTemplate
 		{
-			internal sealed partial class dc
+			internal sealed partial class UserProductTemplate
 			{
 				internal object[] parentValues;
 				internal MOAccountsView root;

@@ -58,7 +58,7 @@ namespace QuareLix.View.Mob.OfferPages
 			tabControl.SetValue(MOTabControl.TabTitlePropertyPathProperty, "Title");
 			tabControl.SetValue(MOTabControl.ContentPropertyPathProperty, "Content");
 			tabControl.TabSelected += Handle_TabSelected;
-			tabControl.SetValue(MOTabControl.ContentTemplateProperty, new DataTemplate(new hg { parentValues = new object[] { this } }.LoadDataTemplate));
+			tabControl.SetValue(MOTabControl.ContentTemplateProperty, new DataTemplate(new TabContentTemplate { parentValues = new object[] { this } }.LoadDataTemplate));
 			offerLayout.Children.Add(tabControl);
 
 			var summaryLayout = new StackLayout();

@@ -7,7 +7,7 @@ namespace QuareLix.View.Mob.OfferPages
 {
 	public partial class OneClickPreretentionOfferPage : BaseContentPage
 	{
-		private sealed partial class hg
+		private sealed partial class TabContentTemplate
 		{
 			internal object[] parentValues;
 

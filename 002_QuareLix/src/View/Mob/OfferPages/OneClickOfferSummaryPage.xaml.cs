@@ -22,7 +22,7 @@ namespace QuareLix.View.Mob.OfferPages
         {
             InitializeComponent();
             Resources.Add("OfferDetailsItemTemplate", CreateSummaryRowTemplate());
-            TabControl.ContentTemplate = new DataTemplate(new hy { parentValues = new object[] { this } }.LoadDataTemplate);
+            TabControl.ContentTemplate = new DataTemplate(new TabContentTemplate { parentValues = new object[] { this } }.LoadDataTemplate);
             SummaryView.ItemTemplate = LoadSummaryRowTemplate();
             SwitchBonuses.SwitchStateEvent += selected => OnSwitchBonusStateChanged();
             AddressSwitch.Toggled += (sender, e) => OnSwitchStateChanged();

@@ -17,7 +17,7 @@ namespace QuareLix.View.Mob.OfferPages
 			// construction throws.
 			Resources = new ResourceDictionary ();
 			Resources.Add ("OfferDetailsItemTemplate", CreateOfferRowTemplate ());
-			Resources.Add ("OfferSummaryItemTemplate", new DataTemplate (new gz ().LoadDataTemplate));
+			Resources.Add ("OfferSummaryItemTemplate", new DataTemplate (new SummaryItemTemplate ().LoadDataTemplate));
 			Resources.Add ("OfferCustomerDataItemTemplate", CreateTitleValueTemplate ());
 
 			var rootGrid = new Grid ();
@@ -88,7 +88,7 @@ namespace QuareLix.View.Mob.OfferPages
 			tabControl.TabSelected += Handle_TabSelected;
 			// Each tab's content is built from this template, and the property paths above tell
 			// the control which members of each Tabs item give the title and the content.
-			tabControl.SetValue (MOTabControl.ContentTemplateProperty, new DataTemplate (new hc { parentValues = new object[] { this } }.LoadDataTemplate));
+			tabControl.SetValue (MOTabControl.ContentTemplateProperty, new DataTemplate (new TabContentTemplate { parentValues = new object[] { this } }.LoadDataTemplate));
 			contentStack.Children.Add (tabControl);
 
 			// Summary

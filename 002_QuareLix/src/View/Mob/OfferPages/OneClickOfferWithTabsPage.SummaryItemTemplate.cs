@@ -4,7 +4,7 @@ namespace QuareLix.View.Mob.OfferPages
 {
     public partial class OneClickOfferWithTabsPage : BaseContentPage
 	{
-        private sealed partial class gz
+        private sealed partial class SummaryItemTemplate
         {
             internal object LoadDataTemplate()
             {

@@ -6,7 +6,7 @@ namespace QuareLix.View.Mob.OfferPages
 {
     public partial class OneClickOfferWithTabsPage
     {
-        private sealed partial class hc
+        private sealed partial class TabContentTemplate
         {
             internal object[] parentValues;
 

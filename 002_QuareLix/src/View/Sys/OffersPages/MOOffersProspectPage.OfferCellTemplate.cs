@@ -6,7 +6,7 @@ namespace QuareLix.View.Sys.OffersPages
 {
     public partial class MOOffersProspectPage : BaseContentPage
     {
-        private sealed partial class dl
+        private sealed partial class OfferCellTemplate
         {
             internal object[] parentValues = new object[0];
 

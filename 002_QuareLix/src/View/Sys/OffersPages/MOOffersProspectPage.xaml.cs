@@ -17,7 +17,7 @@ namespace QuareLix.View.Sys.OffersPages
 		public MOOffersProspectPage () : base(null, true)
 		{
             InitializeComponent();
-            BottomListView.ItemTemplate = new DataTemplate(new dl().LoadDataTemplate);
+            BottomListView.ItemTemplate = new DataTemplate(new OfferCellTemplate().LoadDataTemplate);
             OffersView.ItemTemplate = new DataTemplate(CreateOfferItemView);
             GaViewName = "oferta";
             _viewModel = new MOOffersProspectViewModel();

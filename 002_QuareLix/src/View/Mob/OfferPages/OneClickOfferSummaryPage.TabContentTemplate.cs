@@ -6,7 +6,7 @@ namespace QuareLix.View.Mob.OfferPages
 {
 	public partial class OneClickOfferSummaryPage : BaseContentPage
 	{
-		private sealed partial class hy
+		private sealed partial class TabContentTemplate
 		{
 			internal object[] parentValues;
 
