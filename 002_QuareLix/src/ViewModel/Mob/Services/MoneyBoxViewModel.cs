@@ -728,10 +728,9 @@ namespace QuareLix.ViewModel.Mob.Services
         private void ChangeAllSums(int amount)
         {
             AmountText = amount + " " + CURRENCY;
-            // These literals match the bonus constants 0, 20 and 50.
-            TextSumPromMain = GetAmountInPercentageString(0, amount);
-            TextSumPromAll = GetAmountInPercentageString(20, amount);
-            TextSumProtelvoNex = GetAmountInPercentageString(50, amount);
+            TextSumPromMain = GetAmountInPercentageString(ORANGE_MAIN_BONUS, amount);
+            TextSumPromAll = GetAmountInPercentageString(ORANGE_PROM_ALL_BONUS, amount);
+            TextSumProtelvoNex = GetAmountInPercentageString(ORANGE_PROM_ORANGE_BONUS, amount);
         }
 
         private string GetAmountInPercentageString(int percentage, int amount)
