@@ -39,7 +39,7 @@ namespace QuareLix.Services
 		public List<ApiBaseObject> GetDataRequests(List<ApiBaseObject> pendingErrors, string authInfo = null)
 		{
 			// If we have any pending errors, just refetch data which previously returned errors
-			List<ApiBaseObject> previousErrors = (pendingErrors == null || !pendingErrors.Any()) ? null : pendingErrors.Where(x => x.ApiDataError?.ErrorCode == 11 || x.ApiDataError?.ErrorCode == 12).ToList();
+			List<ApiBaseObject> previousErrors = (pendingErrors == null || !pendingErrors.Any()) ? null : pendingErrors.Where(x => x.ApiDataError?.ErrorCode == ApiErrorCodes.AUTH_CODE_REQUIRED || x.ApiDataError?.ErrorCode == ApiErrorCodes.AUTH_BAD_CODE).ToList();
 
 			switch (_userManager.ActiveUser.mUserType)
 			{

@@ -451,7 +451,7 @@ namespace QuareLix.DataModel.Api
                 authorizedRequest = await GetData(authorizedRequest);
                 // Error codes 12 and 13 from the authorized call are copied onto every request
                 // that already has an error object. In that case no other request is sent.
-                if (authorizedRequest.ApiDataError.ErrorCode == 12 || authorizedRequest.ApiDataError.ErrorCode == 13)
+                if (authorizedRequest.ApiDataError.ErrorCode == ApiErrorCodes.AUTH_BAD_CODE || authorizedRequest.ApiDataError.ErrorCode == ApiErrorCodes.ACCOUNT_BLOCKED_MANY_AUTH_CODE)
                 {
                     foreach (var abstractRequest in requestedData)
                     {
@@ -497,7 +497,7 @@ namespace QuareLix.DataModel.Api
             {
                 //We need to use different method since there is a risk of blocking request
                 authorizedRequest = await GetData(authorizedRequest);
-                if(authorizedRequest.ApiDataError.ErrorCode == 12 || authorizedRequest.ApiDataError.ErrorCode == 13)
+                if(authorizedRequest.ApiDataError.ErrorCode == ApiErrorCodes.AUTH_BAD_CODE || authorizedRequest.ApiDataError.ErrorCode == ApiErrorCodes.ACCOUNT_BLOCKED_MANY_AUTH_CODE)
                 {
                     foreach (var abstractRequest in requestedData)
                     {

@@ -328,8 +328,8 @@ namespace QuareLix.ViewModel.CommonModel
 					// requests. Other pending errors do not affect them.
 					if (IsPendingError)
 					{
-						errorsList = _pendingErrors.Where(x => x.ApiDataError?.ErrorCode == 11
-													   || x.ApiDataError?.ErrorCode == 12).ToList();
+						errorsList = _pendingErrors.Where(x => x.ApiDataError?.ErrorCode == ApiErrorCodes.AUTH_CODE_REQUIRED
+													   || x.ApiDataError?.ErrorCode == ApiErrorCodes.AUTH_BAD_CODE).ToList();
 					}
 
 					List<ApiBaseObject> apiCallList = _dashboardService.GetInitialRequests(errorsList, authInfo);
@@ -2063,7 +2063,7 @@ namespace QuareLix.ViewModel.CommonModel
 						IsPendingError = false;
 						GoToBlackoutPage(baseObject.ApiDataError.ErrorDescription);
 					}
-					else if (baseObject.ApiDataError.ErrorCode == 13 || baseObject.IsBlocked())
+					else if (baseObject.ApiDataError.ErrorCode == ApiErrorCodes.ACCOUNT_BLOCKED_MANY_AUTH_CODE || baseObject.IsBlocked())
 					{
 						AddPendingError(baseObject);
 						AddErrorDashItem(title, Str.vAccountCodeDashTile.Value(), new Command(() =>
@@ -2071,7 +2071,7 @@ namespace QuareLix.ViewModel.CommonModel
 							ShowError(baseObject);
 						}), position);
 					}
-					else if (baseObject.ApiDataError.ErrorCode == 12)
+					else if (baseObject.ApiDataError.ErrorCode == ApiErrorCodes.AUTH_BAD_CODE)
 					{
 						AddPendingError(baseObject);
 						AddErrorDashItem(title, Str.vAccountCodeDashTile.Value(), new Command(() =>
@@ -2079,7 +2079,7 @@ namespace QuareLix.ViewModel.CommonModel
 							ShowAccountCodeQuestion(true, LastUsedProduct.mSecondApiId, _pendingCodeAccountMessage);
 						}), position);
 					}
-					else if (baseObject.ApiDataError.ErrorCode == 11)
+					else if (baseObject.ApiDataError.ErrorCode == ApiErrorCodes.AUTH_CODE_REQUIRED)
 					{
 						AddPendingError(baseObject);
 						AddErrorDashItem(title, Str.vAccountCodeDashTile.Value(), new Command(() =>
@@ -2148,7 +2148,7 @@ namespace QuareLix.ViewModel.CommonModel
 					return;
 				}
 				var errorItem = _pendingErrors.First();
-				if (errorItem.ApiDataError.ErrorCode == 13 || errorItem.IsBlocked())
+				if (errorItem.ApiDataError.ErrorCode == ApiErrorCodes.ACCOUNT_BLOCKED_MANY_AUTH_CODE || errorItem.IsBlocked())
 				{
 					string blockedInfo = string.Empty;
 					if (errorItem.IsBlocked())
@@ -2164,7 +2164,7 @@ namespace QuareLix.ViewModel.CommonModel
 					ErrorContent = blockedInfo;
 					IsStandardError = true;
 				}
-				else if (errorItem.ApiDataError.ErrorCode == 12)
+				else if (errorItem.ApiDataError.ErrorCode == ApiErrorCodes.AUTH_BAD_CODE)
 				{ // Processes before
 					IsFromAccountCodeTile = true;
 					ShowError(errorItem, true);

@@ -232,9 +232,9 @@ namespace QuareLix.ViewModel.Mob
 				{
 					// Codes 11 and 12 ask for the account code again; with 12 the prompt also
 					// shows the wrong-password text.
-					if (invoiceUrlInfo != null && (invoiceUrlInfo.ApiDataError?.ErrorCode == 11 || invoiceUrlInfo.ApiDataError?.ErrorCode == 12))
+					if (invoiceUrlInfo != null && (invoiceUrlInfo.ApiDataError?.ErrorCode == ApiErrorCodes.AUTH_CODE_REQUIRED || invoiceUrlInfo.ApiDataError?.ErrorCode == ApiErrorCodes.AUTH_BAD_CODE))
 					{
-						await ShowAccountCodeQuestion(true, LastUsedProduct.mSecondApiId, invoiceUrlInfo.ApiDataError?.ErrorCode == 12 ? WordingExtension.Value(Str.LoadErrorAccountCodeWrongPass) : string.Empty);
+						await ShowAccountCodeQuestion(true, LastUsedProduct.mSecondApiId, invoiceUrlInfo.ApiDataError?.ErrorCode == ApiErrorCodes.AUTH_BAD_CODE ? WordingExtension.Value(Str.LoadErrorAccountCodeWrongPass) : string.Empty);
 					}
 					else
 					{
@@ -284,7 +284,7 @@ namespace QuareLix.ViewModel.Mob
 					// Codes 11, 12 and 13, or any other non-zero code whose data came from cache,
 					// are reported; lines returned alongside the error are still shown. Only the
 					// last such request is kept.
-					if (apiReq.ApiDataError.ErrorCode == 11 || apiReq.ApiDataError.ErrorCode == 12 || apiReq.ApiDataError.ErrorCode == 13 || (apiReq.ApiDataError.ErrorCode != 0 && apiReq.ApiDataError.CachedData))
+					if (apiReq.ApiDataError.ErrorCode == ApiErrorCodes.AUTH_CODE_REQUIRED || apiReq.ApiDataError.ErrorCode == ApiErrorCodes.AUTH_BAD_CODE || apiReq.ApiDataError.ErrorCode == ApiErrorCodes.ACCOUNT_BLOCKED_MANY_AUTH_CODE || (apiReq.ApiDataError.ErrorCode != 0 && apiReq.ApiDataError.CachedData))
 					{
 						errorSource = apiReq;
 					}
@@ -490,10 +490,10 @@ namespace QuareLix.ViewModel.Mob
 			{
 				// Codes 11 and 12 mean an account code is needed or was wrong; the prompt's answer
 				// re-enters through SetAccountCode and RefreshData.
-				if (invoiceUrlInfo != null && (invoiceUrlInfo.ApiDataError?.ErrorCode == 11 || invoiceUrlInfo.ApiDataError?.ErrorCode == 12))
+				if (invoiceUrlInfo != null && (invoiceUrlInfo.ApiDataError?.ErrorCode == ApiErrorCodes.AUTH_CODE_REQUIRED || invoiceUrlInfo.ApiDataError?.ErrorCode == ApiErrorCodes.AUTH_BAD_CODE))
 				{
 					await ShowAccountCodeQuestion(true, LastUsedProduct.mSecondApiId,
-						invoiceUrlInfo.ApiDataError?.ErrorCode == 12
+						invoiceUrlInfo.ApiDataError?.ErrorCode == ApiErrorCodes.AUTH_BAD_CODE
 							? WordingExtension.Value(Str.LoadErrorAccountCodeWrongPass)
 							: string.Empty);
 				}

@@ -143,10 +143,10 @@ namespace QuareLix.ViewModel.Mob
                 {
                     // Error codes 11 and 12 ask the user for the account code; 12 adds the
                     // wrong-code message, 11 shows the prompt with no message.
-                    if (apiResponse != null && (apiResponse.ApiDataError?.ErrorCode == 11 || apiResponse.ApiDataError?.ErrorCode == 12))
+                    if (apiResponse != null && (apiResponse.ApiDataError?.ErrorCode == DataModel.Api.ApiErrorCodes.AUTH_CODE_REQUIRED || apiResponse.ApiDataError?.ErrorCode == DataModel.Api.ApiErrorCodes.AUTH_BAD_CODE))
                     {
                         _refreshFromAccountCodeFlow = true;
-                        await ShowAccountCodeQuestion(true, LastUsedProduct.mSecondApiId, apiResponse.ApiDataError?.ErrorCode == 12? WordingExtension.Value(Str.LoadErrorAccountCodeWrongPass) : string.Empty);
+                        await ShowAccountCodeQuestion(true, LastUsedProduct.mSecondApiId, apiResponse.ApiDataError?.ErrorCode == DataModel.Api.ApiErrorCodes.AUTH_BAD_CODE? WordingExtension.Value(Str.LoadErrorAccountCodeWrongPass) : string.Empty);
                     }
                     else
                         await DisplayAlert(WordingExtension.Value(Str.UnknowError), string.Empty, WordingExtension.Value(Str.OK));
@@ -301,10 +301,10 @@ namespace QuareLix.ViewModel.Mob
                 {
                     // Same code handling as in RefreshData; when the prompt is shown the method
                     // continues to the end and re-enables the button.
-                    if (apiResponse != null && (apiResponse.ApiDataError?.ErrorCode == 11 || apiResponse.ApiDataError?.ErrorCode == 12))
+                    if (apiResponse != null && (apiResponse.ApiDataError?.ErrorCode == DataModel.Api.ApiErrorCodes.AUTH_CODE_REQUIRED || apiResponse.ApiDataError?.ErrorCode == DataModel.Api.ApiErrorCodes.AUTH_BAD_CODE))
                     {
                         _refreshFromAccountCodeFlow = true;
-                        await ShowAccountCodeQuestion(true, LastUsedProduct.mSecondApiId, apiResponse.ApiDataError?.ErrorCode == 12? WordingExtension.Value(Str.LoadErrorAccountCodeWrongPass) : string.Empty);
+                        await ShowAccountCodeQuestion(true, LastUsedProduct.mSecondApiId, apiResponse.ApiDataError?.ErrorCode == DataModel.Api.ApiErrorCodes.AUTH_BAD_CODE? WordingExtension.Value(Str.LoadErrorAccountCodeWrongPass) : string.Empty);
                     }
                     else
                     {

@@ -338,7 +338,7 @@ namespace QuareLix.ViewModel.Mob
             {
                 HideError();
                 // Error codes 11 and 12 get no alert.
-                if (!(_modifyAssent?.ApiDataError?.ErrorCode == 11 || _modifyAssent?.ApiDataError?.ErrorCode == 12))
+                if (!(_modifyAssent?.ApiDataError?.ErrorCode == ApiErrorCodes.AUTH_CODE_REQUIRED || _modifyAssent?.ApiDataError?.ErrorCode == ApiErrorCodes.AUTH_BAD_CODE))
                 {
                     await DisplayAlert(ErrorData.Content, ErrorData.Title);
                 }

@@ -1082,9 +1082,9 @@ namespace QuareLix.ViewModel.Mob
                 { // api jest sprawne | mamy cached wynik
 
                     // uzytkownik nie jest masterem former lub ogolny blad this
-                    if (productsData.ApiDataError.ErrorCode != 11 
-                        && productsData.ApiDataError.ErrorCode != 12 
-                        && productsData.ApiDataError.ErrorCode != 13)
+                    if (productsData.ApiDataError.ErrorCode != ApiErrorCodes.AUTH_CODE_REQUIRED 
+                        && productsData.ApiDataError.ErrorCode != ApiErrorCodes.AUTH_BAD_CODE 
+                        && productsData.ApiDataError.ErrorCode != ApiErrorCodes.ACCOUNT_BLOCKED_MANY_AUTH_CODE)
                     {
                         return true;
                     }

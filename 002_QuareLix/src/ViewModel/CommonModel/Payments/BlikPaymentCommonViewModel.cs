@@ -358,7 +358,7 @@ namespace QuareLix.ViewModel.CommonModel.Payments
                     this.ShowContent(BlikContentType.CODE, null);
                 }
             }
-            else if (((this._paymentRequest.ApiDataError.ErrorCode == 11) || (this._paymentRequest.ApiDataError.ErrorCode == 12)) || (this._paymentRequest.ApiDataError.ErrorCode == 13))
+            else if (((this._paymentRequest.ApiDataError.ErrorCode == ApiErrorCodes.AUTH_CODE_REQUIRED) || (this._paymentRequest.ApiDataError.ErrorCode == ApiErrorCodes.AUTH_BAD_CODE)) || (this._paymentRequest.ApiDataError.ErrorCode == ApiErrorCodes.ACCOUNT_BLOCKED_MANY_AUTH_CODE))
             {
                 this._isMakeOneClickRequestAuthorize = true;
                 ShowError(_paymentRequest);
@@ -409,7 +409,7 @@ namespace QuareLix.ViewModel.CommonModel.Payments
                 // already hidden it.
                 return;
             }
-            else if (((this._paymentRequest.ApiDataError.ErrorCode == 11) || (this._paymentRequest.ApiDataError.ErrorCode == 12)) || (this._paymentRequest.ApiDataError.ErrorCode == 13))
+            else if (((this._paymentRequest.ApiDataError.ErrorCode == ApiErrorCodes.AUTH_CODE_REQUIRED) || (this._paymentRequest.ApiDataError.ErrorCode == ApiErrorCodes.AUTH_BAD_CODE)) || (this._paymentRequest.ApiDataError.ErrorCode == ApiErrorCodes.ACCOUNT_BLOCKED_MANY_AUTH_CODE))
             {
                 this._isPayByCodeRequestAuthorize = true;
                 this._rememberCardForRequestAuthorize = rememberCode;

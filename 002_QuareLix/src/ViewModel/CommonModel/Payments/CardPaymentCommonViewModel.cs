@@ -328,9 +328,9 @@ namespace QuareLix.ViewModel.CommonModel.Payments
 					this.ShowContent(CardContentType.FAILURE, null);
 				}
 			}
-			else if (_setPaymentTransaction.ApiDataError.ErrorCode == 11 ||
-                     _setPaymentTransaction.ApiDataError.ErrorCode == 12 ||
-                     _setPaymentTransaction.ApiDataError.ErrorCode == 13)
+			else if (_setPaymentTransaction.ApiDataError.ErrorCode == ApiErrorCodes.AUTH_CODE_REQUIRED ||
+                     _setPaymentTransaction.ApiDataError.ErrorCode == ApiErrorCodes.AUTH_BAD_CODE ||
+                     _setPaymentTransaction.ApiDataError.ErrorCode == ApiErrorCodes.ACCOUNT_BLOCKED_MANY_AUTH_CODE)
 			{
 				_isCardOneClickRequestAuthorize = true;
                 ShowError(_setPaymentTransaction);
@@ -404,9 +404,9 @@ namespace QuareLix.ViewModel.CommonModel.Payments
 	                }
                 );
 			}
-			else if (_setPaymentTransaction.ApiDataError.ErrorCode == 11 ||
-                     _setPaymentTransaction.ApiDataError.ErrorCode == 12 ||
-                     _setPaymentTransaction.ApiDataError.ErrorCode == 13)
+			else if (_setPaymentTransaction.ApiDataError.ErrorCode == ApiErrorCodes.AUTH_CODE_REQUIRED ||
+                     _setPaymentTransaction.ApiDataError.ErrorCode == ApiErrorCodes.AUTH_BAD_CODE ||
+                     _setPaymentTransaction.ApiDataError.ErrorCode == ApiErrorCodes.ACCOUNT_BLOCKED_MANY_AUTH_CODE)
 			{
 				_isPayByCardRequestAuthorize = true;
 				// This is kept so that the authorised retry in SetAccountCode asks for the same

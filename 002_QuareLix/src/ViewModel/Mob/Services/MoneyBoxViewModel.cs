@@ -635,7 +635,7 @@ namespace QuareLix.ViewModel.Mob.Services
                         ShowSnackBar(e.Message, null, null);
                     }
                 }
-                else if (_requestList[0].ApiDataError.ErrorCode == 11 || _requestList[0].ApiDataError.ErrorCode == 13 || _requestList[0].ApiDataError.ErrorCode == 12)
+                else if (_requestList[0].ApiDataError.ErrorCode == ApiErrorCodes.AUTH_CODE_REQUIRED || _requestList[0].ApiDataError.ErrorCode == ApiErrorCodes.ACCOUNT_BLOCKED_MANY_AUTH_CODE || _requestList[0].ApiDataError.ErrorCode == ApiErrorCodes.AUTH_BAD_CODE)
                 {
                     ShowError(_requestList[0], true);
                 }
