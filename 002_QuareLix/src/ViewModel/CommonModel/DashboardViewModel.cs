@@ -2097,7 +2097,7 @@ namespace QuareLix.ViewModel.CommonModel
 						AddPendingError(baseObject);
 						AddErrorDashItem(title, Str.vCPFNoConnectionsTitle.Value(), null, position);
 					}
-					else if (baseObject.ApiDataError.ErrorCode == 30 || baseObject.ApiDataError.ErrorCode == 31)
+					else if (baseObject.ApiDataError.ErrorCode == ApiErrorCodes.ERROR_AUTOLOG_30 || baseObject.ApiDataError.ErrorCode == ApiErrorCodes.ERROR_AUTOLOG_31)
 					{
 						AddErrorDashItem(title, Str.vAccountLoginDashTile.Value(), new Command(() =>
 						{

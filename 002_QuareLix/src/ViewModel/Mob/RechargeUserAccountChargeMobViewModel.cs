@@ -972,7 +972,7 @@ namespace QuareLix.ViewModel.Mob
                     await DisplayAlert(Str.RechargeUnavaliable.Value(), Str.Error.Value(), Str.OK.Value());
                 }
             }
-            else if (productsData?.ApiDataError.ErrorCode==31 ||productsData?.ApiDataError.ErrorCode==30)
+            else if (productsData?.ApiDataError.ErrorCode==ApiErrorCodes.ERROR_AUTOLOG_31 ||productsData?.ApiDataError.ErrorCode==ApiErrorCodes.ERROR_AUTOLOG_30)
             {//kod zawiera jedynie informacje o nieaktywacji usługi
                 await DisplayAlert(string.Format(Str.RechargeServiceAutoLogInfo.Value(),string.Empty),string.Empty,Str.OK.Value(),null);
             }

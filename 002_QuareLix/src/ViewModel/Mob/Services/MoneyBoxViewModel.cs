@@ -643,7 +643,7 @@ namespace QuareLix.ViewModel.Mob.Services
                 {
                     ShowSnackBar(Str.ServiceValidationError.Value(), null);
                 }
-                else if (_requestList[0].ApiDataError.ErrorCode == 30 || _requestList[0].ApiDataError.ErrorCode == 31)
+                else if (_requestList[0].ApiDataError.ErrorCode == ApiErrorCodes.ERROR_AUTOLOG_30 || _requestList[0].ApiDataError.ErrorCode == ApiErrorCodes.ERROR_AUTOLOG_31)
                 {
                     ShowSnackBar(Str.ServiceDetailsAutoLogInfo.Value(), null);
                 }
