@@ -191,7 +191,7 @@ namespace QuareLix.ViewModel.Mob
 
             // Error code 10 from the addresses call is not shown to the user; any other outcome,
             // including a missing object, goes to ShowError.
-            if (getAddressesObject == null || getAddressesObject?.ApiDataError?.ErrorCode != 10)
+            if (getAddressesObject == null || getAddressesObject?.ApiDataError?.ErrorCode != ApiErrorCodes.NO_DATA_FOR_THIS_ACCOUNT)
             {
                 ShowError(getAddressesObject);
             }

@@ -370,7 +370,7 @@ namespace QuareLix.ViewModel.CommonModel.Payments
                         });
                 }
             }
-            else if (_setPaymentTransaction?.ApiDataError.ErrorCode == 140)
+            else if (_setPaymentTransaction?.ApiDataError.ErrorCode == DataModel.Api.ApiErrorCodes.ERROR_INVOICE_WHILE_PAYING)
             {
                 await DisplayAlert(WordingExtension.Value(Str.fixInvoicesNotFound));
             }

@@ -639,7 +639,7 @@ namespace QuareLix.ViewModel.Mob.Services
                 {
                     ShowError(_requestList[0], true);
                 }
-                else if (_requestList[0].ApiDataError.ErrorCode == 70)
+                else if (_requestList[0].ApiDataError.ErrorCode == ApiErrorCodes.SERVICE_BAD_PARAM)
                 {
                     ShowSnackBar(Str.ServiceValidationError.Value(), null);
                 }
