@@ -77,7 +77,7 @@ namespace QuareLix.Controls.MOControls
                 TranslationY = value;
             }, Math.Floor(Height), 1);
 
-            animation.Commit(this, "showAnimation", length: 300, easing: null, finished: (value, cancelled) =>
+            animation.Commit(this, "showAnimation", length: AnimDuration, easing: null, finished: (value, cancelled) =>
             {
                 // Drops any timer left from an earlier Show, so only the latest duration hides the
                 // bar.
@@ -106,7 +106,7 @@ namespace QuareLix.Controls.MOControls
                 Opacity = value;
             }, 1, 0);
 
-            animation.Commit(this, "hideAnimation", length: 300, easing: null, finished: (value, cancelled) =>
+            animation.Commit(this, "hideAnimation", length: AnimDuration, easing: null, finished: (value, cancelled) =>
             {
 
                 // Collapses only after the fade, so the bar vanishes without a jump.
