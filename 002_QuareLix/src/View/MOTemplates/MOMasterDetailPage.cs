@@ -319,14 +319,14 @@ namespace QuareLix.View.MOTemplates
 			{
 				Detail.MoTranslateTo(rect.X, rect.Y, length: 125,  easing: Easing.SinOut),
 				_detailsOverlay.MoTranslateTo(rect.X, rect.Y, length: 125, easing: Easing.SinOut),
-				_detailsOverlay.MoFadeTo(Common.GetResources<double>("ColorThemeOverlayOpacity") * rect.X / 240, length: 125, easing: Easing.SinOut),
+				_detailsOverlay.MoFadeTo(Common.GetResources<double>("ColorThemeOverlayOpacity") * rect.X / MASTER_WIDTH, length: 125, easing: Easing.SinOut),
 			});
 		}
 		void MoveDetailPage(Rectangle rect)
 		{
 			_detailsOverlay.TranslationX = rect.X;
 			_detailsOverlay.TranslationY = rect.Y;
-			_detailsOverlay.Opacity = Common.GetResources<double>("ColorThemeOverlayOpacity") * rect.X / 240;
+			_detailsOverlay.Opacity = Common.GetResources<double>("ColorThemeOverlayOpacity") * rect.X / MASTER_WIDTH;
 
 			Detail.TranslationX = rect.X;
 			Detail.TranslationY = rect.Y;
