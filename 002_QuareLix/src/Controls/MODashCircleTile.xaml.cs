@@ -84,8 +84,8 @@ namespace QuareLix.Controls
 				ValueLabel.FontSize = QuareLix.Utils.Common.GetResources<double>("FontSize45");
 
 				ProgressView.IsVisible = true;
-				ProgressView.Value = 100;
-				ProgressView.MaxValue = 100;
+				ProgressView.Value = HUNDRED_PERCENT;
+				ProgressView.MaxValue = HUNDRED_PERCENT;
 			}
 			else
 			{
