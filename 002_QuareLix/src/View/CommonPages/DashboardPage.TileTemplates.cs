@@ -9,7 +9,7 @@ namespace QuareLix.View.CommonPages
 {
     public partial class DashboardPage : MODashPage
     {
-		DataTemplate LoadDataTemplate()
+		DataTemplate LoadProgressTileTemplate()
 		{
 			// InputTransparent keeps touches from reaching the tile.
 			return new DataTemplate(() => WrapTile(new MODashCircleTile
@@ -18,7 +18,7 @@ namespace QuareLix.View.CommonPages
 			}));
 		}
 
-		DataTemplate LoadDataTemplate2()
+		DataTemplate LoadBigIconWithTextTemplate()
 		{
 			return new DataTemplate(() => WrapTile(new MODashBigIconWithText
 			{
@@ -26,7 +26,7 @@ namespace QuareLix.View.CommonPages
 			}));
 		}
 
-		DataTemplate LoadDataTemplate3()
+		DataTemplate LoadValueUpValueDownTemplate()
 		{
 			return new DataTemplate(() => WrapTile(new MODashValueUpValueDown
 			{
@@ -34,7 +34,7 @@ namespace QuareLix.View.CommonPages
 			}));
 		}
 
-		DataTemplate LoadDataTemplate4()
+		DataTemplate LoadValueUpIconDownTemplate()
 		{
 			return new DataTemplate(() => WrapTile(new MODashValueUpIconDown
 			{
@@ -42,7 +42,7 @@ namespace QuareLix.View.CommonPages
 			}));
 		}
 
-		DataTemplate LoadDataTemplate5()
+		DataTemplate LoadBigIconWithTextAndValueTemplate()
 		{
 			return new DataTemplate(() => WrapTile(new MODashBigIconWithTextAndValue
 			{
@@ -50,7 +50,7 @@ namespace QuareLix.View.CommonPages
 			}));
 		}
 
-		DataTemplate LoadDataTemplate6()
+		DataTemplate LoadIconInTheMiddleTemplate()
 		{
 			return new DataTemplate(() => WrapTile(new MODashIconInTheMiddle
 			{
@@ -58,7 +58,7 @@ namespace QuareLix.View.CommonPages
 			}));
 		}
 
-		DataTemplate LoadDataTemplate7()
+		DataTemplate LoadRechargeTemplate()
 		{
 			return new DataTemplate(() => WrapTile(new MODashRechargeTemplateTile
 			{

@@ -22,7 +22,7 @@ namespace QuareLix.View.CommonPages
 		public DashboardPage():base()
 		{
 			InitializeComponent();
-			DashboardView.ItemTemplate = new DashboardTileTemplateSelector { ProgressTileTemplate = LoadDataTemplate(), BigIconWithTextTemplate = LoadDataTemplate2(), ValueUpValueDownTemplate = LoadDataTemplate3(), ValueUpIconDownTemplate = LoadDataTemplate4(), BigIconWithTextAndValueTemplate = LoadDataTemplate5(), IconInTheMiddleTemplate = LoadDataTemplate6(), RechargeTemplate = LoadDataTemplate7() };
+			DashboardView.ItemTemplate = new DashboardTileTemplateSelector { ProgressTileTemplate = LoadProgressTileTemplate(), BigIconWithTextTemplate = LoadBigIconWithTextTemplate(), ValueUpValueDownTemplate = LoadValueUpValueDownTemplate(), ValueUpIconDownTemplate = LoadValueUpIconDownTemplate(), BigIconWithTextAndValueTemplate = LoadBigIconWithTextAndValueTemplate(), IconInTheMiddleTemplate = LoadIconInTheMiddleTemplate(), RechargeTemplate = LoadRechargeTemplate() };
 			EditorView.ItemTemplate = DashboardView.ItemTemplate;
 			AlertsView.ItemTemplate = new DataTemplate(new InfoItemTemplate().LoadDataTemplate);
 			GaViewName = "strona główna";
