@@ -505,12 +505,12 @@ namespace QuareLix.ViewModel.CommonModel
 			    // Routing depends on the offer type. One-click types open the tabbed page with the
 			    // details parsed in LoadOffers. Grouped offers are checked after the one-click and
 			    // preretention types.
-			    var oride = OfferTile?.SourceObject as AppObjectOfferProduct;
+			    var offerProduct = OfferTile?.SourceObject as AppObjectOfferProduct;
 
-					if (oride == null)
+					if (offerProduct == null)
 							return;
 
-			    if (oride.Type.IsOneOf(
+			    if (offerProduct.Type.IsOneOf(
 			        OfferType.OneClickOfferRetention,
 			        OfferType.OneClickOfferAcquisition,
 			        OfferType.OneClickOfferAcquisitionTo2U,
@@ -531,12 +531,12 @@ namespace QuareLix.ViewModel.CommonModel
 						    SummaryDetails = OfferTile.OneClickDetails2
 					    });
 				    }
-			    else if (oride.Type.IsOneOf(OfferType.OneClickOfferTariff, OfferType.OneClickOfferTariffAcquisition))
+			    else if (offerProduct.Type.IsOneOf(OfferType.OneClickOfferTariff, OfferType.OneClickOfferTariffAcquisition))
 			    {
 						_analyticsService.TrackAction("Click",null, $"szczeg OoC {OfferTile.Type.ToAnalyticCategory()} {OfferTile.OfferId}", null);
 						await NavigationService.NavigateAsync<OneClickOfferTariffPage>(new OfferDetailsBundle(OfferTile));
 			    }
-			    else if (oride.Type == OfferType.Preretention)
+			    else if (offerProduct.Type == OfferType.Preretention)
 			    {
 						_analyticsService.TrackAction("Click",null, $"szczeg OoC {OfferTile.Type.ToAnalyticCategory()} {OfferTile.OfferId}", null);
 						await NavigationService.NavigateAsync<OneClickPreretentionOfferPage>(new OneClickOfferBundle
@@ -549,19 +549,19 @@ namespace QuareLix.ViewModel.CommonModel
 								SummaryDetails = OfferTile.OneClickDetails2
 						});
 			    }
-			    else if (oride.IsGroupedOffer)
+			    else if (offerProduct.IsGroupedOffer)
 			    {
-				    await NavigationService.NavigateAsync<OfferGroupedPage>(new OfferProductBundle(oride));
+				    await NavigationService.NavigateAsync<OfferGroupedPage>(new OfferProductBundle(offerProduct));
 			    }
-			    else if (oride.Type == OfferType.ExtraOffer)
+			    else if (offerProduct.Type == OfferType.ExtraOffer)
 			    {
-				    _analyticsService.TrackAction("Click", "Strona głowna", $"oferta szczegóły {oride.OfferId}");
-				    await NavigationService.NavigateAsync<OfferExtraPage>(new OfferProductBundle(oride));
+				    _analyticsService.TrackAction("Click", "Strona głowna", $"oferta szczegóły {offerProduct.OfferId}");
+				    await NavigationService.NavigateAsync<OfferExtraPage>(new OfferProductBundle(offerProduct));
 			    }
 			    else
 			    {
-				    _analyticsService.TrackAction("Click", "Strona głowna", $"oferta szczegóły {oride.OfferId}");
-				    await NavigationService.NavigateAsync<OfferDetailsPage>(new OfferProductBundle(oride));
+				    _analyticsService.TrackAction("Click", "Strona głowna", $"oferta szczegóły {offerProduct.OfferId}");
+				    await NavigationService.NavigateAsync<OfferDetailsPage>(new OfferProductBundle(offerProduct));
 			    }
 			});
 		}
@@ -1736,11 +1736,11 @@ namespace QuareLix.ViewModel.CommonModel
 			double? balance = null;
 			if (skarbonka != null)
 			{
-				double bb; // balance before
+				double parsedBalance;
 				// The piggy-bank balance is parsed with invariant culture. If parsing fails, the
 				// balance is 0 rather than null.
-				double.TryParse(skarbonka.remainedPackageValue, NumberStyles.Number, CultureInfo.InvariantCulture, out bb);
-				balance = bb;
+				double.TryParse(skarbonka.remainedPackageValue, NumberStyles.Number, CultureInfo.InvariantCulture, out parsedBalance);
+				balance = parsedBalance;
 			}
 
 			foreach (var singlePackage in dashDataList)
@@ -1751,7 +1751,7 @@ namespace QuareLix.ViewModel.CommonModel
 
 			if (nothingToExecute)
 			{
-				var skr = new packageGroup
+				var emptyMainAccount = new packageGroup
 				{
 					apiCode = "kontoGlowne",
 					categoryName = "Konto główne",
@@ -1762,11 +1762,11 @@ namespace QuareLix.ViewModel.CommonModel
 					ifUnlimited = packageGroupIfUnlimited.no,
 					packageElements = new packageElements[] { new packageElements() }
 				};
-				skr.packageElements[0].elementDateTo = null;
-				skr.packageElements[0].elementName = "Złotówki";
-				skr.packageElements[0].remainedElementValue = "0";
+				emptyMainAccount.packageElements[0].elementDateTo = null;
+				emptyMainAccount.packageElements[0].elementName = "Złotówki";
+				emptyMainAccount.packageElements[0].remainedElementValue = "0";
 
-				ProcessPrepaidDashboardItems(new List<packageGroup> { skr }, false);
+				ProcessPrepaidDashboardItems(new List<packageGroup> { emptyMainAccount }, false);
 			}
 		}
 
