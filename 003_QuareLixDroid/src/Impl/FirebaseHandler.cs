@@ -25,24 +25,24 @@ namespace QuareLix.Droid.Impl
 		/// </summary>
 		public void TrackAction(string action, string category = null, string label = null, long? value = null)
 		{
-			Bundle value2 = new Bundle();
+			Bundle eventParams = new Bundle();
 			if (!string.IsNullOrEmpty(category))
 			{
-				value2.PutString("category", category);
+				eventParams.PutString("category", category);
 			}
 			if (!string.IsNullOrEmpty(label))
 			{
-				value2.PutString("label", label);
+				eventParams.PutString("label", label);
 			}
 			if (value.HasValue)
 			{
 				// The value is sent as a string, so 5 becomes "5".
-				value2.PutString("value", value.ToString());
+				eventParams.PutString("value", value.ToString());
 			}
 
             string eventName = category == "Błąd" ? category : !string.IsNullOrEmpty(label) ? label : category;
 
-			_fireBase.LogEvent(eventName, value2);
+			_fireBase.LogEvent(eventName, eventParams);
 		}
 		public void TrackActions(string action, string category, string[] values)
 		{

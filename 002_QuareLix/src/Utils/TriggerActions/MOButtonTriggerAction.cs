@@ -22,8 +22,8 @@ namespace QuareLix.Utils.TriggerActions
 			// FadeTime is ignored.
 			if (!string.IsNullOrEmpty(PressedBackgroundColorKey))
 			{
-				var foo = Common.GetResources<Color>(PressedBackgroundColorKey);
-				sender.CoverColor = foo.MultiplyAlpha(Alpha);
+				var pressedColor = Common.GetResources<Color>(PressedBackgroundColorKey);
+				sender.CoverColor = pressedColor.MultiplyAlpha(Alpha);
 				return;
 			}
 
