@@ -121,10 +121,10 @@ namespace QuareLix.Droid.Helpers
             // One user is created per customer id; entries with the same id share that user.
             var groupedAccounts = accounts.GroupBy(v => v.properties.mCustomerId);
 
-            foreach (var gg in groupedAccounts)
+            foreach (var customerAccounts in groupedAccounts)
             {
-                Log.d(this, "Migrating fix customer: " + gg.Key);
-                await MigrateFixAcc(gg, magnumLinkingData);
+                Log.d(this, "Migrating fix customer: " + customerAccounts.Key);
+                await MigrateFixAcc(customerAccounts, magnumLinkingData);
             }
         }
 
