@@ -73,11 +73,11 @@ namespace QuareLix.View.Mob.OfferPages
                 var absLayout = sender as StackLayout;
                 // Expects the first child to be the AbsoluteLayout whose first child is the
                 // placeholder image; reordering the template breaks this cast.
-                var iml = (((absLayout.Children[0] as AbsoluteLayout).Children)[0] as Image);
-                iml.WidthRequest = absLayout.Width;
+                var image = (((absLayout.Children[0] as AbsoluteLayout).Children)[0] as Image);
+                image.WidthRequest = absLayout.Width;
                 // Keeps the banner at a 400:223 aspect ratio, so a width of 400 gives a height of
                 // 223.
-                iml.HeightRequest = absLayout.Width * 223 / 400;
+                image.HeightRequest = absLayout.Width * 223 / 400;
             }
         }
     }
