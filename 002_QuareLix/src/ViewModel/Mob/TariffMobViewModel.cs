@@ -196,37 +196,37 @@ namespace QuareLix.ViewModel.Mob
                     {
                         // The group tile goes in before its members so each group is followed by
                         // its own members.
-                        var total = new ItemTile<TileWithCommand> { Title = lGroup.mName.FirstLetterToUpper() };
+                        var groupTile = new ItemTile<TileWithCommand> { Title = lGroup.mName.FirstLetterToUpper() };
 
                         if (!string.IsNullOrWhiteSpace(lGroup.mValue))
-                            total.Entries.Add(new TileWithCommand(Str.TPMRabatValue.Value(), lGroup.mValue));
+                            groupTile.Entries.Add(new TileWithCommand(Str.TPMRabatValue.Value(), lGroup.mValue));
                         if (lGroup.mEndDate != null)
-                            total.Entries.Add(new TileWithCommand(Str.TPMRabatDate.Value(),
+                            groupTile.Entries.Add(new TileWithCommand(Str.TPMRabatDate.Value(),
                                 lGroup.mEndDate.Value.ToString("dd.MM.yyyy")));
 
                         if (lGroup.mIsConvergenceSet)
-                            ConvergenceSetElement.Add(total);
+                            ConvergenceSetElement.Add(groupTile);
                         else
-                            GroupsTileElements.Add(total);
+                            GroupsTileElements.Add(groupTile);
 
                         foreach (GroupMember lMember in lGroup.mGroupMembers)
                         {
-                            var total2 = new ItemTile<TileWithCommand> { Title = lMember.mMemberName.FirstLetterToUpper() };
+                            var memberTile = new ItemTile<TileWithCommand> { Title = lMember.mMemberName.FirstLetterToUpper() };
                             if (lGroup.mIsConvergenceSet)
 							{
 								// Convergence members always get an entry, with a blank label when
 								// no number is set; ordinary members get one only with a number.
-								total2.Entries.Add(new TileWithCommandCommitment(String.IsNullOrWhiteSpace(lMember.mMemberMsisdn) ? "" : Str.TPMRabatMsisdn.Value(), lMember.mMemberMsisdn, lMember.mMemberCommiment, lMember.mMemberBonusCommiment, lMember.mMemberName));
+								memberTile.Entries.Add(new TileWithCommandCommitment(String.IsNullOrWhiteSpace(lMember.mMemberMsisdn) ? "" : Str.TPMRabatMsisdn.Value(), lMember.mMemberMsisdn, lMember.mMemberCommiment, lMember.mMemberBonusCommiment, lMember.mMemberName));
                             }
 							else if (!string.IsNullOrWhiteSpace(lMember.mMemberMsisdn))
 							{
-								total2.Entries.Add(new TileWithCommand(Str.TPMRabatMsisdn.Value(), lMember.mMemberMsisdn));
+								memberTile.Entries.Add(new TileWithCommand(Str.TPMRabatMsisdn.Value(), lMember.mMemberMsisdn));
 							}
 
                             if (lGroup.mIsConvergenceSet)
-                                ConvergenceSetElement.Add(total2);
+                                ConvergenceSetElement.Add(memberTile);
                             else
-                                GroupsTileElements.Add(total2);
+                                GroupsTileElements.Add(memberTile);
                         }
 
                     }
