@@ -70,7 +70,7 @@ namespace QuareLix.Helpers
             foreach (var kv in _radioButtons)
             {
                 // The visual state of every button is set, even when the selection is unchanged.
-                kv.Value.RadioState = kv.Key.Equals((T)key);
+                kv.Value.RadioState = kv.Key.Equals(key);
             }
 
             // For value types Selected is never null, so the default value counts as a prior

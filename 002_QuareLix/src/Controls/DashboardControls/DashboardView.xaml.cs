@@ -799,7 +799,7 @@ namespace QuareLix.Controls.DashboardControls
                     startRow = Math.Max(0, (int)Math.Floor(_movePoint.Y / (this.SquareSize + ColumnSpace)));
                     // Clamps so that a drop below the last row lands on the last index instead of
                     // running past the children.
-                    moveIndex = (int)Math.Min(startColumn + startRow * ColumnCount, this.WrapLayout.Children.Count - 1);
+                    moveIndex = Math.Min(startColumn + startRow * ColumnCount, this.WrapLayout.Children.Count - 1);
 
                     movingViewIndex = this.WrapLayout.Children.IndexOf(view);
 

@@ -352,7 +352,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
             if (offerBannerString.StartsWith("http://") || offerBannerString.StartsWith("https://") ||
                 offerBannerString.StartsWith("www."))
             {
-                imageSource = ImageSource.FromUri(new Uri((string)offerBannerString));
+                imageSource = ImageSource.FromUri(new Uri(offerBannerString));
             }
             else
             {
@@ -368,7 +368,7 @@ namespace QuareLix.ViewModel.System.OffersViewModels
                         {
                             try
                             {
-                                return new global::System.IO.MemoryStream(Convert.FromBase64String((string)offerBannerString));
+                                return new global::System.IO.MemoryStream(Convert.FromBase64String(offerBannerString));
                             }
                             catch (Exception e)
                             {
