@@ -31,8 +31,7 @@ namespace QuareLix.Controls
         private static void OnKeyboardChanged(BindableObject bindable, object oldValue, object newValue)
         {
             var myView = (MOContactChooser) bindable;
-            var val = newValue as Keyboard;
-            myView.ContactTextField.Keyboard = val;
+            myView.ContactTextField.Keyboard = newValue as Keyboard;
         }
 
         public static readonly BindableProperty HintTextProperty =

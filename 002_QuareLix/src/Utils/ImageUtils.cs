@@ -72,9 +72,7 @@ namespace QuareLix.Utils
         private static FileImageSource ResolveThemed(string baseImageName, bool isPrefix)
         {
             // isPrefix is passed on but the name is built the same way whatever its value.
-            var imageSource = new FileImageSource { File = GetfileThemed(baseImageName, isPrefix) };
-
-            return imageSource;
+            return new FileImageSource { File = GetfileThemed(baseImageName, isPrefix) };
         }
 
         /// <summary>
@@ -120,8 +118,7 @@ namespace QuareLix.Utils
         /// </returns>
         private static FileImageSource ResolveUnthemed(string baseImageName, bool isPrefix)
         {
-            var imageSource = new FileImageSource { File = GetfileUnthemed(baseImageName, isPrefix) };
-            return imageSource;
+            return new FileImageSource { File = GetfileUnthemed(baseImageName, isPrefix) };
         }
 
         /// <summary>

@@ -357,8 +357,7 @@ namespace QuareLix.Droid.Helpers
                     return null;
                 }
 
-                var magnumLinkingRoot = JsonConvert.DeserializeObject<MagnumLinksObj>(magnumLinkingRootStr);
-                return magnumLinkingRoot;
+                return JsonConvert.DeserializeObject<MagnumLinksObj>(magnumLinkingRootStr);
             }
             catch (Exception)
             {

@@ -67,8 +67,7 @@ namespace QuareLix.Droid.Renderer
 
                     if (barcodeWriter != null)
                     {
-                        Bitmap barcodeResult = barcodeWriter.Write(value);
-                        return barcodeResult;
+                        return barcodeWriter.Write(value);
                     }
                 }
                 catch (Exception e)
@@ -99,8 +98,7 @@ namespace QuareLix.Droid.Renderer
 
                     if (barcodeWriter != null)
                     {
-                        Bitmap barcodeResult = barcodeWriter.Write(value);
-                        return barcodeResult;
+                        return barcodeWriter.Write(value);
                     }
                 }
                 catch (Exception e)

@@ -40,9 +40,7 @@ namespace QuareLix.Utils.Converters
 					}
 			}
 
-			var output = DependencyService.Get<IDimenUtil>().PxToScaled(size);
-
-			return output;
+			return DependencyService.Get<IDimenUtil>().PxToScaled(size);
 		}
 
 		public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

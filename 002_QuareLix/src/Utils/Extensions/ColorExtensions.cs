@@ -13,9 +13,7 @@ namespace QuareLix.Utils.Extensions
             var green = (int)(color.G * 255);
             var blue = (int)(color.B * 255);
 
-            var hex = $"#{red:X2}{green:X2}{blue:X2}";
-
-            return hex;
+            return $"#{red:X2}{green:X2}{blue:X2}";
         }
     }
 }

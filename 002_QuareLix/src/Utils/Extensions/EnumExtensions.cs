@@ -12,8 +12,7 @@ namespace QuareLix.Utils.Extensions
 		/// </summary>
 		public static bool IsOneOf(this Enum enumeration, params Enum[] enums)
 		{
-			var isOneOf = enums.Contains(enumeration);
-			return isOneOf;
+			return enums.Contains(enumeration);
 		}
 	}
 }

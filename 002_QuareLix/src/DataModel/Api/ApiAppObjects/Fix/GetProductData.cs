@@ -338,8 +338,7 @@ namespace QuareLix.DataModel.Api.ApiAppObjects.Fix
         /// </summary>
         public string GetExtraDataForDataBase()
         {
-            string lResult = mSegment + ";";
-            return lResult;
+            return mSegment + ";";
         }
 
         /// <summary>
