@@ -249,7 +249,7 @@ namespace QuareLix.Services
 			requestedList.Add(apiBaseObject);
 			var response = await _apiInterface.GetData(apiBaseObject);
 
-			//HACK F2CWAPPTM-31: Try to send new adv ID until succesfull
+			// Only a successful send records the ID, so a failed one is sent again next time
 			if (response?.ApiDataError?.ErrorCode == 0)
 			{
 				user.mUploadedAdvertisingId = advertisingId;

@@ -700,7 +700,6 @@ namespace QuareLix.ViewModel
                 await NavigationService.NavigateAsync<MOLockPage>(
                     new LockBundle(async () =>
                         {
-                            //FIX for issue with double biometric dialog
                            await NavigationService.PopModalAsync();
                            // Waits after closing the lock page so a second biometric dialog is not
                            // opened right away.

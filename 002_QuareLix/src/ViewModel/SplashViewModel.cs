@@ -245,7 +245,7 @@ namespace QuareLix.ViewModel
                 GlobalSettings.APGConfiguration = (ApgServerScenario) Enum.Parse(typeof(ApgServerScenario), (string) apgConfig, true);
             }
 
-            // Nie resetuj strony gdy powracamy do niej z poziomu innej strony - JIRA446
+            // Nie resetuj strony gdy powracamy do niej z poziomu innej strony
             if (IsFromAccountCodeTile)
             {
                 IsFromAccountCodeTile = false;
@@ -717,7 +717,7 @@ namespace QuareLix.ViewModel
                 // Get product info object
                 var productData = initAwaitedRequest.FirstOrDefault((item) => item.GetApiType() == ApiDataTypes.F_GET_PRODUCT_DATA) as GetProductData;
 
-                // [JIRA-442] Get Segment Data from user
+                // Segment data of the user
                 var segment = customerAccounts.Segment;
 
                 // Save segment for each Fix product in list
