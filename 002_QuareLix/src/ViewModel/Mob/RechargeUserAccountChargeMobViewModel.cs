@@ -1053,8 +1053,8 @@ namespace QuareLix.ViewModel.Mob
                     App.ShowMainScreen<RechargesPageMobile>();
                     break;
                 }
-                case 12:
-                case 11:
+                case ApiErrorCodes.AUTH_BAD_CODE:
+                case ApiErrorCodes.AUTH_CODE_REQUIRED:
                     Refreshing(false);
                     ShowError(mProductModOrder);
                     break;

@@ -805,17 +805,17 @@ namespace QuareLix.ViewModel.Mob.Services
             {
                 // Codes 11 to 13 go to the full error display; the other codes only show a snack
                 // bar.
-                case 11:
-                case 12:
-                case 13:
+                case ApiErrorCodes.AUTH_CODE_REQUIRED:
+                case ApiErrorCodes.AUTH_BAD_CODE:
+                case ApiErrorCodes.ACCOUNT_BLOCKED_MANY_AUTH_CODE:
                     ShowError(apiBaseObject, true);
                     break;
-                case 30:
-                case 31:
+                case ApiErrorCodes.ERROR_AUTOLOG_30:
+                case ApiErrorCodes.ERROR_AUTOLOG_31:
                     // Codes 30 and 31 show the same fixed message instead of the server's text.
                     ShowSnackBar(WordingExtension.Value(Str.ServiceDetailsAutoLogInfo));
                     break;
-                case 70:
+                case ApiErrorCodes.SERVICE_BAD_PARAM:
                     // Code 70 shows the local validation wording instead of the server's text.
                     ShowSnackBar(WordingExtension.Value(Str.ServiceValidationError));
                     break;
