@@ -204,6 +204,19 @@ namespace QuareLix
 
         public delegate void ThemeChangedEventHandler();
 
+        /// <summary>
+        /// Joins OnCurrentThemeChangedEvent holding the target only weakly, so a closed page's view
+        /// can be collected; the handler then removes itself on the next theme change.
+        /// onThemeChanged gets the target, so it must not capture it.
+        /// </summary>
+        public static void OnCurrentThemeChangedWeakly<T>(T target, Action<T> onThemeChanged) where T : class
+        {
+            var weakTarget = new WeakReference<T>(target);
+            ThemeChangedEventHandler handler = null;
+            handler = () => { if (weakTarget.TryGetTarget(out var t)) onThemeChanged(t); else OnCurrentThemeChangedEvent -= handler; };
+            OnCurrentThemeChangedEvent += handler;
+        }
+
         public static void ChangeTheme(AppTheme theme)
         {
             CurrentTheme = theme;

@@ -435,10 +435,7 @@ namespace QuareLix.Controls
 
             // The static App event holds this control only weakly, so a closed page's control can
             // be collected; the handler then removes itself on the next theme change.
-            var control = new WeakReference<MOComboInput>(this);
-            App.ThemeChangedEventHandler handler = null;
-            handler = () => { if (control.TryGetTarget(out var target)) target.App_OnCurrentThemeChangedEvent(); else App.OnCurrentThemeChangedEvent -= handler; };
-            App.OnCurrentThemeChangedEvent += handler;
+            App.OnCurrentThemeChangedWeakly(this, control => control.App_OnCurrentThemeChangedEvent());
 
             // Applies the initial idle colours and label size from the property values known at
             // construction.

@@ -509,10 +509,7 @@ namespace QuareLix.Controls
 
             // The static App event holds this control only weakly, so a closed page's control can
             // be collected; the handler then removes itself on the next theme change.
-            var control = new WeakReference<MOTextInput>(this);
-            App.ThemeChangedEventHandler handler = null;
-            handler = () => { if (control.TryGetTarget(out var target)) target.App_OnCurrentThemeChangedEvent(); else App.OnCurrentThemeChangedEvent -= handler; };
-            App.OnCurrentThemeChangedEvent += handler;
+            App.OnCurrentThemeChangedWeakly(this, control => control.App_OnCurrentThemeChangedEvent());
 
             UpdateLayout();
             // The property-changed callback does not run for the default CanPeek value, so the

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Threading.Tasks;
 using QuareLix.Enums;
 using QuareLix.Themes;
@@ -28,14 +27,9 @@ namespace QuareLix.Controls
 			
 			Circle.Color = BaseColors.ColorWhite;
 		
-			// The static App event is joined once by the class, and instances are held only weakly,
-			// so a switch can be collected with its page.
-			if(!_themeSubscribed)
-			{
-				_themeSubscribed = true;
-				App.OnCurrentThemeChangedEvent += RefreshAllSwitches;
-			}
-			_instances.Add(new WeakReference<SmallSwitch>(this));
+			// The static App event holds this instance only weakly, so a switch can be collected
+			// with its page.
+			App.OnCurrentThemeChangedWeakly(this, smallSwitch => smallSwitch.RefreshSwitch());
 
 			RefreshSwitch();
 		}
@@ -98,21 +92,6 @@ namespace QuareLix.Controls
 		
 		private static ImageSource _imgDark;
 		private static ImageSource _imgLight;
-		
-		private static bool _themeSubscribed;
-		private static readonly List<WeakReference<SmallSwitch>> _instances = new List<WeakReference<SmallSwitch>>();
-
-		private static void RefreshAllSwitches()
-		{
-			for(int i = _instances.Count - 1; i >= 0; i--)
-			{
-				SmallSwitch smallSwitch;
-				if(_instances[i].TryGetTarget(out smallSwitch))
-					smallSwitch.RefreshSwitch();
-				else
-					_instances.RemoveAt(i);
-			}
-		}
 		
 		private void Switch_Clicked(object sender, EventArgs e)
 		{

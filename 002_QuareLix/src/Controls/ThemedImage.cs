@@ -1,4 +1,3 @@
-using System;
 using QuareLix.Enums;
 using QuareLix.Utils;
 using Xamarin.Forms;
@@ -42,29 +41,7 @@ namespace QuareLix.Controls
 
         public ThemedImage()
         {
-            App.OnCurrentThemeChangedEvent += new ThemeChangedRelay(this).Invoke;
-        }
-
-        private sealed class ThemeChangedRelay
-        {
-            private readonly WeakReference<ThemedImage> _target;
-
-            public ThemeChangedRelay(ThemedImage target)
-            {
-                _target = new WeakReference<ThemedImage>(target);
-            }
-
-            public void Invoke()
-            {
-                if (_target.TryGetTarget(out var image))
-                {
-                    image.OnThemeChanged();
-                }
-                else
-                {
-                    App.OnCurrentThemeChangedEvent -= Invoke;
-                }
-            }
+            App.OnCurrentThemeChangedWeakly(this, image => image.OnThemeChanged());
         }
 
         private void OnThemeChanged()

@@ -38,10 +38,7 @@ namespace QuareLix.Controls
         {
             // Subscribes to the app-wide theme event holding this control only weakly, so a closed
             // page's image can be collected; the handler then removes itself.
-            var image = new System.WeakReference<ThemedImageCached>(this);
-            App.ThemeChangedEventHandler handler = null;
-            handler = () => { if (image.TryGetTarget(out var target)) target.OnThemeChanged(); else App.OnCurrentThemeChangedEvent -= handler; };
-            App.OnCurrentThemeChangedEvent += handler;
+            App.OnCurrentThemeChangedWeakly(this, image => image.OnThemeChanged());
         }
 
         private void OnThemeChanged()

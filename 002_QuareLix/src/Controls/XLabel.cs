@@ -1,7 +1,6 @@
 namespace QuareLix.Controls
 {
     using Xamarin.Forms;
-    using System;
     using System.Runtime.CompilerServices;
 
     /// <summary>
@@ -18,20 +17,7 @@ namespace QuareLix.Controls
             // label.
             // The static App event holds this label only weakly; once the label is collected, the
             // handler removes itself on the next theme change.
-            var weakSelf = new WeakReference<XLabel>(this);
-            App.ThemeChangedEventHandler handler = null;
-            handler = () =>
-            {
-                if (weakSelf.TryGetTarget(out var label))
-                {
-                    label.UpdateFormattedTextBindingContext();
-                }
-                else
-                {
-                    App.OnCurrentThemeChangedEvent -= handler;
-                }
-            };
-            App.OnCurrentThemeChangedEvent += handler;
+            App.OnCurrentThemeChangedWeakly(this, label => label.UpdateFormattedTextBindingContext());
         }
 
         /// <summary>

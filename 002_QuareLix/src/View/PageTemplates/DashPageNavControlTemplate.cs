@@ -67,10 +67,7 @@ namespace QuareLix.View.PageTemplates
             _boxView = new BoxView { BackgroundColor = Common.GetResources<Color>("ColorThemeBox"), HeightRequest = 10 };
             // The handler keeps this box in step with theme changes. It holds the box only weakly,
             // so a closed page can be collected, and then removes itself.
-            var box = new WeakReference<BoxView>(_boxView);
-            App.ThemeChangedEventHandler onThemeChanged = null;
-            onThemeChanged = delegate () { if (box.TryGetTarget(out var b)) b.BackgroundColor = Common.GetResources<Color>("ColorThemeBox"); else App.OnCurrentThemeChangedEvent -= onThemeChanged; };
-            App.OnCurrentThemeChangedEvent += onThemeChanged;
+            App.OnCurrentThemeChangedWeakly(_boxView, box => box.BackgroundColor = Common.GetResources<Color>("ColorThemeBox"));
 
             _individualUser.Children.Add(_boxView);
 

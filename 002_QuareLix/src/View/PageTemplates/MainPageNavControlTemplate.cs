@@ -48,10 +48,7 @@ namespace QuareLix.View.PageTemplates
                 _boxView = new BoxView { BackgroundColor = Common.GetResources<Color>("ColorThemeBox"), HeightRequest = 10 };
                 // The strip reads its colour once, so this handler repaints it on theme change; it
                 // holds the strip only weakly, so a closed page can be collected, and then removes itself.
-                var box = new WeakReference<BoxView>(_boxView);
-                App.ThemeChangedEventHandler onThemeChanged = null;
-                onThemeChanged = () => { if (box.TryGetTarget(out var b)) b.BackgroundColor = Common.GetResources<Color>("ColorThemeBox"); else App.OnCurrentThemeChangedEvent -= onThemeChanged; };
-                App.OnCurrentThemeChangedEvent += onThemeChanged;
+                App.OnCurrentThemeChangedWeakly(_boxView, box => box.BackgroundColor = Common.GetResources<Color>("ColorThemeBox"));
                 userLayout.Children.Add(_boxView);
 
 
