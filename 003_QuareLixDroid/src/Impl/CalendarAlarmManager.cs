@@ -111,7 +111,7 @@ namespace QuareLix.Droid.Impl
 
             var uri = CrossCurrentActivity.Current.Activity.ContentResolver.Insert(CalendarContract.Events.ContentUri, eventValues);
             // The inserted row URI is kept as the id; DeleteEvent expects that same string.
-            EventId = uri.ToString();
+            EventId = uri?.ToString();
         }
 
         long GetDateTimeMS(int yr, int month, int day, int hr, int min)
@@ -130,6 +130,8 @@ namespace QuareLix.Droid.Impl
 
         public void DeleteEvent(string eventId)
         {
+            if (eventId == null)
+                return;
             var uri = Android.Net.Uri.Parse(eventId);
             var resolver = CrossCurrentActivity.Current.Activity.ContentResolver;
             resolver.Delete(uri, null, null);
