@@ -141,6 +141,7 @@ namespace QuareLix.Droid.Impl
             // Failures, including a refused permission, end silently.
             try
             {
+                await LogMsg(LogLevel.ERROR, "crashJson", crashJson);
                 var permissionManager = new PlatformUtil();
                 var isPermission = await permissionManager.CheckAndRequestPermission(Permission.Storage); 
                 if (isPermission) 
