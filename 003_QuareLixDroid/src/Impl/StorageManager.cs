@@ -187,11 +187,10 @@ namespace QuareLix.Droid.Impl
                         var stringBuilder = new System.Text.StringBuilder();
                         string line;
 
-                        // ReadLine drops the line breaks, so the lines are joined with no
-                        // separator between them.
+                        // ReadLine drops the line breaks, so each line is given one back.
                         while ((line = reader.ReadLine()) != null)
                         {
-                            stringBuilder.Append(line);
+                            stringBuilder.AppendLine(line);
                         }
 
                         _complete.TrySetResult(stringBuilder.ToString());
