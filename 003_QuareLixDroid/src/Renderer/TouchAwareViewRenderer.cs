@@ -44,15 +44,15 @@ namespace QuareLix.Droid.Renderer
             base.OnElementChanged(e);
         }
         /// <summary>
-        /// Scaled turns raw pixels into scaled units; any unit not listed passes the raw value
-        /// through.
+        /// Scaled turns raw pixels into scaled units; Px and any unit not listed pass the raw
+        /// pixel value through.
         /// </summary>
         private double ConvertUnit(double raw)
         {
             switch(EventUnit)
             {
                 case TouchAwareView.ReportedEventsUnit.Scaled: return _dinemUtil.PxToScaled(raw);
-                case TouchAwareView.ReportedEventsUnit.Px: return _dinemUtil.ScaledToPx(raw);
+                case TouchAwareView.ReportedEventsUnit.Px: return raw;
                 default: return raw;
             }
         }
