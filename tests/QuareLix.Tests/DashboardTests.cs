@@ -113,6 +113,17 @@ namespace QuareLix.Tests
         }
 
         [Fact]
+        public async Task Tiles_ShowTheClickableShadow()
+        {
+            await Dashboard("anna.kowalska", "Abonament1");
+            var page = (DashboardPage)await Host.Current();
+            var images = await Host.OnMain(() => Task.FromResult(Views(page.FindByName<DashboardView>("DashboardView")).OfType<MOShadow>()
+                .SelectMany(s => s.Children.OfType<ThemedImageCached>()).Select(i => i.ThemedSource).ToArray()));
+            Assert.Contains(images, s => s.Contains("clickable"));
+            Assert.DoesNotContain(images, s => s.Contains("bound"));
+        }
+
+        [Fact]
         public async Task NewerVersionOnTheServer_AsksToUpdate_UpdateOpensTheStore()
         {
             var settings = Host.Server.State.Settings;

@@ -62,7 +62,7 @@ namespace QuareLix.Controls
             // token already present. Setting the same Type twice has no effect the second time.
             switch ((ShadowType)newValue)
             {
-                case ShadowType.Default:
+                case ShadowType.Clickable:
                     // Replace only changes sources that contain the token. Edge images named
                     // without "bound", such as stack_shadow_selected, keep their source.
                     myself.ImageTopLeft.ThemedSource = myself.ImageTopLeft.ThemedSource.Replace("bound", "clickable");
@@ -74,7 +74,7 @@ namespace QuareLix.Controls
                     myself.ImageBottomCenter.ThemedSource = myself.ImageBottomCenter.ThemedSource.Replace("bound", "clickable");
                     myself.ImageBottomRight.ThemedSource = myself.ImageBottomRight.ThemedSource.Replace("bound", "clickable");
                     break;
-                case ShadowType.Clickable:
+                case ShadowType.Default:
                     myself.ImageTopLeft.ThemedSource = myself.ImageTopLeft.ThemedSource.Replace("clickable", "bound");
                     myself.ImageTopCenter.ThemedSource = myself.ImageTopCenter.ThemedSource.Replace("clickable", "bound");
                     myself.ImageTopRight.ThemedSource = myself.ImageTopRight.ThemedSource.Replace("clickable", "bound");
