@@ -31,10 +31,10 @@ namespace QuareLix.Controls
             // The corner checks read ImageTopCenter and ImageBottomCenter before lines 33 and 34
             // set them, so they see the visibility left by the previous Sides value.
             myself.ImageTopLeft.IsVisible = myself.Sides == ShadowSides.All
-                || (myself.Sides == ShadowSides.None && myself.ImageTopCenter.IsVisible);
+                || (myself.Sides == ShadowSides.Left && myself.ImageTopCenter.IsVisible);
             myself.ImageLeft.IsVisible = myself.Sides == ShadowSides.All || myself.Sides == ShadowSides.Left;
             myself.ImageBottomLeft.IsVisible = myself.Sides == ShadowSides.All ||
-                 (myself.Sides == ShadowSides.None && myself.ImageBottomCenter.IsVisible);
+                 (myself.Sides == ShadowSides.Left && myself.ImageBottomCenter.IsVisible);
             myself.ImageTopCenter.IsVisible = myself.Sides == ShadowSides.All || myself.Sides == ShadowSides.Top;
             myself.ImageBottomCenter.IsVisible = myself.Sides == ShadowSides.All || myself.Sides == ShadowSides.Bottom;
             myself.ImageTopRight.IsVisible = myself.Sides == ShadowSides.All ||
