@@ -31,10 +31,10 @@ namespace QuareLix.Controls
             // The corner checks read ImageTopCenter and ImageBottomCenter before lines 33 and 34
             // set them, so they see the visibility left by the previous Sides value.
             myself.ImageTopLeft.IsVisible = myself.Sides == ShadowSides.All
-                || (myself.Sides == ShadowSides.None && myself.ImageTopCenter.IsVisible);
+                || (myself.Sides == ShadowSides.Left && myself.ImageTopCenter.IsVisible);
             myself.ImageLeft.IsVisible = myself.Sides == ShadowSides.All || myself.Sides == ShadowSides.Left;
             myself.ImageBottomLeft.IsVisible = myself.Sides == ShadowSides.All ||
-                 (myself.Sides == ShadowSides.None && myself.ImageBottomCenter.IsVisible);
+                 (myself.Sides == ShadowSides.Left && myself.ImageBottomCenter.IsVisible);
             myself.ImageTopCenter.IsVisible = myself.Sides == ShadowSides.All || myself.Sides == ShadowSides.Top;
             myself.ImageBottomCenter.IsVisible = myself.Sides == ShadowSides.All || myself.Sides == ShadowSides.Bottom;
             myself.ImageTopRight.IsVisible = myself.Sides == ShadowSides.All ||
@@ -62,7 +62,7 @@ namespace QuareLix.Controls
             // token already present. Setting the same Type twice has no effect the second time.
             switch ((ShadowType)newValue)
             {
-                case ShadowType.Default:
+                case ShadowType.Clickable:
                     // Replace only changes sources that contain the token. Edge images named
                     // without "bound", such as stack_shadow_selected, keep their source.
                     myself.ImageTopLeft.ThemedSource = myself.ImageTopLeft.ThemedSource.Replace("bound", "clickable");
@@ -74,7 +74,7 @@ namespace QuareLix.Controls
                     myself.ImageBottomCenter.ThemedSource = myself.ImageBottomCenter.ThemedSource.Replace("bound", "clickable");
                     myself.ImageBottomRight.ThemedSource = myself.ImageBottomRight.ThemedSource.Replace("bound", "clickable");
                     break;
-                case ShadowType.Clickable:
+                case ShadowType.Default:
                     myself.ImageTopLeft.ThemedSource = myself.ImageTopLeft.ThemedSource.Replace("clickable", "bound");
                     myself.ImageTopCenter.ThemedSource = myself.ImageTopCenter.ThemedSource.Replace("clickable", "bound");
                     myself.ImageTopRight.ThemedSource = myself.ImageTopRight.ThemedSource.Replace("clickable", "bound");
