@@ -135,29 +135,11 @@ namespace QuareLix
         }
 
 		/// <summary>
-		/// Removes the current popup from queue and displays the remaining ones
+		/// Removes the current popup and the pending ones from queue; the one shown stays on screen
 		/// </summary>
-		public static async void ClearPopUpQueue()
+		public static void ClearPopUpQueue()
         {
-            // The static path reaches the navigation service through Instance, so it relies on an
-            // earlier add having stored one.
-            if (Instance != null)
-            {
-                if (MOPopUpsQueue.Count > 0)
-                {
-					MOPopUpsQueue.Dequeue();
-                    if (MOPopUpsQueue.Count > 0)
-                    {
-						var arrayCopy = MOPopUpsQueue.ToArray();
-                        // Unlike DeletePopUpFromQueue, every remaining popup is pushed at once,
-                        // and all of them stay queued.
-                        foreach (var item in arrayCopy)
-                        {
-                            await Instance._navigationService.PushPopupAsync(item);
-                        }
-                    }
-                }
-            }
+            MOPopUpsQueue.Clear();
         }
 
 		#endregion Public Methodes

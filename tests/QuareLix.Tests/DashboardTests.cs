@@ -134,6 +134,28 @@ namespace QuareLix.Tests
         }
 
         [Fact]
+        public async Task LeavingTheDashboard_DropsItsQueuedPopups_TheShownOneStaysAlone()
+        {
+            // the update prompt shows and the survey, due today, waits behind it
+            var settings = Host.Server.State.Settings;
+            var latest = settings["latestAppVersion"];
+            settings["latestAppVersion"] = "99.0";
+            MOSetting.SurveyDate.Save(1L);
+            try
+            {
+                await Dashboard("anna.kowalska", "Abonament1");
+                await Host.Until(() => PopUpHandler.MOPopUpsQueue.Count == 2);
+            }
+            finally { settings["latestAppVersion"] = latest; }
+
+            await Host.OnMain(() => App.ShowMainScreen<NotificationsPage>());
+            await Host.Until<NotificationsPage>();
+            Assert.Equal(Str.INFO_NEW_VERSION_MESSAGE.Value(), await Host.Popup());
+            Assert.Equal(1, await Host.OnMain(() => Task.FromResult(PopupNavigation.Instance.PopupStack.Count)));
+            Assert.Empty(PopUpHandler.MOPopUpsQueue);
+        }
+
+        [Fact]
         public async Task Notifications_ListTheServersAlerts_DetailsOpenTheAlertsPage_RemovingDropsIt()
         {
             // The server hands each alert out once: anna's go back to it, so this start gets them.
