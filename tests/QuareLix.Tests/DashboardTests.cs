@@ -156,6 +156,21 @@ namespace QuareLix.Tests
         }
 
         [Fact]
+        public async Task ThePushTokenAndAdvertisingId_AreSentOnceEach_WithTheDashboardsLoad()
+        {
+            MOSetting.CurrentGcmToken.Save("");
+            var sent = 0;
+            Host.Server.Log = line => { if (line.Contains("manageDeviceIdAPIIn")) System.Threading.Interlocked.Increment(ref sent); };
+            try
+            {
+                await Dashboard("anna.kowalska", "Abonament1");
+                await Host.Until(() => (string)MOSetting.CurrentGcmToken != "" && !string.IsNullOrEmpty(Ioc.Resolve<IUserManager>().ActiveUser.mUploadedAdvertisingId));
+            }
+            finally { Host.Server.Log = null; }
+            Assert.Equal(2, sent);
+        }
+
+        [Fact]
         public async Task Notifications_ListTheServersAlerts_DetailsOpenTheAlertsPage_RemovingDropsIt()
         {
             // The server hands each alert out once: anna's go back to it, so this start gets them.

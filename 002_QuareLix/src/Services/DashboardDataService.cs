@@ -116,11 +116,9 @@ namespace QuareLix.Services
 				AddDataRequest(requests, pendingErrors, new GetAlerts(activeUserProduct.mSecondApiId), authInfo);
 			}
 
-			// These helpers are async void, so they return to this method at their first
-			// unfinished await. Requests they add after that may land in the list after it has
-			// been returned.
-			HandleAdvertisingId(requests, activeUser);
-			HandleDeviceId(requests, activeUser);
+			// These helpers send their own requests in the background; they are not in the list.
+			HandleAdvertisingId(activeUser);
+			HandleDeviceId(activeUser);
 
 			return requests;
 		}
@@ -137,8 +135,8 @@ namespace QuareLix.Services
 			AddDataRequest(requests, pendingErrors, new GetBallance(new List<string> { activeUserProductId }), authInfo);
 			AddDataRequest(requests, pendingErrors, new GetInvoices(new List<string> { activeUserProductId }), authInfo);
 
-			HandleAdvertisingId(requests, activeUser);
-			HandleDeviceId(requests, activeUser);
+			HandleAdvertisingId(activeUser);
+			HandleDeviceId(activeUser);
 
 			return requests;
 		}
@@ -177,7 +175,7 @@ namespace QuareLix.Services
 		/// when advertising is turned off or the platform returns no ID, and is sent again whenever
 		/// it changes.
 		/// </summary>
-		private async void HandleAdvertisingId(ICollection<ApiBaseObject> requestedList, User user)
+		private async Task HandleAdvertisingId(User user)
 		{
 			if (user.mUserType != UserType.MOBILE || user.mTemporrary)
 				return; // No advertising id or guest
@@ -185,7 +183,7 @@ namespace QuareLix.Services
 			if (!user.mAdvertisingEnabled)
 			{
 				if (!string.IsNullOrEmpty(user.mUploadedAdvertisingId))
-					await SendAdvertisingIdRequest(requestedList, user, null, ManageAction.Remove);
+					await SendAdvertisingIdRequest(user, null, ManageAction.Remove);
 
 				return;
 			}
@@ -197,16 +195,16 @@ namespace QuareLix.Services
 				Log.d(null, "Could not retrieve advertising id; skipping");
 
 				if (!string.IsNullOrEmpty(user.mUploadedAdvertisingId))
-					await SendAdvertisingIdRequest(requestedList, user, null, ManageAction.Remove);
+					await SendAdvertisingIdRequest(user, null, ManageAction.Remove);
 
 				return;
 			}
 
 			if (user.mUploadedAdvertisingId != advertisingId)
-				await SendAdvertisingIdRequest(requestedList, user, advertisingId);
+				await SendAdvertisingIdRequest(user, advertisingId);
 		}
 
-		private async void HandleDeviceId(ICollection<ApiBaseObject> requestedList, User user)
+		private async Task HandleDeviceId(User user)
 		{
 			var token = await _platformUtils.GetDeviceToken();
 
@@ -231,7 +229,6 @@ namespace QuareLix.Services
 			Log.d(this, "Updating device token");
 
 			var apiBaseObject = ManageDeviceIdBase.CreateGcmTokenRequest(user.mUserType, token);
-			requestedList.Add(apiBaseObject);
 			var response = await _apiInterface.GetData(apiBaseObject);
 			// The stored token and timestamp change only on success, so a failed update is tried
 			// again on the next call.
@@ -243,10 +240,9 @@ namespace QuareLix.Services
 			}
 		}
 
-		private async Task SendAdvertisingIdRequest(ICollection<ApiBaseObject> requestedList, User user, string advertisingId, ManageAction action = ManageAction.Add)
+		private async Task SendAdvertisingIdRequest(User user, string advertisingId, ManageAction action = ManageAction.Add)
 		{
 			var apiBaseObject = ManageDeviceIdBase.CreateAdvertisingIdRequest(user.mUserType, advertisingId, action);
-			requestedList.Add(apiBaseObject);
 			var response = await _apiInterface.GetData(apiBaseObject);
 
 			// Only a successful send records the ID, so a failed one is sent again next time
