@@ -268,14 +268,13 @@ namespace QuareLix
         {
             PopUpHandler.ClearPopUpQueue();
 
-            // Pages on the old detail stack are told they are leaving the root before any new
-            // shell or detail replaces them, so each one gets OnDetachedFromRoot.
-            DetachAllPages(RootPage?.Detail?.Navigation?.NavigationStack);
-
             // The main shell is rebuilt on first entry, or when newNav is set; otherwise only the
             // detail page is swapped, and only when the requested page is of a different type.
             if (!_isMainScreen |  newNav)
             {
+                // Pages on the old detail stack are told they are leaving the root before the new
+                // shell replaces them, so each one gets OnDetachedFromRoot.
+                DetachAllPages(RootPage?.Detail?.Navigation?.NavigationStack);
                 _isMainScreen = true;
 
                 RootPage = new MOMasterDetailPage
