@@ -167,6 +167,29 @@ namespace QuareLix.Tests
             }
         }
 
+        [Fact]
+        public async Task MagnumInvoice_WithoutIssueDate_ItsFixedLineDetailsStillOpen()
+        {
+            var account = Account("ewa.zielinska");
+            var saved = (JObject)account.DeepClone();
+            var unpaid = (JObject)account["fix"]["getInvoicesAPIOut"]["invoices"].First(i => (string)i["invoice"]["paid"] == "UNPAID")["invoice"];
+            lock (Host.Server.State.Lock) unpaid.Remove("issueDate");
+            try
+            {
+                var list = (InvoicesFixViewModel)(await Open<InvoicePage>("ewa.zielinska", "Magnum1234", AppMenuItemId.FixInvoices)).BindingContext;
+                await Host.Tap(Assert.Single(list.InvoicesUnpaid).TapCommand);
+                var details = await Shown<InvoiceDetailsPage, InvoicesFixDetailsViewModel>(vm => vm.IsContentVisible && vm.Invoices.Count > 0);
+                await Host.Tap(details.Invoices[0].TapCommand);
+                var lines = await Shown<InvoiceDetailLinesPageMobile, InvoicesMobDetailLinesViewModel>(vm => vm.AdditionalValueEntries.Count > 0);
+                await Host.Until(() => lines.AccentTileTitle != string.Empty);
+                Assert.Equal(Money(unpaid["grossAmount"]), Assert.Single(lines.MainTileElements).Value);
+            }
+            finally
+            {
+                lock (Host.Server.State.Lock) account["fix"] = saved["fix"];
+            }
+        }
+
         /// <summary>The e-invoice page from the invoices page's button, once loaded.</summary>
         private static async Task<EInvoiceCommonViewModel> EInvoice(string login, string password, AppMenuItemId item)
         {

@@ -178,12 +178,12 @@ namespace QuareLix.ViewModel.Mob
 			}
 
 			// Fixed-line mode needs no request: everything shown comes from the bundle.
-			// mIssueDate.Value throws if the issue date is missing.
+			// A missing issue date leaves the month out of the title.
 			if (_sourceInfo != null)
 			{
 				UpdateUIFix();
-				var date = _sourceInfo.mIssueDate.Value;
-				var titleDate = date.ToString("MMMM yyyy", global::System.Globalization.CultureInfo.CurrentCulture).FirstLetterToUpper();
+				var date = _sourceInfo.mIssueDate;
+				var titleDate = date?.ToString("MMMM yyyy", global::System.Globalization.CultureInfo.CurrentCulture).FirstLetterToUpper();
 				AccentTileTitle = string.Format(
 					WordingExtension.Value(Str.PageInvoiceMagnumMobileDetailsHeaderPattern), titleDate);
 				return;
