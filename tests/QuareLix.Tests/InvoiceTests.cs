@@ -135,6 +135,28 @@ namespace QuareLix.Tests
         }
 
         [Fact]
+        public async Task MobileInvoice_WithNoLines_ItsLinesPageSaysSo()
+        {
+            var account = Account("anna.kowalska");
+            var saved = (JObject)account.DeepClone();
+            var unpaid = account["mob"]["getCoverPagesAPIOut"]["coverPage"].First(p => (string)p["isPaid"] == "no");
+            lock (Host.Server.State.Lock) account["mob"]["getInvoiceLinesAPIOut"][(string)unpaid["invoice"][0]["invoiceId"]]["invoiceLine"] = new JArray();
+            try
+            {
+                var list = (InvoicesMobViewModel)(await Open<InvoicePage>("anna.kowalska", "Abonament1", AppMenuItemId.MobileInvoices)).BindingContext;
+                await Host.Tap(Assert.Single(list.InvoicesUnpaid).TapCommand);
+                var details = await Shown<InvoiceDetailsPage, InvoicesMobDetailsViewModel>(vm => vm.Invoices.Count > 0);
+                await Host.Tap(details.Invoices[0].TapCommand);
+                var lines = await Shown<InvoiceDetailLinesPageMobile, InvoicesMobDetailLinesViewModel>(vm => vm.IsListEmpty);
+                Assert.Empty(lines.SecondTileElements);
+            }
+            finally
+            {
+                lock (Host.Server.State.Lock) account["mob"] = saved["mob"];
+            }
+        }
+
+        [Fact]
         public async Task FixedAndMagnumInvoices_ListDetailsAndZippedPdf_ShowTheServersInvoice()
         {
             foreach (var (login, password) in new[] { ("jan.wisniewski", "Domowy1234"), ("ewa.zielinska", "Magnum1234") })

@@ -336,6 +336,9 @@ namespace QuareLix.ViewModel.Mob
 
 		private async void CreateItemSecondTile(List<InvoiceLine> invoiceLines)
 		{
+			// Lines go to the collection this call was made for, not to one a later refresh put in
+			// its place while this call awaited.
+			var secondTileElements = SecondTileElements;
 			if (invoiceLines != null)
 			{
 				foreach (var invoiceLine in invoiceLines)
@@ -390,12 +393,11 @@ namespace QuareLix.ViewModel.Mob
 						);
 					}
 
-					SecondTileElements.Add(tileLineEntry);
-					// Recomputed after each added line, so the flag turns false as soon as the
-					// first line appears; with no lines at all it is never set here.
-					IsListEmpty = SecondTileElements == null || !SecondTileElements.Any();
+					secondTileElements.Add(tileLineEntry);
 				}
 			}
+			// Set once the lines are added, so a bill with no lines sets it too.
+			IsListEmpty = SecondTileElements == null || !SecondTileElements.Any();
 		}
 
 		private string GetDueDateString(DateTime? invoiceDueDate)
