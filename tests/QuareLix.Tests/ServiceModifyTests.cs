@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
 using System;
+using Newtonsoft.Json.Linq;
 using QuareLix.Controls;
 using QuareLix.Controls.ListPopUp;
 using QuareLix.Controls.MOControls;
@@ -79,6 +80,65 @@ namespace QuareLix.Tests
             Assert.Equal((before.Item1 - 1, before.Item2 + 1), ((decimal)vars["piggy"], (decimal)vars["PROMO_NETWORK"]));
             var snackbar = (MOSnackbar)typeof(BaseContentPage).GetField("_snackbar", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
             Assert.Equal(Str.ServiceMSuccess.Value(), await Host.OnMain(() => Task.FromResult(snackbar.FindByName<Label>("vText").Text)));
+        }
+
+        /// <summary>
+        /// The prepaid user's active "Internet nocny" made modifiable with the given parameters reply; the
+        /// server's data back as it was once done.
+        /// </summary>
+        private static async Task WithNightInternet(JObject parameters, Func<ServiceDetailsPageMob, ServiceDetailsPageMobViewModel, JObject, Task> work)
+        {
+            var account = Host.Server.State.FindAccount("piotr.nowak");
+            var saved = account["mob"].DeepClone();
+            var product = (JObject)account["mob"]["getProductDataAPIOut"]["product"].First(p => (string)p["productId"] == "100502");
+            lock (Host.Server.State.Lock)
+            {
+                product["availOperation"]["status"] = new JArray("d", "m");
+                account["mob"]["getParametersAPIOut"]["100502"] = parameters;
+            }
+            try
+            {
+                await Host.Reset();
+                await Host.LogIn("piotr.nowak", "Karta12345");
+                await Host.Start();
+                await Host.Until<DashboardPage>();
+                var menu = await Host.OnMain(() => Task.FromResult((MenuPageViewModel)App.RootPage.Master.BindingContext));
+                await Host.Tap(menu.MenuItemClickedCommand, menu.MenuItems.First(i => i.Id == AppMenuItemId.MobileServices));
+                var services = (ServicesViewModel)(await Host.Until<ServicesPage>()).BindingContext;
+                await Until(() => services.HasCategories);
+                await Host.Tap(services.GoToMyActiveServicesCommand);
+                var active = (ServicesCategoryViewModel)(await Host.Until<ServicesCategoryPage>()).BindingContext;
+                await Until(() => active.ServicesList.Count > 0);
+                var tile = active.ServicesList.SelectMany(g => g).First(t => t.ProductItem.mName == "Internet nocny");
+                await Host.Tap(tile.ShowDetailsCommand, tile);
+                var page = await Host.Until<ServiceDetailsPageMob>();
+                var details = (ServiceDetailsPageMobViewModel)page.BindingContext;
+                await Until(() => details.IsModifyVisible && !details.ProgressVisibility);
+                await Host.Tap(details.ModifyServiceCommand);
+                await work(page, details, product);
+            }
+            finally
+            {
+                lock (Host.Server.State.Lock) account["mob"] = saved;
+            }
+        }
+
+        private static JObject Parameter(string type, string value) => new JObject
+        {
+            ["paramId"] = "100502:START", ["paramName"] = "Start", ["paramType"] = type, ["paramValue"] = value,
+            ["paramDefinition"] = new JObject { ["paramOrderNo"] = 1, ["isMandatory"] = "yes", ["isReadOnly"] = "no", ["paramComment"] = "Start" },
+        };
+
+        [Fact]
+        public async Task DateTimeParameter_FivePastTheHour_IsSentOnceAsDateAndTime()
+        {
+            await WithNightInternet(new JObject { ["parameters"] = new JArray(Parameter("DATETIME", "2030-05-01 08:00:00")) }, async (page, details, product) =>
+            {
+                await Host.OnMain(() => page.ParamPanel.Children.OfType<StackLayout>().Single().Children.OfType<MOTimePicker>().Single().Time = new TimeSpan(9, 5, 0));
+                await Host.Tap(details.SaveChangesCommand);
+                await Until(() => !details.IsModificationProgressVisible && !details.IsModifyVisible);
+                Assert.Equal("2030-05-01 09:05:00", (string)product["_params"]?["100502:START"]);
+            });
         }
 
         [Fact]

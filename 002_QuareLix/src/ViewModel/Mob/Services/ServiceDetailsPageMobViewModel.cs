@@ -987,8 +987,7 @@ namespace QuareLix.ViewModel.Mob.Services
 
         /// <summary>
         /// Date-time parameter, split into a time picker followed by a date picker for the same
-        /// parameter. Both are read separately, so the parameter is sent twice, once from each
-        /// picker.
+        /// parameter. The time picker's reading sends both as one value.
         /// </summary>
         private static StackLayout CreateTimePicker(Parameter parameter)
         {
@@ -1218,9 +1217,10 @@ namespace QuareLix.ViewModel.Mob.Services
                     param.paramId = parameter.mParamId;
                     param.paramName = parameter.mParamCodename;
                     param.paramType = parameter.mParamType.ToString();
-                    // Hours and minutes only, for example 14:30 is sent as "14:30". Seconds are
-                    // dropped.
-                    param.paramValue = $"{field.Time.Hours}:{field.Time.Minutes}";
+                    // The date from the picker beside it and this time, in the form the value comes
+                    // in, for example "2030-05-01 09:05:00".
+                    var datePicker = ((Layout<Xamarin.Forms.View>)field.Parent).Children.OfType<DatePicker>().First();
+                    param.paramValue = datePicker.Date.Date.Add(field.Time).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
                     return param;
                 }
             }
@@ -1235,7 +1235,8 @@ namespace QuareLix.ViewModel.Mob.Services
             if (field != null)
             {
                 var parameter = field.BindingContext as Parameter;
-                if (parameter != null && !parameter.mIsReadOnly)
+                // A date-time parameter's date is sent with its time.
+                if (parameter != null && !parameter.mIsReadOnly && parameter.mParamType == ParameterType.DATE)
                 {
                     return new parameters
                     {
