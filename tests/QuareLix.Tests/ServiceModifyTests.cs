@@ -142,6 +142,24 @@ namespace QuareLix.Tests
         }
 
         [Fact]
+        public async Task AgreementWithALink_AnsweredYes_SendsTheOrder()
+        {
+            var agreement = new JObject
+            {
+                ["agreementId"] = "Z1", ["agreementDescription"] = "Zgoda na zmianę",
+                ["agreementLink"] = new JObject { ["agreementUrl"] = "https://example.com/zgoda", ["agreementUrlName"] = "Regulamin" },
+            };
+            await WithNightInternet(new JObject { ["parameters"] = new JArray(Parameter("DATETIME", "2030-05-01 08:00:00")), ["agreements"] = new JArray(agreement) }, async (page, details, product) =>
+            {
+                await Host.Tap(details.SaveChangesCommand);
+                Assert.Equal("Zgoda na zmianę", await Host.Popup());
+                await Host.OnMain(() => new[] { "FirstButtonStackThree", "SecondButtonStackThree" }.Select(name => PopupNavigation.Instance.PopupStack.Last().FindByName<MOButton>(name))
+                    .Single(b => b.Text == Str.Yes.Value()).Command.Execute(null));
+                await Until(() => product["_params"] != null);
+            });
+        }
+
+        [Fact]
         public async Task MoneyBox_DetailsLoadedAgain_ShowEachParametersEditorOnce()
         {
             await Host.Reset();

@@ -668,13 +668,14 @@ namespace QuareLix.ViewModel.Mob.Services
         private async void ShowAgreementsPopup(Agreement agreement, operationStatusStatus sender)
         {
             // With a link, a third button lets the user open the agreement text before deciding.
+            // The three-button dialog runs its second action from the first (Yes) button.
             if (agreement.AgreementLink != null)
             {
                 await DisplayAlertThreeButtons(agreement.AgreementDescription, WordingExtension.Value(Str.Yes), WordingExtension.Value(Str.No),
-                async () =>
+                null, async () =>
                 {
                     await ModifyProductAsync(sender);
-                }, null,
+                },
                 () =>
                 {
                     // The third button only opens the link. The order is not sent until the user
