@@ -103,6 +103,28 @@ namespace QuareLix.Tests
         }
 
         [Fact]
+        public async Task TvGoTile_ServerAnswersWithAnError_TheSpinnerGoesAndTheErrorShows()
+        {
+            var dashboard = await Dashboard();
+            var attributes = (JObject)Fix()["getServiceAttributesAPIOut"];
+            var saved = attributes.DeepClone();
+            lock (Host.Server.State.Lock) attributes.RemoveAll();
+            try
+            {
+                var tile = await Host.OnMain(() => Task.FromResult(((DashboardViewModel)dashboard.BindingContext).Tiles.Single(t => t.Title == Str.TVGoTitle.Value())));
+                await Host.Tap(tile.PopTapCommand2);
+                var tvGo = (OrangeTvGoFixViewModel)(await Host.Until<OrangeTvGoPage>()).BindingContext;
+                await Host.Until(() => tvGo.ErrorVisibility);
+                await Host.Until(() => !tvGo.ProgressVisibility, 5);
+                Assert.False(tvGo.PageVisiblity);
+            }
+            finally
+            {
+                lock (Host.Server.State.Lock) Fix()["getServiceAttributesAPIOut"] = saved;
+            }
+        }
+
+        [Fact]
         public async Task Fab_ShopMapChatAndClickToCall_LoadTheirWidgetsFromTheServerSetting()
         {
             var date = DateTime.Now.ToString("yyyyMMdd");

@@ -143,7 +143,10 @@ namespace QuareLix.ViewModel.Fix
             if (cgf != null && (cgf[0].ApiDataError.ErrorCode == 0 || cgf[0].ApiDataError.CachedData == true))
                 HandleSuccesRequest((GetServiceAttributes)cgf[0]);
             else
+            {
+                ChangeViewProgressState(false);
                 ShowError(cgf[0], false);
+            }
         }
 
         private string CurrentUserAccId
