@@ -135,6 +135,28 @@ namespace QuareLix.Tests
         }
 
         [Fact]
+        public async Task MobileInvoice_WithNoLines_ItsLinesPageSaysSo()
+        {
+            var account = Account("anna.kowalska");
+            var saved = (JObject)account.DeepClone();
+            var unpaid = account["mob"]["getCoverPagesAPIOut"]["coverPage"].First(p => (string)p["isPaid"] == "no");
+            lock (Host.Server.State.Lock) account["mob"]["getInvoiceLinesAPIOut"][(string)unpaid["invoice"][0]["invoiceId"]]["invoiceLine"] = new JArray();
+            try
+            {
+                var list = (InvoicesMobViewModel)(await Open<InvoicePage>("anna.kowalska", "Abonament1", AppMenuItemId.MobileInvoices)).BindingContext;
+                await Host.Tap(Assert.Single(list.InvoicesUnpaid).TapCommand);
+                var details = await Shown<InvoiceDetailsPage, InvoicesMobDetailsViewModel>(vm => vm.Invoices.Count > 0);
+                await Host.Tap(details.Invoices[0].TapCommand);
+                var lines = await Shown<InvoiceDetailLinesPageMobile, InvoicesMobDetailLinesViewModel>(vm => vm.IsListEmpty);
+                Assert.Empty(lines.SecondTileElements);
+            }
+            finally
+            {
+                lock (Host.Server.State.Lock) account["mob"] = saved["mob"];
+            }
+        }
+
+        [Fact]
         public async Task FixedAndMagnumInvoices_ListDetailsAndZippedPdf_ShowTheServersInvoice()
         {
             foreach (var (login, password) in new[] { ("jan.wisniewski", "Domowy1234"), ("ewa.zielinska", "Magnum1234") })
@@ -164,6 +186,29 @@ namespace QuareLix.Tests
                 var text = await Stored(sdcard);
                 Assert.Contains($"Faktura {unpaid["number"]}", text);
                 Assert.Contains($"Kwota brutto: {unpaid["grossAmount"]} zl", text);
+            }
+        }
+
+        [Fact]
+        public async Task MagnumInvoice_WithoutIssueDate_ItsFixedLineDetailsStillOpen()
+        {
+            var account = Account("ewa.zielinska");
+            var saved = (JObject)account.DeepClone();
+            var unpaid = (JObject)account["fix"]["getInvoicesAPIOut"]["invoices"].First(i => (string)i["invoice"]["paid"] == "UNPAID")["invoice"];
+            lock (Host.Server.State.Lock) unpaid.Remove("issueDate");
+            try
+            {
+                var list = (InvoicesFixViewModel)(await Open<InvoicePage>("ewa.zielinska", "Magnum1234", AppMenuItemId.FixInvoices)).BindingContext;
+                await Host.Tap(Assert.Single(list.InvoicesUnpaid).TapCommand);
+                var details = await Shown<InvoiceDetailsPage, InvoicesFixDetailsViewModel>(vm => vm.IsContentVisible && vm.Invoices.Count > 0);
+                await Host.Tap(details.Invoices[0].TapCommand);
+                var lines = await Shown<InvoiceDetailLinesPageMobile, InvoicesMobDetailLinesViewModel>(vm => vm.AdditionalValueEntries.Count > 0);
+                await Host.Until(() => lines.AccentTileTitle != string.Empty);
+                Assert.Equal(Money(unpaid["grossAmount"]), Assert.Single(lines.MainTileElements).Value);
+            }
+            finally
+            {
+                lock (Host.Server.State.Lock) account["fix"] = saved["fix"];
             }
         }
 
