@@ -34,8 +34,8 @@ namespace QuareLix.Tests
             }
         }
 
-        [Fact]
-        public async Task MoneyBox_NewParametersAreSent_TheServerMovesTheAmount_TheAppSaysItsModified()
+        /// <summary>Logs the prepaid user in and opens an active service from the menu's services; returns its details page once loaded.</summary>
+        private static async Task<ServiceDetailsPageMob> ActiveService(string name)
         {
             await Host.Reset();
             await Host.LogIn("piotr.nowak", "Karta12345");
@@ -48,11 +48,19 @@ namespace QuareLix.Tests
             await Host.Tap(services.GoToMyActiveServicesCommand);
             var active = (ServicesCategoryViewModel)(await Host.Until<ServicesCategoryPage>()).BindingContext;
             await Until(() => active.ServicesList.Count > 0);
-            var tile = active.ServicesList.SelectMany(g => g).First(t => t.ProductItem.mName == "Skarbonka");
+            var tile = active.ServicesList.SelectMany(g => g).First(t => t.ProductItem.mName == name);
             await Host.Tap(tile.ShowDetailsCommand, tile);
             var page = await Host.Until<ServiceDetailsPageMob>();
             var details = (ServiceDetailsPageMobViewModel)page.BindingContext;
             await Until(() => details.IsModifyVisible && !details.ProgressVisibility);
+            return page;
+        }
+
+        [Fact]
+        public async Task MoneyBox_NewParametersAreSent_TheServerMovesTheAmount_TheAppSaysItsModified()
+        {
+            var page = await ActiveService("Skarbonka");
+            var details = (ServiceDetailsPageMobViewModel)page.BindingContext;
 
             // its description, price and parameters, from the server's data file
             var common = Host.Server.State.Doc["common"]["mob"];
@@ -98,22 +106,8 @@ namespace QuareLix.Tests
             }
             try
             {
-                await Host.Reset();
-                await Host.LogIn("piotr.nowak", "Karta12345");
-                await Host.Start();
-                await Host.Until<DashboardPage>();
-                var menu = await Host.OnMain(() => Task.FromResult((MenuPageViewModel)App.RootPage.Master.BindingContext));
-                await Host.Tap(menu.MenuItemClickedCommand, menu.MenuItems.First(i => i.Id == AppMenuItemId.MobileServices));
-                var services = (ServicesViewModel)(await Host.Until<ServicesPage>()).BindingContext;
-                await Until(() => services.HasCategories);
-                await Host.Tap(services.GoToMyActiveServicesCommand);
-                var active = (ServicesCategoryViewModel)(await Host.Until<ServicesCategoryPage>()).BindingContext;
-                await Until(() => active.ServicesList.Count > 0);
-                var tile = active.ServicesList.SelectMany(g => g).First(t => t.ProductItem.mName == "Internet nocny");
-                await Host.Tap(tile.ShowDetailsCommand, tile);
-                var page = await Host.Until<ServiceDetailsPageMob>();
+                var page = await ActiveService("Internet nocny");
                 var details = (ServiceDetailsPageMobViewModel)page.BindingContext;
-                await Until(() => details.IsModifyVisible && !details.ProgressVisibility);
                 await Host.Tap(details.ModifyServiceCommand);
                 await work(page, details, product);
             }
@@ -162,22 +156,8 @@ namespace QuareLix.Tests
         [Fact]
         public async Task MoneyBox_DetailsLoadedAgain_ShowEachParametersEditorOnce()
         {
-            await Host.Reset();
-            await Host.LogIn("piotr.nowak", "Karta12345");
-            await Host.Start();
-            await Host.Until<DashboardPage>();
-            var menu = await Host.OnMain(() => Task.FromResult((MenuPageViewModel)App.RootPage.Master.BindingContext));
-            await Host.Tap(menu.MenuItemClickedCommand, menu.MenuItems.First(i => i.Id == AppMenuItemId.MobileServices));
-            var services = (ServicesViewModel)(await Host.Until<ServicesPage>()).BindingContext;
-            await Until(() => services.HasCategories);
-            await Host.Tap(services.GoToMyActiveServicesCommand);
-            var active = (ServicesCategoryViewModel)(await Host.Until<ServicesCategoryPage>()).BindingContext;
-            await Until(() => active.ServicesList.Count > 0);
-            var tile = active.ServicesList.SelectMany(g => g).First(t => t.ProductItem.mName == "Skarbonka");
-            await Host.Tap(tile.ShowDetailsCommand, tile);
-            var page = await Host.Until<ServiceDetailsPageMob>();
+            var page = await ActiveService("Skarbonka");
             var details = (ServiceDetailsPageMobViewModel)page.BindingContext;
-            await Until(() => details.IsModifyVisible && !details.ProgressVisibility);
 
             // loaded again, as after an account code: the form keeps one editor per parameter
             await Host.OnMain(async () => { await details.RefreshData(); return 0; });
